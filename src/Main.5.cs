@@ -1,0 +1,751 @@
+using System;
+using System.Text;
+using java.awt;
+using java.awt.@event;
+using java.io;
+using ikvm.@internal;
+using java.util;
+using javax.swing.@event;
+using javax.swing;
+using javax.swing.table;
+using javax.swing.tree;
+
+public partial class Main : java.lang.Object, WindowListener, WindowStateListener, ComponentListener, ActionListener, MouseListener, ListSelectionListener, ItemListener, TreeSelectionListener, java.beans.PropertyChangeListener, ChangeListener, Observer
+{
+    /// <summary>
+    /// Handles every button and popup-menu action in one place; the first branch matching the event
+    /// source runs and then returns. Every toolbar button does nothing while grid is empty, so no
+    /// database action starts before it is filled.
+    /// </summary>
+    public virtual void actionPerformed(ActionEvent @event) 
+    {
+       object obj = @event.getSource();
+        if (obj == firstList)
+        {
+            flipTree(1, true);
+            return;
+        }
+        if (obj == nextList)
+        {
+            flipTree(1, false);
+            return;
+        }
+        if (obj == previousList)
+        {
+            flipTree(-1, false);
+            return;
+        }
+        if (obj == lastList)
+        {
+            flipTree(-1, true);
+            return;
+        }
+        if (obj == adt)
+        {
+            buttonTree();
+            return;
+        }
+        if (obj == ads)
+        {
+            oldTree();
+            return;
+        }
+        if (obj == adr)
+        {
+            selectTree();
+            return;
+        }
+        if (obj == button[0])
+        {
+            if (grid.Length == 0)
+                return;
+            JProgressBar jprogressBar = progressDownload;
+            int num2 = 0;
+            jprogressBar.setValue(num2);
+            javax.swing.text.JTextComponent textcomponent = queryTextArea;
+            string text = "";
+            textcomponent.setText(text);
+            JProgressBar jprogressBar2 = progressDownload;
+            int num3 = 100;
+            jprogressBar2.setValue(num3);
+            return;
+        }
+        if (obj == button[1])
+        {
+            if (grid.Length == 0)
+                return;
+            int num4 = 0;
+            allConnection(num4);
+            return;
+        }
+        if (obj == button[2])
+        {
+            if (grid.Length == 0)
+                return;
+            fetchArea();
+            return;
+        }
+        object[] array;
+        JOptionPane jOptionPane;
+        JDialog jdialog;
+        object value;
+        if (obj == button[3])
+        {
+            if (grid.Length == 0)
+                return;
+            object[] array2 = new object[] { "YES", "NO" };
+            array = array2;
+            // Confirming this dialog resets using driverString, which drops the named database as
+            // well as the configuration. Only an explicit "YES" proceeds; closing the dialog
+            // leaves value not equal to it.
+            string message = "Delete configuration and drop database " + driverString + "?";
+            int messageType = 3;
+            int optionType = 0;
+            JOptionPane jOptionPane2 = new JOptionPane(message, messageType, optionType);
+            jOptionPane2.setOptions(array);
+            Component frame = this.frame;
+            string title = "Select an Option";
+            JDialog jdialog2 = jOptionPane2.createDialog(frame, title);
+            JDialog jdialog3 = jdialog2;
+            Image iconImage = imageIcon;
+            jdialog3.setIconImage(iconImage);
+            jdialog2.setVisible(true);
+            value = jOptionPane2.getValue();
+            // instancehelper_equals compares the chosen option with "YES". A closed dialog returns
+            // a value that does not equal it, so nothing is done.
+            if (java.lang.Object.instancehelper_equals(array[0], value))
+            {
+                fetchReset(driverString);
+            }
+            return;
+        }
+        if (obj == button[4])
+        {
+            if (grid.Length == 0)
+                return;
+            array = new object[] { "YES", "NO" };
+            jOptionPane = new JOptionPane("OK to Restore?", 3, 0);
+            jOptionPane.setOptions(array);
+            jdialog = jOptionPane.createDialog(frame, "Select an Option");
+            ((java.awt.Window)jdialog).setIconImage(imageIcon);
+            ((java.awt.Dialog)jdialog).setVisible(true);
+            value = jOptionPane.getValue();
+            // num is reset to 0 before the restore starts; passing dataBase means restore, while
+            // passing null below means backup.
+            if (java.lang.Object.instancehelper_equals(array[0], value)) {
+                num = 0;
+                this.zipConnection(dataBase);
+            }
+            return;
+        }
+        if (obj == button[5])
+        {
+            if (grid.Length == 0)
+                return;
+            zipConnection(null);
+            return;
+        }
+        if (obj == button[6])
+        {
+            if (grid.Length == 0)
+                return;
+            int num4 = 1;
+            allConnection(num4);
+            return;
+        }
+        if (obj == button[7])
+        {
+            if (grid.Length == 0)
+                return;
+            int num4 = 3;
+            allConnection(num4);
+            return;
+        }
+        if (obj == button[8])
+        {
+            if (grid.Length == 0)
+                return;
+            int num4 = 2;
+            allConnection(num4);
+            return;
+        }
+        if (obj == button[9])
+        {
+            if (grid.Length == 0)
+                return;
+            JProgressBar jprogressBar = progressDownload;
+            int num5 = 0;
+            jprogressBar.setValue(num5);
+            bool flag = false;
+            updateComponent(flag);
+            bool state = false;
+            removeDivider(state);
+            bool row = false;
+            // Clears progress and the layout before comparing over the start and end dates from
+            // the two fields.
+            fetchCompare(grid, row, isDate(firstField), isDate(lastField));
+            return;
+        }
+        if (obj == button[10])
+        {
+            if (grid.Length == 0)
+                return;
+            int num4 = 4;
+            allConnection(num4);
+            return;
+        }
+        if (obj == button[11])
+        {
+            if (grid.Length != 0)
+                this.netConnection();
+            return;
+        }
+        if (obj == btn1)
+        {
+            Calendar calendar = cal;
+            // Calendar field 2 is MONTH, so these buttons step the shown calendar back or forward
+            // one month.
+            int field = 2;
+            int num4 = -1;
+            calendar.add(field, num4);
+            updateMonth();
+            return;
+        }
+        if (obj == btn2)
+        {
+            Calendar calendar = cal;
+            int field = 2;
+            int num4 = 1;
+            calendar.add(field, num4);
+            updateMonth();
+            return;
+        }
+        Component component;
+        JPopupMenu parent;
+        if (obj == deleteItemRow)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker = parent.getInvoker();
+            if (invoker is JTable)
+            {
+                JTable data = (JTable)invoker;
+                int selectedRow;
+                selectedRow = ((javax.swing.JTable)data).getSelectedRow();
+                int row = selectedRow;
+                // Removes the selected row from dataBase. With no selection the row index is -1.
+                dataBase.removeRow(row);
+            }
+            return;
+        }
+        if (obj == deleteItemCol)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker2 = parent.getInvoker();
+            if (invoker2 is JTable)
+            {
+                JTable data2 = (JTable)invoker2;
+                int selectedRow;
+                selectedRow = ((javax.swing.JTable)data2).getSelectedColumn();
+                int col = selectedRow;
+                // The column comes from the table's column model, so this removes it from view
+                // only; the data model keeps the column. With no column selected, the index is -1
+                // and getColumn throws.
+                TableColumn column = ((javax.swing.JTable)data2).getColumnModel().getColumn(col);
+                ((javax.swing.JTable)data2).getColumnModel().removeColumn(column);
+            }
+            return;
+        }
+        if (obj == saveTable)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker3 = parent.getInvoker();
+            if (invoker3 is JTable)
+            {
+                JTable data3 = (JTable)invoker3;
+                BufferedWriter writer = null;
+                try
+                {
+                    // Writes to a fixed file, BelviMex/table.xls under the user's default documents
+                    // directory, and overwrites any earlier export. mkdirs creates the BelviMex
+                    // folder first if it is missing.
+                    string path = javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory().getPath() + File.separator + "BelviMex" + File.separator + "table.xls";
+                    new File(path.Substring(0, path.LastIndexOf(File.separator, StringComparison.Ordinal))).mkdirs();
+                    File file = new File(path);
+                    writer = new BufferedWriter(new FileWriter(file));
+                    writer.write("<?xml version=\"1.0\"?>\n");
+                    writer.write("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\"\n");
+                    writer.write(" xmlns:o=\"urn:schemas-microsoft-com:office:office\"\n");
+                    writer.write(" xmlns:x=\"urn:schemas-microsoft-com:office:excel\"\n");
+                    writer.write(" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"\n");
+                    writer.write(" xmlns:html=\"http://www.w3.org/TR/REC-html40\">\n");
+                    writer.write(" <Worksheet ss:Name=\"Sheet1\">\n");
+                    int rowCount = dataBase.getRowCount();
+                    int columnCount = dataBase.getColumnCount();
+                    // The declared row count adds one for the header row. The counts come from
+                    // dataBase while the header cells come from the clicked table, so a removed
+                    // view column can make the two widths differ.
+                    writer.write(string.Concat("  <Table ss:ExpandedColumnCount=\"", columnCount, "\" ss:ExpandedRowCount=\"", rowCount + 1, "\" x:FullColumns=\"1\" x:FullRows=\"1\">\n"));
+                    writer.write("   <Row>\n");
+                    for (int index = 0; index < ((javax.swing.JTable)data3).getColumnCount(); index++)
+                        writer.write("    <Cell><Data>" + this.xmlEscapeText(((javax.swing.JTable)data3).getColumnName(index)) + "</Data></Cell>\n");
+                    writer.write("   </Row>\n");
+                    Vector rows = dataBase.getRows();
+                    for (int index2 = 0; index2 < rows.size(); index2++)
+                    {
+                        writer.write("   <Row>\n");
+                        Vector vector = (Vector)rows.elementAt(index2);
+                        for (int index3 = 0; index3 < vector.size(); index3++)
+                        {
+                            object objectValue = dataBase.getValueAt(index2, index3);
+                            string nilSafe = objectValue == null ? "" : objectValue.ToString();
+                            java.lang.Class columnClass = dataBase.getColumnClass(index3);
+                            // BigDecimal, Long and Integer columns are written as unescaped Number
+                            // cells. Everything else is escaped text, and a null cell becomes an
+                            // empty string.
+                            if (columnClass.equals(ikvm.@internal.ClassLiteral<java.math.BigDecimal>.Value) || columnClass.equals(ikvm.@internal.ClassLiteral<java.lang.Long>.Value) || columnClass.equals(ikvm.@internal.ClassLiteral<java.lang.Integer>.Value))
+                                writer.write("    <Cell><Data ss:Type=\"Number\">" + nilSafe + "</Data></Cell>\n");
+                            else
+                                writer.write("    <Cell><Data>" + this.xmlEscapeText(nilSafe) + "</Data></Cell>\n");
+                        }
+                        writer.write("   </Row>\n");
+                    }
+                    writer.write("  </Table>\n");
+                    writer.write(" </Worksheet>\n");
+                    writer.write("</Workbook>");
+                    // This message is set only when writing succeeds. An IOException is swallowed,
+                    // so a failed export shows nothing, and the writer is still closed in finally.
+                    outLabel.setText("Exported excel data in your Documents folder.");
+                }
+                catch (IOException)
+                {
+                }
+                finally
+                {
+                    if (writer != null)
+                    {
+                        try
+                        {
+                            writer.close();
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    }
+                }
+            }
+            return;
+        }
+        if (obj == decreaseRows)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker4 = parent.getInvoker();
+            // These items sit in a submenu, so the real target is the invoker of the parent popup,
+            // two levels up.
+            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker4).getParent();
+            Component invoker5 = jpopupMenu.getInvoker();
+            if (invoker5 is JTable)
+            {
+                JTable jtable = (JTable)invoker5;
+                Font font = ((java.awt.Component)jtable).getFont();
+                float size = font.getSize2D();
+                int rowHeight = ((javax.swing.JTable)jtable).getRowHeight();
+                // Font size and row height change together by one step, and row height stays
+                // between 16 and 32. The text-area font sizes below stay between 8 and 32.
+                if (rowHeight > 16)
+                {
+                    JTable jtable2 = jtable;
+                    Font font2 = font;
+                    float num5 = size - (float)1;
+                    ((javax.swing.JComponent)jtable2).setFont(font2.deriveFont(num5));
+                    ((javax.swing.JTable)jtable).setRowHeight(rowHeight - 1);
+                }
+            }
+            return;
+        }
+        if (obj == increaseRows)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker6 = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker6).getParent();
+            Component invoker7 = jpopupMenu.getInvoker();
+            if (invoker7 is JTable)
+            {
+                JTable jtable = (JTable)invoker7;
+                Font font = ((java.awt.Component)jtable).getFont();
+                float size = font.getSize2D();
+                int rowHeight = ((javax.swing.JTable)jtable).getRowHeight();
+                if (rowHeight < 32)
+                {
+                    JTable jtable2 = jtable;
+                    Font font2 = font;
+                    float num5 = size + (float)1;
+                    ((javax.swing.JComponent)jtable2).setFont(font2.deriveFont(num5));
+                    ((javax.swing.JTable)jtable).setRowHeight(rowHeight + 1);
+                }
+            }
+            return;
+        }
+        if (obj == minFont)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((Component)component).getParent();
+            Component invoker8 = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker8).getParent();
+            Component invoker9 = jpopupMenu.getInvoker();
+            if (invoker9 is JTextArea)
+            {
+                JTextArea jtextArea = (JTextArea)invoker9;
+                Font font3 = ((java.awt.Component)jtextArea).getFont();
+                float size2 = font3.getSize2D();
+                if ((double)size2 > 8.0)
+                {
+                    JTextArea jtextArea2 = jtextArea;
+                    Font font4 = font3;
+                    float num5 = size2 - (float)1;
+                    ((javax.swing.JComponent)jtextArea2).setFont(font4.deriveFont(num5));
+                }
+            }
+            return;
+        }
+        if (obj == maxFont)
+        {
+            component = (java.awt.Component)obj;
+            parent = (JPopupMenu)((java.awt.Component)component).getParent();
+            Component invoker10 = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker10).getParent();
+            Component invoker11 = jpopupMenu.getInvoker();
+            if (invoker11 is JTextArea)
+            {
+                JTextArea jtextArea = (JTextArea)invoker11;
+                Font font3 = ((java.awt.Component)jtextArea).getFont();
+                float size2 = font3.getSize2D();
+                if ((double)size2 < 32.0)
+                {
+                    JTextArea jtextArea2 = jtextArea;
+                    Font font4 = font3;
+                    float num5 = size2 + (float)1;
+                    ((javax.swing.JComponent)jtextArea2).setFont(font4.deriveFont(num5));
+                }
+            }
+        }
+    }
+
+    public virtual void mouseClicked(MouseEvent e) 
+    {
+        object obj = e.getSource();
+        if (obj == tableHeader)
+        {
+            TableColumnModel columnModel;
+            columnModel = ((javax.swing.JTable)tableView).getColumnModel();
+            // The header x position is converted from view to model index so sorting follows the
+            // data column even after columns are moved or removed.
+            int view = columnModel.getColumnIndexAtX(e.getX());
+            int columnIndexAtX = view;
+            int col = tableView.convertColumnIndexToModel(columnIndexAtX);
+            if (col != -1)
+            {
+                // A single click sorts the column ascending (true) and a double click sorts it
+                // descending.
+                if (e.getClickCount() == 1)
+                {
+                    TableSortingModel tableSortingModel = sorter;
+                    int num = col;
+                    int num2 = 1;
+                    tableSortingModel.sortByColumn(num, num2 != 0);
+                }
+                else if (e.getClickCount() == 2)
+                {
+                    TableSortingModel tableSortingModel = sorter;
+                    int num = col;
+                    int num2 = 0;
+                    tableSortingModel.sortByColumn(num, num2 != 0);
+                }
+            }
+        }
+    }
+
+    public virtual void mouseEntered(MouseEvent e)
+    {
+    }
+
+    public virtual void mouseExited(MouseEvent e)
+    {
+    }
+
+    public virtual void mousePressed(MouseEvent e) 
+    {
+        object obj = e.getSource();
+        if (obj == jtree)
+        {
+            TreePath pathForLocation;
+            MutableTreeNode mutableTreeNode;
+            mutableTreeNode = (MutableTreeNode)((javax.swing.JTree)jtree).getLastSelectedPathComponent();
+            int rowForLocation;
+            rowForLocation = ((javax.swing.JTree)jtree).getRowForLocation(e.getX(), e.getY());
+            int num = rowForLocation;
+            pathForLocation = ((javax.swing.JTree)jtree).getPathForLocation(e.getX(), e.getY());
+            // Runs only on a double-click on a real row over a leaf. The leaf must not be myNode
+            // itself, and the second element of its path must not be myNode, so leaves under that
+            // branch are ignored. The second path element assumes the clicked leaf is at least one
+            // level below the root.
+            if (num != -1 && e.getClickCount() == 2 && ((javax.swing.tree.TreeNode)mutableTreeNode).isLeaf() && !string.Equals(mutableTreeNode.ToString(), myNode.ToString()) && !string.Equals(((javax.swing.tree.TreePath)pathForLocation).getPathComponent(1).ToString(), myNode.ToString()))
+            {
+                string lastPathComponent;
+                lastPathComponent = ((javax.swing.tree.TreePath)pathForLocation).getLastPathComponent().ToString();
+                // The leaf text is split at its first space: the left part becomes an upper-case
+                // symbol with underscores turned into dots, and the rest is passed as is. A leaf
+                // text with no space makes IndexOf return -1 and Substring throw.
+                string leftString = lastPathComponent.Substring(0, lastPathComponent.IndexOf(' ')).Replace('_', '.').ToUpper().Trim();
+                string rightString = lastPathComponent.Substring(lastPathComponent.IndexOf(' ') + 1).Trim();
+                clickTree(leftString, rightString);
+            }
+        }
+    }
+
+    public virtual void mouseReleased(MouseEvent e) 
+    {
+        object obj = e.getSource();
+        if (obj == table)
+        {
+            if (e.getClickCount() == 1)
+            {
+                JTable jtable;
+                jtable = ((javax.swing.JTable)((EventObject)e).getSource());
+                int selectedRow;
+                selectedRow = ((javax.swing.JTable)jtable).getSelectedRow();
+                int row = selectedRow;
+                int selectedColumn;
+                selectedColumn = ((javax.swing.JTable)jtable).getSelectedColumn();
+                int column = selectedColumn;
+                string text = (string)((javax.swing.JTable)table).getModel().getValueAt(row, column);
+                if (text != null)
+                {
+                    string text2 = cal.get(1).ToString();
+                    string text3 = (cal.get(2) + 1).ToString("00");
+                    // Builds a yyyy-MM-dd string from the calendar's shown year and month (month
+                    // is zero-based, hence +1) and the clicked cell text, which is taken to be the
+                    // day. For example, a click on "07" while March 2024 is shown gives
+                    // "2024-03-07".
+                    string text4 = text2 + (object)('-') + text3 + (object)('-') + text;
+                    // Pushing the same date twice and popping once leaves one new copy on the
+                    // stack. So the stack grows by one entry per click, and the top two entries
+                    // are this click and the one before.
+                    st.push(text4);
+                    st.push(text4);
+                    st.pop();
+                    string[] array = new string[((Vector)st).size()];
+                    ((Vector)st).toArray(array);
+                    // Element 0 is the newest click and element 1 the previous one. On the very
+                    // first click both are the same date, so it is treated like a repeated click.
+                    string[] array2 = new string[]
+                    {
+                        array[array.Length - 1],
+                        (array.Length == 1) ? array[array.Length - 1] : array[array.Length - 2]
+                    };
+                    java.text.SimpleDateFormat simpleDateFormat;
+                    simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
+                    try
+                    {
+                        java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(array2[0]);
+                        java.util.Date date2 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(array2[1]);
+                        java.util.Date date3 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(((javax.swing.text.JTextComponent)firstField).getText().Trim());
+                        java.util.Date date4 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(((javax.swing.text.JTextComponent)lastField).getText().Trim());
+                        // The same day clicked twice moves the end of the range back when the end
+                        // lies before it, and otherwise moves the start, unless it already equals
+                        // the end. A later click than the last one sets the start, and an earlier
+                        // click sets the end, unless the start already equals it. Any field that
+                        // fails to parse as yyyy-MM-dd leaves both fields unchanged.
+                        if (date.equals(date2))
+                        {
+                            if (date4.before(date))
+                            {
+                                ((javax.swing.text.JTextComponent)lastField).setText(array2[0]);
+                            }
+                            else if (!date4.equals(date))
+                            {
+                                ((javax.swing.text.JTextComponent)firstField).setText(array2[0]);
+                            }
+                        }
+                        else if (date.before(date2))
+                        {
+                            ((javax.swing.text.JTextComponent)firstField).setText(array2[0]);
+                        }
+                        else if (!date3.equals(date))
+                        {
+                            ((javax.swing.text.JTextComponent)lastField).setText(array2[0]);
+                        }
+                    }
+                    catch (java.text.ParseException)
+                    {
+                    }
+                }
+            }
+        }
+        else if (obj == tableView)
+        {
+            if (e.isPopupTrigger())
+            {
+                int num2 = tableView.rowAtPoint(e.getPoint());
+                int column;
+                column = ((javax.swing.JTable)tableView).columnAtPoint(e.getPoint());
+                int item = column;
+                // A popup trigger selects exactly the one cell under the pointer before the menu
+                // opens, so the row and column delete items act on that cell. An ordinary release
+                // turns column selection back off.
+                bool columnSelectionAllowed = true;
+                tableView.setColumnSelectionAllowed(columnSelectionAllowed);
+                tableView.clearSelection();
+                tableView.addColumnSelectionInterval(item, item);
+                tableView.addRowSelectionInterval(num2, num2);
+                ((javax.swing.JPopupMenu)popupMenu).show(((ComponentEvent)e).getComponent(), e.getX(), e.getY());
+            }
+            else
+            {
+                bool columnSelectionAllowed2 = false;
+                tableView.setColumnSelectionAllowed(columnSelectionAllowed2);
+            }
+        }
+        else if (obj != jtree)
+        {
+            if (obj == tree)
+            {
+                if (e.isPopupTrigger())
+                {
+                    Point point = e.getPoint();
+                    int x = (int)point.getX();
+                    int y = (int)point.getY();
+                    tree.setSelectionRow(tree.getRowForLocation(x, y));
+                }
+            }
+            else if (obj == queryTextArea || obj == dataBase.@out)
+            {
+                if (e.isPopupTrigger())
+                    popupArea.show(e.getComponent(), e.getX(), e.getY());
+            }
+            else if (obj == splitDivider || obj == tableDivider || obj == appletDivider)
+            {
+                removeApplet(true);
+            }
+        }
+    }
+
+    public virtual void valueChanged(TreeSelectionEvent se)
+    {  
+        if (grid.Length == 0)
+            return;
+        JTree jtree = (JTree)((EventObject)se).getSource();
+        MutableTreeNode mutableTreeNode = (MutableTreeNode)((javax.swing.JTree)jtree).getLastSelectedPathComponent();
+        string text = mutableTreeNode.ToString();
+        if (string.Equals(text, driverField.getText().Trim()))
+        {
+            int childCount;
+            childCount = ((javax.swing.tree.DefaultTreeModel)treeModel).getChildCount(mutableTreeNode);
+            int num = childCount;
+            string[] tables = getTables();
+            // Tables are inserted from the end at the fixed index num, so they finish in the same
+            // order as getTables returns them. Only names beyond the current child count are
+            // added; the first num table names are taken to be on the tree already, so expanding
+            // the node again adds nothing new.
+            for (int i = tables.Length - 1; i >= num; i--)
+            {
+                DefaultMutableTreeNode child = new DefaultMutableTreeNode(tables[i]);
+                treeModel.insertNodeInto(child, (MutableTreeNode)mutableTreeNode, num);
+            }
+        } 
+        else if (string.Equals(((javax.swing.tree.TreeNode)mutableTreeNode).getParent().ToString(), driverField.getText().Trim()))
+        {
+            // Backticks are doubled so a table name holding a backtick stays inside the quoted
+            // identifier.
+            string quotedTable = text.Replace("`", "``");
+            string text2 = "SHOW COLUMNS FROM `" + quotedTable + "`;";
+            string[] columns = dataBase.executeSelect(text2, false);
+            if (columns.Length > 0)
+            {
+                StringBuilder stringBuilder = new StringBuilder();
+                string text3 = "";
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    stringBuilder.Append(text3).Append(columns[i]);
+                    text3 = ", ";
+                }
+                string text4 = "select " + stringBuilder.ToString() + " from `" + quotedTable + "`;";
+                ((javax.swing.text.JTextComponent)queryTextArea).setText(text4);
+                // Only a table whose columns are exactly these seven, in this order, goes through
+                // the price-history path. Any other table, and a price table for which getCount is
+                // not above zero, runs the plain SHOW COLUMNS select instead.
+                if (string.Equals(stringBuilder.ToString(), "id, date, open, high, low, close, volume"))
+                {
+                    if (getCount(text) > 0)
+                    {
+                        // The table name becomes the symbol form: underscores turn into dots and
+                        // letters are upper-cased, matching the symbol built on a tree click.
+                        spinnerStr = text.Replace('_', '.').ToUpper();
+                        string fromDate;
+                        string toDate;
+                        try
+                        {
+                            java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
+                            java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(lastString);
+                            java.util.Calendar instance;
+                            instance = java.util.Calendar.getInstance(java.util.Locale.US);
+                            instance.setTime(date);
+                            Calendar calendar = instance;
+                            // The start of the range lies the spinner's number of years before
+                            // lastString (Calendar field 1 is YEAR). For example, 2 years before
+                            // 2024-05-10 gives 2022-05-10. If lastString does not parse, the whole
+                            // stored range firstString to lastString is used.
+                            int num = ((java.lang.Integer)spinnerPanel2.getValue()).intValue();
+                            int field = 1;
+                            int num2 = num * -1;
+                            calendar.add(field, num2);
+                            fromDate = ((java.text.DateFormat)simpleDateFormat).format(((java.util.Calendar)calendar).getTime());
+                            toDate = lastString;
+                        }
+                        catch (java.text.ParseException)
+                        {
+                            fromDate = firstString;
+                            toDate = lastString;
+                        }
+                        if (avg.isSelected())
+                        {
+                            spinnerPos = ((java.lang.Integer)spinnerPanel.getValue()).intValue();
+                            text3 = fetchAnalysis(text, fromDate, toDate, spinnerPos);
+                        }
+                        else
+                        {
+                            // Backslashes and single quotes are escaped because the symbol is put
+                            // inside a single-quoted SQL literal.
+                            string symbol = spinnerStr.Replace("\\", "\\\\").Replace("'", "''");
+                            // Collects each distinct trading day for the symbol as yyyy-MM-dd from
+                            // the `~ti` timestamps. These days are kept in spinnerDate for later
+                            // use.
+                            text2 = "select date_format(timestamp,'%Y-%m-%d') from `~ti` where symbol='" + symbol + "' group by year(timestamp),month(timestamp),dayofmonth(timestamp);";
+                            string[] array2 = dataBase.executeSelect(text2, true);
+                            spinnerDate = array2;
+                            text3 = fetchIday(text, fromDate, toDate);
+                        }
+                        // The result table reports back to this object through the Observer
+                        // interface, which is why it registers before returning.
+                        BaseTable observer = new BaseTable(text3, dataBase, false, true, true);
+                        ((java.util.Observable)observer).addObserver(this);
+                    }
+                    else
+                    {
+                        removeDivider(false);
+                        fetchSelect(text2);
+                    }
+                }
+                else
+                {
+                    removeDivider(false);
+                    fetchSelect(text2);
+                }
+            }
+        }
+    }
+}

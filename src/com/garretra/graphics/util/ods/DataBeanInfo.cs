@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using java.beans;
+using java.lang;
+
+namespace com.garretra.graphics.util.ods
+{
+	/// <summary>
+	/// Adds no bean metadata, so introspection defaults apply.
+	/// </summary>
+	public class DataBeanInfo : java.beans.SimpleBeanInfo
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DataBeanInfo()
+		{
+		}
+	}
+}

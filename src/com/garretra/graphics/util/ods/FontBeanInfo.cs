@@ -1,0 +1,16 @@
+using IKVM.Runtime;
+
+namespace com.garretra.graphics.util.ods
+{
+	/// <summary>
+	/// Plain bean descriptor that adds nothing to the default introspection.
+	/// </summary>
+	public class FontBeanInfo : global::java.beans.SimpleBeanInfo
+	{
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public FontBeanInfo()
+			: base()
+		{
+		}
+	}
+}

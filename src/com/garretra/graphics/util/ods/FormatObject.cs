@@ -1,0 +1,350 @@
+using System;
+using com.garretra.graphics.util.ods.collections;
+using ikvm.@internal;
+using IKVM.Attributes;
+using IKVM.Runtime;
+using java.lang;
+
+
+#pragma warning disable 1591
+
+namespace com.garretra.graphics.util.ods
+{
+	[Implements(new string[]
+	{
+		"com.garretra.graphics.util.ods.ISASFormatInterface"
+	})]
+	public class FormatObject : java.lang.Object, ISASFormatInterface
+	{
+		// Null becomes an empty string. Built-in formats are used only when the constructor found
+		// no script function.
+		public virtual string GetFormattedValue(object obj)
+		{
+			if (obj == null)
+			{
+				return java.lang.String.newhelper("");
+			}
+			if (isUserFormat)
+			{
+				object obj2;
+				if (obj is MissingValues)
+				{
+					Class class2;
+					if ((object)FormatObject.stringClass != null)
+					{
+						class2 = FormatObject.stringClass;
+					}
+					else
+					{
+						class2 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+					}
+					if (null == class2)
+					{
+						obj2 = java.lang.String.newhelper(" ");
+					}
+					else
+					{
+						obj2 = new java.lang.Double(double.NaN);
+					}
+				}
+				else
+				{
+					obj2 = obj;
+				}
+				string text;
+				// A null reply from the script gives an empty string, never null.
+				if ((text = CallExternalFormatFunction(name, obj2)) == null)
+				{
+					return java.lang.String.newhelper("");
+				}
+				return java.lang.String.newhelper(text);
+			}
+			else
+			{
+				Class class3 = java.lang.Object.instancehelper_getClass(obj);
+				Class class4;
+				if ((object)FormatObject.stringClass != null)
+				{
+					class4 = FormatObject.stringClass;
+				}
+				else
+				{
+					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+				}
+				// This is an exact class match, not an instance test. Any other class takes the
+				// numeric branch below.
+				if (class3 == class4)
+				{
+					if (obj is MissingValues)
+					{
+						return java.lang.String.newhelper(" ");
+					}
+					// A built-in format is applied to text only when it is a character format.
+					// Otherwise the text is returned unchanged.
+					if (@object != null && @object is com.garretra.text.GARRETRACharacterFormat)
+					{
+						return java.lang.String.newhelper(@object.format((string)obj));
+					}
+					return java.lang.String.newhelper((string)obj);
+				}
+				else
+				{
+					if (@object != null)
+					{
+						// A missing numeric value shows as "." and a missing text value as " ".
+						// The test comes before the cast, because anything not missing must be a
+						// java.lang.Double here.
+						if (obj is MissingValues)
+						{
+							return java.lang.String.newhelper(".");
+						}
+						return java.lang.String.newhelper(@object.format((java.lang.Double)obj));
+					}
+					// With no built-in format, a numeric value gives an empty string.
+					return java.lang.String.newhelper("");
+				}
+			}
+		}
+		// The order is fixed: first a built-in format named by str, then a probe of the script
+		// function. For non-string classes the fallback is BEST.
+		public FormatObject(java.applet.Applet a, string str, Class c)
+		{
+			FormatObject formatObject = this;
+			isUserFormat = false;
+			applet = null;
+			name = null;
+			this.@object = null;
+			objClass = null;
+			javaObj = null;
+			string text = null;
+			string text2 = str;
+			string text3 = null;
+			if (a is ISASScriptableApplet)
+			{
+				applet = a;
+				javaObj = ((ISASScriptableApplet)a).GetScriptObject();
+			}
+			// A null str skips both lookups, so string classes end with no name and other classes
+			// with BEST.
+			if (text2 != null)
+			{
+				@object = com.garretra.text.GARRETRAFormat.getInstance(text2);
+			}
+			if (@object != null)
+			{
+				name = java.lang.String.newhelper(text2);
+				isUserFormat = false;
+				return;
+			}
+			Class class2 = c;
+			Class class3;
+			if ((object)FormatObject.stringClass != null)
+			{
+				class3 = FormatObject.stringClass;
+			}
+			else
+			{
+				class3 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+			}
+			if (class2 == class3)
+			{
+				FormatObject formatObject2 = formatObject;
+				Class class4;
+				if ((object)FormatObject.stringClass != null)
+				{
+					class4 = FormatObject.stringClass;
+				}
+				else
+				{
+					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+				}
+				formatObject2.objClass = class4;
+				if (text2 != null && (text3 = GetUserFormatName(text2)) != null)
+				{
+					// The probe value only tests whether the function exists. A null or
+					// "undefined" reply means it does not.
+					text = CallExternalFormatFunction(text3, java.lang.String.newhelper("XX"));
+				}
+				if (text != null && !java.lang.String.instancehelper_equals(text, "undefined"))
+				{
+					isUserFormat = true;
+					name = java.lang.String.newhelper(text3);
+					return;
+				}
+				isUserFormat = false;
+				name = null;
+				return;
+			}
+			else
+			{
+				FormatObject formatObject3 = formatObject;
+				Class class5;
+				if ((object)FormatObject.doubleClass != null)
+				{
+					class5 = FormatObject.doubleClass;
+				}
+				else
+				{
+					class5 = (FormatObject.doubleClass = FormatObject.LoadClass("java.lang.Double"));
+				}
+				formatObject3.objClass = class5;
+				if (text2 != null && (text3 = GetUserFormatName(text2)) != null)
+				{
+					text = CallExternalFormatFunction(text3, new java.lang.Double(0.0));
+				}
+				if (text == null || java.lang.String.instancehelper_equals(text, "undefined"))
+				{
+					@object = com.garretra.text.GARRETRAFormat.getInstance("BEST");
+					name = java.lang.String.newhelper("BEST");
+					isUserFormat = false;
+					return;
+				}
+				name = java.lang.String.newhelper(text3);
+				isUserFormat = true;
+				return;
+			}
+		}
+		public virtual string GetFormatName()
+		{
+			if (name == null)
+			{
+				return null;
+			}
+			return java.lang.String.newhelper(name);
+		}
+		// Class.forName never returns null, so a failed lookup ends in NoClassDefFoundError.
+		private static Class LoadClass(string className)
+		{
+			try
+			{
+				return Class.forName(className, GetCallerId());
+			}
+			catch (ClassNotFoundException ex)
+			{
+				ClassNotFoundException mapped = ByteCodeHelper.MapException<ClassNotFoundException>(ex, ByteCodeHelper.MapFlags.NoRemapping);
+				throw new NoClassDefFoundError(mapped.getMessage());
+			}
+		}
+		private static Class stringClass;
+		private static Class doubleClass;
+		private static CallerID callerId;
+		protected internal bool isUserFormat;
+		protected internal java.applet.Applet applet;
+		protected internal string name;
+		protected internal com.garretra.text.GARRETRAFormat @object;
+		protected internal Class objClass;
+		protected internal JavaScriptObject javaObj;
+		// Returns null for blank input or input made only of digits and dots. A leading '$' is
+		// skipped.
+		protected internal virtual string GetUserFormatName(string str)
+		{
+			int num = 1;
+			int num2 = 0;
+			string text = java.lang.String.instancehelper_trim(str);
+			if (text == null || java.lang.String.instancehelper_length(text) <= 0)
+			{
+				return null;
+			}
+			// The backward scan passes trailing digits and '.' and stops on the last other
+			// character, whose index is num3.
+			int num3 = java.lang.String.instancehelper_length(text) - 1;
+			while (num != 0)
+			{
+				if (num3 < 0)
+				{
+					break;
+				}
+				switch (java.lang.String.instancehelper_charAt(text, num3))
+				{
+				case '0':
+				case '1':
+				case '2':
+				case '3':
+				case '4':
+				case '5':
+				case '6':
+				case '7':
+				case '8':
+				case '9':
+				case '.':
+					break;
+				default:
+					num = 0;
+					break;
+				}
+				if (num != 0)
+				{
+					num3--;
+				}
+			}
+			if (num3 < 0)
+			{
+				return null;
+			}
+			if (java.lang.String.instancehelper_charAt(text, 0) == '$')
+			{
+				num2 = 1;
+			}
+			return MySubString.substring(text, num2, num3);
+		}
+		// Arguments go to the script in the order value, applet. The result is null with no script
+		// object, no name, a Java exception, or a non-string reply.
+		protected internal virtual string CallExternalFormatFunction(string str, object obj)
+		{
+			object[] array = new object[2];
+			array[0] = obj;
+			array[1] = applet;
+			if (javaObj == null || str == null)
+			{
+				return null;
+			}
+			object obj2;
+			try
+			{
+				obj2 = javaObj.CallJavaScriptFunction(str, array);
+			}
+			catch (System.Exception ex)
+			{
+				// Throwables that do not map to java.lang.Exception are rethrown rather than
+				// turned into null.
+				if (ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.Unused) == null)
+				{
+					throw;
+				}
+				return null;
+			}
+			if (obj2 != null)
+			{
+				Class class2 = java.lang.Object.instancehelper_getClass(obj2);
+				Class class3;
+				if ((object)FormatObject.stringClass != null)
+				{
+					class3 = FormatObject.stringClass;
+				}
+				else
+				{
+					class3 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+				}
+				if (class2 != class3)
+				{
+					return null;
+				}
+			}
+			return (string)obj2;
+		}
+		private static CallerID GetCallerId()
+		{
+			if (callerId == null)
+			{
+				callerId = new FormatObject.CallerIdImpl();
+			}
+			return callerId;
+		}
+		private sealed class CallerIdImpl : CallerID
+		{
+			internal CallerIdImpl()
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+
+using IKVM.Runtime;
+
+using com.garretra.graphics.util.ods;
+
+namespace com.garretra.graphics.util.ods
+{
+	/// <summary>
+	/// Script access is always unavailable here. js is never assigned a non-null value, so every
+	/// call returns null.
+	/// </summary>
+	public class JavaScriptObject : global::java.lang.Object
+	{
+		public virtual object CallJavaScriptFunction(System.String str, object[] objarr)
+		{
+			if ((object) global::com.garretra.graphics.util.ods.JavaScriptObject.js == null)
+			{
+				return null;
+			}
+			try
+			{
+				throw new global::java.lang.NoClassDefFoundError("netscape.javascript.JSObject");
+			}
+			catch (global::System.Exception serious)
+			{
+				if (IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(serious, IKVM.Runtime.ByteCodeHelper.MapFlags.Unused) == null)
+					throw;
+			}
+			return null;
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public JavaScriptObject(global::java.applet.Applet a)
+			: base()
+		{
+			try
+			{
+				// The constructor always raises NoClassDefFoundError. It is not a JSException, so
+				// it is rethrown and construction fails.
+				throw new global::java.lang.NoClassDefFoundError("netscape.javascript.JSObject");
+			}
+			catch (global::System.Exception serious)
+			{
+				if (IKVM.Runtime.ByteCodeHelper.DynamicInstanceOf(IKVM.Runtime.ByteCodeHelper.MapException<global::System.Exception>(serious, IKVM.Runtime.ByteCodeHelper.MapFlags.Unused), typeof(global::com.garretra.graphics.util.ods.JavaScriptObject).TypeHandle, "netscape.javascript.JSException"))
+				{
+					global::com.garretra.graphics.util.ods.JavaScriptObject.js = null;
+				}
+				else
+				{
+					throw ;
+				}
+			}
+		}
+		protected internal static object js = null;
+	}
+}

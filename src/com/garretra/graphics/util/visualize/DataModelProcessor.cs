@@ -1,0 +1,809 @@
+namespace com.garretra.graphics.util.visualize
+{
+	public class DataModelProcessor : global::java.lang.Object
+	{
+		/// <summary>
+		/// Statistic codes as held in DependentVariable.statistic. respStatistics never holds NONE
+		/// or INDEX: NONE becomes INDEX, and INDEX is stored as SUM.
+		/// </summary>
+		private const int NONE = 0;
+		private const int INDEX = 1;
+		private const int MEAN = 2;
+		private const int FREQ = 3;
+		private const int PERC_FREQ = 4;
+		private const int CUM_FREQ = 5;
+		private const int CUM_PERC_FREQ = 6;
+		private const int SUM = 7;
+		private const int PERC_SUM = 8;
+		private const int CUM_SUM = 9;
+		private const int CUM_PERC_SUM = 10;
+
+		private global::com.garretra.graphics.util.visualize.DataModel dmIn = null;
+		private global::com.garretra.table.StaticRowTemplateTableInterface rdIn = null;
+		private global::com.garretra.graphics.util.visualize.DataModel dmOut = null;
+		private global::com.garretra.graphics.util.visualize.SimpleDataTable sdtOut = null;
+		private int classCount = 0;
+		private int[] classVars = null;
+		private global::java.util.Hashtable[] classHash = null;
+		private object[][] classValues = null;
+		private int respCount = 0;
+		private int[] respVars = null;
+		private int[] respStatistics = null;
+		private global::com.garretra.graphics.util.visualize.DataCell[] respTotals = null;
+		private global::com.garretra.graphics.util.visualize.DataCell[] cumTotals = null;
+		private global::com.garretra.graphics.util.visualize.DataCell[][][][][] cells = null;
+		private bool processingNeeded = false;
+		protected internal bool ignoreEntireRow = true;
+		protected internal bool showStatistic = true;
+		protected internal bool noSummarization = false;
+		protected internal bool missingRetained = false;
+		protected internal string missingSymbol = "Missing";
+		private static global::java.lang.Class integerClass;
+		private static global::java.lang.Class doubleClass;
+		private static global::java.lang.Class stringClass;
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected internal DataModelProcessor(global::com.garretra.graphics.util.visualize.DataModel dm)
+		{unchecked
+		{
+			// Every early return in process hands back this input model.
+			this.dmIn = dm;
+			this.dmOut = dm;
+			this.rdIn = (global::com.garretra.table.StaticRowTemplateTableInterface)dmIn.getRectangularData();
+			this.classCount = (int)0;
+			this.respCount = (int)0;
+			this.processingNeeded = false;
+			this.ignoreEntireRow = true;
+			this.showStatistic = true;
+			this.noSummarization = false;
+			this.missingRetained = false;
+			this.missingSymbol = "Missing";
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual global::com.garretra.graphics.util.visualize.DataModel process(global::com.garretra.graphics.util.visualize.IndependentVariable[] ivarr, global::com.garretra.graphics.util.visualize.DependentVariable[] dvarr)
+		{unchecked
+		{
+			int[] dcn = new int[4];
+			int requirePercTotals = 0;
+			if ((this.noSummarization) && (!this.missingRetained))
+			{
+				return this.dmIn;
+			}
+			for (int i = (int)0; (i < ivarr.Length); i += 1)
+			{
+				if ((((object)ivarr[i]) != null) && ((int)ivarr[i].index != -1))
+				{
+					// Repeated classifier values mean rows will be combined, so the input cannot
+					// be returned as is.
+					if (!this.dmIn.isOccurancesUnique(((global::com.garretra.graphics.util.visualize.IndependentVariable)ivarr[i])))
+						requirePercTotals = (int)1;
+					this.classCount += (int)1;
+				}
+			}
+			if ((this.classCount == 0))
+			{
+				return this.dmIn;
+			}
+			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			{
+				if ((((object)dvarr[i]) != null) && ((int)dvarr[i].index != -1))
+				{
+					this.respCount += (int)1;
+					if ((int)dvarr[i].statistic != (int)NONE)
+						this.processingNeeded = true;
+					if (((int)dvarr[i].statistic == (int)FREQ) || ((int)dvarr[i].statistic == (int)PERC_FREQ) || ((int)dvarr[i].statistic == (int)PERC_SUM) || ((int)dvarr[i].statistic == (int)CUM_FREQ) || ((int)dvarr[i].statistic == (int)CUM_PERC_SUM) || ((int)dvarr[i].statistic == (int)CUM_SUM) || ((int)dvarr[i].statistic == (int)CUM_PERC_FREQ))
+					{
+						requirePercTotals = (int)1;
+					}
+				}
+			}
+			// With missingRetained the table is always rebuilt, since missing values must appear
+			// as their own group. Otherwise it is rebuilt only when a statistic needs totals or
+			// classifier values repeat.
+			if (!this.missingRetained)
+			{
+				if ((!this.processingNeeded) || ((int)requirePercTotals == (int)0))
+				{
+					return this.dmIn;
+				}
+			}
+			this.classVars = new int[this.classCount];
+			int[] classVarsPos = new int[this.classCount];
+			// The first pass only sized the arrays. The counter is reset and rebuilt so that
+			// positions line up with the filled slots.
+			this.classCount = (int)0;
+			for (int i = (int)0; (i < ivarr.Length); i += 1)
+			{
+				if ((((object)ivarr[i]) != null) && ((int)ivarr[i].index != -1))
+				{
+					this.classVars[(int)this.classCount] = (int)ivarr[i].indexIn;
+					classVarsPos[(int)this.classCount] = (int)i;
+					this.classCount += (int)1;
+				}
+			}
+			// Rewrites the caller's variables so that index becomes the output column. Classifiers
+			// take 0 to classCount-1.
+			for (int i = (int)0; (i < this.classCount); i += 1)
+			{
+				(ivarr[classVarsPos[i]]).index = (int)i;
+			}
+			// NONE becomes INDEX here, so the second response pass accepts every non-null mapped
+			// response and matches the first count.
+			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			{
+				if ((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic == (int)NONE))
+				{
+					dvarr[i].statistic = (int)INDEX;
+				}
+			}
+			this.respVars = new int[this.respCount];
+			int[] respVarsPos = new int[this.respCount];
+			this.respStatistics = new int[this.respCount];
+			this.respCount = (int)0;
+			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			{
+				if (((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic != (int)NONE)) && ((int)dvarr[i].index != -1))
+				{
+					this.respVars[(int)this.respCount] = (int)dvarr[i].indexIn;
+					if ((int)dvarr[i].statistic == (int)INDEX)
+					{
+						this.respStatistics[(int)this.respCount] = (int)SUM;
+					}
+					else
+					{
+						this.respStatistics[(int)this.respCount] = (int)dvarr[i].statistic;
+					}
+					respVarsPos[(int)this.respCount] = (int)i;
+					this.respCount += (int)1;
+				}
+			}
+			// When no response is mapped, the first unmapped INDEX response becomes a row counter.
+			// respVars -1 makes makeCells count each row as 1, and the result is reported as FREQ.
+			if ((int)this.respCount == (int)0)
+			{
+				this.respVars = new int[1];
+				respVarsPos = new int[1];
+				this.respStatistics = new int[1];
+				int found = (int)0;
+				for (int i = (int)0; ((i < dvarr.Length) && ((int)found == (int)0)); i += 1)
+				{
+					if ((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic == (int)INDEX) && ((int)dvarr[i].index == (int)-1))
+					{
+						found = (int)1;
+						this.respVars[(int)this.respCount] = (int)-1;
+						this.respStatistics[(int)this.respCount] = (int)FREQ;
+						respVarsPos[(int)this.respCount] = (int)i;
+						this.respCount += (int)1;
+					}
+				}
+			}
+			// Response columns follow the classifier columns.
+			for (int i = (int)0; (i < this.respCount); i += 1)
+			{
+				(dvarr[respVarsPos[i]]).index = (int)(this.classCount + i);
+			}
+			this.hashClassifiers();
+			// Unused dimensions get size 1. Their address stays 0 because addr entries beyond
+			// classCount are never written.
+			for (int i = (int)0; (i < 4); i += 1)
+				dcn[i] = (int)(((i < this.classCount)) ? (this.classHash[i].size()) : (1));
+			int numObs = (int)this.makeCells(((int[])dcn));
+			this.getClassifierValues();
+			this.dmOut = new global::com.garretra.graphics.util.visualize.DataModel();
+			this.sdtOut = new global::com.garretra.graphics.util.visualize.SimpleDataTable(((int)numObs), (int)(this.classCount + this.respCount));
+			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setMaxObservations((int)numObs);
+			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setRectangularData((object)this.sdtOut);
+			bool saveShowStatistic = (bool)this.showStatistic;
+			// When every input row forms its own group, nothing was combined, so labels leave out
+			// the statistic suffix. The field is restored afterwards because makeNamesAndTypes
+			// reads it.
+			if ((int)numObs == (int)this.dmIn.getRowCount())
+				this.showStatistic = false;
+			this.makeNamesAndTypes();
+			this.showStatistic = (bool)saveShowStatistic;
+			int obsNum = (int)0;
+			// Codes follow first appearance in the input, with the first classifier varying
+			// slowest. Output rows, and therefore running totals, follow that order.
+			for (int i = (int)0; (i < dcn[0]); i += 1)
+				for (int j = (int)0; (j < dcn[1]); j += 1)
+					for (int k = (int)0; (k < dcn[2]); k += 1)
+						for (int l = (int)0; (l < dcn[3]); l += 1)
+							if ((((object)this.cells[i][j][k][l][0]) != null))
+							{
+								this.createObservation(((int)obsNum), ((int)i), ((int)j), ((int)k), ((int)l));
+								obsNum += (int)1;
+							}
+			return this.dmOut;
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void hashClassifiers()
+		{unchecked
+		{
+			int[] nextCode = new int[this.classCount];
+			this.classHash = new global::java.util.Hashtable[this.classCount];
+			int j = (int)0;
+			for (; (j < this.classCount); j += 1)
+			{
+				this.classHash[j] = new global::java.util.Hashtable();
+			}
+			try
+			{
+				for (int i = (int)0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
+				{
+					for (j = (int)0; (j < this.classCount); j += 1)
+					{
+						// getCell is 1-based in both row and column. The indices kept here are
+						// 0-based.
+						object value = rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
+						if (((global::System.Object)value is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)value == null))
+						{
+							if (this.missingRetained)
+								value = (string)this.missingSymbol;
+							else
+								continue;
+						}
+						if (!this.classHash[j].containsKey(((object)value)))
+							this.classHash[j].put(((object)value), ((object)(new global::java.lang.Integer(nextCode[j]++))));
+					}
+				}
+			}
+			catch (global::com.garretra.table.TableException)
+			{
+			}
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private int makeCells(int[] dcn)
+		{unchecked
+		{
+			int[] addr = new int[4];
+			int obs = (int)0;
+			// Indexed by the four classifier codes, then by response position.
+			this.cells = (global::com.garretra.graphics.util.visualize.DataCell[][][][][])IKVM.Runtime.ByteCodeHelper.multianewarray(typeof(global::com.garretra.graphics.util.visualize.DataCell[][][][][]).TypeHandle, new int[]{dcn[0], dcn[1], dcn[2], dcn[3], this.respCount});
+			// respTotals hold grand totals for percentages. cumTotals stay empty here and are
+			// filled during output for running values.
+			this.respTotals = new global::com.garretra.graphics.util.visualize.DataCell[this.respCount];
+			this.cumTotals = new global::com.garretra.graphics.util.visualize.DataCell[this.respCount];
+			int j = (int)0;
+			for (; (j < this.respCount); j += 1)
+			{
+				this.respTotals[j] = new global::com.garretra.graphics.util.visualize.DataCell();
+				this.cumTotals[j] = new global::com.garretra.graphics.util.visualize.DataCell();
+			}
+			try
+			{
+				for (int i = (int)0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
+				{
+					// isValueMissing reads the current row, so setRow must come first.
+					this.dmIn.setRow(((int)i));
+					bool missing = (bool)false;
+					for (j = (int)0; (j < 4); j += 1)
+					{
+						if ((j < this.classCount) && (this.dmIn.isValueMissing(((int)this.classVars[j]))))
+						{
+							missing = (bool)true;
+							break;
+						}
+					}
+					// A row with a missing classifier is kept only when missingRetained is set. It
+					// then falls into the missingSymbol group.
+					if (((missing == false) || (missingRetained == true)))
+					{
+						// With ignoreEntireRow, a missing response drops the whole row unless
+						// missingRetained is set. Without it, only that response is skipped, as
+						// NaN.
+						if ((this.ignoreEntireRow))
+						{
+							for (j = (int)0; (j < this.respCount); j += 1)
+							{
+								if (this.dmIn.isValueMissing(((int)this.respVars[j])))
+								{
+									missing = (bool)true;
+									break;
+								}
+							}
+							if (((missing == true) && (missingRetained == false)))
+								continue;
+						}
+						for (j = (int)0; (j < 4); j += 1)
+						{
+							if ((j < this.classCount))
+							{
+								global::System.Object value = this.rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
+								if (((global::System.Object)value is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)value == null))
+								{
+									if ((missingRetained == true))
+									{
+										// Reached only with missingRetained. hashClassifiers
+										// stored missing values under the missingSymbol key.
+										addr[j] = (int)(int)((global::java.lang.Integer)this.classHash[j].get(((object)this.missingSymbol))).intValue();
+									}
+								}
+								else
+									addr[j] = (int)(int)((global::java.lang.Integer)this.classHash[j].get(((object)value))).intValue();
+							}
+						}
+						// The first accepted row of a group creates all of its response cells. So
+						// obs counts distinct groups, and a non-null cell [0] marks a used group.
+						bool initializeNeeded = (bool)(((object)this.cells[addr[0]][addr[1]][addr[2]][addr[3]][0] == null));
+						if (initializeNeeded)
+							obs += (int)1;
+						for (j = (int)0; (j < this.respCount); j += 1)
+						{
+							double val = (double)default(double);
+							if ((((int)this.respVars[j] == (int)-1)))
+							{
+								val = (double)1;
+							}
+							else
+							{
+								global::java.lang.Class T = this.rdIn.getColumnClass(((int)(this.respVars[j] + 1)));
+								if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getStringClass()))
+								{
+									// A String column contributes the string's hashCode as its
+									// numeric value.
+									val = (double)global::java.lang.String.instancehelper_hashCode((string)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))));
+								}
+								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass()))
+								{
+									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+										val = (double)global::System.Double.NaN;
+									else
+										val = (double)((double)((global::java.lang.Double)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());
+								}
+								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass()))
+								{
+									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+										val = (double)global::System.Double.NaN;
+									else
+										val = (double)((double)((global::java.lang.Integer)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());
+								}
+								else
+								{
+									string ex = (string)null;
+									global::java.text.MessageFormat format = new global::java.text.MessageFormat("");
+									try
+									{
+										ex = (string)RB.getStringResource("DataModel.dataType.ex.2.txt");
+										format.applyPattern(RB.getStringResource(ex));
+										object[] args = new object[] { T.toString(), new global::java.lang.Integer((int)(this.respVars[j] + 1)) };
+										ex = (string)((global::java.text.Format)format).format((object)args);
+									}
+									catch (global::java.util.MissingResourceException)
+									{
+										int col = (int)(this.respVars[j] + 1);
+										ex = (string)new global::java.lang.StringBuffer().append("Unsupported data type ").append(T.toString()).append((string)" in variable mapped to column ").append((int)col).append((string)".").toString();
+									}
+									string message = (string)ex;
+									throw new global::com.garretra.graphics.util.visualize.VisualizationException(((string)message));
+								}
+							}
+							// NaN values, which come from missing numbers, add nothing to the
+							// group or to the grand totals. On a group's first row the cell is
+							// still created empty, so the group exists with count 0 for that
+							// response.
+							if (!global::java.lang.Double.isNaN(val))
+							{
+								this.respTotals[j].accumulate(((double)(val)));
+								if ((((bool)initializeNeeded)))
+								{
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell(((double)(val)));
+								}
+								else
+								{
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j].accumulate(((double)(val)));
+								}
+							}
+							else if (((bool)initializeNeeded))
+							{
+								this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell();
+							}
+						}
+					}
+				}
+			}
+			catch (global::com.garretra.table.TableException)
+			{
+				// A table read error yields zero observations.
+				return (int)0;
+			}
+			return (int)obs;
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void getClassifierValues()
+		{unchecked
+		{
+			this.classValues = (object[][])new object[this.classCount][];
+			for (int i = (int)0; (i < this.classCount); i += 1)
+			{
+				this.classValues[i] = (object[])new object[this.classHash[i].size()];
+				global::java.util.Enumeration e = (global::java.util.Enumeration)this.classHash[i].keys();
+				while (e.hasMoreElements())
+				{
+					global::System.Object key = (global::System.Object)e.nextElement();
+					// Turns the code-to-value table around so output rows can write the original
+					// classifier value for each code.
+					this.classValues[i][((int)(int)((global::java.lang.Integer)this.classHash[i].get(((object)key))).intValue())] = (object)key;
+				}
+			}
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void makeNamesAndTypes()
+		{unchecked
+		{
+			try
+			{
+				// Output columns are 1-based. Classifiers occupy 1 to classCount, and responses
+				// follow.
+				for (int i = (int)0; (i < this.classCount); i += 1)
+				{
+					string colName = (string)null;
+					if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
+					{
+						global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
+						string[] namesarr = (string[])info.getColumnInfoNames();
+						colName = (string)info.getColumnInfo(((int)(this.classVars[i] + 1)), ((string)namesarr[0]));
+					}
+					else
+					{
+						colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(((int)(this.classVars[i] + 1)));
+					}
+					string label = (string)this.dmIn.getName(((int)this.classVars[i]));
+					this.sdtOut.setColumnName(((int)(i + 1)), ((string)colName));
+					this.sdtOut.setColumnLabel(((int)(i + 1)), ((string)label));
+					this.sdtOut.setColumnClass(((int)(i + 1)), this.rdIn.getColumnClass(((int)(this.classVars[i] + 1))));
+				}
+			}
+			catch (global::com.garretra.table.TableException)
+			{
+				// A read error here leaves the response columns without names, labels or types.
+				return;
+			}
+			try
+			{
+				for (int i = (int)0, col = (int)(this.classCount + 1); (i < this.respCount); i += 1, col += 1)
+				{
+					string colName = (string)null;
+					string label = (string)null;
+					if ((int)this.respVars[i] >= (int)0)
+					{
+						if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
+						{
+							global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
+							string[] namesarr = (string[])info.getColumnInfoNames();
+							colName = (string)info.getColumnInfo(((int)(this.respVars[i] + 1)), ((string)namesarr[0]));
+						}
+						else
+						{
+							colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(((int)(this.respVars[i] + 1)));
+						}
+						label = (string)this.dmIn.getName(((int)this.respVars[i]));
+					}
+					else
+					{
+						// A row counter has no source column, so its name and label are empty.
+						colName = (string)string.Empty;
+						label = (string)string.Empty;
+					}
+					this.sdtOut.setColumnName(((int)col), ((string)colName));
+					switch ((int)this.respStatistics[i])
+					{
+					case (int)NONE:
+					case (int)INDEX:
+					default:
+					{
+						this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						this.sdtOut.setColumnClass(((int)col), this.rdIn.getColumnClass(((int)(this.respVars[i] + 1))));
+						break;
+					}
+					
+					// Frequency labels leave out the variable label because they count rows, not
+					// values.
+					case (int)FREQ:
+					{
+						try
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.FREQ.txt")));
+						}
+						catch (global::java.util.MissingResourceException)
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)"Frequency"));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
+						break;
+					}
+					
+					case (int)PERC_FREQ:
+					{
+						try
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.PERCENTAGE_FREQ.txt")));
+						}
+						catch (global::java.util.MissingResourceException)
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)"Percentage Frequency"));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)CUM_FREQ:
+					{
+						try
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.CUMULATIVE_FREQ.txt")));
+						}
+						catch (global::java.util.MissingResourceException)
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)"Cumulative Frequency"));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
+						break;
+					}
+					
+					case (int)CUM_PERC_FREQ:
+					{
+						try
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_FREQ.txt")));
+						}
+						catch (global::java.util.MissingResourceException)
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)"Cumulative Percantage Frequency"));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)PERC_SUM:
+					{
+						if ((this.showStatistic))
+						{
+							try
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.PERCENTAGE_SUM.txt")).append((object)")").toString()));
+							}
+							catch (global::java.util.MissingResourceException)
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Percentage Sum)").toString()));
+							}
+						}
+						else
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)CUM_SUM:
+					{
+						if ((this.showStatistic))
+						{
+							try
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_SUM.txt")).append((object)")").toString()));
+							}
+							catch (global::java.util.MissingResourceException)
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative Sum)").toString()));
+							}
+						}
+						else
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)CUM_PERC_SUM:
+					{
+						if ((this.showStatistic))
+						{
+							try
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_SUM.txt")).append((object)")").toString()));
+							}
+							catch (global::java.util.MissingResourceException)
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative % Sum)").toString()));
+							}
+						}
+						else
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)SUM:
+					{
+						if ((this.showStatistic))
+						{
+							try
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.SUM.txt")).append((object)")").toString()));
+							}
+							catch (global::java.util.MissingResourceException)
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Sum)").toString()));
+							}
+						}
+						else
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					
+					case (int)MEAN:
+					{
+						if ((this.showStatistic))
+						{
+							try
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.MEAN.txt")).append((object)")").toString()));
+							}
+							catch (global::java.util.MissingResourceException)
+							{
+								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Mean)").toString()));
+							}
+						}
+						else
+						{
+							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+						}
+						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						break;
+					}
+					}
+				}
+			}
+			catch (global::com.garretra.table.TableException)
+			{
+			}
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void createObservation(int dmOutObsNum, int cat0, int cat1, int cat2, int cat3)
+		{unchecked
+		{
+			int col = (int)1;
+			// Output rows are 1-based.
+			int dmOutObsNumReal = (int)(dmOutObsNum + 1);
+			if (((int)this.classCount > 0))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)0][((int)cat0)]));
+			if (((int)this.classCount > 1))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)1][((int)cat1)]));
+			if (((int)this.classCount > 2))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)2][((int)cat2)]));
+			if (((int)this.classCount > 3))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)3][((int)cat3)]));
+			for (int i = (int)0; (i < this.respCount); i += 1)
+			{
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)(col + i)), ((object)this.createResponseValue(((int)cat0), ((int)cat1), ((int)cat2), ((int)cat3), ((int)i))));
+			}
+		}}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static global::java.lang.Class classForName(string name)
+		{
+			try
+			{
+				return global::java.lang.Class.forName(name);
+			}
+			catch (global::java.lang.ClassNotFoundException e)
+			{
+				// A ClassNotFoundException is rethrown as NoClassDefFoundError, so callers need
+				// not catch it.
+				throw new global::java.lang.NoClassDefFoundError(e.getMessage());
+			}
+		}
+		/// <summary>
+		/// Each Class is looked up once and cached. makeCells compares column classes against it by
+		/// reference.
+		/// </summary>
+		private static global::java.lang.Class getIntegerClass()
+		{
+			if (((object)integerClass == null))
+				integerClass = classForName("java.lang.Integer");
+			return integerClass;
+		}
+		private static global::java.lang.Class getDoubleClass()
+		{
+			if (((object)doubleClass == null))
+				doubleClass = classForName("java.lang.Double");
+			return doubleClass;
+		}
+		private static global::java.lang.Class getStringClass()
+		{
+			if (((object)stringClass == null))
+				stringClass = classForName("java.lang.String");
+			return stringClass;
+		}
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private object createResponseValue(int cat0, int cat1, int cat2, int cat3, int respNum)
+		{unchecked
+		{
+			global::com.garretra.graphics.util.visualize.DataCell cell = (global::com.garretra.graphics.util.visualize.DataCell)this.cells[cat0][cat1][cat2][cat3][respNum];
+			// Running totals advance on every call, so this must run exactly once per output group
+			// and in output row order. Adding the current cell before the switch makes cumulative
+			// values include it: group counts 2, 3, 5 give CUM_FREQ 2, 5, 10 and CUM_PERC_FREQ 20,
+			// 50, 100.
+			this.cumTotals[respNum].accumulate(((global::com.garretra.graphics.util.visualize.DataCell)cell));
+			switch ((int)this.respStatistics[respNum])
+			{
+			case (int)NONE:
+			case (int)INDEX:
+				return (object)"0";
+			case (int)FREQ:
+			{
+				return (object)global::java.lang.Integer.valueOf(cell.count);
+			}
+			
+			case (int)CUM_FREQ:
+			{
+				return (object)global::java.lang.Integer.valueOf(this.cumTotals[respNum].count);
+			}
+			
+			case (int)PERC_SUM:
+			{
+				// A zero grand total gives Infinity or NaN from the double division, not an
+				// exception.
+				double result = (double)((double)cell.sum * 100 / this.respTotals[respNum].sum);
+				return (object)global::java.lang.Double.valueOf(result);
+			}
+			
+			case (int)PERC_FREQ:
+			{
+				double result = (double)((double)cell.count * 100 / this.respTotals[respNum].count);
+				return (object)global::java.lang.Double.valueOf(result);
+			}
+			
+			case (int)CUM_PERC_FREQ:
+			{
+				double result = (double)((double)this.cumTotals[respNum].count * 100 / this.respTotals[respNum].count);
+				return (object)global::java.lang.Double.valueOf(result);
+			}
+			
+			case (int)CUM_PERC_SUM:
+			{
+				double result = (double)((double)this.cumTotals[respNum].sum * 100 / this.respTotals[respNum].sum);
+				return (object)global::java.lang.Double.valueOf(result);
+			}
+			
+			case (int)CUM_SUM:
+			{
+				return (object)global::java.lang.Double.valueOf(this.cumTotals[respNum].sum);
+			}
+			
+			case (int)SUM:
+			{
+				// A group whose values were all missing reports null, not 0.
+				if ((int)cell.count > (int)0)
+				{
+					return (object)global::java.lang.Double.valueOf(cell.sum);
+				}
+				else
+				{
+					return (object)null;
+				}
+			}
+			
+			case (int)MEAN:
+			{
+				if ((int)cell.count > (int)0)
+				{
+					// For example, a sum of 12 over a count of 3 gives 4.0.
+					return (object)global::java.lang.Double.valueOf(cell.sum / cell.count);
+				}
+				else
+				{
+					return (object)null;
+				}
+			}
+			}
+			return (object)"0";
+		}}
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace com.garretra.graphics.util.visualize
+{
+	/// <summary>
+	/// Records which data column a chart element uses, chosen by name, by label, by index, or
+	/// automatically. The user label and hideLabel are separate display settings.
+	/// </summary>
+	[global::System.Serializable]
+	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "java.io.Serializable" })]
+	public class Variable : global::java.lang.Object, global::java.io.Serializable.__Interface, global::System.Runtime.Serialization.ISerializable
+	{
+
+		// Public indices are 1-based and stored 0-based. Any value below 1 means "no column":
+		// names and labels are cleared and the index becomes NONE_VARIABLE. Setting an index
+		// always turns automatic off.
+		public virtual void setIndex(int i) { this.automatic = false; if (i < 1) { this.name = null; this.label = null; this.indexIn = -1; this.index = global::com.garretra.graphics.util.visualize.Variable.NONE_VARIABLE; } else { this.name = null; this.label = null; this.indexIn = (int)(i - 1); this.index = (int)(i - 1); } }
+		public virtual void setUserLabel(string newUserLabel) { this.userLabel = newUserLabel; }
+		// Converts back to 1-based. AUTO_VARIABLE (-2) reads as -1 and NONE_VARIABLE (-1) reads as
+		// 0, so callers can tell an automatic column from an absent one.
+		public virtual int getIndex() { return this.indexIn + 1; }
+		// Only switching automatic on resets anything. It clears name, label and userLabel and
+		// sets both indices to AUTO_VARIABLE. Switching it off leaves the current selection
+		// untouched.
+		public virtual void setAutomatic(bool value) { int flag = value ? 1 : 0; this.automatic = flag != 0; if (this.automatic) { this.name = null; this.label = null; this.userLabel = null; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; } }
+		public virtual bool isAutomatic() { return (bool)this.automatic; }
+		public virtual string getName() { return (string)this.name; }
+		// A new Variable starts automatic with no index. The given name is stored without going
+		// through setName, so automatic stays true even when a name is supplied.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Variable(string variableName, string variableUserLabel) : base() { this.name = (string)variableName; this.label = null; this.userLabel = (string)variableUserLabel; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; this.automatic = true; this.hideLabel = false; }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Variable() : this((string)null, (string)null) {  }
+		public virtual string getUserLabel() { return (string)this.userLabel; }
+		public virtual bool isHideLabel() { return (bool)this.hideLabel; }
+		// A null name reverts to automatic selection and also drops the user label. A non-null
+		// name selects the column by name: label is cleared, the indices become AUTO_VARIABLE and
+		// automatic is turned off.
+		public virtual void setName(string newName) { if (newName == null) { this.name = null; this.label = null; this.userLabel = null; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; this.automatic = true; } else { this.name = (string)newName; this.label = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = false; } }
+		// Selecting by label clears the name. Name, label and index are mutually exclusive ways to
+		// pick a column.
+		public virtual void setLabel(string newLabel) { this.label = (string)newLabel; this.name = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = false; }
+		public virtual string getLabel() { return (string)this.label; }
+		public virtual void setHideLabel(bool value) { int flag = value ? 1 : 0; this.hideLabel = flag != 0; }
+		[global::IKVM.Attributes.HideFromJava, global::System.Security.SecurityCritical]
+		protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			global::ikvm.@internal.Serialization.writeObject(this, info);
+		}
+
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			this.GetObjectData(info, context);
+		}
+
+		[global::IKVM.Attributes.HideFromJava]
+		protected Variable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+		{
+			global::ikvm.@internal.Serialization.readObject(this, info);
+		}
+
+		internal const long serialVersionUID = -8473929355787957346L;
+		// indexIn and index are not serialized, so they are not restored from the stream with the
+		// other fields.
+		[global::System.NonSerializedAttribute]
+		protected internal int indexIn;
+		[global::System.NonSerializedAttribute]
+		protected internal int index;
+		protected internal bool automatic;
+		protected internal string name;
+		protected internal string label;
+		protected internal string userLabel;
+		protected internal bool hideLabel;
+		protected internal const int AUTO_VARIABLE = -2;
+		protected internal const int NONE_VARIABLE = -1;
+	}
+}
