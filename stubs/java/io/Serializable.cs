@@ -1,8 +1,13 @@
-// Stand-in for java.io.Serializable; the runtime's code names the interface as Serializable.__Interface.
+// Stand-in for java.io.Serializable. As in the runtime, it is a "ghost" interface: classes
+// implement Serializable.__Interface, and the Serializable value wraps any object that is one.
 namespace java.io
 {
-	public static partial class Serializable
+	public partial struct Serializable
 	{
+		private object obj;
 		public partial interface __Interface { }
+		public static Serializable Cast(object o) => new Serializable { obj = o };
+		public object ToObject() => obj;
+		public static implicit operator Serializable(string s) => Cast(s);
 	}
 }

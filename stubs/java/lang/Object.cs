@@ -6,6 +6,9 @@ namespace java.lang
 {
 	public partial class Object
 	{
+		public Object() { }
+		/// <summary>The deserialization constructor the runtime gave every class.</summary>
+		protected Object(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) { }
 		public virtual string toString() => getClass().getName() + "@" + Integer.toHexString(hashCode());
 		public override string ToString() => toString();
 		public virtual bool equals(object obj) => ReferenceEquals(this, obj);
@@ -13,15 +16,14 @@ namespace java.lang
 		public virtual int hashCode() => RuntimeHelpers.GetHashCode(this);
 		public override int GetHashCode() => hashCode();
 		public Class getClass() => Class.forType(GetType());
-		protected internal virtual object clone() => MemberwiseClone();
-		public void notify() { System.Threading.Monitor.Pulse(this); }
-		public void notifyAll() { System.Threading.Monitor.PulseAll(this); }
-		public void wait() { System.Threading.Monitor.Wait(this); }
-		public void wait(long ms) { System.Threading.Monitor.Wait(this, (int)ms); }
+		public void notify() { global::System.Threading.Monitor.Pulse(this); }
+		public void notifyAll() { global::System.Threading.Monitor.PulseAll(this); }
+		public void wait() { global::System.Threading.Monitor.Wait(this); }
+		public void wait(long ms) { global::System.Threading.Monitor.Wait(this, (int)ms); }
 
-		public static string instancehelper_toString(object o) => o is Object j ? j.toString() : o.ToString();
-		public static bool instancehelper_equals(object o, object other) => o.Equals(other);
-		public static int instancehelper_hashCode(object o) => o is string s ? String.instancehelper_hashCode(s) : o.GetHashCode();
+		public static string instancehelper_toString(object o) => o is Object j ? j.toString() : o is string s ? s : o is global::System.Exception e ? Throwable.instancehelper_toString(e) : o.ToString();
+		public static bool instancehelper_equals(object o, object other) => o is Object j ? j.equals(other) : o.Equals(other);
+		public static int instancehelper_hashCode(object o) => o is string s ? String.instancehelper_hashCode(s) : o is Object j ? j.hashCode() : o.GetHashCode();
 		public static Class instancehelper_getClass(object o) => Class.forType(o.GetType());
 	}
 }
