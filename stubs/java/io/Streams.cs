@@ -217,3 +217,27 @@ namespace java.io
 		internal static void run(global::System.Action f) => run(() => { f(); return 0; });
 	}
 }
+
+namespace java.io
+{
+	/// <summary>Stand-in for java.io.ObjectOutputStream: the primitive writes its callers make (big-endian, as Java's data streams).</summary>
+	public partial class ObjectOutputStream : OutputStream
+	{
+		private readonly OutputStream @out;
+		public ObjectOutputStream(OutputStream @out) { this.@out = @out; }
+		public override void write(int b) => @out.write(b);
+		public void writeInt(int v) { @out.write((int)((uint)v >> 24)); @out.write((v >> 16) & 0xff); @out.write((v >> 8) & 0xff); @out.write(v & 0xff); }
+		public override void flush() => @out.flush();
+		public override void close() => @out.close();
+	}
+
+	/// <summary>Stand-in for java.io.ObjectInputStream: the primitive reads its callers make.</summary>
+	public partial class ObjectInputStream : InputStream
+	{
+		private readonly DataInputStream @in;
+		public ObjectInputStream(InputStream @in) { this.@in = new DataInputStream(@in); }
+		public override int read() => @in.read();
+		public int readInt() => @in.readInt();
+		public override void close() => @in.close();
+	}
+}

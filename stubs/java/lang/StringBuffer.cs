@@ -16,6 +16,12 @@ namespace java.lang
 		public int lastIndexOf(string s) => sb.ToString().LastIndexOf(s, global::System.StringComparison.Ordinal);
 		public string substring(int begin) => String.instancehelper_substring(sb.ToString(), begin);
 		public string substring(int begin, int end) => String.instancehelper_substring(sb.ToString(), begin, end);
+		public void getChars(int srcBegin, int srcEnd, char[] dst, int dstBegin)
+		{
+			if (srcBegin < 0 || srcEnd > sb.Length || srcBegin > srcEnd) throw new StringIndexOutOfBoundsException("srcBegin " + srcBegin + ", srcEnd " + srcEnd + ", length " + sb.Length);
+			sb.CopyTo(srcBegin, dst, dstBegin, srcEnd - srcBegin);
+		}
+		public void ensureCapacity(int minimumCapacity) => sb.EnsureCapacity(minimumCapacity);
 		public override string toString() => sb.ToString();
 	}
 

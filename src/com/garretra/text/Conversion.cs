@@ -108,8 +108,8 @@ namespace com.garretra.text
 			// The same buffer is cleared and returned on every call, so what it holds changes on
 			// the next call to format.
 			result.setLength(0);
-			var width = abz.getWidth();
-			var baseFormat = abz.getBaseFormat();
+			var width = numericInfo.getWidth();
+			var baseFormat = numericInfo.getBaseFormat();
 			var firstLetter = baseFormat[0];
 			switch (firstLetter)
 			{

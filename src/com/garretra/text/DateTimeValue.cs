@@ -109,15 +109,15 @@ namespace com.garretra.text
 
 			StringBuffer result = null;
 
-			if (abt.isdValue())
+			if (dateTimeInfo.isdValue())
 			{
-				int fieldWidth = abt.getWidth();
+				int fieldWidth = dateTimeInfo.getWidth();
 
 				// Fractional seconds are written only when a d value was given and the width
 				// exceeds the default width.
-				if (fieldWidth > abt.getDefaultWidth())
+				if (fieldWidth > dateTimeInfo.getDefaultWidth())
 				{
-					int requestedPrecision = abt.getdValue();
+					int requestedPrecision = dateTimeInfo.getdValue();
 
 					result = formatValue(toJavaDate(number), false);
 
@@ -170,21 +170,21 @@ namespace com.garretra.text
 		/// <summary> This method is here to initialize the formatter</summary>
 		protected internal override void init()
 		{
-			abt = abv;
-			if (abt.isPattern())
+			dateTimeInfo = (GARRETRAFormatInfo) baseInfo;
+			if (dateTimeInfo.isPattern())
 			{
 				
 				// A four-digit year is used when the columns beyond the 16-character pattern and
 				// the d+1 fraction columns leave at least 2 to spare. For example, DATETIME22.3
 				// leaves 22-16-4 = 2.
-				if (abt.getBaseFormat().Equals("DATETIME") && (abt.getWidth() - 16) - (abt.getdValue() + 1) >= 2)
+				if (dateTimeInfo.getBaseFormat().Equals("DATETIME") && (dateTimeInfo.getWidth() - 16) - (dateTimeInfo.getdValue() + 1) >= 2)
 				{
 					// YEAR IN THE OUTPUT NEEDS TO BE FOUR DIGITS
 					formatter = new SimpleDateFormat("ddMMMyyyy:HH:mm:ss", new DateFormatSymbols(locale));
 				}
 				else
 				{
-					formatter = new SimpleDateFormat(abt.getPattern(), new DateFormatSymbols(locale));
+					formatter = new SimpleDateFormat(dateTimeInfo.getPattern(), new DateFormatSymbols(locale));
 				}
 			}
 			else

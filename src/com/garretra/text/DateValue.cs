@@ -204,9 +204,9 @@ namespace com.garretra.text
 			StringBuffer result = formatValue(toJavaDate(number), false);
 
 			// They want the man name of the month but down have enough room.,
-			if (result.length() > abt.getWidth() && abt.getBaseFormat().Equals("MONNAME"))
+			if (result.length() > dateTimeInfo.getWidth() && dateTimeInfo.getBaseFormat().Equals("MONNAME"))
 			{
-				result.setLength(abt.getWidth());
+				result.setLength(dateTimeInfo.getWidth());
 			}
 
 			insertLeadingBlanks(result);

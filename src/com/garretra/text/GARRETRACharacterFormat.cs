@@ -3,7 +3,6 @@ using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
 using System;
-using sun.text;
 using java.lang;
 using java.text;
 
@@ -51,6 +50,11 @@ namespace com.garretra.text
         }
 
         protected internal GARRETRACharacterFormat()
+        {
+        }
+
+        [HideFromJava]
+        protected GARRETRACharacterFormat(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
         {
         }
 

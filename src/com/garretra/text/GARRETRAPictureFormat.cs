@@ -206,10 +206,10 @@ namespace com.garretra.text
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void init()
 		{
-			entry = (PictureEntry) getEntry();
-			entry.setWidth(getWidth());
+			entry = (PictureEntry) baseInfo.getEntry();
+			entry.setWidth(baseInfo.getWidth());
 			entry.init();
-			width = entry.getWidth();
+			baseInfo.width = entry.getWidth();
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

@@ -25,7 +25,7 @@ namespace com.garretra.text
 		[IKVM.Attributes.HideFromJavaAttribute]
 		static GARRETRAUserDefinedFormat()
 		{
-			com.garretra.text.GARRETRAFormat.ClassInit();
+			com.garretra.text.GARRETRAFormat.initClass();
 		}
 
 		[IKVM.Attributes.HideFromJavaAttribute]

@@ -122,10 +122,10 @@ namespace com.garretra.text
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void init()
 		{
-			entry = (ValueEntry) getEntry();
-			entry.setWidth(getWidth());
+			entry = (ValueEntry) baseInfo.getEntry();
+			entry.setWidth(baseInfo.getWidth());
 			entry.init();
-			width = entry.getWidth();
+			baseInfo.width = entry.getWidth();
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

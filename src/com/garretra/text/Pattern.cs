@@ -1,6 +1,5 @@
 using System;
 using java;
-using sun;
 using java.lang;
 using java.util;
 using java.text;
@@ -38,6 +37,15 @@ namespace com.garretra.text
         /// Built once by getDefinedFormats and then shared by every instance.
         /// </summary>
         private static object[] patternFormats = null;
+
+        public Pattern()
+        {
+        }
+
+        [IKVM.Attributes.HideFromJava]
+        protected Pattern(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+        {
+        }
 
         /// <summary>
         /// The list holds this class's entries first, followed by those from SwapSeparators. Later
@@ -88,7 +96,7 @@ namespace com.garretra.text
         /// <summary>
         /// Drops the '#' fraction places outside quoted text from each ';'-separated subpattern
         /// that has a '.' after its first character. It then pads the fraction to w places with '0'
-        /// when isd.isdValue() is true, or '#' otherwise. Explicit zeros count toward w, and none
+        /// when numericInfo.isdValue() is true, or '#' otherwise. Explicit zeros count toward w, and none
         /// are added when there are already w or more. With w of 2, "#0.##;-#0.##" gives
         /// "#0.00;-#0.00" or stays "#0.##;-#0.##". Subpatterns without such a '.' pass through
         /// unchanged.
@@ -144,7 +152,7 @@ namespace com.garretra.text
                             nfactionalPart.append((char)c);
                     }
                     char c1 = '#';
-                    if (isd.isdValue())
+                    if (numericInfo.isdValue())
                         c1 = '0';
                     for (int j = 0; j < w - zeroTops; j++)
                     {
@@ -193,7 +201,7 @@ namespace com.garretra.text
         }
 
         /// <summary>
-        /// Shrinks a formatted value that is wider than isd's width. It tries, in turn, dropping
+        /// Shrinks a formatted value that is wider than numericInfo's width. It tries, in turn, dropping
         /// grouping separators, a whole number, and exponent notation through best_exp, and each
         /// retry is checked again by a recursive call. Values that already fit come back untouched.
         /// The buffer returned may be the shared newValue or result field, so it must be used
@@ -204,7 +212,7 @@ namespace com.garretra.text
             int n = sb.length(), addToWhole = 1, needExtra = 0, numDigits = 0;
             newValue.setLength(0);
             wholePart.setLength(0);
-            if (sb.length() > this.isd.getWidth())
+            if (sb.length() > this.numericInfo.getWidth())
             {
                 char[] chars;
                 // Turns a parenthesized negative into a leading '-'. This relies on ')' being the
@@ -230,7 +238,7 @@ namespace com.garretra.text
                     sb.getChars(0, n, chars, 0);
                 }
 
-                if (chars.Length > this.isd.getWidth())
+                if (chars.Length > this.numericInfo.getWidth())
                 {
                     for (int i = 0; i < chars.Length; i++)
                     {
@@ -257,7 +265,7 @@ namespace com.garretra.text
                         newValue.append(' ');
                     }
 
-                    if (newValue.length() <= this.isd.getWidth())
+                    if (newValue.length() <= this.numericInfo.getWidth())
                         sb = newValue;
                     else
                     {
@@ -287,27 +295,27 @@ namespace com.garretra.text
                         // Rounded to a whole number for the branches below that drop the fraction.
                         double temp_d = round(d, 0);
 
-                        if (numDigits > this.isd.getWidth())
+                        if (numDigits > this.numericInfo.getWidth())
                             sb = best_exp(d);
-                        else if (numDigits == this.isd.getWidth())
+                        else if (numDigits == this.numericInfo.getWidth())
                         {
                             this.decimalFormat.applyPattern(format);
                             this.decimalFormat.setDecimalFormatSymbols(formatter.getDecimalFormatSymbols());
                             StringBuffer tsb = this.decimalFormat.format(temp_d, sb, this.position);
                             sb = best(tsb, d);
                         }
-                        else if (this.wholePart.length() > this.isd.getWidth())
+                        else if (this.wholePart.length() > this.numericInfo.getWidth())
                         {
                             this.decimalFormat.applyPattern(format);
                             this.decimalFormat.setDecimalFormatSymbols(formatter.getDecimalFormatSymbols());
                             sb = best(this.decimalFormat.format(temp_d, sb, this.position), d);
                         }
-                        else if (this.wholePart.length() == this.isd.getWidth())
+                        else if (this.wholePart.length() == this.numericInfo.getWidth())
                         {
                             // A width of 0 keeps only the pattern's explicit fraction zeros. This
                             // also leaves formatter on that pattern for later calls on this
                             // instance.
-                            this.formatter.applyPattern(modifyPattern(this.isd.getPattern(), 0));
+                            this.formatter.applyPattern(modifyPattern(this.numericInfo.getPattern(), 0));
                             sb = best(this.formatter.format(temp_d, sb, this.position), d);
                         }
                         else
@@ -315,7 +323,7 @@ namespace com.garretra.text
                             // One spare column goes to the decimal separator and the rest to
                             // fraction digits. A width of 8 with numDigits 5 gives w of 3 and two
                             // decimals.
-                            int w = this.isd.getWidth() - numDigits;
+                            int w = this.numericInfo.getWidth() - numDigits;
                             if (w >= 2)
                             {
                                 temp_d = round(d, w - 1);
@@ -333,7 +341,7 @@ namespace com.garretra.text
         }
 
 		/// <summary>
-		/// Writes |d| as a mantissa and an "E" exponent within isd's width, or as asterisks when no
+		/// Writes |d| as a mantissa and an "E" exponent within numericInfo's width, or as asterisks when no
 		/// column is left for digits. The value is rounded to a whole number first, and percents
 		/// are scaled by 100 after that.
 		/// </summary>
@@ -352,7 +360,7 @@ namespace com.garretra.text
             result.append("E" + exp + "");
             // Columns left for the mantissa once the exponent text is reserved. The buffer only
             // served for measuring, so it is emptied again.
-            int w = isd.getWidth() - result.length();
+            int w = numericInfo.getWidth() - result.length();
             result.setLength(0);
             // Negatives reserve one column for '-', or two for a percent's parentheses. Percents
             // also reserve one for '%'.
@@ -428,10 +436,10 @@ namespace com.garretra.text
             {
                 result = asteriskArray();
                 // Width 5 gives "(**%)" for a negative percent and "****%" for a positive one.
-                if (isPercent && isd.getWidth() >= 2)
+                if (isPercent && numericInfo.getWidth() >= 2)
                 {
                     int index = 1;
-                    if (d < 0 && isd.getWidth() >= 4)
+                    if (d < 0 && numericInfo.getWidth() >= 4)
                     {
                         result.setCharAt(result.length() - 1, ')');
                         result.setCharAt(0, '(');
@@ -448,36 +456,36 @@ namespace com.garretra.text
         public override StringBuffer format(double d)
         {
             StringBuffer sb = new StringBuffer();
-            if (isd.isPattern())
+            if (numericInfo.isPattern())
             {
-                string tpattern = isd.getPattern();
-                // The number of fraction places comes from isd.getdValue().
-                tpattern = modifyPattern(tpattern, isd.getdValue());
+                string tpattern = numericInfo.getPattern();
+                // The number of fraction places comes from numericInfo.getdValue().
+                tpattern = modifyPattern(tpattern, numericInfo.getdValue());
                 applyPattern(tpattern);
 
-                int w = isd.getWidth();
-                // isd's width is changed in place, so every path must reach the restore below.
+                int w = numericInfo.getWidth();
+                // numericInfo's width is changed in place, so every path must reach the restore below.
                 // Positive percents give up two columns while fitting, and the trailing blank
                 // added afterwards lines their '%' up with the ')' of negatives.
-                if (isPercent && d >= 0) isd.setWidth(w - 2);
+                if (isPercent && d >= 0) numericInfo.setWidth(w - 2);
 
-                this.formatter.format(round(d, isd.getdValue()), sb, this.position);
+                this.formatter.format(round(d, numericInfo.getdValue()), sb, this.position);
 
                 // An empty result is shown as "0" without any fitting.
                 if (sb.length() == 0) sb.append("0");
                 else sb = best(sb, d);
 
-                w = isd.getWidth();
+                w = numericInfo.getWidth();
                 if (isPercent && d >= 0)
                 {
-                    isd.setWidth(w + 2);
+                    numericInfo.setWidth(w + 2);
                     sb.append(' ');
                 }
 
                 // Non-negative values get a trailing blank where there is room, to line up with
                 // the ')' of negatives. A negative that best turned into a leading '-' gets its
                 // parentheses back when one spare column remains.
-                if (isd.getBaseFormat().Equals("NEGPAREN"))
+                if (numericInfo.getBaseFormat().Equals("NEGPAREN"))
                 {
                     int addlBlanks = sb.length();
                     if (d >= 0)

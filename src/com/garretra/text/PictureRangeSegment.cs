@@ -16,6 +16,12 @@ namespace com.garretra.text
         {
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PictureRangeSegment(double d1, double d2, bool b1, bool b2, object obj, PictureOptions po) : base(d1, d2, b1, b2, obj)
+        {
+            options = po;
+        }
+
         public virtual PictureOptions getPictureOptions()
         {
             PictureRangeSegment pictureRangeSegment = this;

@@ -1,5 +1,4 @@
 using java;
-using sun;
 using java.lang;
 using java.util;
 using java.text;

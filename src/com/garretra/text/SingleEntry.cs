@@ -20,6 +20,11 @@ namespace com.garretra.text
 
 			[global::IKVM.Attributes.Modifiers(Modifiers.Final)]
 			internal SingleEntry owner;
+
+			internal Entry(SingleEntry owner)
+			{
+				this.owner = owner;
+			}
 		}
 
 		/// <summary>

@@ -155,9 +155,9 @@ namespace com.garretra.text
 			// The converters append to buffer, so it has to be cleared first. The returned buffer
 			// is reused and overwritten by the next call.
 			this.buffer.setLength(0);
-			int w = ((com.garretra.text.GARRETRACallableFormat) this).getWidth();
+			int w = baseInfo.getWidth();
 			int stringLength = str.Length;
-			string baseFormat = ((com.garretra.text.GARRETRACallableFormat) this).getBaseFormat();
+			string baseFormat = baseInfo.getBaseFormat();
 			int formatIndicator;
 			// The second character of the base format name selects hex, binary or octal output. A
 			// one-character name always takes the plain branch.
@@ -218,7 +218,7 @@ namespace com.garretra.text
 		[IKVM.Attributes.HideFromJavaAttribute]
 		static StandardCharacter()
 		{
-			com.garretra.text.GARRETRACharacterFormat.ClassInit();
+			com.garretra.text.GARRETRACharacterFormat.initClass();
 		}
 
 		[IKVM.Attributes.HideFromJavaAttribute]

@@ -89,7 +89,7 @@ namespace com.garretra.text
 		[IKVM.Attributes.HideFromJavaAttribute]
 		static SwapSeparators()
 		{
-			com.garretra.text.Pattern.ClassInit();
+			com.garretra.text.Pattern.initNumericClass();
 		}
 
 		[IKVM.Attributes.HideFromJavaAttribute]

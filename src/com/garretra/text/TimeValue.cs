@@ -41,7 +41,7 @@ namespace com.garretra.text
 		[IKVM.Attributes.HideFromJavaAttribute]
 		static TimeValue()
 		{
-			com.garretra.text.GARRETRADateTimeFormat.ClassInit();
+			com.garretra.text.GARRETRADateTimeFormat.initDateTimeClass();
 		}
 
 		[IKVM.Attributes.HideFromJavaAttribute]

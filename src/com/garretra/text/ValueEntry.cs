@@ -76,7 +76,7 @@ namespace com.garretra.text
 					else if (text[num - 1] == ']')
 					{
 						com.garretra.text.GARRETRAFormat garreTraFormat = com.garretra.text.GARRETRAFormat.getInstance(text.Substring(1, num - 1 - 1));
-						num = garreTraFormat.abv.getWidth();
+						num = garreTraFormat.baseInfo.getWidth();
 						rs.setValue(garreTraFormat);
 					}
 				}
@@ -354,7 +354,7 @@ namespace com.garretra.text
 				if (this.fmt)
 				{
 					this.oFormat = GARRETRAFormat.getInstance(this.otherLabel);
-					this.dWidth = java.lang.Math.max(this.dWidth, this.oFormat.abv.getWidth());
+					this.dWidth = java.lang.Math.max(this.dWidth, this.oFormat.baseInfo.getWidth());
 				}
 				this.dWidth = java.lang.Math.max(this.dWidth, this.otherLabel.Length);
 			}

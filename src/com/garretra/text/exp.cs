@@ -81,7 +81,7 @@ namespace com.garretra.text
 				}
 			}
 			
-			var width = abz.getWidth();
+			var width = numericInfo.getWidth();
 			
 			// Non-negative values give up one column, which is left as a blank, except at width 7.
 			if (d >= 0 && width != 7)
