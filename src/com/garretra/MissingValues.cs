@@ -227,7 +227,7 @@ namespace com.garretra
             global::com.garretra.MissingValues.aaf = new global::com.garretra.MissingValues("C", 5);
             global::com.garretra.MissingValues.aag = new global::com.garretra.MissingValues("B", 4);
             global::com.garretra.MissingValues.aah = new global::com.garretra.MissingValues("A", 3);
-            global::com.garretra.MissingValues.aai = new global::com.garretra.MissingValues("Dot", 2);
+            global::com.garretra.MissingValues.aai = new global::com.garretra.MissingValues(".", 2);
             global::com.garretra.MissingValues.aaj = new global::com.garretra.MissingValues("_", 1);
             global::com.garretra.MissingValues.aak = new global::com.garretra.MissingValues("_BLANK_", 0);
         }
