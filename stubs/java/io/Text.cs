@@ -127,6 +127,45 @@ namespace java.io
 		protected override void Dispose(bool disposing) { if (disposing) @in.close(); base.Dispose(disposing); }
 	}
 
+	/// <summary>The process's standard streams as .NET sees them at each call: bytes written are
+	/// decoded (UTF-8) onto Console.Out or Console.Error, bytes read come from Console.In encoded as UTF-8.</summary>
+	internal sealed class ConsoleStream : global::System.IO.Stream
+	{
+		private readonly bool error;
+		private readonly global::System.Text.Decoder decoder = global::System.Text.Encoding.UTF8.GetDecoder();
+		private byte[] pending = new byte[0];
+		private int pendingPos;
+		internal ConsoleStream(bool error) { this.error = error; }
+		public override void Write(byte[] buffer, int offset, int count)
+		{
+			char[] chars = new char[decoder.GetCharCount(buffer, offset, count, false)];
+			int n = decoder.GetChars(buffer, offset, count, chars, 0, false);
+			(error ? global::System.Console.Error : global::System.Console.Out).Write(chars, 0, n);
+		}
+		public override void Flush() => (error ? global::System.Console.Error : global::System.Console.Out).Flush();
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			if (pendingPos >= pending.Length)
+			{
+				string line = global::System.Console.In.ReadLine();
+				if (line == null) return 0;
+				pending = global::System.Text.Encoding.UTF8.GetBytes(line + "\n");
+				pendingPos = 0;
+			}
+			int k = global::System.Math.Min(count, pending.Length - pendingPos);
+			global::System.Array.Copy(pending, pendingPos, buffer, offset, k);
+			pendingPos += k;
+			return k;
+		}
+		public override bool CanRead => !error;
+		public override bool CanSeek => false;
+		public override bool CanWrite => true;
+		public override long Length => throw new global::System.NotSupportedException();
+		public override long Position { get => throw new global::System.NotSupportedException(); set => throw new global::System.NotSupportedException(); }
+		public override long Seek(long offset, global::System.IO.SeekOrigin origin) => throw new global::System.NotSupportedException();
+		public override void SetLength(long value) => throw new global::System.NotSupportedException();
+	}
+
 	public partial class IOException : java.lang.Exception
 	{
 		public IOException() { }

@@ -4,9 +4,10 @@ namespace java.lang
 {
 	public static partial class System
 	{
-		public static readonly java.io.PrintStream @out = new java.io.PrintStream(new java.io.FileOutputStream(global::System.Console.OpenStandardOutput()), true);
-		public static readonly java.io.PrintStream err = new java.io.PrintStream(new java.io.FileOutputStream(global::System.Console.OpenStandardError()), true);
-		public static readonly java.io.InputStream @in = new java.io.FileInputStream(global::System.Console.OpenStandardInput());
+		// The standard streams go through .NET's Console (so Console.SetOut/SetIn redirect them too).
+		public static readonly java.io.PrintStream @out = new java.io.PrintStream(new java.io.FileOutputStream(new java.io.ConsoleStream(false)), true);
+		public static readonly java.io.PrintStream err = new java.io.PrintStream(new java.io.FileOutputStream(new java.io.ConsoleStream(true)), true);
+		public static readonly java.io.InputStream @in = new java.io.FileInputStream(new java.io.ConsoleStream(false));
 
 		private static java.util.Properties props;
 

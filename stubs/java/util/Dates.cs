@@ -74,8 +74,8 @@ namespace java.util
 		internal string shortName(long date)
 		{
 			int off = getOffset(date);
-			if (info == null && (id == "GMT" || id == "UTC")) return id;
-			if (off == 0 && info == null) return "GMT";
+			if (id == "GMT" || id == "UTC") return id;
+			if (off == 0 && (info == null || id == "Etc/UTC" || id == "Universal" || id == "Etc/GMT")) return id.EndsWith("GMT") || info == null ? "GMT" : "UTC";
 			int m = Math.Abs(off) / 60000;
 			return "GMT" + (off < 0 ? "-" : "+") + (m / 60).ToString("00") + ":" + (m % 60).ToString("00");
 		}
