@@ -168,4 +168,51 @@ public class FormatTests
 		picture.addRangeSegment(new PictureRangeSegment(0, 1e9, "00,000", new PictureOptions()));
 		Assert.Equal("2,345", Get("SHORTPIC5.").format(new java.lang.Double(12345)));
 	}
+
+	[Fact]
+	public void TooWideNumber_DropsItsGroupingSeparatorsFirst()
+	{
+		Assert.Equal("1234567.89", Num("COMMA10.2", 1234567.891));
+	}
+
+	[Fact]
+	public void DateTimeParse_OfOtherText_GivesNullAndTheErrorPlace()
+	{
+		var pos = new java.text.ParsePosition(0);
+		Assert.Null(Get("DATETIME20.").parseObject("18Xyz2006:04:43:20", pos));
+		Assert.Equal(0, pos.getIndex());
+		Assert.Equal(2, pos.getErrorIndex());
+	}
+
+	[Fact]
+	public void ValueFormat_OtherInBrackets_FormatsThroughThatFormat()
+	{
+		ValueEntry value = GARRETRAValueFormat.createValueFormat("scorefmt");
+		value.addRangeSegment(new NumericRangeSegment(0, 50, "'Fail'"));
+		value.setOtherValue("[DOLLAR8.2]");
+		Assert.Equal("Fail    ", Get("SCOREFMT8.").format(new java.lang.Double(10)));
+		Assert.Equal("  $75.50", Get("SCOREFMT8.").format(new java.lang.Double(75.5)));
+	}
+
+	[Fact]
+	public void CharacterValueFormat_MapsStringRanges()
+	{
+		ValueEntry value = GARRETRAValueFormat.createValueFormat("$sexfmt");
+		value.addRangeSegment(new StringRangeSegment("F", "F", false, false, "'Female'"));
+		value.addRangeSegment(new StringRangeSegment("M", "M", false, false, "'Male'"));
+		value.setOtherValue("'?'");
+		Assert.Equal("Female", Get("$SEXFMT").format("F"));
+		Assert.Equal("Male  ", Get("$SEXFMT").format("M"));
+		Assert.Equal("?     ", Get("$SEXFMT").format("X"));
+	}
+
+	[Fact]
+	public void PictureFormat_NoEdit_PrintsTheTemplateAsItIs()
+	{
+		PictureEntry picture = GARRETRAPictureFormat.createPictureFormat("zeropic");
+		var options = new PictureOptions();
+		options.setNoEdit(true);
+		picture.addRangeSegment(new PictureRangeSegment(double.NegativeInfinity, 1, "None", options));
+		Assert.Equal("None", Get("ZEROPIC").format(new java.lang.Double(0)).Trim());
+	}
 }
