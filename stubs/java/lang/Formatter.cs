@@ -42,6 +42,8 @@ namespace java.lang
 					case 'x': case 'X': case 'o':
 						{
 							long v = global::System.Convert.ToInt64(unbox(arg));
+							// An int prints as its 32-bit two's complement, as in Java.
+							if (arg is Integer || arg is int) v = (uint)(int)v;
 							body = conv == 'o' ? global::System.Convert.ToString(v, 8) : v.ToString("x");
 							if (conv == 'X') body = body.ToUpperInvariant();
 							break;

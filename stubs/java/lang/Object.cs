@@ -21,7 +21,9 @@ namespace java.lang
 		public void wait() { global::System.Threading.Monitor.Wait(this); }
 		public void wait(long ms) { global::System.Threading.Monitor.Wait(this, (int)ms); }
 
-		public static string instancehelper_toString(object o) => o is Object j ? j.toString() : o is string s ? s : o is global::System.Exception e ? Throwable.instancehelper_toString(e) : o.ToString();
+		public static string instancehelper_toString(object o) =>
+			o is Object j ? j.toString() : o is string s ? s : o is global::System.Exception e ? Throwable.instancehelper_toString(e)
+			: o is double d ? Double.toString(d) : o is float f ? Float.toString(f) : o is bool b ? (b ? "true" : "false") : o.ToString();
 		public static bool instancehelper_equals(object o, object other) => o is Object j ? j.equals(other) : o.Equals(other);
 		public static int instancehelper_hashCode(object o) => o is string s ? String.instancehelper_hashCode(s) : o is Object j ? j.hashCode() : o.GetHashCode();
 		public static Class instancehelper_getClass(object o) => Class.forType(o.GetType());
