@@ -1,0 +1,58 @@
+// Stand-in for java.applet.Applet, AppletStub and AppletContext: the applet is a headless Panel
+// whose page (parameters, document and code base, status line, links) is reached through the stub
+// that its host hands it with setStub, as a browser does.
+using java.awt;
+using java.net;
+
+namespace java.applet
+{
+	public partial interface AppletStub
+	{
+		bool isActive();
+		URL getDocumentBase();
+		URL getCodeBase();
+		string getParameter(string name);
+		AppletContext getAppletContext();
+		void appletResize(int width, int height);
+	}
+
+	public partial interface AppletContext
+	{
+		Image getImage(URL url);
+		void showDocument(URL url);
+		void showDocument(URL url, string target);
+		void showStatus(string status);
+	}
+
+	public partial class Applet : Panel
+	{
+		private AppletStub stub;
+
+		public Applet() { }
+		protected Applet(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+
+		public void setStub(AppletStub stub) { this.stub = stub; }
+		public virtual bool isActive() => stub != null && stub.isActive();
+		public virtual URL getDocumentBase() => stub.getDocumentBase();
+		public virtual URL getCodeBase() => stub.getCodeBase();
+		public virtual string getParameter(string name) => stub.getParameter(name);
+		public virtual AppletContext getAppletContext() => stub.getAppletContext();
+		public virtual void showStatus(string msg) => getAppletContext().showStatus(msg);
+		public virtual Image getImage(URL url) => getAppletContext().getImage(url);
+		public override void resize(int width, int height)
+		{
+			Dimension d = getSize();
+			if (d.width != width || d.height != height)
+			{
+				base.resize(width, height);
+				stub?.appletResize(width, height);
+			}
+		}
+		public virtual string getAppletInfo() => null;
+		public virtual string[][] getParameterInfo() => null;
+		public virtual void init() { }
+		public virtual void start() { }
+		public virtual void stop() { }
+		public virtual void destroy() { }
+	}
+}

@@ -1,0 +1,283 @@
+// Stand-in for java.awt.Graphics and java.awt.Graphics2D: drawing onto an Image's Skia bitmap with
+// AWT's pixel rules (aliased 1-pixel outlines that cover width+1 by height+1, fills that cover
+// width by height), its translation and clip, and its XOR mode (each pixel drawn is XORed with
+// the drawing colour XOR the alternation colour, so drawing the same shape twice restores the image).
+using System;
+using SkiaSharp;
+using java.awt.image;
+
+namespace java.awt
+{
+	public partial class Graphics : java.lang.Object
+	{
+		internal readonly Image target;
+		private SKCanvas canvas;
+		private int tx, ty;
+		private SKRectI? clip;      // device coordinates
+		private Color color = Color.black;
+		private Font font = Font.DEFAULT;
+		private Color xorColor;     // null: paint mode
+		internal Color background;
+
+		protected internal Graphics(Image target)
+		{
+			this.target = target;
+			canvas = new SKCanvas(target.bitmap);
+		}
+
+		public virtual Graphics create()
+		{
+			var g = new Graphics2D(target) { tx = tx, ty = ty, clip = clip, color = color, font = font, xorColor = xorColor, background = background };
+			g.apply();
+			return g;
+		}
+		public virtual Graphics create(int x, int y, int width, int height)
+		{
+			Graphics g = create();
+			g.translate(x, y);
+			g.clipRect(0, 0, width, height);
+			return g;
+		}
+		public virtual void dispose()
+		{
+			canvas?.Dispose();
+			canvas = null;
+		}
+
+		private void apply()
+		{
+			canvas.RestoreToCount(1);
+			canvas.Save();
+			if (clip.HasValue) canvas.ClipRect(SKRect.Create(clip.Value.Left, clip.Value.Top, clip.Value.Width, clip.Value.Height));
+			canvas.Translate(tx, ty);
+		}
+
+		public virtual void translate(int x, int y) { tx += x; ty += y; apply(); }
+		public virtual Color getColor() => color;
+		public virtual void setColor(Color c) { if (c != null) color = c; }
+		public virtual Font getFont() => font;
+		public virtual void setFont(Font f) { if (f != null) font = f; }
+		public virtual FontMetrics getFontMetrics() => new FontMetrics(font);
+		public virtual FontMetrics getFontMetrics(Font f) => new FontMetrics(f);
+		public virtual void setPaintMode() { xorColor = null; }
+		public virtual void setXORMode(Color c) { xorColor = c; }
+
+		// clip
+		public virtual void clipRect(int x, int y, int width, int height)
+		{
+			var r = new SKRectI(x + tx, y + ty, x + tx + Math.Max(0, width), y + ty + Math.Max(0, height));
+			if (clip.HasValue) r = SKRectI.Intersect(clip.Value, r);
+			clip = r.Width > 0 && r.Height > 0 ? r : new SKRectI(0, 0, 0, 0);
+			apply();
+		}
+		public virtual void setClip(int x, int y, int width, int height)
+		{
+			clip = new SKRectI(x + tx, y + ty, x + tx + Math.Max(0, width), y + ty + Math.Max(0, height));
+			apply();
+		}
+		public virtual void setClip(Shape s)
+		{
+			if (s == null) { clip = null; apply(); return; }
+			Rectangle r = s.getBounds();
+			setClip(r.x, r.y, r.width, r.height);
+		}
+		public virtual Rectangle getClipBounds() =>
+			clip.HasValue ? new Rectangle(clip.Value.Left - tx, clip.Value.Top - ty, clip.Value.Width, clip.Value.Height) : null;
+		public virtual Rectangle getClipRect() => getClipBounds();
+		public virtual Shape getClip() => getClipBounds();
+
+		// the one place that paints: in paint mode straight onto the canvas, in XOR mode through a mask
+		private void paint(Action<SKCanvas, SKPaint> draw, bool stroke)
+		{
+			if (canvas == null) return;
+			using var p = new SKPaint { IsAntialias = false, Style = stroke ? SKPaintStyle.Stroke : SKPaintStyle.Fill, StrokeWidth = 0 };
+			if (xorColor == null)
+			{
+				p.Color = color.sk();
+				draw(canvas, p);
+				return;
+			}
+			int w = target.bitmap.Width, h = target.bitmap.Height;
+			using var mask = new SKBitmap(new SKImageInfo(w, h, SKColorType.Alpha8, SKAlphaType.Premul));
+			mask.Erase(SKColors.Transparent);
+			using (var mc = new SKCanvas(mask))
+			{
+				if (clip.HasValue) mc.ClipRect(SKRect.Create(clip.Value.Left, clip.Value.Top, clip.Value.Width, clip.Value.Height));
+				mc.Translate(tx, ty);
+				p.Color = SKColors.Black;
+				draw(mc, p);
+			}
+			int xor = (color.getRGB() ^ xorColor.getRGB()) & 0xffffff;
+			var m = mask.GetPixelSpan();
+			var px = System.Runtime.InteropServices.MemoryMarshal.Cast<byte, int>(target.bitmap.GetPixelSpan());
+			int stride = target.bitmap.RowBytes / 4, mstride = mask.RowBytes;
+			for (int y = 0; y < h; y++)
+				for (int x = 0; x < w; x++)
+					if (m[y * mstride + x] >= 128) px[y * stride + x] ^= xor;
+			target.bitmap.NotifyPixelsChanged();
+		}
+
+		private static SKPath poly(int[] xs, int[] ys, int n, bool close, float d)
+		{
+			var path = new SKPath();
+			if (n <= 0) return path;
+			path.MoveTo(xs[0] + d, ys[0] + d);
+			for (int i = 1; i < n; i++) path.LineTo(xs[i] + d, ys[i] + d);
+			if (close) path.Close();
+			return path;
+		}
+
+		// lines and shapes
+		public virtual void drawLine(int x1, int y1, int x2, int y2) => paint((c, p) =>
+		{
+			if (x1 == x2 && y1 == y2) { c.DrawRect(x1, y1, 1, 1, fill(p)); return; }
+			c.DrawLine(x1 + 0.5f, y1 + 0.5f, x2 + 0.5f, y2 + 0.5f, p);
+			c.DrawRect(x2, y2, 1, 1, fill(p));
+		}, true);
+		private static SKPaint fill(SKPaint p) { var f = p.Clone(); f.Style = SKPaintStyle.Fill; return f; }
+
+		public virtual void fillRect(int x, int y, int width, int height)
+		{
+			if (width > 0 && height > 0) paint((c, p) => c.DrawRect(x, y, width, height, p), false);
+		}
+		public virtual void drawRect(int x, int y, int width, int height)
+		{
+			if (width < 0 || height < 0) return;
+			if (width == 0 || height == 0) { fillRect(x, y, width + 1, height + 1); return; }
+			paint((c, p) => c.DrawRect(x + 0.5f, y + 0.5f, width, height, p), true);
+		}
+		/// <summary>Fills with the background colour of the surface (the component's, else white), ignoring XOR mode.</summary>
+		public virtual void clearRect(int x, int y, int width, int height)
+		{
+			if (width <= 0 || height <= 0 || canvas == null) return;
+			using var p = new SKPaint { IsAntialias = false, Color = (background ?? Color.white).sk(), BlendMode = SKBlendMode.Src };
+			canvas.DrawRect(x, y, width, height, p);
+		}
+		public virtual void draw3DRect(int x, int y, int width, int height, bool raised)
+		{
+			Color c = color, brighter = c.brighter(), darker = new Color((int)(c.getRed() * 0.7), (int)(c.getGreen() * 0.7), (int)(c.getBlue() * 0.7));
+			setColor(raised ? brighter : darker);
+			drawLine(x, y, x, y + height);
+			drawLine(x + 1, y, x + width - 1, y);
+			setColor(raised ? darker : brighter);
+			drawLine(x + 1, y + height, x + width, y + height);
+			drawLine(x + width, y, x + width, y + height - 1);
+			setColor(c);
+		}
+		public virtual void drawRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
+		{
+			if (width >= 0 && height >= 0) paint((c, p) => c.DrawRoundRect(x + 0.5f, y + 0.5f, width, height, arcWidth / 2f, arcHeight / 2f, p), true);
+		}
+		public virtual void fillRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
+		{
+			if (width > 0 && height > 0) paint((c, p) => c.DrawRoundRect(x, y, width, height, arcWidth / 2f, arcHeight / 2f, p), false);
+		}
+		public virtual void drawOval(int x, int y, int width, int height)
+		{
+			if (width >= 0 && height >= 0) paint((c, p) => c.DrawOval(SKRect.Create(x + 0.5f, y + 0.5f, width, height), p), true);
+		}
+		public virtual void fillOval(int x, int y, int width, int height)
+		{
+			if (width > 0 && height > 0) paint((c, p) => c.DrawOval(SKRect.Create(x, y, width, height), p), false);
+		}
+		/// <summary>Angles in degrees, counter-clockwise from 3 o'clock, as AWT measures them (Skia turns clockwise).</summary>
+		public virtual void drawArc(int x, int y, int width, int height, int startAngle, int arcAngle)
+		{
+			if (width < 0 || height < 0) return;
+			paint((c, p) =>
+			{
+				using var path = new SKPath();
+				path.AddArc(SKRect.Create(x + 0.5f, y + 0.5f, width, height), -startAngle, -arcAngle);
+				c.DrawPath(path, p);
+			}, true);
+		}
+		public virtual void fillArc(int x, int y, int width, int height, int startAngle, int arcAngle)
+		{
+			if (width <= 0 || height <= 0) return;
+			paint((c, p) =>
+			{
+				using var path = new SKPath();
+				var r = SKRect.Create(x, y, width, height);
+				if (Math.Abs(arcAngle) >= 360) path.AddOval(r);
+				else
+				{
+					path.MoveTo(r.MidX, r.MidY);
+					path.ArcTo(r, -startAngle, -arcAngle, false);
+					path.Close();
+				}
+				c.DrawPath(path, p);
+			}, false);
+		}
+		public virtual void drawPolyline(int[] xPoints, int[] yPoints, int nPoints)
+		{
+			if (nPoints <= 0) return;
+			paint((c, p) => { using var path = poly(xPoints, yPoints, nPoints, false, 0.5f); c.DrawPath(path, p); c.DrawRect(xPoints[nPoints - 1], yPoints[nPoints - 1], 1, 1, fill(p)); }, true);
+		}
+		public virtual void drawPolygon(int[] xPoints, int[] yPoints, int nPoints)
+		{
+			if (nPoints <= 0) return;
+			paint((c, p) => { using var path = poly(xPoints, yPoints, nPoints, true, 0.5f); c.DrawPath(path, p); }, true);
+		}
+		public virtual void drawPolygon(Polygon p) => drawPolygon(p.xpoints, p.ypoints, p.npoints);
+		/// <summary>Even-odd fill, as AWT fills polygons.</summary>
+		public virtual void fillPolygon(int[] xPoints, int[] yPoints, int nPoints)
+		{
+			if (nPoints <= 0) return;
+			paint((c, p) => { using var path = poly(xPoints, yPoints, nPoints, true, 0f); path.FillType = SKPathFillType.EvenOdd; c.DrawPath(path, p); }, false);
+		}
+		public virtual void fillPolygon(Polygon p) => fillPolygon(p.xpoints, p.ypoints, p.npoints);
+
+		// text: baseline at y, aliased as AWT draws it by default
+		public virtual void drawString(string str, int x, int y)
+		{
+			if (str == null) throw new java.lang.NullPointerException("String is null");
+			if (str.Length == 0) return;
+			paint((c, p) =>
+			{
+				using var f = font.skFont();
+				f.Edging = SKFontEdging.Alias;
+				p.Style = SKPaintStyle.Fill;
+				c.DrawText(str, x, y, SKTextAlign.Left, f, p);
+			}, false);
+		}
+		public virtual void drawChars(char[] data, int offset, int length, int x, int y) => drawString(new string(data, offset, length), x, y);
+
+		// images
+		public virtual bool drawImage(Image img, int x, int y, ImageObserver observer) => drawImage(img, x, y, null, observer);
+		public virtual bool drawImage(Image img, int x, int y, Color bgcolor, ImageObserver observer)
+		{
+			if (img == null) return true;
+			return drawImage(img, x, y, img.getWidth(null), img.getHeight(null), bgcolor, observer);
+		}
+		public virtual bool drawImage(Image img, int x, int y, int width, int height, ImageObserver observer) => drawImage(img, x, y, width, height, null, observer);
+		public virtual bool drawImage(Image img, int x, int y, int width, int height, Color bgcolor, ImageObserver observer)
+		{
+			if (img == null || canvas == null || width <= 0 || height <= 0) return true;
+			var dst = SKRect.Create(x, y, width, height);
+			if (bgcolor != null) using (var bp = new SKPaint { Color = bgcolor.sk() }) canvas.DrawRect(dst, bp);
+			using var p = new SKPaint { IsAntialias = false };
+			using var image = SKImage.FromBitmap(img.bitmap);
+			canvas.DrawImage(image, SKRect.Create(0, 0, img.bitmap.Width, img.bitmap.Height), dst, new SKSamplingOptions(SKFilterMode.Nearest), p);
+			return true;
+		}
+
+		public virtual void copyArea(int x, int y, int width, int height, int dx, int dy)
+		{
+			if (width <= 0 || height <= 0 || canvas == null) return;
+			var src = new SKRectI(x + tx, y + ty, x + tx + width, y + ty + height);
+			src.Intersect(new SKRectI(0, 0, target.bitmap.Width, target.bitmap.Height));
+			if (src.IsEmpty) return;
+			using var part = new SKBitmap();
+			target.bitmap.ExtractSubset(part, src);
+			using var copy = part.Copy();
+			canvas.DrawBitmap(copy, src.Left - tx + dx, src.Top - ty + dy);
+		}
+
+		public override string toString() => GetType().FullName + "[font=" + font + ",color=" + color + "]";
+	}
+
+	public partial class Graphics2D : Graphics
+	{
+		protected internal Graphics2D(Image target) : base(target) { }
+	}
+}

@@ -1,0 +1,243 @@
+// Stand-in for java.awt.Window, Frame, Dialog and FileDialog: headless top-level windows. They keep
+// their state and fire their window listeners; a modal dialog is answered on standard input (its
+// title, message and choices are printed, one line is read; end of input closes it).
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using java.awt.@event;
+
+namespace java.awt
+{
+	public partial class Window : Container
+	{
+		internal Window owner;
+		private bool opened;
+		internal bool active;
+
+		public Window(Frame owner) : this((Window)owner) { }
+		public Window(Window owner) { this.owner = owner; visible = false; layoutMgr = new BorderLayout(); }
+		protected Window(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public virtual Window getOwner() => owner;
+		public virtual void addWindowListener(WindowListener l) => addListener(l);
+		public virtual void removeWindowListener(WindowListener l) => removeListener(l);
+		public virtual WindowListener[] getWindowListeners() => listenersOf<WindowListener>();
+		public virtual void addWindowStateListener(WindowStateListener l) => addListener(l);
+		public virtual void removeWindowStateListener(WindowStateListener l) => removeListener(l);
+
+		protected internal override void processEvent(AWTEvent e)
+		{
+			if (e is WindowEvent we) processWindowEvent(we); else base.processEvent(e);
+		}
+		protected internal virtual void processWindowEvent(WindowEvent e)
+		{
+			if (e.getID() == WindowEvent.WINDOW_STATE_CHANGED)
+			{
+				foreach (WindowStateListener l in listenersOf<WindowStateListener>()) l.windowStateChanged(e);
+				return;
+			}
+			foreach (WindowListener l in listenersOf<WindowListener>())
+			{
+				switch (e.getID())
+				{
+					case WindowEvent.WINDOW_OPENED: l.windowOpened(e); break;
+					case WindowEvent.WINDOW_CLOSING: l.windowClosing(e); break;
+					case WindowEvent.WINDOW_CLOSED: l.windowClosed(e); break;
+					case WindowEvent.WINDOW_ICONIFIED: l.windowIconified(e); break;
+					case WindowEvent.WINDOW_DEICONIFIED: l.windowDeiconified(e); break;
+					case WindowEvent.WINDOW_ACTIVATED: l.windowActivated(e); break;
+					case WindowEvent.WINDOW_DEACTIVATED: l.windowDeactivated(e); break;
+				}
+			}
+		}
+
+		public override void setVisible(bool b)
+		{
+			if (b)
+			{
+				validate();
+				bool was = visible;
+				base.setVisible(true);
+				if (!opened) { opened = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_OPENED)); }
+				if (!was) { active = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_ACTIVATED)); }
+			}
+			else if (visible)
+			{
+				base.setVisible(false);
+				if (active) { active = false; processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEACTIVATED)); }
+			}
+		}
+		public virtual void pack()
+		{
+			Dimension d = getPreferredSize();
+			setSize(d.width, d.height);
+			validate();
+		}
+		public virtual void dispose()
+		{
+			bool was = opened;
+			setVisible(false);
+			opened = false;
+			if (was) processEvent(new WindowEvent(this, WindowEvent.WINDOW_CLOSED));
+		}
+		public virtual void toFront() { }
+		public virtual void toBack() { }
+		public virtual bool isActive() => active;
+		public virtual bool isFocused() => active;
+		public virtual void setLocationRelativeTo(Component c)
+		{
+			Rectangle r = c != null ? new Rectangle(c.getLocationOnScreen(), c.getSize()) : new Rectangle(new Point(0, 0), Toolkit.getDefaultToolkit().getScreenSize());
+			setLocation(r.x + (r.width - width) / 2, r.y + (r.height - height) / 2);
+		}
+		public override bool isShowing() => visible;
+		public override Color getBackground() => background ?? SystemColor.window;
+		public override Color getForeground() => foreground ?? SystemColor.windowText;
+		public override Font getFont() => font ?? Font.DEFAULT;
+
+		/// <summary>Closes the window as its close box would: fires windowClosing.</summary>
+		internal void close() => processEvent(new WindowEvent(this, WindowEvent.WINDOW_CLOSING));
+	}
+
+	public partial class Frame : Window, MenuContainer
+	{
+		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
+		internal string title;
+		internal MenuBar menuBar;
+		internal Image iconImage;
+		internal bool resizable = true, undecorated;
+		internal int state;
+
+		public Frame() : this("") { }
+		public Frame(string title) : base((Window)null) { this.title = title ?? ""; }
+		protected Frame(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public virtual string getTitle() => title;
+		public virtual void setTitle(string title) { this.title = title ?? ""; }
+		public virtual MenuBar getMenuBar() => menuBar;
+		public virtual void setMenuBar(MenuBar mb) { if (mb != null) mb.parent = this; menuBar = mb; }
+		public virtual void remove(MenuComponent m)
+		{
+			if (m == menuBar) { menuBar.parent = null; menuBar = null; } else base.remove(m);
+		}
+		public virtual Image getIconImage() => iconImage;
+		public virtual void setIconImage(Image image) { iconImage = image; }
+		public virtual bool isResizable() => resizable;
+		public virtual void setResizable(bool b) { resizable = b; }
+		public virtual bool isUndecorated() => undecorated;
+		public virtual void setUndecorated(bool b) { undecorated = b; }
+		public virtual int getState() => state & ICONIFIED;
+		public virtual void setState(int s) => setExtendedState((state & ~ICONIFIED) | (s & ICONIFIED));
+		public virtual int getExtendedState() => state;
+		public virtual void setExtendedState(int s)
+		{
+			int old = state;
+			if (old == s) return;
+			state = s;
+			processEvent(new WindowEvent(this, WindowEvent.WINDOW_STATE_CHANGED, old, s));
+			if ((old & ICONIFIED) == 0 && (s & ICONIFIED) != 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_ICONIFIED, old, s));
+			else if ((old & ICONIFIED) != 0 && (s & ICONIFIED) == 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEICONIFIED, old, s));
+		}
+		public static Frame[] getFrames() => new Frame[0];
+	}
+
+	public partial class Dialog : Window
+	{
+		internal string title;
+		internal bool modal, resizable = true;
+
+		public Dialog(Frame owner) : this(owner, "", false) { }
+		public Dialog(Frame owner, bool modal) : this(owner, "", modal) { }
+		public Dialog(Frame owner, string title) : this(owner, title, false) { }
+		public Dialog(Frame owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
+		public Dialog(Dialog owner) : this(owner, "", false) { }
+		public Dialog(Dialog owner, string title) : this(owner, title, false) { }
+		public Dialog(Dialog owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
+		protected Dialog(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public virtual string getTitle() => title;
+		public virtual void setTitle(string title) { this.title = title ?? ""; }
+		public virtual bool isModal() => modal;
+		public virtual void setModal(bool b) { modal = b; }
+		public virtual bool isResizable() => resizable;
+		public virtual void setResizable(bool b) { resizable = b; }
+
+		public override void setVisible(bool b)
+		{
+			bool was = visible;
+			base.setVisible(b);
+			if (b && !was && modal) answer();
+		}
+
+		/// <summary>
+		/// The part of the person in front of a modal dialog: prints the title and the dialog's texts,
+		/// reads one line; any answer, like end of input, closes the dialog as its close box does
+		/// (windowClosing), the only way out of a dialog that holds no buttons of its own.
+		/// </summary>
+		protected internal virtual void answer()
+		{
+			var texts = new List<string>();
+			collect(this, texts);
+			var con = DialogConsole.output();
+			con.WriteLine("[" + title + "]");
+			foreach (string t in texts) con.WriteLine(t);
+			con.Flush();
+			DialogConsole.readLine();
+			close();
+			if (visible) base.setVisible(false);
+		}
+
+		private static void collect(Container c, List<string> texts)
+		{
+			foreach (Component k in c.getComponents())
+			{
+				if (!k.isVisible()) continue;
+				if (k is Label l) texts.Add(l.getText());
+				else if (k is Container kc) collect(kc, texts);
+			}
+		}
+	}
+
+	public partial class FileDialog : Dialog
+	{
+		public const int LOAD = 0, SAVE = 1;
+		private int mode;
+		private string dir, file;
+
+		public FileDialog(Frame parent) : this(parent, "", LOAD) { }
+		public FileDialog(Frame parent, string title) : this(parent, title, LOAD) { }
+		public FileDialog(Frame parent, string title, int mode) : base(parent, title, true) { this.mode = mode; }
+
+		public virtual int getMode() => mode;
+		public virtual void setMode(int mode) { this.mode = mode; }
+		public virtual string getDirectory() => dir;
+		public virtual void setDirectory(string dir) { this.dir = dir; }
+		public virtual string getFile() => file;
+		public virtual void setFile(string file) { this.file = file; }
+
+		/// <summary>Prints the title and what is asked for, reads a path; end of input or an empty line cancels.</summary>
+		protected internal override void answer()
+		{
+			var con = DialogConsole.output();
+			con.WriteLine("[" + title + "]");
+			con.WriteLine((mode == SAVE ? "Save as" : "Open") + " file" + (dir != null ? " (in " + dir + ")" : "") + (file != null ? " [" + file + "]" : "") + ":");
+			con.Flush();
+			string line = DialogConsole.readLine();
+			if (line == null || line.Trim().Length == 0) { file = null; }
+			else
+			{
+				string path = line.Trim();
+				if (!System.IO.Path.IsPathRooted(path) && dir != null) path = System.IO.Path.Combine(dir, path);
+				path = System.IO.Path.GetFullPath(path);
+				dir = System.IO.Path.GetDirectoryName(path) + System.IO.Path.DirectorySeparatorChar;
+				file = System.IO.Path.GetFileName(path);
+			}
+			base.setVisible(false);
+		}
+	}
+
+	/// <summary>Where the headless dialogs talk to the person in front of them: standard output and standard input.</summary>
+	internal static class DialogConsole
+	{
+		internal static System.IO.TextWriter output() => System.Console.Out;
+		internal static string readLine() => System.Console.In.ReadLine();
+	}
+}
