@@ -33,9 +33,6 @@ namespace java.awt
 		protected Component() { }
 		protected Component(SerializationInfo info, StreamingContext context) { }
 
-		/// <summary>The runtime's class-initialisation hook that converted code calls from its static constructors.</summary>
-		public static void __n3f1040d18b54b1c2cd1e4b5e() { }
-
 		public virtual object getTreeLock() => typeof(Component);
 
 		// listeners, kept by the interface they were added as

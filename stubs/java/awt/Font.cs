@@ -19,13 +19,18 @@ namespace java.awt
 			this.name = name ?? "Default";
 			this.style = (style & ~(BOLD | ITALIC)) == 0 ? style : PLAIN;
 			this.size = size;
+			pointSize = size;
 		}
+		private float pointSize;
 
 		public virtual string getName() => name;
 		public virtual string getFamily() => typeface().FamilyName;
 		public virtual string getFontName() => name;
 		public virtual int getStyle() => style;
 		public virtual int getSize() => size;
+		public virtual float getSize2D() => pointSize;
+		/// <summary>The same font at another size (fractional sizes are kept for measuring and drawing).</summary>
+		public virtual Font deriveFont(float size) => new Font(name, style, (int)(size + 0.5f)) { pointSize = size };
 		public virtual bool isPlain() => style == PLAIN;
 		public virtual bool isBold() => (style & BOLD) != 0;
 		public virtual bool isItalic() => (style & ITALIC) != 0;
@@ -54,7 +59,7 @@ namespace java.awt
 			});
 		}
 
-		internal SKFont skFont() => new SKFont(typeface(), size) { Subpixel = true, Edging = SKFontEdging.Antialias };
+		internal SKFont skFont() => new SKFont(typeface(), pointSize) { Subpixel = true, Edging = SKFontEdging.Antialias };
 
 		public override bool equals(object obj) => obj is Font f && f.name == name && f.style == style && f.size == size;
 		public override int hashCode() => java.lang.String.instancehelper_hashCode(name) ^ style ^ size;
