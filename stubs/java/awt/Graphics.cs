@@ -261,6 +261,25 @@ namespace java.awt
 			return true;
 		}
 
+		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, ImageObserver observer) =>
+			drawImage(img, dx1, dy1, dx2, dy2, sx1, sy1, sx2, sy2, null, observer);
+		/// <summary>Scales the source corners onto the destination corners (corners swapped on one side mirror the image).</summary>
+		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, Color bgcolor, ImageObserver observer)
+		{
+			if (img == null || canvas == null || dx1 == dx2 || dy1 == dy2 || sx1 == sx2 || sy1 == sy2) return true;
+			var src = new SKRect(Math.Min(sx1, sx2), Math.Min(sy1, sy2), Math.Max(sx1, sx2), Math.Max(sy1, sy2));
+			var dst = new SKRect(Math.Min(dx1, dx2), Math.Min(dy1, dy2), Math.Max(dx1, dx2), Math.Max(dy1, dy2));
+			bool flipX = (sx2 < sx1) != (dx2 < dx1), flipY = (sy2 < sy1) != (dy2 < dy1);
+			if (bgcolor != null) using (var bp = new SKPaint { Color = bgcolor.sk() }) canvas.DrawRect(dst, bp);
+			canvas.Save();
+			if (flipX || flipY) canvas.Scale(flipX ? -1 : 1, flipY ? -1 : 1, dst.MidX, dst.MidY);
+			using (var p = new SKPaint { IsAntialias = false })
+			using (var image = SKImage.FromBitmap(img.bitmap))
+				canvas.DrawImage(image, src, dst, new SKSamplingOptions(SKFilterMode.Nearest), p);
+			canvas.Restore();
+			return true;
+		}
+
 		public virtual void copyArea(int x, int y, int width, int height, int dx, int dy)
 		{
 			if (width <= 0 || height <= 0 || canvas == null) return;

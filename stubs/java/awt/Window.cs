@@ -57,12 +57,14 @@ namespace java.awt
 				validate();
 				bool was = visible;
 				base.setVisible(true);
+				Display.shown(this);
 				if (!opened) { opened = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_OPENED)); }
 				if (!was) { active = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_ACTIVATED)); }
 			}
 			else if (visible)
 			{
 				base.setVisible(false);
+				Display.hidden(this);
 				if (active) { active = false; processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEACTIVATED)); }
 			}
 		}
@@ -232,6 +234,66 @@ namespace java.awt
 			}
 			base.setVisible(false);
 		}
+	}
+
+	/// <summary>
+	/// The display's event thread, as far as a program without a screen needs it. As the JVM's event
+	/// thread does, it keeps a program alive after its main thread ends while a window shows; and it
+	/// takes the part of the person in front of the windows on standard input: a line "close", or
+	/// the end of input, closes the front window (windowClosing), as its close box would. When input
+	/// has ended and the windows stay open, the program ends as a killed display would end it.
+	/// Only a program's own foreground thread starts it (not test runners' worker threads).
+	/// </summary>
+	internal static class Display
+	{
+		private static readonly List<Window> showing = new List<Window>();
+		private static System.Threading.Thread loop;
+
+		internal static void shown(Window w)
+		{
+			lock (showing)
+			{
+				showing.Remove(w);
+				showing.Add(w);
+				var t = System.Threading.Thread.CurrentThread;
+				if (loop == null && !t.IsBackground && !t.IsThreadPoolThread)
+				{
+					loop = new System.Threading.Thread(() => run(t)) { IsBackground = false, Name = "AWT-EventQueue-0" };
+					loop.Start();
+				}
+			}
+		}
+		internal static void hidden(Window w)
+		{
+			lock (showing) showing.Remove(w);
+		}
+		private static Window front()
+		{
+			lock (showing) return showing.Count > 0 ? showing[showing.Count - 1] : null;
+		}
+
+		private static void run(System.Threading.Thread main)
+		{
+			while (main.IsAlive) System.Threading.Thread.Sleep(50);   // Join would wait for the process's own end
+			Window w = front();
+			if (w == null) return;
+			System.Console.Error.WriteLine("(no screen: \"" + title(w) + "\" is showing; a line \"close\" or the end of input closes the front window)");
+			while ((w = front()) != null)
+			{
+				string line = DialogConsole.readLine();
+				if (line == null)
+				{
+					for (Window f; (f = front()) != null;)
+					{
+						f.close();
+						if (front() == f) return;
+					}
+					return;
+				}
+				if (line.Trim().Equals("close", System.StringComparison.OrdinalIgnoreCase)) w.close();
+			}
+		}
+		private static string title(Window w) => w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName();
 	}
 
 	/// <summary>Where the headless dialogs talk to the person in front of them: standard output and standard input.</summary>
