@@ -25,13 +25,11 @@ namespace java.awt
 
 		public virtual string getName() => name;
 		public virtual string getFamily() => typeface().FamilyName;
-		public virtual string getFontName() => name;
 		public virtual int getStyle() => style;
 		public virtual int getSize() => size;
 		public virtual float getSize2D() => pointSize;
 		/// <summary>The same font at another size (fractional sizes are kept for measuring and drawing).</summary>
 		public virtual Font deriveFont(float size) => new Font(name, style, (int)(size + 0.5f)) { pointSize = size };
-		public virtual bool isPlain() => style == PLAIN;
 		public virtual bool isBold() => (style & BOLD) != 0;
 		public virtual bool isItalic() => (style & ITALIC) != 0;
 
@@ -87,17 +85,8 @@ namespace java.awt
 		public virtual int getHeight() => getAscent() + getDescent() + getLeading();
 		public virtual int getMaxAscent() => (int)System.Math.Ceiling(-m.Top);
 		public virtual int getMaxDescent() => (int)System.Math.Ceiling(m.Bottom);
-		public virtual int getMaxAdvance() => (int)System.Math.Ceiling(m.MaxCharacterWidth);
 		public virtual int stringWidth(string str) => str == null ? 0 : (int)System.Math.Round(sk.MeasureText(str));
 		public virtual int charWidth(char c) => stringWidth(c.ToString());
-		public virtual int charWidth(int c) => stringWidth(char.ConvertFromUtf32(c));
-		public virtual int charsWidth(char[] data, int off, int len) => stringWidth(new string(data, off, len));
-		public virtual int[] getWidths()
-		{
-			var w = new int[256];
-			for (int i = 0; i < 256; i++) w[i] = charWidth((char)i);
-			return w;
-		}
 		public override string toString() => GetType().FullName + "[font=" + font + "ascent=" + getAscent() + ", descent=" + getDescent() + ", height=" + getHeight() + "]";
 	}
 }

@@ -73,7 +73,6 @@ namespace java.awt
 		public virtual void setLocation(int x, int y) { this.x = x; this.y = y; }
 		public virtual void setSize(int width, int height) { this.width = width; this.height = height; }
 		public virtual void translate(int dx, int dy) { x += dx; y += dy; }
-		public virtual void grow(int h, int v) { x -= h; y -= v; width += 2 * h; height += 2 * v; }
 		public virtual bool isEmpty() => width <= 0 || height <= 0;
 
 		public virtual bool contains(int px, int py) => width > 0 && height > 0 && px >= x && py >= y && px < x + width && py < y + height;
@@ -89,20 +88,6 @@ namespace java.awt
 			int x2 = System.Math.Min(x + width, r.x + r.width), y2 = System.Math.Min(y + height, r.y + r.height);
 			return new Rectangle(x1, y1, x2 - x1, y2 - y1);
 		}
-		public virtual Rectangle union(Rectangle r)
-		{
-			int x1 = System.Math.Min(x, r.x), y1 = System.Math.Min(y, r.y);
-			int x2 = System.Math.Max(x + width, r.x + r.width), y2 = System.Math.Max(y + height, r.y + r.height);
-			return new Rectangle(x1, y1, x2 - x1, y2 - y1);
-		}
-		public virtual void add(int px, int py)
-		{
-			int x1 = System.Math.Min(x, px), y1 = System.Math.Min(y, py);
-			int x2 = System.Math.Max(x + width, px), y2 = System.Math.Max(y + height, py);
-			x = x1; y = y1; width = x2 - x1; height = y2 - y1;
-		}
-		public virtual void add(Point p) => add(p.x, p.y);
-		public virtual void add(Rectangle r) { Rectangle u = union(r); setBounds(u.x, u.y, u.width, u.height); }
 
 		public override bool equals(object obj) => obj is Rectangle r && r.x == x && r.y == y && r.width == width && r.height == height;
 		public override int hashCode() => ((x * 31 + y) * 31 + width) * 31 + height;
@@ -113,7 +98,6 @@ namespace java.awt
 	{
 		public int npoints;
 		public int[] xpoints, ypoints;
-		public Polygon() { xpoints = new int[4]; ypoints = new int[4]; }
 		public Polygon(int[] xpoints, int[] ypoints, int npoints)
 		{
 			this.npoints = npoints;
@@ -121,15 +105,6 @@ namespace java.awt
 			this.ypoints = (int[])ypoints.Clone();
 		}
 		public virtual void reset() => npoints = 0;
-		public virtual void addPoint(int x, int y)
-		{
-			if (npoints >= xpoints.Length)
-			{
-				System.Array.Resize(ref xpoints, System.Math.Max(4, npoints * 2));
-				System.Array.Resize(ref ypoints, System.Math.Max(4, npoints * 2));
-			}
-			xpoints[npoints] = x; ypoints[npoints] = y; npoints++;
-		}
 		public virtual void translate(int dx, int dy)
 		{
 			for (int i = 0; i < npoints; i++) { xpoints[i] += dx; ypoints[i] += dy; }

@@ -83,8 +83,6 @@ namespace java.awt
 		}
 		public virtual Rectangle getClipBounds() =>
 			clip.HasValue ? new Rectangle(clip.Value.Left - tx, clip.Value.Top - ty, clip.Value.Width, clip.Value.Height) : null;
-		public virtual Rectangle getClipRect() => getClipBounds();
-		public virtual Shape getClip() => getClipBounds();
 
 		// the one place that paints: in paint mode straight onto the canvas, in XOR mode through a mask
 		private void paint(Action<SKCanvas, SKPaint> draw, bool stroke)
@@ -153,25 +151,6 @@ namespace java.awt
 			using var p = new SKPaint { IsAntialias = false, Color = (background ?? Color.white).sk(), BlendMode = SKBlendMode.Src };
 			canvas.DrawRect(x, y, width, height, p);
 		}
-		public virtual void draw3DRect(int x, int y, int width, int height, bool raised)
-		{
-			Color c = color, brighter = c.brighter(), darker = new Color((int)(c.getRed() * 0.7), (int)(c.getGreen() * 0.7), (int)(c.getBlue() * 0.7));
-			setColor(raised ? brighter : darker);
-			drawLine(x, y, x, y + height);
-			drawLine(x + 1, y, x + width - 1, y);
-			setColor(raised ? darker : brighter);
-			drawLine(x + 1, y + height, x + width, y + height);
-			drawLine(x + width, y, x + width, y + height - 1);
-			setColor(c);
-		}
-		public virtual void drawRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
-		{
-			if (width >= 0 && height >= 0) paint((c, p) => c.DrawRoundRect(x + 0.5f, y + 0.5f, width, height, arcWidth / 2f, arcHeight / 2f, p), true);
-		}
-		public virtual void fillRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
-		{
-			if (width > 0 && height > 0) paint((c, p) => c.DrawRoundRect(x, y, width, height, arcWidth / 2f, arcHeight / 2f, p), false);
-		}
 		public virtual void drawOval(int x, int y, int width, int height)
 		{
 			if (width >= 0 && height >= 0) paint((c, p) => c.DrawOval(SKRect.Create(x + 0.5f, y + 0.5f, width, height), p), true);
@@ -207,11 +186,6 @@ namespace java.awt
 				}
 				c.DrawPath(path, p);
 			}, false);
-		}
-		public virtual void drawPolyline(int[] xPoints, int[] yPoints, int nPoints)
-		{
-			if (nPoints <= 0) return;
-			paint((c, p) => { using var path = poly(xPoints, yPoints, nPoints, false, 0.5f); c.DrawPath(path, p); c.DrawRect(xPoints[nPoints - 1], yPoints[nPoints - 1], 1, 1, fill(p)); }, true);
 		}
 		public virtual void drawPolygon(int[] xPoints, int[] yPoints, int nPoints)
 		{
@@ -280,17 +254,6 @@ namespace java.awt
 			return true;
 		}
 
-		public virtual void copyArea(int x, int y, int width, int height, int dx, int dy)
-		{
-			if (width <= 0 || height <= 0 || canvas == null) return;
-			var src = new SKRectI(x + tx, y + ty, x + tx + width, y + ty + height);
-			src.Intersect(new SKRectI(0, 0, target.bitmap.Width, target.bitmap.Height));
-			if (src.IsEmpty) return;
-			using var part = new SKBitmap();
-			target.bitmap.ExtractSubset(part, src);
-			using var copy = part.Copy();
-			canvas.DrawBitmap(copy, src.Left - tx + dx, src.Top - ty + dy);
-		}
 
 		public override string toString() => GetType().FullName + "[font=" + font + ",color=" + color + "]";
 	}
