@@ -277,20 +277,13 @@ namespace java.awt
 			int w = System.Math.Max(1, width), h = System.Math.Max(1, height);
 			if (offscreen == null || offscreen.getWidth(null) != w || offscreen.getHeight(null) != h)
 			{
-				offscreen = new BufferedImage(w, h, BufferedImage.TYPE_INT_RGB);
-				Graphics g = offscreen.getGraphics();
-				g.setColor(getBackground() ?? Color.white);
-				g.fillRect(0, 0, w, h);
-				g.dispose();
+				offscreen = createImage(w, h);
 			}
 			return offscreen;
 		}
 		public virtual Graphics getGraphics()
 		{
-			Graphics g = getOffscreenImage().getGraphics();
-			g.setColor(getForeground() ?? Color.black);
-			g.setFont(getFont() ?? Font.DEFAULT);
-			return g;
+			return getOffscreenImage().getGraphics();
 		}
 		public virtual void paint(Graphics g) { }
 		public virtual void update(Graphics g)
@@ -303,13 +296,17 @@ namespace java.awt
 		public virtual void paintAll(Graphics g) => paint(g);
 		public virtual void print(Graphics g) => paint(g);
 		public virtual void printAll(Graphics g) => print(g);
+		/// <summary>Paints at once (there is no event queue to post to): update onto the offscreen image; a repaint asked for while painting is dropped.</summary>
 		public virtual void repaint()
 		{
-			if (painting) return;
-			painting = true;
-			Graphics g = getGraphics();
-			try { update(g); }
-			finally { g.dispose(); painting = false; }
+			lock (getTreeLock())
+			{
+				if (painting) return;
+				painting = true;
+				Graphics g = getGraphics();
+				try { update(g); }
+				finally { g.dispose(); painting = false; }
+			}
 		}
 		public virtual void repaint(long tm) => repaint();
 		public virtual void repaint(int x, int y, int width, int height) => repaint();

@@ -60,7 +60,11 @@ namespace java.awt
 		public virtual FontMetrics getFontMetrics() => new FontMetrics(font);
 		public virtual FontMetrics getFontMetrics(Font f) => new FontMetrics(f);
 		public virtual void setPaintMode() { xorColor = null; }
-		public virtual void setXORMode(Color c) { xorColor = c; }
+		public virtual void setXORMode(Color c)
+		{
+			if (c == null) throw new java.lang.IllegalArgumentException("null XORColor");
+			xorColor = c;
+		}
 
 		// clip
 		public virtual void clipRect(int x, int y, int width, int height)

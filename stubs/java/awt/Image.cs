@@ -23,7 +23,10 @@ namespace java.awt
 
 		public virtual int getWidth(ImageObserver observer) => bitmap.Width;
 		public virtual int getHeight(ImageObserver observer) => bitmap.Height;
-		/// <summary>A Graphics onto the image; like an offscreen image of a component it starts with the component's colours and font.</summary>
+		/// <summary>
+		/// A Graphics onto the image. An offscreen image of a component starts it with the component's
+		/// colours and font; a BufferedImage of its own draws in white on black.
+		/// </summary>
 		public virtual Graphics getGraphics()
 		{
 			var g = new Graphics2D(this);
@@ -32,6 +35,11 @@ namespace java.awt
 				g.setColor(owner.getForeground() ?? Color.black);
 				g.setFont(owner.getFont() ?? Font.DEFAULT);
 				g.background = owner.getBackground();
+			}
+			else if (this is BufferedImage)
+			{
+				g.setColor(Color.white);
+				g.background = Color.black;
 			}
 			return g;
 		}
