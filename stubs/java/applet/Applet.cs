@@ -48,6 +48,8 @@ namespace java.applet
 				stub?.appletResize(width, height);
 			}
 		}
+		/// <summary>An applet on a page with nothing around it in the stand-in takes the page box's colour, white as the plug-in paints it.</summary>
+		public override java.awt.Color getBackground() => base.getBackground() ?? (stub != null ? java.awt.Color.white : null);
 		public virtual string getAppletInfo() => null;
 		public virtual string[][] getParameterInfo() => null;
 		public virtual void init() { }
