@@ -1,4 +1,4 @@
-// Stand-in for the menus of java.awt (MenuComponent, MenuItem, CheckboxMenuItem, Menu, MenuBar,
+// Stand-in for the menus of java.awt (MenuComponent, MenuItem, CheckboxMenuItem, Menu,
 // PopupMenu) and ItemSelectable: headless menus that keep their items and state and fire their
 // listeners when an event is dispatched to them.
 using System.Collections.Generic;
@@ -150,24 +150,4 @@ namespace java.awt
 		public virtual Point getShownAt() => new Point(showX, showY);
 	}
 
-	public partial class MenuBar : MenuComponent, MenuContainer
-	{
-		private readonly List<Menu> menus = new List<Menu>();
-
-		public virtual Menu add(Menu m)
-		{
-			if (m.parent is MenuBar old) old.remove(m);
-			menus.Add(m);
-			m.parent = this;
-			return m;
-		}
-		public virtual int getMenuCount() => menus.Count;
-		public virtual Menu getMenu(int i) => menus[i];
-		public virtual void remove(int index) { Menu m = menus[index]; menus.RemoveAt(index); m.parent = null; }
-		public virtual void remove(MenuComponent m)
-		{
-			int i = menus.IndexOf(m as Menu);
-			if (i >= 0) remove(i);
-		}
-	}
 }

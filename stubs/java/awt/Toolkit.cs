@@ -13,17 +13,10 @@ namespace java.awt
 
 		/// <summary>The size of the virtual screen that the headless windows stand on.</summary>
 		public virtual Dimension getScreenSize() => new Dimension(1024, 768);
-		public virtual int getScreenResolution() => 96;
 		public virtual Image createImage(ImageProducer producer)
 		{
 			if (producer is MemoryImageSource m) return m.produce();
 			throw new java.lang.IllegalArgumentException("unknown image producer " + producer);
-		}
-		/// <summary>Reads an image file (PNG, JPEG, GIF, BMP...); a file that can't be read gives an empty image, as a broken image does.</summary>
-		public virtual Image getImage(string filename)
-		{
-			SKBitmap bm = System.IO.File.Exists(filename) ? SKBitmap.Decode(filename) : null;
-			return imageOf(bm);
 		}
 		internal static Image imageOf(SKBitmap bm)
 		{
@@ -36,8 +29,6 @@ namespace java.awt
 			}
 			return new Image(bm);
 		}
-		public virtual void beep() { }
-		public virtual void sync() { }
 
 		/// <summary>
 		/// Asks, as the print dialog does, where to print: one line on standard input naming the PNG
@@ -67,8 +58,6 @@ namespace java.awt
 		internal PrintJob(string title, string path) { this.title = title; this.path = path; }
 
 		public virtual Dimension getPageDimension() => new Dimension(595, 842);
-		public virtual int getPageResolution() => 72;
-		public virtual bool lastPageFirst() => false;
 		public virtual Graphics getGraphics()
 		{
 			flushPage();

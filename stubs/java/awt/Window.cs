@@ -84,7 +84,6 @@ namespace java.awt
 		public virtual void toFront() { }
 		public virtual void toBack() { }
 		public virtual bool isActive() => active;
-		public virtual bool isFocused() => active;
 		public virtual void setLocationRelativeTo(Component c)
 		{
 			Rectangle r = c != null ? new Rectangle(c.getLocationOnScreen(), c.getSize()) : new Rectangle(new Point(0, 0), Toolkit.getDefaultToolkit().getScreenSize());
@@ -103,9 +102,8 @@ namespace java.awt
 	{
 		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
 		internal string title;
-		internal MenuBar menuBar;
 		internal Image iconImage;
-		internal bool resizable = true, undecorated;
+		internal bool resizable = true;
 		internal int state;
 
 		public Frame() : this("") { }
@@ -114,18 +112,10 @@ namespace java.awt
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual MenuBar getMenuBar() => menuBar;
-		public virtual void setMenuBar(MenuBar mb) { if (mb != null) mb.parent = this; menuBar = mb; }
-		public virtual void remove(MenuComponent m)
-		{
-			if (m == menuBar) { menuBar.parent = null; menuBar = null; } else base.remove(m);
-		}
 		public virtual Image getIconImage() => iconImage;
 		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
-		public virtual bool isUndecorated() => undecorated;
-		public virtual void setUndecorated(bool b) { undecorated = b; }
 		public virtual int getState() => state & ICONIFIED;
 		public virtual void setState(int s) => setExtendedState((state & ~ICONIFIED) | (s & ICONIFIED));
 		public virtual int getExtendedState() => state;
@@ -138,7 +128,6 @@ namespace java.awt
 			if ((old & ICONIFIED) == 0 && (s & ICONIFIED) != 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_ICONIFIED, old, s));
 			else if ((old & ICONIFIED) != 0 && (s & ICONIFIED) == 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEICONIFIED, old, s));
 		}
-		public static Frame[] getFrames() => new Frame[0];
 	}
 
 	public partial class Dialog : Window
@@ -208,12 +197,8 @@ namespace java.awt
 		public FileDialog(Frame parent, string title) : this(parent, title, LOAD) { }
 		public FileDialog(Frame parent, string title, int mode) : base(parent, title, true) { this.mode = mode; }
 
-		public virtual int getMode() => mode;
-		public virtual void setMode(int mode) { this.mode = mode; }
 		public virtual string getDirectory() => dir;
-		public virtual void setDirectory(string dir) { this.dir = dir; }
 		public virtual string getFile() => file;
-		public virtual void setFile(string file) { this.file = file; }
 
 		/// <summary>Prints the title and what is asked for, reads a path; end of input or an empty line cancels.</summary>
 		protected internal override void answer()
