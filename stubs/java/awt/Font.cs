@@ -24,7 +24,6 @@ namespace java.awt
 		private float pointSize;
 
 		public virtual string getName() => name;
-		public virtual string getFamily() => typeface().FamilyName;
 		public virtual int getStyle() => style;
 		public virtual int getSize() => size;
 		public virtual float getSize2D() => pointSize;
@@ -33,14 +32,36 @@ namespace java.awt
 		public virtual bool isBold() => (style & BOLD) != 0;
 		public virtual bool isItalic() => (style & ITALIC) != 0;
 
-		/// <summary>The family that stands for a Java logical font name on this system.</summary>
-		private static string family(string name)
+		private static readonly string[] logical = { "Dialog", "SansSerif", "Serif", "Monospaced", "DialogInput" };
+
+		/// <summary>A logical name gives its logical family; a font found on the system its own family; any other falls back to Dialog, as Java does.</summary>
+		public virtual string getFamily()
+		{
+			foreach (string l in logical) if (string.Equals(l, alias(name), System.StringComparison.OrdinalIgnoreCase)) return l;
+			string found = typeface().FamilyName;
+			return string.Equals(found, name, System.StringComparison.OrdinalIgnoreCase) ? found : "Dialog";
+		}
+
+		/// <summary>Java 1.1's font names, which Java still takes for the logical ones.</summary>
+		private static string alias(string name)
 		{
 			switch (name.ToLowerInvariant())
 			{
-				case "serif": case "timesroman": case "times": case "times new roman": return "DejaVu Serif";
-				case "monospaced": case "courier": case "courier new": case "dialoginput": return "DejaVu Sans Mono";
-				case "dialog": case "sansserif": case "helvetica": case "arial": case "default": return "DejaVu Sans";
+				case "timesroman": return "Serif";
+				case "helvetica": return "SansSerif";
+				case "courier": return "Monospaced";
+				default: return name;
+			}
+		}
+
+		/// <summary>The system family that stands for a Java logical font name (the DejaVu families).</summary>
+		private static string family(string name)
+		{
+			switch (alias(name).ToLowerInvariant())
+			{
+				case "serif": return "DejaVu Serif";
+				case "monospaced": case "dialoginput": return "DejaVu Sans Mono";
+				case "dialog": case "sansserif": return "DejaVu Sans";
 				default: return name;
 			}
 		}
@@ -51,8 +72,10 @@ namespace java.awt
 			{
 				var st = new SKFontStyle(isBold() ? SKFontStyleWeight.Bold : SKFontStyleWeight.Normal, SKFontStyleWidth.Normal,
 					isItalic() ? SKFontStyleSlant.Italic : SKFontStyleSlant.Upright);
-				SKTypeface tf = SKTypeface.FromFamilyName(family(name), st);
-				if (tf == null || (tf.FamilyName != family(name) && family(name) != name)) tf = SKTypeface.FromFamilyName("DejaVu Sans", st);
+				string want = family(name);
+				SKTypeface tf = SKTypeface.FromFamilyName(want, st);
+				// a name the system doesn't hold falls back to Dialog's family, as Java falls back to Dialog
+				if (tf == null || !string.Equals(tf.FamilyName, want, System.StringComparison.OrdinalIgnoreCase)) tf = SKTypeface.FromFamilyName("DejaVu Sans", st);
 				return tf ?? SKTypeface.Default;
 			});
 		}
