@@ -2,10 +2,6 @@ using System;
 
 namespace com.garretra.graphics.util.jxd
 {
-	using Drawable = com.garretra.graphics.util.jxd.Drawable;
-	using State = com.garretra.graphics.util.jxd.State;
-	using ChannelLite = com.garretra.graphics.util.jxd.ChannelLite;
-	using StateLite = com.garretra.graphics.util.jxd.StateLite;
 	using Vector = java.util.Vector;
 
 

@@ -1,12 +1,7 @@
 namespace com.garretra.graphics.util.jxd
 {
 	using StringBuffer = java.lang.StringBuffer;
-	using Drawable = com.garretra.graphics.util.jxd.Drawable;
-	using Sortable = com.garretra.graphics.util.jxd.Sortable;
-	using DepthInfo = com.garretra.graphics.util.jxd.DepthInfo;
-	using State = com.garretra.graphics.util.jxd.State;
 	using Vector = java.util.Vector;
-	using ChannelLite = com.garretra.graphics.util.jxd.ChannelLite;
 
 
 	/// <summary>

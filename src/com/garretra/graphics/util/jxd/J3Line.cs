@@ -1,10 +1,6 @@
 namespace com.garretra.graphics.util.jxd
 {
 	using Vector = java.util.Vector;
-	using J3Polygon = com.garretra.graphics.util.jxd.J3Polygon;
-	using StateLite = com.garretra.graphics.util.jxd.StateLite;
-	using TransInfo = com.garretra.graphics.util.jxd.TransInfo;
-	using ChannelLite = com.garretra.graphics.util.jxd.ChannelLite;
 
 
 	/// <summary>

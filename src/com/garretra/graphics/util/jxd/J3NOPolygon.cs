@@ -1,9 +1,6 @@
 namespace com.garretra.graphics.util.jxd
 {
 	using StringBuffer = java.lang.StringBuffer;
-	using J3Polygon = com.garretra.graphics.util.jxd.J3Polygon;
-	using StateLite = com.garretra.graphics.util.jxd.StateLite;
-	using ChannelLite = com.garretra.graphics.util.jxd.ChannelLite;
 
 
 	/// <summary>
@@ -61,6 +58,9 @@ namespace com.garretra.graphics.util.jxd
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal J3NOPolygon()
+		{
+		}
+		internal J3NOPolygon(bool b) : base(b)
 		{
 		}
 		/// <summary>
@@ -157,7 +157,6 @@ namespace com.garretra.graphics.util.jxd
 		[IKVM.Attributes.HideFromJavaAttribute]
 		static J3NOPolygon()
 		{
-			J3Polygon.um();
 		}
 	}
 }

@@ -17,6 +17,9 @@ namespace com.garretra.graphics.util.jxd
 		internal LineSort(J3Polygon p):base(p)
 		{
 		}
+		internal LineSort(bool b):base(b)
+		{
+		}
 
 		// Returns 1 or 0 as soon as the depth ranges do not overlap; otherwise asks the first
 		// polygon to compare with each unclipped polygon of s, and 2 if none decides.

@@ -18,6 +18,9 @@ namespace com.garretra.graphics.util.jxd {
                 base(polygon) {
         }
         
+        internal PointSort(bool fullPolygon) : base(fullPolygon) {
+        }
+        
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int test(com.garretra.graphics.util.jxd.Sortable other) {
             if ((other.getZmin() >= this.zmax)) {

@@ -839,6 +839,9 @@ namespace com.garretra.graphics.util.jxd
 		internal double zmin;
 		internal double zmax;
 		internal int us;
+		internal SolidSort(bool p) : base(p)
+		{
+		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void  depthSort(int fillmode)

@@ -45,7 +45,7 @@ public class Axis : Object
 	static Axis()
 	{
 		originDefault = new Vec3f(0f, 0f, 0f);
-		endVectorDefault = Vec3f.yt;
+		endVectorDefault = Vec3f.zUnit;
 		colorDefault = new Color(0f, 0f, 0f);
 	}
 

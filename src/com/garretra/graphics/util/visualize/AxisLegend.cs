@@ -177,9 +177,9 @@ public abstract class AxisLegend : Legend
 	{
 		Legend.xx();
 		Vec3f.yu();
-		incrementVectorDefault = new Vec3f(Vec3f.yr);
+		incrementVectorDefault = new Vec3f(Vec3f.xUnit);
 		Vec3f.yu();
-		endVectorDefault = new Vec3f(Vec3f.yt);
+		endVectorDefault = new Vec3f(Vec3f.zUnit);
 		colorDefault = Color.black;
 	}
 

@@ -100,11 +100,9 @@ public class AxisStyle : global::java.lang.Object, global::java.io.Serializable.
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public AxisStyle(global::com.garretra.graphics.util.visualize.AxisStyle @as)
 	{
-		global::com.garretra.graphics.util.visualize.TextStyle.yq();
 		// Styles and grid are copied deeply so editing the copy leaves the source alone; axisColor
 		// is shared by reference.
 		labelStyle = new global::com.garretra.graphics.util.visualize.TextStyle(@as.labelStyle);
-		global::com.garretra.graphics.util.visualize.TextStyle.yq();
 		valueStyle = new global::com.garretra.graphics.util.visualize.TextStyle(@as.valueStyle);
 		grid = new global::com.garretra.graphics.util.visualize.GridStyle(@as.grid);
 		axisType = @as.axisType;

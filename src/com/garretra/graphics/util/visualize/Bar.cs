@@ -80,8 +80,7 @@ namespace com.garretra.graphics.util.visualize
 		{
 			groupVariable = new IndependentVariable();
 			groupLegendStyleUser = new AxisStyle();
-			// Both fields start as the same instance. setGroupLegendStyle replaces only
-			// groupLegendStyleUser.
+			// Both fields start as the same instance, and setGroupLegendStyle replaces both.
 			groupLegendStyle = groupLegendStyleUser;
 			groupLegendStyle.grid.setVisible(false);
 			groupLegendStyle.setValueStyle(groupLegendStyle.getLabelStyle());
@@ -247,7 +246,7 @@ namespace com.garretra.graphics.util.visualize
 		
 		public virtual void setGroupLegendStyle(AxisStyle @as)
 		{
-			groupLegendStyleUser = @as;
+			groupLegendStyleUser = groupLegendStyle = @as;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -649,6 +649,9 @@ namespace com.garretra.graphics.util.visualize{
         {
             return ;
         }
+        protected Cityscape(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+        {
+        }
         public Cityscape(Cityscape c):base(c)
         {
             numRows = 0.0f;
@@ -869,7 +872,7 @@ namespace com.garretra.graphics.util.visualize{
         /// The setter casts to Mapper, so a value of any other type throws InvalidCastException.
         /// Null is stored as null.
         /// </summary>
-        protected internal object rowMapper
+        protected internal Mapper rowMapper
         {
             set
             {
@@ -882,7 +885,7 @@ namespace com.garretra.graphics.util.visualize{
             }
             
         }
-        protected internal object columnMapper
+        protected internal Mapper columnMapper
         {
             set
             {
@@ -895,7 +898,7 @@ namespace com.garretra.graphics.util.visualize{
             }
             
         }
-        protected internal object heightMapper
+        protected internal Mapper heightMapper
         {
             set
             {

@@ -76,7 +76,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
 
     // These setters cast, so assigning an object of another type throws InvalidCastException.
     [Modifiers(Modifiers.Protected | Modifiers.Transient)]
-    protected internal object colorMapper
+    protected internal ContinuousColorMapper colorMapper
     {
         [HideFromJava]
         get
@@ -91,7 +91,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
     }
 
     [Modifiers(Modifiers.Protected | Modifiers.Transient)]
-    protected internal object groupMapper
+    protected internal DiscreteColorMapper groupMapper
     {
         [HideFromJava]
         get
@@ -462,7 +462,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
 
         if (colorMapping == 1)
         {
-            Color startColor = colorLegendStyle.getStartColor();
+            Color startColor = this.colorLegendStyle.getStartColor();
             // This local shadows the field of the same name and holds the end colour, not a style.
             Color colorLegendStyle = this.colorLegendStyle.getEndColor();
             if (isNoneVariable(colorVariable))

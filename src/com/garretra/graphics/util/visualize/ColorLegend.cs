@@ -62,17 +62,17 @@ namespace com.garretra.graphics.util.visualize
 				case Legend.VERTICAL_RIGHT:
 					
 					//TOP_TO_BOTTOM    
-					endVector = new Vec3f(Vec3f.yBasis);
+					endVector = new Vec3f(Vec3f.yAxis);
 					endVector.scale(labelHeight);
-					incrementVector = new Vec3f(Vec3f.xBasis);
+					incrementVector = new Vec3f(Vec3f.xAxis);
 					break;
 				
 				case Legend.HORIZONTAL: 
 				case Legend.HORIZONTAL_UP: 
 					
 					//LEFT_TO_RIGHT
-					incrementVector = new Vec3f(Vec3f.yBasis);
-					endVector = new Vec3f(Vec3f.xBasis);
+					incrementVector = new Vec3f(Vec3f.yAxis);
+					endVector = new Vec3f(Vec3f.xAxis);
 					endVector.scale(labelHeight);
 					break;
 				
@@ -235,8 +235,8 @@ namespace com.garretra.graphics.util.visualize
 		}
 		static ColorLegend()
 		{
-			incrementVectorDefault = new Vec3f(Vec3f.xBasis);
-			endVectorDefault = new Vec3f(Vec3f.zBasis);
+			incrementVectorDefault = new Vec3f(Vec3f.xAxis);
+			endVectorDefault = new Vec3f(Vec3f.zAxis);
 		}
 		protected internal const int LABEL_BEGIN_ALIGN = 0;
 		protected internal const int LABEL_MIDDLE_ALIGN = 1;

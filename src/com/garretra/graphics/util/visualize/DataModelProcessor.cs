@@ -192,7 +192,7 @@ namespace com.garretra.graphics.util.visualize
 			this.dmOut = new global::com.garretra.graphics.util.visualize.DataModel();
 			this.sdtOut = new global::com.garretra.graphics.util.visualize.SimpleDataTable(((int)numObs), (int)(this.classCount + this.respCount));
 			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setMaxObservations((int)numObs);
-			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setRectangularData((object)this.sdtOut);
+			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setRectangularData(this.sdtOut);
 			bool saveShowStatistic = (bool)this.showStatistic;
 			// When every input row forms its own group, nothing was combined, so labels leave out
 			// the statistic suffix. The field is restored afterwards because makeNamesAndTypes
@@ -235,7 +235,7 @@ namespace com.garretra.graphics.util.visualize
 						// getCell is 1-based in both row and column. The indices kept here are
 						// 0-based.
 						object value = rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
-						if (((global::System.Object)value is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)value == null))
+						if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
 						{
 							if (this.missingRetained)
 								value = (string)this.missingSymbol;
@@ -309,7 +309,7 @@ namespace com.garretra.graphics.util.visualize
 							if ((j < this.classCount))
 							{
 								global::System.Object value = this.rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
-								if (((global::System.Object)value is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)value == null))
+								if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
 								{
 									if ((missingRetained == true))
 									{
@@ -345,14 +345,14 @@ namespace com.garretra.graphics.util.visualize
 								}
 								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
 										val = (double)global::System.Double.NaN;
 									else
 										val = (double)((double)((global::java.lang.Double)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());
 								}
 								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.graphics.util.visualize.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
 										val = (double)global::System.Double.NaN;
 									else
 										val = (double)((double)((global::java.lang.Integer)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());

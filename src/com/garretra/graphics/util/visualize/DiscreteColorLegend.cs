@@ -217,7 +217,7 @@ namespace com.garretra.graphics.util.visualize
 			{
 				// The mapped value is used as the item's slot index; only slots within [start,
 				// end) are drawn.
-				float key = this.colorMapper.getMappedValue(this.values[I]);
+				float key = this.xw.getMappedValue(this.values[I]);
 				if (key >= (float)this.start && key < (float)this.end)
 				{
 					Vec3f colPos = new Vec3f(this.incrementVector);
@@ -257,7 +257,7 @@ namespace com.garretra.graphics.util.visualize
 
 		protected internal override void addGeometry(Channel ch)
 		{
-			DiscreteColorMapper dcm = (DiscreteColorMapper)this.colorMapper;
+			DiscreteColorMapper dcm = (DiscreteColorMapper)this.xw;
 			// Only the first intervals entries of values get a swatch, while addValues walks all
 			// of values.
 			for (int I = 0; I < this.intervals; I++)
@@ -309,8 +309,8 @@ namespace com.garretra.graphics.util.visualize
 			this.hLegendOffset = this.legendBodySize.x;
 			this.vLegendOffset = this.legendBodySize.y;
 			Vec3f startPt = new Vec3f(this.legendPosition);
-			this.incrementVector = new Vec3f(Vec3f.left);
-			this.stepVector = new Vec3f(Vec3f.down);
+			this.incrementVector = new Vec3f(Vec3f.xAxis);
+			this.stepVector = new Vec3f(Vec3f.yAxis);
 			float maxColumnWidth = this.findMaxValueLength(ch, true);
 			maxColumnWidth += 2f * this.valueHeight;
 			ch.glSelect2DFont(this.labelStyle.createFont());

@@ -39,6 +39,8 @@ namespace com.garretra.graphics.util.visualize
 		public const int SOUTHWEST_COLOR_SCHEME = 10;
 		[System.NonSerialized]
 		public const int SPRING_COLOR_SCHEME = 11;
+		// Legend positions: below the chart (SOUTH), or no legend at all.
+		public const int GLOB_BOTTOM = 3, GLOB_NONE = -1;
 		
 		public virtual int getColorScheme()
 		{

@@ -97,9 +97,9 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void addObservations(Channel c)
 		{
-			int uniqueObservations = this.yg.getIntervalCount();
+			int uniqueObservations = this.segmentColorMapper.getIntervalCount();
 			// Same slot count as in assignHeightMapper: 2 and 3 intervals give 2*(3+1)-1 = 7.
-			this.ySize = this.numRows = (float)(this.wm.getIntervalCount() * (this.wp.getIntervalCount() + 1) - 1);
+			this.ySize = this.numRows = (float)(this.groupMapper.getIntervalCount() * (this.wp.getIntervalCount() + 1) - 1);
 			this.zSize = this.numColumns = this.wq.getIntervalCount();
 			this.xSize = (float)((double)this.ySize / this.aspect);
 			this.makeObservations();
@@ -132,7 +132,7 @@ namespace com.garretra.graphics.util.visualize
 					// With depth, curved shapes draw in polygon mode 3. The entry mode is restored
 					// once all bars are drawn.
 					num4 = ((this.depth != 0) ? 3 : polygonMode);
-					int num5 = ByteCodeHelper.f2i((float)(this.numRows * this.numColumns) * this.wm.getIntervalCount());
+					int num5 = ByteCodeHelper.f2i((float)(this.numRows * this.numColumns) * this.groupMapper.getIntervalCount());
 					switch (this.resolution)
 					{
 						case 0:
@@ -177,7 +177,7 @@ namespace com.garretra.graphics.util.visualize
 					int num6 = 0;
 					float num7 = 0f;
 					float num8 = 0f;
-					while ((float)num6 < this.wm.getIntervalCount())
+					while ((float)num6 < this.groupMapper.getIntervalCount())
 					{
 						for (int k = 0; k < uniqueObservations; k++)
 						{
@@ -267,7 +267,7 @@ namespace com.garretra.graphics.util.visualize
 											num8 = (float)((double)num8 + (double)num11);
 										}
 										c.glPushName(obj);
-										c.glColor(this.yg.getMappedRGBColor(this.segValues[k]));
+										c.glColor(this.segmentColorMapper.getMappedRGBColor(this.segValues[k]));
 										if (this.depth == 0)
 										{
 											Shapes.addRectangle(c, (double)vec.x, (double)vec.y, (double)vec.z, (double)Math.Abs(num11), (double)this.geometrySize);
@@ -576,7 +576,7 @@ namespace com.garretra.graphics.util.visualize
 			wireLegend.labelStyle.majorJustify = "CENTER";
 			wireLegend.labelStyle.minorJustify = "BOTTOM";
 			wireLegend.labelPosition = 2;
-			for (int i = 0; i < this.wm.getIntervalCount(); i++)
+			for (int i = 0; i < this.groupMapper.getIntervalCount(); i++)
 			{
 				// The same legend is drawn once per block. Only the outermost blocks draw the
 				// outer grid lines.
@@ -589,7 +589,7 @@ namespace com.garretra.graphics.util.visualize
 
 					wireLegend.firstGridLineVisible = false;
 				}
-				if (i == this.wm.getIntervalCount() - 1)
+				if (i == this.groupMapper.getIntervalCount() - 1)
 				{
 					wireLegend.lastGridLineVisible = true;
 				}
@@ -610,17 +610,17 @@ namespace com.garretra.graphics.util.visualize
 			}
 			vec = new Vec3f(0f, (float)((double)this.wp.getIntervalCount() + 1.0), 0f);
 			grid = this.groupLegendStyle.grid.color;
-			WireLegend wireLegend2 = new WireLegend(this.wm);
+			WireLegend wireLegend2 = new WireLegend(this.groupMapper);
 			// Group values are centred on each block, one step of (intervals + 1) slots apart.
 			wireLegend2.origin = new Vec3f(-this.xMinLegendSize, (float)((double)this.wp.getIntervalCount() / 2.0), 0f);
 			wireLegend2.incrementVector = vec;
 			wireLegend2.endVector = new Vec3f((float)((double)this.xSize + (double)num), 0f, 0f);
 			wireLegend2.geomColor = grid;
-			wireLegend2.intervals = this.wm.getIntervalCount();
+			wireLegend2.intervals = this.groupMapper.getIntervalCount();
 			wireLegend2.valueStyle = this.groupLegendStyle.valueStyle;
 			wireLegend2.valueStyle.majorJustify = "RIGHT";
 			wireLegend2.valueStyle.minorJustify = "CENTER";
-			valueLabels = this.wm.getValueLabels();
+			valueLabels = this.groupMapper.getValueLabels();
 			wireLegend2.values = valueLabels;
 			array = this.dataUser.format(this.groupVariable, valueLabels);
 			if (array == null)

@@ -57,10 +57,8 @@ namespace com.garretra.graphics.util.visualize
         public LegendStyle(LegendStyle ls)
         {
             var textStyle1 = ls.valueStyle;
-            TextStyle.yq();
             valueStyle = new TextStyle(textStyle1);
             var textStyle2 = ls.labelStyle;
-            TextStyle.yq();
             labelStyle = new TextStyle(textStyle2);
             visible = ls.visible;
             position = ls.position;

@@ -45,7 +45,6 @@ namespace com.garretra.graphics.util.visualize
 		static RB()
 		{
 			// The base class initializer runs before the shared instance is built.
-			RBBase.acz();
 			rb = new RB();
 		}
 	}

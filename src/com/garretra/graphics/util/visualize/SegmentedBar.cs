@@ -578,7 +578,7 @@ namespace com.garretra.graphics.util.visualize
 				segValues[rm] = colorLabels[l];
 			}
 
-			cells = createCells((int) numRows, (int) numColumns, wm.getIntervalCount(), colorcount);
+			cells = createCells((int) numRows, (int) numColumns, groupMapper.getIntervalCount(), colorcount);
 
 			int rowcnt = data.getRowCount();
 			int colcnt = data.getColumnCount();
@@ -602,7 +602,7 @@ namespace com.garretra.graphics.util.visualize
 				data.setRow(p);
 				int i = (int) wp.getMappedValue(data.getString(rowVariable));
 				int j = (int) wq.getMappedValue(data.getString(columnVariable));
-				int k = (int) wm.getMappedValue(data.getString(groupVariable));
+				int k = (int) groupMapper.getMappedValue(data.getString(groupVariable));
 
 				for (int n = 0; n < colcnt; n++)
 				{
@@ -633,7 +633,7 @@ namespace com.garretra.graphics.util.visualize
 			{
 				for (int j = 0; j < numColumns; j++)
 				{
-					for (int k = 0; k < wm.getIntervalCount(); k++)
+					for (int k = 0; k < groupMapper.getIntervalCount(); k++)
 					{
 						double total = 0;
 						for (int color = 0; color < colorcount; color++)
@@ -1190,7 +1190,7 @@ namespace com.garretra.graphics.util.visualize
 				segValues[rm] = colorLabels[l];
 			}
 
-			cells = createCells((int) numRows, (int) numColumns, wm.getIntervalCount(), colorcount);
+			cells = createCells((int) numRows, (int) numColumns, groupMapper.getIntervalCount(), colorcount);
 
 			int rowcnt = data.getRowCount();
 			for (int p = 0; p < rowcnt; p++)
@@ -1205,7 +1205,7 @@ namespace com.garretra.graphics.util.visualize
 					double d = DoubleData.valueOf(data.getString(heightVariable));
 					int i = (int) wp.getMappedValue(data.getString(rowVariable));
 					int j = (int) wq.getMappedValue(data.getString(columnVariable));
-					int k = (int) wm.getMappedValue(data.getString(groupVariable));
+					int k = (int) groupMapper.getMappedValue(data.getString(groupVariable));
 					int l = (int) segmentColorMapper.getMappedValue(data.getString(segmentVariable));
 
 					// The first value for a cell creates it with that value and the row number.
@@ -1231,7 +1231,7 @@ namespace com.garretra.graphics.util.visualize
 			{
 				for (int j = 0; j < numColumns; j++)
 				{
-					for (int k = 0; k < wm.getIntervalCount(); k++)
+					for (int k = 0; k < groupMapper.getIntervalCount(); k++)
 					{
 						double total = 0;
 						double total2 = 0;
@@ -1416,7 +1416,7 @@ namespace com.garretra.graphics.util.visualize
 					{
 						wp.addValue(data.getString(rowVariable));
 						wq.addValue(data.getString(columnVariable));
-						wm.addValue(data.getString(groupVariable));
+						groupMapper.addValue(data.getString(groupVariable));
 						segmentColorMapper.addValue(data.getString(segmentVariable));
 					}
 				}

@@ -73,23 +73,23 @@ namespace com.garretra.graphics.util.visualize
 		protected internal override void  addObservations(Channel c)
 		{
 			
-			int sint = segmentMap.getIntervalCount();
+			int sint = segmentColorMapper.getIntervalCount();
 
 			// Each cell interval takes one slot per column interval plus a one-slot gap, and the
 			// last gap is dropped: 2 cell intervals and 3 column intervals give 2 * (3 + 1) - 1 =
 			// 7 slots.
-			xSize = numColumns = (float) (cellClassifier.getIntervalCount() * (columnClassifier.getIntervalCount() + 1) - 1);
+			xSize = numColumns = (float) (groupMapper.getIntervalCount() * (columnMapper.getIntervalCount() + 1) - 1);
 
 			ySize = (float) (xSize * aspect);
 			
 
-			zSize = numRows = (float) rowClassifier.getIntervalCount();
+			zSize = numRows = (float) rowMapper.getIntervalCount();
 			
 			makeObservations();
 			
 			float start_y = 0;
-			if (! (yInMap is ConstantMapper))
-				start_y = (float) yInMap.getMappedValue(DoubleData.toString(heightLegendStyle.origin));
+			if (! (heightMapper is ConstantMapper))
+				start_y = (float) heightMapper.getMappedValue(DoubleData.toString(heightLegendStyle.origin));
 			
 			Vec3f vec = new Vec3f();
 			float offset = 0;
@@ -115,7 +115,7 @@ namespace com.garretra.graphics.util.visualize
 					if (depth != 0)
 						c.glPolygonMode(3);
 
-					int count = (int) (numRows * numColumns * cellClassifier.getIntervalCount()); 
+					int count = (int) (numRows * numColumns * groupMapper.getIntervalCount()); 
 
 					switch (resolution)
 					{
@@ -172,7 +172,7 @@ namespace com.garretra.graphics.util.visualize
 					int col2 = 0;
 					float pos_ht = 0;
 					float prev_neg_ht = 0;
-					while (col2 < cellClassifier.getIntervalCount())
+					while (col2 < groupMapper.getIntervalCount())
 					{
 						for (int s = 0; s < sint; s++)
 						{
@@ -214,7 +214,7 @@ namespace com.garretra.graphics.util.visualize
 										nameArr[4] = data.getString((Variable) segmentVariable);
 									// Heights are measured from the mapped origin, so values below
 									// the origin give negative segments.
-									float height = (float)yInMap.getMappedValue(DoubleData.toString(cells[rows][cols][col2][s].sum)) - (float)start_y;
+									float height = (float)heightMapper.getMappedValue(DoubleData.toString(cells[rows][cols][col2][s].sum)) - (float)start_y;
 									// float.Epsilon is the smallest positive float, so this only
 									// matches a height of zero. A zero-height segment is drawn
 									// only while nothing has yet been stacked in this cell; after
@@ -222,14 +222,14 @@ namespace com.garretra.graphics.util.visualize
 									if (!((height >= - float.Epsilon) && (height <= float.Epsilon) && ((pos_ht > 0) || (prev_neg_ht < 0))))
 									{
 										// if a constant mapper was used, scale the height back
-										if ((yInMap is ConstantMapper) && sint!=0)
+										if ((heightMapper is ConstantMapper) && sint!=0)
 											height = (float)(height / sint);
 										
 										// The x centre steps by (column intervals + 1) per cell
 										// interval, matching the width above: with 3 column
 										// intervals, cols 2 and col2 1 give 2 + 0.5 + 4 = 6.5
 										// before the offset.
-										vec.x = (float) (offset + cols + 0.5f + col2 * (columnClassifier.getIntervalCount() + 1));
+										vec.x = (float) (offset + cols + 0.5f + col2 * (columnMapper.getIntervalCount() + 1));
 
 										// The y centre is the stack top plus half the segment.
 										// Positive and negative parts stack separately from
@@ -255,7 +255,7 @@ namespace com.garretra.graphics.util.visualize
 										// labels.
 										c.glPushName(nameArr);
 										
-										c.glColor(segmentMap.getMappedRGBColor(segValues[s]));
+										c.glColor(segmentColorMapper.getMappedRGBColor(segValues[s]));
 										
 										if (depth == 0)
 											Shapes.addRectangle(c, vec.x, vec.y, vec.z, ((double)(geometrySize)), global::System.Math.Abs(height));

@@ -151,7 +151,7 @@ namespace com.garretra.graphics.util.visualize
                 Vec3f location;
 
                 location = new Vec3f(start);
-                global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                 Vec3f step;
 
                 step = new Vec3f(this.incrementVector);
@@ -162,7 +162,7 @@ namespace com.garretra.graphics.util.visualize
                 {
                     step.scale((float)(this.intervals / 2.0f));
                     location.add(step);
-                    global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                    global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                     step = new Vec3f(this.endVector);
                     step.normalize();
                     if (flipped != 0)
@@ -182,7 +182,7 @@ namespace com.garretra.graphics.util.visualize
                     // target is the same object as location, not a copy. This add therefore moves
                     // the point that is drawn at the end of the method.
                     target = location;
-                    global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                    global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                     target.add(new Vec3f(this.tickSize, (float)(this.valueHeight / 2.0f), -(float)this.zSize));
                     // hLegendOffset only grows. It ends up as the widest label plus the tick, so
                     // neighbouring legends leave enough room.
@@ -212,7 +212,7 @@ namespace com.garretra.graphics.util.visualize
                         }
                     }
 
-                    global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                    global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                     Vec3f offset;
 
                     offset = new Vec3f(this.endVector);
@@ -235,7 +235,7 @@ namespace com.garretra.graphics.util.visualize
                     this.vLegendOffset = (float)((float)(this.valueHeight / 2.0f) + this.labelHeight);
                     step.scale(this.intervals);
                     location.add(step);
-                    global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                    global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                     step = new Vec3f(this.incrementVector);
                     step.normalize();
                     step.scale((float)(this.valueHeight / 2.0f));
@@ -387,7 +387,7 @@ namespace com.garretra.graphics.util.visualize
             {
                 Vec3f point;
                 point = new Vec3f(start);
-                global::com.garretra.graphics.util.visualize.Vec3f.yu();
+                global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                 Vec3f step;
                 step = new Vec3f(this.incrementVector);
                 if (this.continuous)
@@ -569,11 +569,11 @@ namespace com.garretra.graphics.util.visualize
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override void addGeometry(global::com.garretra.graphics.util.jxd.Channel channel)
         {
-            global::com.garretra.graphics.util.visualize.Vec3f.yu();
+            global::com.garretra.graphics.util.visualize.Vec3f.clinit();
             Vec3f lineStart;
 
             lineStart = new Vec3f(this.origin);
-            global::com.garretra.graphics.util.visualize.Vec3f.yu();
+            global::com.garretra.graphics.util.visualize.Vec3f.clinit();
             Vec3f lineEnd;
 
             lineEnd = new Vec3f(this.origin);
@@ -593,7 +593,7 @@ namespace com.garretra.graphics.util.visualize
             }
 
             channel.glColor(this.geomColor);
-            global::com.garretra.graphics.util.visualize.Vec3f.yu();
+            global::com.garretra.graphics.util.visualize.Vec3f.clinit();
             Vec3f halfStep;
 
             halfStep = new Vec3f(this.incrementVector);
