@@ -692,7 +692,7 @@ namespace com.garretra.graphics.util.jxd
 		/// Order: clear the background, let the state render into the buffer, then copy the
 		/// viewport to the screen.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		virtual public void  glFinish()
 		{
 			if (component != null)

@@ -225,7 +225,7 @@ namespace com.garretra.graphics.util.jxd {
             try {
                 this.e[row][col] = value;
             }
-            catch (System.IndexOutOfRangeException) {
+            catch (global::System.IndexOutOfRangeException) {
                 java.lang.System.@out.println("Invalid array index");
                 java.lang.System.exit(0);
             }

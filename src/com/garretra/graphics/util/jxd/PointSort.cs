@@ -77,8 +77,8 @@ namespace com.garretra.graphics.util.jxd {
                 com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)(object)this.polygons.elementAt(0));
                 // Against Double.MaxValue and MinValue these min and max leave the polygon's
                 // values unchanged. Note that Double.MinValue is the most negative double.
-                this.zmin = java.lang.Math.min(((System.Double.MaxValue)), polygon.getZmin());
-                this.zmax = java.lang.Math.max(((System.Double.MinValue)), polygon.getZmax());
+                this.zmin = java.lang.Math.min(((global::System.Double.MaxValue)), polygon.getZmin());
+                this.zmax = java.lang.Math.max(((global::System.Double.MinValue)), polygon.getZmax());
             }
         }
         

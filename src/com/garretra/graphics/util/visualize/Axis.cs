@@ -52,7 +52,7 @@ public class Axis : Object
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected internal virtual void addGeometry(Channel c)
 	{
-		Vec3f.yu();
+		Vec3f.clinit();
 		// Works on a copy so origin itself is not moved by the add.
 		Vec3f v = new Vec3f(origin);
 		v.add(endVector);

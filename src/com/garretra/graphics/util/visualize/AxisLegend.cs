@@ -76,7 +76,7 @@ public abstract class AxisLegend : Legend
 		{
 			c.glSelect2DFont(labelStyle.createFont());
 			Vec3f v2 = new Vec3f(v);
-			Vec3f.yu();
+			Vec3f.clinit();
 			Vec3f v3 = new Vec3f(incrementVector);
 			if (labelPosition == 1)
 			{
@@ -84,7 +84,7 @@ public abstract class AxisLegend : Legend
 				// increments from v.
 				v3.scale((float)((double)(intervals / 2f)));
 				v2.add(v3);
-				Vec3f.yu();
+				Vec3f.clinit();
 				v3 = new Vec3f(endVector);
 				v3.normalize();
 				if (flip != 0)
@@ -108,7 +108,7 @@ public abstract class AxisLegend : Legend
 				vLegendOffset = (float)((float)(valueHeight / 2f) + labelHeight);
 				v3.scale((float)intervals);
 				v2.add(v3);
-				Vec3f.yu();
+				Vec3f.clinit();
 				v3 = new Vec3f(incrementVector);
 				v3.normalize();
 				v3.scale((float)(valueHeight / 2f));
@@ -176,9 +176,9 @@ public abstract class AxisLegend : Legend
 	static AxisLegend()
 	{
 		Legend.xx();
-		Vec3f.yu();
+		Vec3f.clinit();
 		incrementVectorDefault = new Vec3f(Vec3f.xUnit);
-		Vec3f.yu();
+		Vec3f.clinit();
 		endVectorDefault = new Vec3f(Vec3f.zUnit);
 		colorDefault = Color.black;
 	}
@@ -264,7 +264,7 @@ public abstract class AxisLegend : Legend
 		for (int i = 0; i < values.Length; i++)
 		{
 			Vec3f v2 = new Vec3f(v);
-			Vec3f.yu();
+			Vec3f.clinit();
 			Vec3f v3 = new Vec3f(incrementVector);
 			// Continuous values are mapped onto a unit direction; discrete ones scale the full
 			// increment.

@@ -172,7 +172,7 @@ public class AxisStyle : global::java.lang.Object, global::java.io.Serializable.
 	{
 		global::java.io.Serializable result = default(global::java.io.Serializable);
 		// Wraps this object so it can be passed where the Java Serializable interface is expected.
-		result.__n419d09ce27d40ccf8a2fb2a7 = a;
+		result = global::java.io.Serializable.Cast(a);
 		return result;
 	}
 

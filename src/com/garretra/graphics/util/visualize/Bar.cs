@@ -575,7 +575,7 @@ namespace com.garretra.graphics.util.visualize
 		
 		public static implicit operator java.io.Serializable(Bar a) {
             java.io.Serializable result = default(java.io.Serializable);
-            result.__n419d09ce27d40ccf8a2fb2a7 = a;
+            result = global::java.io.Serializable.Cast(a);
             return result;
         }
 		

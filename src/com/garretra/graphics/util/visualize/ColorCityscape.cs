@@ -76,7 +76,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
 
     // These setters cast, so assigning an object of another type throws InvalidCastException.
     [Modifiers(Modifiers.Protected | Modifiers.Transient)]
-    protected internal ContinuousColorMapper colorMapper
+    internal ContinuousColorMapper colorMapper
     {
         [HideFromJava]
         get
@@ -91,7 +91,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
     }
 
     [Modifiers(Modifiers.Protected | Modifiers.Transient)]
-    protected internal DiscreteColorMapper groupMapper
+    internal DiscreteColorMapper groupMapper
     {
         [HideFromJava]
         get

@@ -38,8 +38,8 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ContinuousColorLegendStyle()
 		{
-			startColor = Visualization.yw;
-			endColor = Visualization.yx;
+			startColor = Visualization.DEFAULT_START_COLOR;
+			endColor = Visualization.DEFAULT_END_COLOR;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

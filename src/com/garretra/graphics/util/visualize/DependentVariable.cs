@@ -72,7 +72,7 @@ namespace com.garretra.graphics.util.visualize
 		public static implicit operator global::java.io.Serializable(DependentVariable a)
 		{
 			global::java.io.Serializable b;
-			b.__n419d09ce27d40ccf8a2fb2a7 = a;
+			b = global::java.io.Serializable.Cast(a);
 			return  b;
 		}
 		

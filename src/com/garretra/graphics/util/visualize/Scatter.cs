@@ -8,11 +8,7 @@ using java.io;
 using java.text;
 using java.awt;
 using java.awt.image;
-using java.awt.dnd;
 using java.awt.@event;
-using javax.accessibility;
-using java.awt.print;
-using javax.swing;
 using java.beans;
 using java.net;
 

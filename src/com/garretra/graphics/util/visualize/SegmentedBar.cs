@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using com.garretra.data;
-using com.garretra.data.cda;
 using com.garretra.graphics.util.jxd;
 using com.garretra.graphics.util.visualize;
 using com.garretra.util;

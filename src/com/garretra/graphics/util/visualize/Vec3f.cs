@@ -154,7 +154,7 @@ namespace com.garretra.graphics.util.visualize
 		public static implicit operator java.io.Serializable(com.garretra.graphics.util.visualize.Vec3f value)
 		{
 			java.io.Serializable __dummy = default(java.io.Serializable);
-			__dummy.__ref = value;
+			__dummy = global::java.io.Serializable.Cast(value);
 			return __dummy;
 		}
 

@@ -34,6 +34,9 @@ namespace com.garretra.graphics.util.visualize
 		/// <summary> Pick modes: no tips, a tip at the element, a tip that follows the pointer. </summary>
 		public const int PICK_NONE = 0, PICK_STATIONARY = 1, PICK_TRACKING = 2;
 
+		/// <summary> Ends of the colour ramp of a continuous colour legend: low values blue, high values red. </summary>
+		public static readonly Color DEFAULT_START_COLOR = Color.blue, DEFAULT_END_COLOR = Color.red;
+
 		protected internal string name;
 		protected internal string title;
 		protected internal string footnote;
@@ -348,6 +351,8 @@ namespace com.garretra.graphics.util.visualize
 					c.glSelect2DFont(titleStyle.createFont());
 					yTitleSize = (float) (1.5 * c.glGetTextHeight());
 				}
+				// Planes and legends face the viewer, whatever normal the elements left.
+				c.glNormal(0, 0, 1);
 				c.glNewList(0, true);
 				addLegends(c);
 				addAxes(c);
@@ -386,12 +391,20 @@ namespace com.garretra.graphics.util.visualize
 			}
 		}
 
-		/// <summary> Size of the drawing, background and the viewport. </summary>
+		/// <summary>
+		/// Size of the drawing, background, the viewport, and the lights: a head light, so faces
+		/// turned to the viewer show their full colour, and a light from above right, so the tops
+		/// and sides of 3D shapes are told apart; faces turned away from both keep a quarter.
+		/// </summary>
 		protected internal virtual void initializeChannel(Channel c)
 		{
 			width = c.width;
 			height = c.height;
 			c.setBackgroundColor(backgroundColor);
+			c.glEnable(4);
+			c.glHeadLight(0.75);
+			c.glRemoveDirLights();
+			c.glAddDirectionalLight(-1, -2, -1, 1, 1, 1, 0.4, 0);
 			c.glLoadIdentity();
 			setViewport(c);
 		}
@@ -495,7 +508,8 @@ namespace com.garretra.graphics.util.visualize
 			c.glColor(titleStyle.getColor());
 			c.glSelect2DFont(titleStyle.createFont());
 			c.glTextAlign(1, 0);
-			c.gl2DText(title, (xSize - xMinLegendSize + xMaxLegendSize + xColorLegendSize) / 2.0, ySize + yMaxLegendSize + yTitleSize, 0);
+			// In 3D the title stands above the back of the chart.
+			c.gl2DText(title, (xSize - xMinLegendSize + xMaxLegendSize + xColorLegendSize) / 2.0, ySize + yMaxLegendSize + yTitleSize, depth == 1 ? -zSize : 0);
 		}
 
 		/// <summary> The footnote below everything else; it widens the bottom colour-legend room. </summary>
@@ -642,7 +656,7 @@ namespace com.garretra.graphics.util.visualize
 
 		/// <summary>
 		/// Shows the tip for the element under (x, y): a line "label: value" for each value that
-		/// parseProbeInfo labels, at the element's centre (stationary) or at the pointer
+		/// parseProbeInfo labels and formats, at the element's centre (stationary) or at the pointer
 		/// (tracking). The tip is list 7; with no element or with tips off it is empty.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -661,8 +675,8 @@ namespace com.garretra.graphics.util.visualize
 					parseProbeInfo(pickedNames, labels, values);
 					Vector v = new Vector();
 					for (int i = 0; i < labels.Length; i++)
-						if (labels[i] != null)
-							v.addElement(labels[i] + ": " + (values[i] == null ? "" : values[i].Trim()));
+						if (labels[i] != null && values[i] != null)
+							v.addElement(labels[i] + ": " + values[i].Trim());
 					lines = new string[v.size()];
 					for (int i = 0; i < lines.Length; i++)
 						lines[i] = (string) v.elementAt(i);
@@ -743,7 +757,7 @@ namespace com.garretra.graphics.util.visualize
 
 		/// <summary>
 		/// Picks every element inside the rectangle centred on (x, y) into pickList and marks
-		/// them (list 8).
+		/// each with a yellow cross (list 8).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public virtual void buildPickList(Channel c, int x, int y, int w, int h)
@@ -755,7 +769,7 @@ namespace com.garretra.graphics.util.visualize
 			c.glNewList(8, true);
 			bool lit = c.glIsEnabled(3);
 			c.glDisable(3);
-			c.glColor(Color.red);
+			c.glColor(Color.yellow);
 			for (int i = 0; i < pickList.size(); i++)
 			{
 				string[] names = (string[]) pickList.elementAt(i);
