@@ -241,23 +241,30 @@ namespace java.awt
 
 		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, ImageObserver observer) =>
 			drawImage(img, dx1, dy1, dx2, dy2, sx1, sy1, sx2, sy2, null, observer);
-		/// <summary>Scales the source corners onto the destination corners (corners swapped on one side mirror the image).</summary>
+		/// <summary>
+		/// Scales the source corners onto the destination corners (corners swapped on one side mirror
+		/// the image); only the part of the source inside the image is drawn, into the matching part.
+		/// </summary>
 		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, Color bgcolor, ImageObserver observer)
 		{
 			if (img == null || canvas == null || dx1 == dx2 || dy1 == dy2 || sx1 == sx2 || sy1 == sy2) return true;
-			var src = new SKRect(Math.Min(sx1, sx2), Math.Min(sy1, sy2), Math.Max(sx1, sx2), Math.Max(sy1, sy2));
 			var dst = new SKRect(Math.Min(dx1, dx2), Math.Min(dy1, dy2), Math.Max(dx1, dx2), Math.Max(dy1, dy2));
-			bool flipX = (sx2 < sx1) != (dx2 < dx1), flipY = (sy2 < sy1) != (dy2 < dy1);
-			if (bgcolor != null) using (var bp = new SKPaint { Color = bgcolor.sk() }) canvas.DrawRect(dst, bp);
+			var src = new SKRect(Math.Min(sx1, sx2), Math.Min(sy1, sy2), Math.Max(sx1, sx2), Math.Max(sy1, sy2));
+			var bounds = SKRect.Create(0, 0, img.bitmap.Width, img.bitmap.Height);
+			if (!src.IntersectsWith(bounds)) return true;
+			var inside = SKRect.Intersect(src, bounds);
+			float kx = dst.Width / src.Width, ky = dst.Height / src.Height;
+			var part = new SKRect(dst.Left + (inside.Left - src.Left) * kx, dst.Top + (inside.Top - src.Top) * ky, dst.Left + (inside.Right - src.Left) * kx, dst.Top + (inside.Bottom - src.Top) * ky);
 			canvas.Save();
-			if (flipX || flipY) canvas.Scale(flipX ? -1 : 1, flipY ? -1 : 1, dst.MidX, dst.MidY);
+			if ((dx2 < dx1) != (sx2 < sx1)) canvas.Scale(-1, 1, dst.MidX, dst.MidY);
+			if ((dy2 < dy1) != (sy2 < sy1)) canvas.Scale(1, -1, dst.MidX, dst.MidY);
+			if (bgcolor != null) using (var bp = new SKPaint { Color = bgcolor.sk() }) canvas.DrawRect(part, bp);
 			using (var p = new SKPaint { IsAntialias = false })
 			using (var image = SKImage.FromBitmap(img.bitmap))
-				canvas.DrawImage(image, src, dst, new SKSamplingOptions(SKFilterMode.Nearest), p);
+				canvas.DrawImage(image, inside, part, new SKSamplingOptions(SKFilterMode.Nearest), p);
 			canvas.Restore();
 			return true;
 		}
-
 
 		public override string toString() => GetType().FullName + "[font=" + font + ",color=" + color + "]";
 	}
