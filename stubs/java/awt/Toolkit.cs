@@ -18,6 +18,8 @@ namespace java.awt
 			if (producer is MemoryImageSource m) return m.produce();
 			throw new java.lang.IllegalArgumentException("unknown image producer " + producer);
 		}
+		/// <summary>Reads an image file (PNG, JPEG, GIF, BMP...); a file that can't be read gives an empty image, as a broken image does.</summary>
+		public virtual Image getImage(string filename) => imageOf(System.IO.File.Exists(filename) ? SKBitmap.Decode(filename) : null);
 		internal static Image imageOf(SKBitmap bm)
 		{
 			if (bm == null) return new Image(new SKBitmap(new SKImageInfo(0, 0, SKColorType.Bgra8888, SKAlphaType.Premul)));
