@@ -15,6 +15,8 @@ using java.net;
 using java.text;
 
 using java.util;
+
+using Global;
 namespace belvimex.exe
 {
 	[Implements(new string[] { "java.lang.Runnable" })]

@@ -7,7 +7,7 @@ namespace jcontroller.application {
         public const int DOWNLOADING = 0;
         public const int COMPLETE = 2;
         public const int ERROR = 4;
-        private jcontroller.application.database.JDBCAdapter dataBase;
+        private global::Global.JDBCAdapter dataBase;
         private string[][] grid;
         private string dir;
         private string @out;
@@ -42,7 +42,7 @@ namespace jcontroller.application {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 167, 104, 103, 103, 103, 104, 103, 103, 103, 103, 104 })]
-        public Datafile(jcontroller.application.database.JDBCAdapter __dataBase, string[][] __grid, string __dir, string __out) {
+        public Datafile(global::Global.JDBCAdapter __dataBase, string[][] __grid, string __dir, string __out) {
             num = 0;
             size = 0;
             downloaded = 0;
@@ -62,7 +62,7 @@ namespace jcontroller.application {
             return "'" + v.Replace("\\", "\\\\").Replace("'", "''") + "'";
         }
 
-        public jcontroller.application.database.JDBCAdapter getDataBase() {
+        public global::Global.JDBCAdapter getDataBase() {
             return dataBase;
         }
 
