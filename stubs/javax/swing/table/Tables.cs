@@ -1,0 +1,385 @@
+// Stand-in for javax.swing.table (TableModel, AbstractTableModel, DefaultTableModel, TableColumn,
+// TableColumnModel, DefaultTableColumnModel, TableCellRenderer, DefaultTableCellRenderer,
+// JTableHeader): models hold their rows and columns and fire their table-model events.
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using java.awt;
+using javax.swing.@event;
+
+namespace javax.swing.table
+{
+	public partial interface TableModel
+	{
+		int getRowCount();
+		int getColumnCount();
+		string getColumnName(int columnIndex);
+		java.lang.Class getColumnClass(int columnIndex);
+		bool isCellEditable(int rowIndex, int columnIndex);
+		object getValueAt(int rowIndex, int columnIndex);
+		void setValueAt(object aValue, int rowIndex, int columnIndex);
+		void addTableModelListener(TableModelListener l);
+		void removeTableModelListener(TableModelListener l);
+	}
+
+	public abstract partial class AbstractTableModel : java.lang.Object, TableModel, java.io.Serializable.__Interface
+	{
+		private readonly javax.swing.Listeners<TableModelListener> listeners = new javax.swing.Listeners<TableModelListener>();
+
+		protected AbstractTableModel() { }
+		protected AbstractTableModel(SerializationInfo info, StreamingContext context) { }
+
+		public abstract int getRowCount();
+		public abstract int getColumnCount();
+		public abstract object getValueAt(int rowIndex, int columnIndex);
+		/// <summary>Spreadsheet names: A, B, ..., Z, AA, AB, ...</summary>
+		public virtual string getColumnName(int column)
+		{
+			string result = "";
+			for (; column >= 0; column = column / 26 - 1) result = (char)('A' + column % 26) + result;
+			return result;
+		}
+		public virtual int findColumn(string columnName)
+		{
+			for (int i = 0; i < getColumnCount(); i++) if (columnName == getColumnName(i)) return i;
+			return -1;
+		}
+		public virtual java.lang.Class getColumnClass(int columnIndex) => ikvm.@internal.ClassLiteral<java.lang.Object>.Value;
+		public virtual bool isCellEditable(int rowIndex, int columnIndex) => false;
+		public virtual void setValueAt(object aValue, int rowIndex, int columnIndex) { }
+		public virtual void addTableModelListener(TableModelListener l) => listeners.add(l);
+		public virtual void removeTableModelListener(TableModelListener l) => listeners.remove(l);
+		public virtual TableModelListener[] getTableModelListeners() => listeners.toArray();
+		public virtual void fireTableDataChanged() => fireTableChanged(new TableModelEvent(this));
+		public virtual void fireTableStructureChanged() => fireTableChanged(new TableModelEvent(this, TableModelEvent.HEADER_ROW));
+		public virtual void fireTableRowsInserted(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.INSERT));
+		public virtual void fireTableRowsUpdated(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.UPDATE));
+		public virtual void fireTableRowsDeleted(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.DELETE));
+		public virtual void fireTableCellUpdated(int row, int column) => fireTableChanged(new TableModelEvent(this, row, row, column));
+		/// <summary>Tells every listener; a null event (as some models send) means that everything changed.</summary>
+		public virtual void fireTableChanged(TableModelEvent e) => listeners.fire(l => l.tableChanged(e));
+	}
+
+	/// <summary>A table model that holds its rows as vectors of cells and its column names.</summary>
+	public partial class DefaultTableModel : AbstractTableModel
+	{
+		protected internal java.util.Vector dataVector = new java.util.Vector();
+		protected internal java.util.Vector columnIdentifiers = new java.util.Vector();
+
+		public DefaultTableModel() : this(0, 0) { }
+		public DefaultTableModel(int rowCount, int columnCount)
+		{
+			for (int i = 0; i < columnCount; i++) columnIdentifiers.add(null);
+			setRowCount(rowCount);
+		}
+		public DefaultTableModel(object[] columnNames, int rowCount) { setColumnIdentifiers(columnNames); setRowCount(rowCount); }
+		public DefaultTableModel(object[][] data, object[] columnNames) { setDataVector(data, columnNames); }
+		public DefaultTableModel(java.util.Vector data, java.util.Vector columnNames) { setDataVector(data, columnNames); }
+		protected DefaultTableModel(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		private static java.util.Vector vectorOf(object[] a)
+		{
+			var v = new java.util.Vector();
+			if (a != null) foreach (object o in a) v.add(o);
+			return v;
+		}
+		private java.util.Vector row(int i) => (java.util.Vector)dataVector.get(i);
+		/// <summary>Every row gets exactly as many cells as there are columns.</summary>
+		private void justifyRows(int from, int to)
+		{
+			for (int i = from; i < to; i++)
+			{
+				if (dataVector.get(i) == null) dataVector.set(i, new java.util.Vector());
+				java.util.Vector r = row(i);
+				while (r.size() < getColumnCount()) r.add(null);
+				while (r.size() > getColumnCount()) r.remove(r.size() - 1);
+			}
+		}
+
+		public virtual java.util.Vector getDataVector() => dataVector;
+		public virtual void setDataVector(object[][] dataVector, object[] columnIdentifiers)
+		{
+			var rows = new java.util.Vector();
+			if (dataVector != null) foreach (object[] r in dataVector) rows.add(vectorOf(r));
+			setDataVector(rows, vectorOf(columnIdentifiers));
+		}
+		public virtual void setDataVector(java.util.Vector dataVector, java.util.Vector columnIdentifiers)
+		{
+			this.dataVector = dataVector ?? new java.util.Vector();
+			this.columnIdentifiers = columnIdentifiers ?? new java.util.Vector();
+			justifyRows(0, getRowCount());
+			fireTableStructureChanged();
+		}
+		public virtual void setColumnIdentifiers(object[] newIdentifiers) => setDataVector(dataVector, vectorOf(newIdentifiers));
+		public virtual void setColumnCount(int columnCount)
+		{
+			while (columnIdentifiers.size() < columnCount) columnIdentifiers.add(null);
+			while (columnIdentifiers.size() > columnCount) columnIdentifiers.remove(columnIdentifiers.size() - 1);
+			justifyRows(0, getRowCount());
+			fireTableStructureChanged();
+		}
+		public virtual void addColumn(object columnName)
+		{
+			columnIdentifiers.add(columnName);
+			justifyRows(0, getRowCount());
+			fireTableStructureChanged();
+		}
+		/// <summary>Drops rows from the end or adds empty ones.</summary>
+		public virtual void setRowCount(int rowCount)
+		{
+			int old = getRowCount();
+			if (old == rowCount) return;
+			while (dataVector.size() > rowCount) dataVector.remove(dataVector.size() - 1);
+			while (dataVector.size() < rowCount) dataVector.add(null);
+			justifyRows(0, rowCount);
+			if (rowCount <= old) fireTableRowsDeleted(rowCount, old - 1); else fireTableRowsInserted(old, rowCount - 1);
+		}
+		public virtual void setNumRows(int rowCount) => setRowCount(rowCount);
+		public virtual void addRow(object[] rowData) => insertRow(getRowCount(), vectorOf(rowData));
+		public virtual void addRow(java.util.Vector rowData) => insertRow(getRowCount(), rowData);
+		public virtual void insertRow(int row, object[] rowData) => insertRow(row, vectorOf(rowData));
+		public virtual void insertRow(int row, java.util.Vector rowData)
+		{
+			dataVector.add(row, rowData);
+			justifyRows(row, row + 1);
+			fireTableRowsInserted(row, row);
+		}
+		public virtual void removeRow(int row)
+		{
+			dataVector.remove(row);
+			fireTableRowsDeleted(row, row);
+		}
+		public override int getRowCount() => dataVector.size();
+		public override int getColumnCount() => columnIdentifiers.size();
+		public override string getColumnName(int column)
+		{
+			object id = column < columnIdentifiers.size() && column >= 0 ? columnIdentifiers.get(column) : null;
+			return id == null ? base.getColumnName(column) : java.lang.Object.instancehelper_toString(id);
+		}
+		public override bool isCellEditable(int row, int column) => true;
+		public override object getValueAt(int rowIndex, int columnIndex) => row(rowIndex).get(columnIndex);
+		public override void setValueAt(object aValue, int rowIndex, int columnIndex)
+		{
+			row(rowIndex).set(columnIndex, aValue);
+			fireTableCellUpdated(rowIndex, columnIndex);
+		}
+	}
+
+	public partial interface TableCellRenderer
+	{
+		Component getTableCellRendererComponent(javax.swing.JTable table, object value, bool isSelected, bool hasFocus, int row, int column);
+	}
+
+	/// <summary>A label that shows a cell: the cell's text, the table's font, and the selection's colours when it is selected.</summary>
+	public partial class DefaultTableCellRenderer : javax.swing.JLabel, TableCellRenderer
+	{
+		private Color unselectedForeground, unselectedBackground;
+
+		public DefaultTableCellRenderer() { opaque = true; }
+		protected DefaultTableCellRenderer(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public override void setForeground(Color c) { base.setForeground(c); unselectedForeground = c; }
+		public override void setBackground(Color c) { base.setBackground(c); unselectedBackground = c; }
+		public virtual Component getTableCellRendererComponent(javax.swing.JTable table, object value, bool isSelected, bool hasFocus, int row, int column)
+		{
+			if (table == null) return this;
+			Color fg = unselectedForeground, bg = unselectedBackground;
+			if (isSelected) { base.setForeground(table.getSelectionForeground()); base.setBackground(table.getSelectionBackground()); }
+			else { base.setForeground(fg ?? table.getForeground()); base.setBackground(bg ?? table.getBackground()); }
+			unselectedForeground = fg; unselectedBackground = bg;
+			setFont(table.getFont());
+			setValue(value);
+			return this;
+		}
+		protected internal virtual void setValue(object value) => setText(value == null ? "" : java.lang.Object.instancehelper_toString(value));
+	}
+
+	public partial class TableColumn : java.lang.Object, java.io.Serializable.__Interface
+	{
+		protected internal int modelIndex, width, minWidth = 15, maxWidth = int.MaxValue, preferredWidth;
+		protected internal object identifier, headerValue;
+		protected internal bool isResizable = true;
+		protected internal TableCellRenderer cellRenderer, headerRenderer;
+
+		public TableColumn() : this(0) { }
+		public TableColumn(int modelIndex) : this(modelIndex, 75, null) { }
+		public TableColumn(int modelIndex, int width) : this(modelIndex, width, null) { }
+		public TableColumn(int modelIndex, int width, TableCellRenderer cellRenderer)
+		{
+			this.modelIndex = modelIndex;
+			preferredWidth = this.width = System.Math.Max(width, 0);
+			this.cellRenderer = cellRenderer;
+		}
+
+		public virtual int getModelIndex() => modelIndex;
+		public virtual void setModelIndex(int modelIndex) { this.modelIndex = modelIndex; }
+		public virtual object getIdentifier() => identifier ?? headerValue;
+		public virtual void setIdentifier(object identifier) { this.identifier = identifier; }
+		public virtual object getHeaderValue() => headerValue;
+		public virtual void setHeaderValue(object headerValue) { this.headerValue = headerValue; }
+		public virtual TableCellRenderer getCellRenderer() => cellRenderer;
+		public virtual void setCellRenderer(TableCellRenderer cellRenderer) { this.cellRenderer = cellRenderer; }
+		public virtual TableCellRenderer getHeaderRenderer() => headerRenderer;
+		public virtual void setHeaderRenderer(TableCellRenderer headerRenderer) { this.headerRenderer = headerRenderer; }
+		public virtual int getWidth() => width;
+		public virtual void setWidth(int width) { this.width = System.Math.Min(System.Math.Max(width, minWidth), maxWidth); }
+		public virtual int getPreferredWidth() => preferredWidth;
+		public virtual void setPreferredWidth(int preferredWidth) { this.preferredWidth = System.Math.Min(System.Math.Max(preferredWidth, minWidth), maxWidth); }
+		public virtual int getMinWidth() => minWidth;
+		public virtual void setMinWidth(int minWidth)
+		{
+			this.minWidth = System.Math.Max(minWidth, 0);
+			if (width < this.minWidth) setWidth(this.minWidth);
+			if (preferredWidth < this.minWidth) setPreferredWidth(this.minWidth);
+		}
+		public virtual int getMaxWidth() => maxWidth;
+		public virtual void setMaxWidth(int maxWidth)
+		{
+			this.maxWidth = System.Math.Max(minWidth, maxWidth);
+			if (width > this.maxWidth) setWidth(this.maxWidth);
+			if (preferredWidth > this.maxWidth) setPreferredWidth(this.maxWidth);
+		}
+		public virtual bool getResizable() => isResizable;
+		public virtual void setResizable(bool isResizable) { this.isResizable = isResizable; }
+	}
+
+	public partial interface TableColumnModel
+	{
+		void addColumn(TableColumn aColumn);
+		void removeColumn(TableColumn column);
+		void moveColumn(int columnIndex, int newIndex);
+		int getColumnCount();
+		java.util.Enumeration getColumns();
+		int getColumnIndex(object columnIdentifier);
+		TableColumn getColumn(int columnIndex);
+		int getColumnIndexAtX(int xPosition);
+		int getTotalColumnWidth();
+		void setColumnSelectionAllowed(bool flag);
+		bool getColumnSelectionAllowed();
+		int[] getSelectedColumns();
+		int getSelectedColumnCount();
+		void setSelectionModel(javax.swing.ListSelectionModel newModel);
+		javax.swing.ListSelectionModel getSelectionModel();
+	}
+
+	/// <summary>The table's columns in view order, with the selection of columns.</summary>
+	public partial class DefaultTableColumnModel : java.lang.Object, TableColumnModel, java.io.Serializable.__Interface
+	{
+		protected internal List<TableColumn> tableColumns = new List<TableColumn>();
+		protected internal javax.swing.ListSelectionModel selectionModel = new javax.swing.DefaultListSelectionModel();
+		protected internal bool columnSelectionAllowed;
+
+		public virtual void addColumn(TableColumn aColumn)
+		{
+			if (aColumn == null) throw new java.lang.IllegalArgumentException("Object is null");
+			tableColumns.Add(aColumn);
+		}
+		/// <summary>Takes the column out of the view; the selection of the columns after it closes up.</summary>
+		public virtual void removeColumn(TableColumn column)
+		{
+			int index = tableColumns.IndexOf(column);
+			if (index == -1) return;
+			selectionModel.removeIndexInterval(index, index);
+			tableColumns.RemoveAt(index);
+		}
+		public virtual void moveColumn(int columnIndex, int newIndex)
+		{
+			if (columnIndex < 0 || columnIndex >= tableColumns.Count || newIndex < 0 || newIndex >= tableColumns.Count)
+				throw new java.lang.IllegalArgumentException("moveColumn() - Index out of range");
+			TableColumn c = tableColumns[columnIndex];
+			tableColumns.RemoveAt(columnIndex);
+			tableColumns.Insert(newIndex, c);
+		}
+		public virtual int getColumnCount() => tableColumns.Count;
+		public virtual java.util.Enumeration getColumns()
+		{
+			var v = new java.util.Vector();
+			foreach (TableColumn c in tableColumns) v.add(c);
+			return v.elements();
+		}
+		public virtual int getColumnIndex(object identifier)
+		{
+			if (identifier == null) throw new java.lang.IllegalArgumentException("Identifier is null");
+			int i = tableColumns.FindIndex(c => identifier.Equals(c.getIdentifier()));
+			if (i < 0) throw new java.lang.IllegalArgumentException("Identifier not found");
+			return i;
+		}
+		public virtual TableColumn getColumn(int columnIndex)
+		{
+			if (columnIndex < 0 || columnIndex >= tableColumns.Count) throw new java.lang.ArrayIndexOutOfBoundsException(columnIndex + " >= " + tableColumns.Count);
+			return tableColumns[columnIndex];
+		}
+		public virtual int getColumnIndexAtX(int x)
+		{
+			if (x < 0) return -1;
+			for (int i = 0; i < tableColumns.Count; i++) { x -= tableColumns[i].getWidth(); if (x < 0) return i; }
+			return -1;
+		}
+		public virtual int getTotalColumnWidth() { int w = 0; foreach (TableColumn c in tableColumns) w += c.getWidth(); return w; }
+		public virtual int getColumnMargin() => 1;
+		public virtual void setColumnSelectionAllowed(bool flag) { columnSelectionAllowed = flag; }
+		public virtual bool getColumnSelectionAllowed() => columnSelectionAllowed;
+		public virtual int[] getSelectedColumns()
+		{
+			var r = new List<int>();
+			for (int i = 0; i < tableColumns.Count; i++) if (selectionModel.isSelectedIndex(i)) r.Add(i);
+			return r.ToArray();
+		}
+		public virtual int getSelectedColumnCount() => getSelectedColumns().Length;
+		public virtual void setSelectionModel(javax.swing.ListSelectionModel newModel)
+		{
+			if (newModel == null) throw new java.lang.IllegalArgumentException("Cannot set a null SelectionModel");
+			selectionModel = newModel;
+		}
+		public virtual javax.swing.ListSelectionModel getSelectionModel() => selectionModel;
+	}
+
+	/// <summary>The header row of a table: one cell per column of its column model, as wide as the column.</summary>
+	public partial class JTableHeader : javax.swing.JComponent
+	{
+		protected internal javax.swing.JTable table;
+		protected internal TableColumnModel columnModel;
+		protected internal bool reorderingAllowed = true, resizingAllowed = true;
+
+		public JTableHeader() : this(null) { }
+		public JTableHeader(TableColumnModel cm) { columnModel = cm ?? new DefaultTableColumnModel(); opaque = true; }
+		protected JTableHeader(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public virtual javax.swing.JTable getTable() => table;
+		public virtual void setTable(javax.swing.JTable table) { var old = this.table; this.table = table; firePropertyChange("table", old, table); }
+		public virtual TableColumnModel getColumnModel() => columnModel;
+		public virtual void setColumnModel(TableColumnModel columnModel) { this.columnModel = columnModel; repaint(); }
+		public virtual bool getReorderingAllowed() => reorderingAllowed;
+		public virtual void setReorderingAllowed(bool b) { reorderingAllowed = b; }
+		public virtual bool getResizingAllowed() => resizingAllowed;
+		public virtual void setResizingAllowed(bool b) { resizingAllowed = b; }
+		public virtual int columnAtPoint(Point point) => columnModel.getColumnIndexAtX(point.x);
+		public virtual Rectangle getHeaderRect(int column)
+		{
+			int x = 0;
+			for (int i = 0; i < column && i < columnModel.getColumnCount(); i++) x += columnModel.getColumn(i).getWidth();
+			return new Rectangle(x, 0, column >= 0 && column < columnModel.getColumnCount() ? columnModel.getColumn(column).getWidth() : 0, getHeight());
+		}
+		public override Dimension getPreferredSize()
+		{
+			if (isPreferredSizeSet()) return base.getPreferredSize();
+			int w = 0;
+			for (int i = 0; i < columnModel.getColumnCount(); i++) w += columnModel.getColumn(i).getPreferredWidth();
+			return new Dimension(w, getFontMetrics(getFont() ?? Font.DEFAULT).getHeight() + 4);
+		}
+		protected internal override void paintComponent(Graphics g)
+		{
+			base.paintComponent(g);
+			FontMetrics fm = g.getFontMetrics();
+			int x = 0;
+			for (int i = 0; i < columnModel.getColumnCount(); i++)
+			{
+				TableColumn c = columnModel.getColumn(i);
+				g.setColor(Color.gray);
+				g.drawRect(x, 0, c.getWidth() - 1, getHeight() - 1);
+				g.setColor(getForeground() ?? Color.black);
+				if (c.getHeaderValue() != null) g.drawString(java.lang.Object.instancehelper_toString(c.getHeaderValue()), x + 3, (getHeight() - fm.getHeight()) / 2 + fm.getAscent());
+				x += c.getWidth();
+			}
+		}
+	}
+}
