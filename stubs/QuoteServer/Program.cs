@@ -12,7 +12,8 @@
 //       timestamp,close,high,low,open,volume per point of the intraday day.
 //   /table.csv?s=<symbol>&a=&b=&c=&d=&e=&f=&g=d  daily history between the two dates (months
 //       counted from 0), newest first, after a "Date,Open,High,Low,Close,Volume,Adj Close" header.
-// Usage: dotnet run --project stubs/QuoteServer -- <port> [data folder]
+// Usage: dotnet run --project stubs/QuoteServer -- <port> [data folder]   (port 0: a free one, named in
+// the first line printed)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -62,6 +63,8 @@ internal static class Program
 		symbols = Load(dataDir);
 		var listener = new TcpListener(IPAddress.Loopback, port);
 		listener.Start();
+		// Port 0 takes a free port; the first line tells which.
+		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		Console.WriteLine("Quote server on 127.0.0.1:" + port + " with " + symbols.Count + " symbols from " + dataDir);
 		while (true)
 		{
