@@ -20,6 +20,8 @@ namespace java.awt
 		}
 		/// <summary>Reads an image file (PNG, JPEG, GIF, BMP...); a file that can't be read gives an empty image, as a broken image does.</summary>
 		public virtual Image getImage(string filename) => imageOf(System.IO.File.Exists(filename) ? SKBitmap.Decode(filename) : null);
+		/// <summary>An image from the bytes of an image file (PNG, GIF, JPEG), as javax.swing.ImageIcon reads them.</summary>
+		public virtual Image createImage(byte[] imagedata) => imageOf(imagedata == null ? null : SKBitmap.Decode(imagedata));
 		internal static Image imageOf(SKBitmap bm)
 		{
 			if (bm == null) return new Image(new SKBitmap(new SKImageInfo(0, 0, SKColorType.Bgra8888, SKAlphaType.Premul)));

@@ -10,6 +10,7 @@ namespace java.awt
 	public partial class Window : Container
 	{
 		internal Window owner;
+		internal Image iconImage;
 		private bool opened;
 		internal bool active;
 
@@ -18,6 +19,8 @@ namespace java.awt
 		protected Window(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		public virtual Window getOwner() => owner;
+		public virtual Image getIconImage() => iconImage;
+		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual void addWindowListener(WindowListener l) => addListener(l);
 		public virtual void removeWindowListener(WindowListener l) => removeListener(l);
 		public virtual WindowListener[] getWindowListeners() => listenersOf<WindowListener>();
@@ -102,7 +105,6 @@ namespace java.awt
 	{
 		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
 		internal string title;
-		internal Image iconImage;
 		internal bool resizable = true;
 		internal int state;
 
@@ -112,8 +114,6 @@ namespace java.awt
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual Image getIconImage() => iconImage;
-		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
 		public virtual int getState() => state & ICONIFIED;
