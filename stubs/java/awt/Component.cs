@@ -53,25 +53,13 @@ namespace java.awt
 		}
 
 		public virtual void addMouseListener(MouseListener l) => addListener(l);
-		public virtual void removeMouseListener(MouseListener l) => removeListener(l);
-		public virtual MouseListener[] getMouseListeners() => listenersOf<MouseListener>();
 		public virtual void addMouseMotionListener(MouseMotionListener l) => addListener(l);
-		public virtual void removeMouseMotionListener(MouseMotionListener l) => removeListener(l);
-		public virtual MouseMotionListener[] getMouseMotionListeners() => listenersOf<MouseMotionListener>();
 		public virtual void addKeyListener(KeyListener l) => addListener(l);
-		public virtual void removeKeyListener(KeyListener l) => removeListener(l);
-		public virtual KeyListener[] getKeyListeners() => listenersOf<KeyListener>();
-		public virtual void addFocusListener(FocusListener l) => addListener(l);
-		public virtual void removeFocusListener(FocusListener l) => removeListener(l);
 		public virtual void addComponentListener(ComponentListener l) => addListener(l);
-		public virtual void removeComponentListener(ComponentListener l) => removeListener(l);
-		public virtual ComponentListener[] getComponentListeners() => listenersOf<ComponentListener>();
 
 		private java.beans.PropertyChangeSupport changeSupport;
 		public virtual void addPropertyChangeListener(java.beans.PropertyChangeListener l) => (changeSupport ??= new java.beans.PropertyChangeSupport(this)).addPropertyChangeListener(l);
 		public virtual void addPropertyChangeListener(string propertyName, java.beans.PropertyChangeListener l) => (changeSupport ??= new java.beans.PropertyChangeSupport(this)).addPropertyChangeListener(propertyName, l);
-		public virtual void removePropertyChangeListener(java.beans.PropertyChangeListener l) => changeSupport?.removePropertyChangeListener(l);
-		public virtual void removePropertyChangeListener(string propertyName, java.beans.PropertyChangeListener l) => changeSupport?.removePropertyChangeListener(propertyName, l);
 		protected internal virtual void firePropertyChange(string propertyName, object oldValue, object newValue) => changeSupport?.firePropertyChange(propertyName, oldValue, newValue);
 
 		// events
@@ -85,8 +73,7 @@ namespace java.awt
 				else processMouseEvent(me);
 			}
 			else if (e is KeyEvent ke) processKeyEvent(ke);
-			else if (e is FocusEvent fe) processFocusEvent(fe);
-			else if (e is ComponentEvent ce && !(e is WindowEvent) && !(e is ContainerEvent)) processComponentEvent(ce);
+			else if (e is ComponentEvent ce && !(e is WindowEvent)) processComponentEvent(ce);
 		}
 
 		protected internal virtual void processMouseEvent(MouseEvent e)
@@ -125,13 +112,6 @@ namespace java.awt
 			}
 		}
 
-		protected internal virtual void processFocusEvent(FocusEvent e)
-		{
-			foreach (FocusListener l in listenersOf<FocusListener>())
-			{
-				if (e.getID() == FocusEvent.FOCUS_GAINED) l.focusGained(e); else l.focusLost(e);
-			}
-		}
 
 		protected internal virtual void processComponentEvent(ComponentEvent e)
 		{
@@ -152,9 +132,7 @@ namespace java.awt
 		public virtual string getName() => name;
 		public virtual void setName(string name) { this.name = name; }
 		public virtual Toolkit getToolkit() => Toolkit.getDefaultToolkit();
-		public virtual bool isDisplayable() => true;
 		public virtual void addNotify() { }
-		public virtual void removeNotify() { }
 		public virtual void add(PopupMenu popup)
 		{
 			if (popup.parent is Component old) old.remove(popup);
@@ -173,13 +151,11 @@ namespace java.awt
 		public virtual int getWidth() => width;
 		public virtual int getHeight() => height;
 		public virtual Dimension getSize() => new Dimension(width, height);
-		public virtual Point getLocation() => new Point(x, y);
 		public virtual Rectangle getBounds() => new Rectangle(x, y, width, height);
 		public virtual void setSize(int width, int height) => setBounds(x, y, width, height);
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
 		public virtual void resize(int width, int height) => setSize(width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
-		public virtual void setLocation(Point p) => setLocation(p.x, p.y);
 		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
@@ -200,11 +176,6 @@ namespace java.awt
 		public virtual void setPreferredSize(Dimension d) { prefSize = d; }
 		public virtual bool isPreferredSizeSet() => prefSize != null;
 		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
-		public virtual void setMinimumSize(Dimension d) { minSize = d; }
-		public virtual Dimension getMaximumSize() => maxSize != null ? new Dimension(maxSize) : new Dimension(short.MaxValue, short.MaxValue);
-		public virtual void setMaximumSize(Dimension d) { maxSize = d; }
-		public virtual Dimension preferredSize() => getPreferredSize();
-		public virtual Dimension minimumSize() => getMinimumSize();
 		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
 		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
 
@@ -223,18 +194,9 @@ namespace java.awt
 			processEvent(new ComponentEvent(this, b ? ComponentEvent.COMPONENT_SHOWN : ComponentEvent.COMPONENT_HIDDEN));
 		}
 		public virtual void show() => setVisible(true);
-		public virtual void show(bool b) => setVisible(b);
-		public virtual void hide() => setVisible(false);
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
-		public virtual bool isFocusable() => focusable;
-		public virtual void setFocusable(bool b) { focusable = b; }
-		public virtual void requestFocus() { }
-		public virtual bool requestFocusInWindow() => focusable;
 		public virtual bool hasFocus() => false;
-		public virtual bool isValid() => valid;
 		public virtual void invalidate() { valid = false; parent?.invalidate(); }
 		public virtual void validate() { valid = true; }
 		public virtual void doLayout() { }
@@ -242,7 +204,6 @@ namespace java.awt
 		public virtual Color getForeground() => foreground ?? parent?.getForeground();
 		public virtual void setBackground(Color c) { background = c; }
 		public virtual Color getBackground() => background ?? parent?.getBackground();
-		public virtual bool isBackgroundSet() => background != null;
 		public virtual void setFont(Font f) { font = f; invalidate(); }
 		public virtual Font getFont() => font ?? parent?.getFont();
 		public virtual FontMetrics getFontMetrics(Font f) => new FontMetrics(f);
@@ -264,7 +225,6 @@ namespace java.awt
 		public virtual Image createImage(ImageProducer producer) => Toolkit.getDefaultToolkit().createImage(producer);
 		public virtual bool prepareImage(Image img, ImageObserver observer) => img != null;
 		public virtual bool prepareImage(Image img, int w, int h, ImageObserver observer) => img != null;
-		public virtual int checkImage(Image img, ImageObserver observer) => img == null ? 0 : ImageObserver.ALLBITS | ImageObserver.WIDTH | ImageObserver.HEIGHT;
 		public virtual bool imageUpdate(Image img, int infoflags, int x, int y, int w, int h)
 		{
 			if ((infoflags & (ImageObserver.ALLBITS | ImageObserver.FRAMEBITS)) != 0) repaint();
@@ -293,9 +253,7 @@ namespace java.awt
 			g.setColor(getForeground() ?? Color.black);
 			paint(g);
 		}
-		public virtual void paintAll(Graphics g) => paint(g);
 		public virtual void print(Graphics g) => paint(g);
-		public virtual void printAll(Graphics g) => print(g);
 		/// <summary>Paints at once (there is no event queue to post to): update onto the offscreen image; a repaint asked for while painting is dropped.</summary>
 		public virtual void repaint()
 		{

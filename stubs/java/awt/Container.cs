@@ -28,7 +28,6 @@ namespace java.awt
 			if (layoutMgr is LayoutManager2 lm2) lm2.addLayoutComponent(comp, constraints);
 			else if (layoutMgr != null) layoutMgr.addLayoutComponent(constraints as string, comp);
 			invalidate();
-			foreach (ContainerListener l in listenersOf<ContainerListener>()) l.componentAdded(new ContainerEvent(this, ContainerEvent.COMPONENT_ADDED, comp));
 		}
 
 		public virtual void remove(Component comp)
@@ -43,7 +42,6 @@ namespace java.awt
 			comp.parent = null;
 			layoutMgr?.removeLayoutComponent(comp);
 			invalidate();
-			foreach (ContainerListener l in listenersOf<ContainerListener>()) l.componentRemoved(new ContainerEvent(this, ContainerEvent.COMPONENT_REMOVED, comp));
 		}
 		public virtual void removeAll()
 		{
@@ -53,28 +51,12 @@ namespace java.awt
 		public virtual int getComponentCount() => children.Count;
 		public virtual Component getComponent(int n) => children[n];
 		public virtual Component[] getComponents() => children.ToArray();
-		public virtual bool isAncestorOf(Component c)
-		{
-			for (Container p = c?.parent; p != null; p = p.parent) if (p == this) return true;
-			return false;
-		}
-		public virtual Component getComponentAt(int x, int y)
-		{
-			if (!contains(x, y)) return null;
-			foreach (Component c in children)
-				if (c.visible && c.contains(x - c.x, y - c.y)) return c;
-			return this;
-		}
 
-		public virtual void addContainerListener(ContainerListener l) => addListener(l);
-		public virtual void removeContainerListener(ContainerListener l) => removeListener(l);
 
 		public virtual LayoutManager getLayout() => layoutMgr;
 		public virtual void setLayout(LayoutManager mgr) { layoutMgr = mgr; invalidate(); }
 		public virtual Insets getInsets() => new Insets(0, 0, 0, 0);
-		public virtual Insets insets() => getInsets();
 		public override void doLayout() => layoutMgr?.layoutContainer(this);
-		public virtual void layout() => doLayout();
 		public override void validate()
 		{
 			doLayout();

@@ -43,8 +43,6 @@ namespace java.awt
 		public virtual void setLabel(string label) { this.label = label ?? ""; }
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
 		public virtual string getActionCommand() => actionCommand ?? label;
 		public virtual void setActionCommand(string command) { actionCommand = command; }
 		public virtual void addActionListener(ActionListener l) { if (l != null) actionListeners.Add(l); }
@@ -100,7 +98,6 @@ namespace java.awt
 		public Menu(string label) : this(label, false) { }
 		public Menu(string label, bool tearOff) : base(label) { this.tearOff = tearOff; }
 
-		public virtual bool isTearOff() => tearOff;
 		public virtual int getItemCount() => items.Count;
 		public virtual MenuItem getItem(int index) => items[index];
 		public virtual MenuItem add(MenuItem mi)
@@ -145,9 +142,6 @@ namespace java.awt
 			if (parent == null) throw new java.lang.NullPointerException("parent is null");
 			this.origin = origin; showX = x; showY = y;
 		}
-		/// <summary>The component and point where the menu was last shown (no display shows it).</summary>
-		public virtual Component getOrigin() => origin;
-		public virtual Point getShownAt() => new Point(showX, showY);
 	}
 
 }

@@ -22,8 +22,6 @@ namespace java.awt
 
 		public virtual string getText() => text;
 		public virtual void setText(string text) { this.text = text ?? ""; repaint(); }
-		public virtual int getAlignment() => alignment;
-		public virtual void setAlignment(int alignment) { this.alignment = alignment; }
 
 		public override Dimension getPreferredSize()
 		{

@@ -23,9 +23,7 @@ namespace java.awt
 		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual void addWindowListener(WindowListener l) => addListener(l);
 		public virtual void removeWindowListener(WindowListener l) => removeListener(l);
-		public virtual WindowListener[] getWindowListeners() => listenersOf<WindowListener>();
 		public virtual void addWindowStateListener(WindowStateListener l) => addListener(l);
-		public virtual void removeWindowStateListener(WindowStateListener l) => removeListener(l);
 
 		protected internal override void processEvent(AWTEvent e)
 		{
@@ -84,9 +82,6 @@ namespace java.awt
 			opened = false;
 			if (was) processEvent(new WindowEvent(this, WindowEvent.WINDOW_CLOSED));
 		}
-		public virtual void toFront() { }
-		public virtual void toBack() { }
-		public virtual bool isActive() => active;
 		public virtual void setLocationRelativeTo(Component c)
 		{
 			Rectangle r = c != null ? new Rectangle(c.getLocationOnScreen(), c.getSize()) : new Rectangle(new Point(0, 0), Toolkit.getDefaultToolkit().getScreenSize());
@@ -146,7 +141,6 @@ namespace java.awt
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual bool isModal() => modal;
 		public virtual void setModal(bool b) { modal = b; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }

@@ -48,7 +48,6 @@ namespace java.beans
 			int i = listeners.FindIndex(kv => kv.Key == name && kv.Value == l);
 			if (i >= 0) listeners.RemoveAt(i);
 		}
-		public virtual PropertyChangeListener[] getPropertyChangeListeners() => listeners.FindAll(kv => kv.Key == null).ConvertAll(kv => kv.Value).ToArray();
 		public virtual void firePropertyChange(string propertyName, object oldValue, object newValue)
 		{
 			if (oldValue == null || newValue == null || !oldValue.Equals(newValue))
@@ -62,6 +61,5 @@ namespace java.beans
 			foreach (var kv in listeners.ToArray())
 				if (kv.Key == null || (name != null && kv.Key == name)) kv.Value.propertyChange(evt);
 		}
-		public virtual bool hasListeners(string propertyName) => listeners.Exists(kv => kv.Key == null || kv.Key == propertyName);
 	}
 }

@@ -8,8 +8,6 @@ namespace java.awt
 		protected internal bool consumed;
 		public AWTEvent(object source, int id) : base(source) { this.id = id; }
 		public virtual int getID() => id;
-		public virtual void consume() { consumed = true; }
-		public virtual bool isConsumed() => consumed;
 		public virtual string paramString() => "id=" + id;
 		public override string toString() => GetType().FullName + "[" + paramString() + "] on " + source;
 	}
@@ -38,7 +36,6 @@ namespace java.awt.@event
 		public ItemEvent(ItemSelectable source, int id, object item, int stateChange) : base(source, id) { this.item = item; this.stateChange = stateChange; }
 		public virtual object getItem() => item;
 		public virtual int getStateChange() => stateChange;
-		public virtual ItemSelectable getItemSelectable() => (ItemSelectable)source;
 		public override string paramString() => "ITEM_STATE_CHANGED,item=" + item + ",stateChange=" + (stateChange == SELECTED ? "SELECTED" : "DESELECTED");
 	}
 
@@ -49,20 +46,7 @@ namespace java.awt.@event
 		public virtual Component getComponent() => source as Component;
 	}
 
-	public partial class FocusEvent : ComponentEvent
-	{
-		public const int FOCUS_GAINED = 1004, FOCUS_LOST = 1005;
-		public FocusEvent(Component source, int id) : base(source, id) { }
-	}
 
-	public partial class ContainerEvent : ComponentEvent
-	{
-		public const int COMPONENT_ADDED = 300, COMPONENT_REMOVED = 301;
-		private readonly Component child;
-		public ContainerEvent(Component source, int id, Component child) : base(source, id) { this.child = child; }
-		public virtual Component getChild() => child;
-		public virtual Container getContainer() => source as Container;
-	}
 
 	public partial class WindowEvent : ComponentEvent
 	{
@@ -72,8 +56,6 @@ namespace java.awt.@event
 		private readonly int oldState, newState;
 		public WindowEvent(Window source, int id) : this(source, id, 0, 0) { }
 		public WindowEvent(Window source, int id, int oldState, int newState) : base(source, id) { this.oldState = oldState; this.newState = newState; }
-		public virtual Window getWindow() => source as Window;
-		public virtual int getOldState() => oldState;
 		public virtual int getNewState() => newState;
 	}
 
@@ -87,11 +69,8 @@ namespace java.awt.@event
 		protected internal int modifiers;
 		protected InputEvent(Component source, int id, long when, int modifiers) : base(source, id) { this.when = when; this.modifiers = modifiers; }
 		public virtual int getModifiers() => modifiers;
-		public virtual long getWhen() => when;
 		public virtual bool isShiftDown() => (modifiers & (SHIFT_MASK | SHIFT_DOWN_MASK)) != 0;
 		public virtual bool isControlDown() => (modifiers & (CTRL_MASK | CTRL_DOWN_MASK)) != 0;
-		public virtual bool isMetaDown() => (modifiers & (META_MASK | META_DOWN_MASK)) != 0;
-		public virtual bool isAltDown() => (modifiers & (ALT_MASK | ALT_DOWN_MASK)) != 0;
 	}
 
 	public partial class MouseEvent : InputEvent
@@ -109,7 +88,6 @@ namespace java.awt.@event
 		public virtual int getX() => x;
 		public virtual int getY() => y;
 		public virtual Point getPoint() => new Point(x, y);
-		public virtual void translatePoint(int dx, int dy) { x += dx; y += dy; }
 		public virtual int getClickCount() => clickCount;
 		public virtual int getButton() => button != NOBUTTON ? button
 			: (modifiers & (BUTTON3_MASK | BUTTON3_DOWN_MASK)) != 0 ? BUTTON3
@@ -129,6 +107,5 @@ namespace java.awt.@event
 		private readonly char keyChar;
 		public KeyEvent(Component source, int id, long when, int modifiers, int keyCode, char keyChar) : base(source, id, when, modifiers) { this.keyCode = keyCode; this.keyChar = keyChar; }
 		public virtual int getKeyCode() => keyCode;
-		public virtual char getKeyChar() => keyChar;
 	}
 }

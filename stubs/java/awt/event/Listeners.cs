@@ -1,4 +1,4 @@
-// Stand-in for the listener interfaces and adapters of java.awt.event.
+// Stand-in for the listener interfaces of java.awt.event and MouseAdapter.
 using java.util;
 
 namespace java.awt.@event
@@ -23,11 +23,6 @@ namespace java.awt.@event
 		void keyTyped(KeyEvent e);
 		void keyPressed(KeyEvent e);
 		void keyReleased(KeyEvent e);
-	}
-	public partial interface FocusListener : EventListener
-	{
-		void focusGained(FocusEvent e);
-		void focusLost(FocusEvent e);
 	}
 	public partial interface ComponentListener : EventListener
 	{
@@ -57,25 +52,5 @@ namespace java.awt.@event
 		public virtual void mouseExited(MouseEvent e) { }
 		public virtual void mouseDragged(MouseEvent e) { }
 		public virtual void mouseMoved(MouseEvent e) { }
-	}
-	public abstract partial class WindowAdapter : java.lang.Object, WindowListener, WindowStateListener
-	{
-		public virtual void windowOpened(WindowEvent e) { }
-		public virtual void windowClosing(WindowEvent e) { }
-		public virtual void windowClosed(WindowEvent e) { }
-		public virtual void windowIconified(WindowEvent e) { }
-		public virtual void windowDeiconified(WindowEvent e) { }
-		public virtual void windowActivated(WindowEvent e) { }
-		public virtual void windowDeactivated(WindowEvent e) { }
-		public virtual void windowStateChanged(WindowEvent e) { }
-	}
-}
-
-namespace java.awt.@event
-{
-	public partial interface ContainerListener : java.util.EventListener
-	{
-		void componentAdded(ContainerEvent e);
-		void componentRemoved(ContainerEvent e);
 	}
 }
