@@ -32,7 +32,6 @@ namespace java.applet
 		protected Applet(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
 
 		public void setStub(AppletStub stub) { this.stub = stub; }
-		public virtual bool isActive() => stub != null && stub.isActive();
 		public virtual URL getDocumentBase() => stub.getDocumentBase();
 		public virtual URL getCodeBase() => stub.getCodeBase();
 		public virtual string getParameter(string name) => stub.getParameter(name);
@@ -50,8 +49,6 @@ namespace java.applet
 		}
 		/// <summary>An applet on a page with nothing around it in the stand-in takes the page box's colour, white as the plug-in paints it.</summary>
 		public override java.awt.Color getBackground() => base.getBackground() ?? (stub != null ? java.awt.Color.white : null);
-		public virtual string getAppletInfo() => null;
-		public virtual string[][] getParameterInfo() => null;
 		public virtual void init() { }
 		public virtual void start() { }
 		public virtual void stop() { }

@@ -156,7 +156,6 @@ namespace java.awt
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
 		public virtual void resize(int width, int height) => setSize(width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
-		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
 			bool resized = this.width != width || this.height != height, moved = this.x != x || this.y != y;
@@ -171,13 +170,12 @@ namespace java.awt
 			return new Point(sx, sy);
 		}
 		public virtual bool contains(int x, int y) => x >= 0 && y >= 0 && x < width && y < height;
-		public virtual bool contains(Point p) => contains(p.x, p.y);
 		public virtual Dimension getPreferredSize() => prefSize != null ? new Dimension(prefSize) : getMinimumSize();
 		public virtual void setPreferredSize(Dimension d) { prefSize = d; }
 		public virtual bool isPreferredSizeSet() => prefSize != null;
-		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
 		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
 		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
+		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
 
 		// state
 		public virtual bool isVisible() => visible;
@@ -224,7 +222,6 @@ namespace java.awt
 		}
 		public virtual Image createImage(ImageProducer producer) => Toolkit.getDefaultToolkit().createImage(producer);
 		public virtual bool prepareImage(Image img, ImageObserver observer) => img != null;
-		public virtual bool prepareImage(Image img, int w, int h, ImageObserver observer) => img != null;
 		public virtual bool imageUpdate(Image img, int infoflags, int x, int y, int w, int h)
 		{
 			if ((infoflags & (ImageObserver.ALLBITS | ImageObserver.FRAMEBITS)) != 0) repaint();
@@ -266,9 +263,6 @@ namespace java.awt
 				finally { g.dispose(); painting = false; }
 			}
 		}
-		public virtual void repaint(long tm) => repaint();
-		public virtual void repaint(int x, int y, int width, int height) => repaint();
-		public virtual void repaint(long tm, int x, int y, int width, int height) => repaint();
 
 		protected internal virtual string paramString() => (name ?? "") + "," + x + "," + y + "," + width + "x" + height + (visible ? "" : ",hidden") + (enabled ? "" : ",disabled");
 		public override string toString() => GetType().FullName + "[" + paramString() + "]";

@@ -101,7 +101,6 @@ namespace java.awt
 			sk.GetFontMetrics(out m);
 		}
 
-		public virtual Font getFont() => font;
 		public virtual int getAscent() => (int)System.Math.Ceiling(-m.Ascent);
 		public virtual int getDescent() => (int)System.Math.Ceiling(m.Descent);
 		public virtual int getLeading() => (int)System.Math.Ceiling(m.Leading);

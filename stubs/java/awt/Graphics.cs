@@ -17,7 +17,6 @@ namespace java.awt
 		private Color color = Color.black;
 		private Font font = Font.DEFAULT;
 		private Color xorColor;     // null: paint mode
-		internal Color background;
 
 		protected internal Graphics(Image target)
 		{
@@ -27,7 +26,7 @@ namespace java.awt
 
 		public virtual Graphics create()
 		{
-			var g = new Graphics2D(target) { tx = tx, ty = ty, clip = clip, color = color, font = font, xorColor = xorColor, background = background };
+			var g = new Graphics2D(target) { tx = tx, ty = ty, clip = clip, color = color, font = font, xorColor = xorColor };
 			g.apply();
 			return g;
 		}
@@ -79,14 +78,6 @@ namespace java.awt
 			clip = new SKRectI(x + tx, y + ty, x + tx + Math.Max(0, width), y + ty + Math.Max(0, height));
 			apply();
 		}
-		public virtual void setClip(Shape s)
-		{
-			if (s == null) { clip = null; apply(); return; }
-			Rectangle r = s.getBounds();
-			setClip(r.x, r.y, r.width, r.height);
-		}
-		public virtual Rectangle getClipBounds() =>
-			clip.HasValue ? new Rectangle(clip.Value.Left - tx, clip.Value.Top - ty, clip.Value.Width, clip.Value.Height) : null;
 
 		// the one place that paints: in paint mode straight onto the canvas, in XOR mode through a mask
 		private void paint(Action<SKCanvas, SKPaint> draw, bool stroke)
@@ -148,13 +139,6 @@ namespace java.awt
 			if (width == 0 || height == 0) { fillRect(x, y, width + 1, height + 1); return; }
 			paint((c, p) => c.DrawRect(x + 0.5f, y + 0.5f, width, height, p), true);
 		}
-		/// <summary>Fills with the background colour of the surface (the component's, else white), ignoring XOR mode.</summary>
-		public virtual void clearRect(int x, int y, int width, int height)
-		{
-			if (width <= 0 || height <= 0 || canvas == null) return;
-			using var p = new SKPaint { IsAntialias = false, Color = (background ?? Color.white).sk(), BlendMode = SKBlendMode.Src };
-			canvas.DrawRect(x, y, width, height, p);
-		}
 		public virtual void drawOval(int x, int y, int width, int height)
 		{
 			if (width >= 0 && height >= 0) paint((c, p) => c.DrawOval(SKRect.Create(x + 0.5f, y + 0.5f, width, height), p), true);
@@ -162,34 +146,6 @@ namespace java.awt
 		public virtual void fillOval(int x, int y, int width, int height)
 		{
 			if (width > 0 && height > 0) paint((c, p) => c.DrawOval(SKRect.Create(x, y, width, height), p), false);
-		}
-		/// <summary>Angles in degrees, counter-clockwise from 3 o'clock, as AWT measures them (Skia turns clockwise).</summary>
-		public virtual void drawArc(int x, int y, int width, int height, int startAngle, int arcAngle)
-		{
-			if (width < 0 || height < 0) return;
-			paint((c, p) =>
-			{
-				using var path = new SKPath();
-				path.AddArc(SKRect.Create(x + 0.5f, y + 0.5f, width, height), -startAngle, -arcAngle);
-				c.DrawPath(path, p);
-			}, true);
-		}
-		public virtual void fillArc(int x, int y, int width, int height, int startAngle, int arcAngle)
-		{
-			if (width <= 0 || height <= 0) return;
-			paint((c, p) =>
-			{
-				using var path = new SKPath();
-				var r = SKRect.Create(x, y, width, height);
-				if (Math.Abs(arcAngle) >= 360) path.AddOval(r);
-				else
-				{
-					path.MoveTo(r.MidX, r.MidY);
-					path.ArcTo(r, -startAngle, -arcAngle, false);
-					path.Close();
-				}
-				c.DrawPath(path, p);
-			}, false);
 		}
 		public virtual void drawPolygon(int[] xPoints, int[] yPoints, int nPoints)
 		{

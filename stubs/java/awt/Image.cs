@@ -7,7 +7,6 @@ namespace java.awt
 {
 	public partial class Image : java.lang.Object
 	{
-		public const int SCALE_DEFAULT = 1, SCALE_FAST = 2, SCALE_SMOOTH = 4;
 		internal SKBitmap bitmap;
 		internal Component owner;
 
@@ -25,7 +24,7 @@ namespace java.awt
 		public virtual int getHeight(ImageObserver observer) => bitmap.Height;
 		/// <summary>
 		/// A Graphics onto the image. An offscreen image of a component starts it with the component's
-		/// colours and font; a BufferedImage of its own draws in white on black.
+		/// colours and font; a BufferedImage of its own draws in white.
 		/// </summary>
 		public virtual Graphics getGraphics()
 		{
@@ -34,17 +33,10 @@ namespace java.awt
 			{
 				g.setColor(owner.getForeground() ?? Color.black);
 				g.setFont(owner.getFont() ?? Font.DEFAULT);
-				g.background = owner.getBackground();
 			}
-			else if (this is BufferedImage)
-			{
-				g.setColor(Color.white);
-				g.background = Color.black;
-			}
+			else if (this is BufferedImage) g.setColor(Color.white);
 			return g;
 		}
-		public virtual ImageProducer getSource() => new MemoryImageSource(bitmap.Width, bitmap.Height, getRGB(0, 0, bitmap.Width, bitmap.Height), 0, bitmap.Width);
-		public virtual void flush() { }
 		internal bool opaque => bitmap.AlphaType == SKAlphaType.Opaque;
 		internal virtual ColorModel colorModel() => opaque ? ColorModel.RGB24 : ColorModel.getRGBdefault();
 
@@ -102,12 +94,9 @@ namespace java.awt.image
 			return width;
 		}
 
-		public virtual int getType() => type;
 		public virtual int getWidth() => bitmap.Width;
 		public virtual int getHeight() => bitmap.Height;
 		public virtual Graphics2D createGraphics() => (Graphics2D)getGraphics();
-		public virtual ColorModel getColorModel() => colorModel();
 		public virtual int getRGB(int x, int y) => argbAt(x, y);
-		public virtual void setRGB(int x, int y, int rgb) => setArgbAt(x, y, rgb);
 	}
 }

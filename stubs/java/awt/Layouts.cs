@@ -92,7 +92,6 @@ namespace java.awt
 		private readonly int align, hgap, vgap;
 
 		public FlowLayout() : this(CENTER, 5, 5) { }
-		public FlowLayout(int align) : this(align, 5, 5) { }
 		public FlowLayout(int align, int hgap, int vgap) { this.align = align; this.hgap = hgap; this.vgap = vgap; }
 
 		public virtual void addLayoutComponent(string name, Component comp) { }
@@ -152,7 +151,6 @@ namespace java.awt
 	{
 		private readonly int rows, cols, hgap, vgap;
 
-		public GridLayout() : this(1, 0, 0, 0) { }
 		public GridLayout(int rows, int cols) : this(rows, cols, 0, 0) { }
 		public GridLayout(int rows, int cols, int hgap, int vgap)
 		{

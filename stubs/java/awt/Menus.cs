@@ -21,9 +21,6 @@ namespace java.awt
 
 		public virtual MenuContainer getParent() => parent;
 		public virtual Font getFont() => font ?? parent?.getFont();
-		public virtual void setFont(Font f) { font = f; }
-		public virtual string getName() => name;
-		public virtual void setName(string name) { this.name = name; }
 		public void dispatchEvent(AWTEvent e) => processEvent(e);
 		protected internal virtual void processEvent(AWTEvent e) { }
 		protected internal virtual string paramString() => name ?? "";
@@ -36,7 +33,6 @@ namespace java.awt
 		internal bool enabled = true;
 		private readonly List<ActionListener> actionListeners = new List<ActionListener>();
 
-		public MenuItem() : this("") { }
 		public MenuItem(string label) { this.label = label ?? ""; }
 
 		public virtual string getLabel() => label;
@@ -65,7 +61,6 @@ namespace java.awt
 		private bool state;
 		private readonly List<ItemListener> itemListeners = new List<ItemListener>();
 
-		public CheckboxMenuItem() : this("", false) { }
 		public CheckboxMenuItem(string label) : this(label, false) { }
 		public CheckboxMenuItem(string label, bool state) : base(label) { this.state = state; }
 
@@ -94,7 +89,6 @@ namespace java.awt
 		internal readonly List<MenuItem> items = new List<MenuItem>();
 		private readonly bool tearOff;
 
-		public Menu() : this("", false) { }
 		public Menu(string label) : this(label, false) { }
 		public Menu(string label, bool tearOff) : base(label) { this.tearOff = tearOff; }
 
@@ -114,7 +108,6 @@ namespace java.awt
 			items.Insert(System.Math.Min(index, items.Count), mi);
 			mi.parent = this;
 		}
-		public virtual void insert(string label, int index) => insert(new MenuItem(label), index);
 		public virtual void addSeparator() => add("-");
 		public virtual void remove(int index) { MenuItem mi = items[index]; items.RemoveAt(index); mi.parent = null; }
 		public virtual void remove(MenuComponent item)

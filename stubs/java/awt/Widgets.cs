@@ -16,12 +16,9 @@ namespace java.awt
 		private string text;
 		private int alignment;
 
-		public Label() : this("", LEFT) { }
-		public Label(string text) : this(text, LEFT) { }
 		public Label(string text, int alignment) { this.text = text ?? ""; this.alignment = alignment; }
 
 		public virtual string getText() => text;
-		public virtual void setText(string text) { this.text = text ?? ""; repaint(); }
 
 		public override Dimension getPreferredSize()
 		{

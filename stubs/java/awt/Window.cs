@@ -18,11 +18,9 @@ namespace java.awt
 		public Window(Window owner) { this.owner = owner; visible = false; layoutMgr = new BorderLayout(); }
 		protected Window(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual Window getOwner() => owner;
 		public virtual Image getIconImage() => iconImage;
 		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual void addWindowListener(WindowListener l) => addListener(l);
-		public virtual void removeWindowListener(WindowListener l) => removeListener(l);
 		public virtual void addWindowStateListener(WindowStateListener l) => addListener(l);
 
 		protected internal override void processEvent(AWTEvent e)
@@ -111,9 +109,7 @@ namespace java.awt
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
-		public virtual int getState() => state & ICONIFIED;
 		public virtual void setState(int s) => setExtendedState((state & ~ICONIFIED) | (s & ICONIFIED));
-		public virtual int getExtendedState() => state;
 		public virtual void setExtendedState(int s)
 		{
 			int old = state;
@@ -130,12 +126,7 @@ namespace java.awt
 		internal string title;
 		internal bool modal, resizable = true;
 
-		public Dialog(Frame owner) : this(owner, "", false) { }
-		public Dialog(Frame owner, bool modal) : this(owner, "", modal) { }
-		public Dialog(Frame owner, string title) : this(owner, title, false) { }
 		public Dialog(Frame owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
-		public Dialog(Dialog owner) : this(owner, "", false) { }
-		public Dialog(Dialog owner, string title) : this(owner, title, false) { }
 		public Dialog(Dialog owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
 		protected Dialog(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
@@ -187,8 +178,6 @@ namespace java.awt
 		private int mode;
 		private string dir, file;
 
-		public FileDialog(Frame parent) : this(parent, "", LOAD) { }
-		public FileDialog(Frame parent, string title) : this(parent, title, LOAD) { }
 		public FileDialog(Frame parent, string title, int mode) : base(parent, title, true) { this.mode = mode; }
 
 		public virtual string getDirectory() => dir;

@@ -41,13 +41,6 @@ namespace java.beans
 		}
 		public virtual void addPropertyChangeListener(PropertyChangeListener l) { if (l != null) listeners.Add(new KeyValuePair<string, PropertyChangeListener>(null, l)); }
 		public virtual void addPropertyChangeListener(string propertyName, PropertyChangeListener l) { if (l != null && propertyName != null) listeners.Add(new KeyValuePair<string, PropertyChangeListener>(propertyName, l)); }
-		public virtual void removePropertyChangeListener(PropertyChangeListener l) => remove(null, l);
-		public virtual void removePropertyChangeListener(string propertyName, PropertyChangeListener l) => remove(propertyName, l);
-		private void remove(string name, PropertyChangeListener l)
-		{
-			int i = listeners.FindIndex(kv => kv.Key == name && kv.Value == l);
-			if (i >= 0) listeners.RemoveAt(i);
-		}
 		public virtual void firePropertyChange(string propertyName, object oldValue, object newValue)
 		{
 			if (oldValue == null || newValue == null || !oldValue.Equals(newValue))

@@ -21,8 +21,5 @@ namespace netscape.javascript
 		public abstract object eval(string s);
 		public abstract object getMember(string name);
 		public abstract void setMember(string name, object value);
-		public abstract void removeMember(string name);
-		public abstract object getSlot(int index);
-		public abstract void setSlot(int index, object value);
 	}
 }

@@ -97,9 +97,6 @@ namespace java.awt.image
 			status = ImageObserver.WIDTH | ImageObserver.HEIGHT | ImageObserver.SOMEBITS | ImageObserver.ALLBITS;
 			return true;
 		}
-		public virtual int getStatus() => status;
-		public virtual int getWidth() => w;
-		public virtual int getHeight() => h;
 		public virtual object getPixels() => pixels;
 		public virtual ColorModel getColorModel() => model;
 	}
