@@ -53,6 +53,7 @@ namespace java.awt
 		}
 
 		public virtual void addMouseListener(MouseListener l) => addListener(l);
+		public virtual MouseListener[] getMouseListeners() => listenersOf<MouseListener>();
 		public virtual void addMouseMotionListener(MouseMotionListener l) => addListener(l);
 		public virtual void addKeyListener(KeyListener l) => addListener(l);
 		public virtual void addComponentListener(ComponentListener l) => addListener(l);
