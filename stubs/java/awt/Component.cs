@@ -15,16 +15,16 @@ namespace java.awt
 
 	public partial class Component : java.lang.Object, ImageObserver, MenuContainer, java.io.Serializable.__Interface
 	{
-		public const float TOP_ALIGNMENT = 0f, CENTER_ALIGNMENT = 0.5f, BOTTOM_ALIGNMENT = 1f, LEFT_ALIGNMENT = 0f, RIGHT_ALIGNMENT = 1f;
+		public const float CENTER_ALIGNMENT = 0.5f;
 
 		internal Container parent;
 		internal int x, y, width, height;
-		internal bool visible = true, enabled = true, valid, focusable = true;
+		internal bool visible = true, enabled = true;
 		internal Color foreground, background;
 		internal Font font;
 		internal Cursor cursor;
 		internal string name;
-		internal Dimension prefSize, minSize, maxSize;
+		internal Dimension prefSize;
 		internal List<PopupMenu> popups;
 		private readonly Dictionary<System.Type, List<object>> listeners = new Dictionary<System.Type, List<object>>();
 		private Image offscreen;
@@ -41,10 +41,6 @@ namespace java.awt
 			if (l == null) return;
 			if (!listeners.TryGetValue(typeof(T), out var list)) listeners[typeof(T)] = list = new List<object>();
 			list.Add(l);
-		}
-		protected internal void removeListener<T>(T l) where T : class
-		{
-			if (l != null && listeners.TryGetValue(typeof(T), out var list)) list.Remove(l);
 		}
 		protected internal T[] listenersOf<T>() where T : class
 		{
@@ -113,7 +109,6 @@ namespace java.awt
 			}
 		}
 
-
 		protected internal virtual void processComponentEvent(ComponentEvent e)
 		{
 			foreach (ComponentListener l in listenersOf<ComponentListener>())
@@ -176,7 +171,7 @@ namespace java.awt
 		public virtual bool isPreferredSizeSet() => prefSize != null;
 		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
 		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
-		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
+		public virtual Dimension getMinimumSize() => new Dimension(width, height);
 
 		// state
 		public virtual bool isVisible() => visible;
@@ -196,8 +191,8 @@ namespace java.awt
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
 		public virtual bool hasFocus() => false;
-		public virtual void invalidate() { valid = false; parent?.invalidate(); }
-		public virtual void validate() { valid = true; }
+		public virtual void invalidate() => parent?.invalidate();
+		public virtual void validate() { }
 		public virtual void doLayout() { }
 		public virtual void setForeground(Color c) { foreground = c; }
 		public virtual Color getForeground() => foreground ?? parent?.getForeground();
@@ -239,10 +234,7 @@ namespace java.awt
 			}
 			return offscreen;
 		}
-		public virtual Graphics getGraphics()
-		{
-			return getOffscreenImage().getGraphics();
-		}
+		public virtual Graphics getGraphics() => getOffscreenImage().getGraphics();
 		public virtual void paint(Graphics g) { }
 		public virtual void update(Graphics g)
 		{

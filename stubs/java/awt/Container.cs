@@ -66,7 +66,7 @@ namespace java.awt
 		public override Dimension getPreferredSize() =>
 			prefSize != null || layoutMgr == null ? base.getPreferredSize() : layoutMgr.preferredLayoutSize(this);
 		public override Dimension getMinimumSize() =>
-			minSize != null || layoutMgr == null ? base.getMinimumSize() : layoutMgr.minimumLayoutSize(this);
+			layoutMgr == null ? base.getMinimumSize() : layoutMgr.minimumLayoutSize(this);
 
 		public override void paint(Graphics g) => paintComponents(g);
 		public virtual void paintComponents(Graphics g)

@@ -1,6 +1,6 @@
 // Stand-in for java.awt.Window, Frame, Dialog and FileDialog: headless top-level windows. They keep
 // their state and fire their window listeners; a modal dialog is answered on standard input (its
-// title, message and choices are printed, one line is read; end of input closes it).
+// title and texts are printed, one line is read; any answer, or the end of input, closes it).
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using java.awt.@event;
@@ -96,7 +96,7 @@ namespace java.awt
 
 	public partial class Frame : Window, MenuContainer
 	{
-		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
+		public const int NORMAL = 0, ICONIFIED = 1;
 		internal string title;
 		internal bool resizable = true;
 		internal int state;
