@@ -6,6 +6,13 @@ namespace java.awt
 {
 	public abstract partial class Toolkit
 	{
-		public virtual Image createImage(byte[] imagedata) => imageOf(imagedata == null ? null : SKBitmap.Decode(imagedata));
+		/// <summary>Reads image bytes; bytes that are no image give an empty image, as a broken image does.</summary>
+		public virtual Image createImage(byte[] imagedata)
+		{
+			SKBitmap bm = null;
+			try { if (imagedata != null) bm = SKBitmap.Decode(imagedata); }
+			catch (System.ArgumentException) { }
+			return imageOf(bm);
+		}
 	}
 }

@@ -14,60 +14,36 @@ namespace javax.swing
 		public const int YES_OPTION = 0, NO_OPTION = 1, CANCEL_OPTION = 2, OK_OPTION = 0, CLOSED_OPTION = -1;
 		public static readonly object UNINITIALIZED_VALUE = "uninitializedValue";
 
-		protected internal object message, initialValue, value = UNINITIALIZED_VALUE, inputValue = UNINITIALIZED_VALUE, initialSelectionValue;
-		protected internal object[] options, selectionValues;
+		protected internal object message, value = UNINITIALIZED_VALUE;
+		protected internal object[] options;
 		protected internal int messageType, optionType;
-		protected internal Icon icon;
-		protected internal bool wantsInput;
 
-		public JOptionPane() : this("JOptionPane message") { }
 		public JOptionPane(object message) : this(message, PLAIN_MESSAGE) { }
 		public JOptionPane(object message, int messageType) : this(message, messageType, DEFAULT_OPTION) { }
-		public JOptionPane(object message, int messageType, int optionType) : this(message, messageType, optionType, null, null, null) { }
-		public JOptionPane(object message, int messageType, int optionType, Icon icon) : this(message, messageType, optionType, icon, null, null) { }
-		public JOptionPane(object message, int messageType, int optionType, Icon icon, object[] options) : this(message, messageType, optionType, icon, options, null) { }
-		public JOptionPane(object message, int messageType, int optionType, Icon icon, object[] options, object initialValue)
+		public JOptionPane(object message, int messageType, int optionType)
 		{
 			this.message = message; this.messageType = messageType; this.optionType = optionType;
-			this.icon = icon; this.options = options; this.initialValue = initialValue;
 			setLayout(new BorderLayout());
 		}
 
-		public virtual object getMessage() => message;
-		public virtual void setMessage(object message) { object old = this.message; this.message = message; firePropertyChange("message", old, message); }
-		public virtual object[] getOptions() => options == null ? null : (object[])options.Clone();
 		public virtual void setOptions(object[] options) { object old = this.options; this.options = options; firePropertyChange("options", old, options); }
-		public virtual object getInitialValue() => initialValue;
-		public virtual void setInitialValue(object initialValue) { this.initialValue = initialValue; }
+		/// <summary>The option chosen: one of the options set, else the Integer code of the button (OK_OPTION...); null when the dialog was closed.</summary>
 		public virtual object getValue() => value;
 		public virtual void setValue(object newValue) { object old = value; value = newValue; firePropertyChange("value", old, newValue); }
-		public virtual int getMessageType() => messageType;
-		public virtual void setMessageType(int type) { messageType = type; }
-		public virtual int getOptionType() => optionType;
-		public virtual void setOptionType(int type) { optionType = type; }
-		public virtual Icon getIcon() => icon;
-		public virtual void setIcon(Icon icon) { this.icon = icon; }
-		public virtual void setWantsInput(bool b) { wantsInput = b; }
-		public virtual bool getWantsInput() => wantsInput;
-		public virtual object getInputValue() => inputValue;
-		public virtual void setInputValue(object v) { inputValue = v; }
-		public virtual void setSelectionValues(object[] values) { selectionValues = values; if (values != null) wantsInput = true; }
-		public virtual void setInitialSelectionValue(object v) { initialSelectionValue = v; }
 
 		/// <summary>A modal dialog that holds this pane, owned by the window of the parent component.</summary>
 		public virtual JDialog createDialog(Component parentComponent, string title)
 		{
-			Window w = parentComponent as Window ?? SwingUtilities.getWindowAncestor(parentComponent);
+			Window w = null;
+			for (Component c = parentComponent; c != null && w == null; c = c.getParent()) w = c as Window;
 			JDialog dialog = w is Dialog d ? new JDialog(d, title, true) : new JDialog(w as Frame, title, true);
 			dialog.getContentPane().add(this, BorderLayout.CENTER);
 			dialog.optionPane = this;
 			dialog.pack();
 			dialog.setLocationRelativeTo(parentComponent);
 			value = UNINITIALIZED_VALUE;
-			inputValue = UNINITIALIZED_VALUE;
 			return dialog;
 		}
-		public virtual JDialog createDialog(string title) => createDialog(null, title);
 
 		private List<object> choices()
 		{
@@ -80,96 +56,35 @@ namespace javax.swing
 				default: return new List<object> { "OK" };
 			}
 		}
-		private object valueOf(List<object> choices, int k)
-		{
-			if (options != null) return options[k];
-			int code = optionType == OK_CANCEL_OPTION && k == 1 ? CANCEL_OPTION : k;
-			return java.lang.Integer.valueOf(code);
-		}
 
-		/// <summary>The part of the person in front of the dialog: reads the answer, sets the value (and the input), hides the dialog.</summary>
+		/// <summary>
+		/// The part of the person in front of the dialog: prints the title, the message and the
+		/// numbered choices, reads a line that names a choice by number or text (an empty line takes
+		/// the first, as Enter presses the default button) and sets the value; end of input closes the
+		/// dialog (value null). Then the dialog is hidden.
+		/// </summary>
 		internal void answer(JDialog dialog)
 		{
 			List<object> choices = this.choices();
 			var con = DialogConsole.output();
 			con.WriteLine("[" + dialog.getTitle() + "]");
-			foreach (string t in ModalText.texts(message, null)) con.WriteLine(t);
-			if (wantsInput && selectionValues != null)
-				for (int i = 0; i < selectionValues.Length; i++) con.WriteLine("  " + (i + 1) + ") " + java.lang.String.valueOf(selectionValues[i]));
-			else if (wantsInput) con.WriteLine("(type the value" + (initialSelectionValue != null ? ", empty for " + initialSelectionValue : "") + ")");
-			else for (int i = 0; i < choices.Count; i++) con.WriteLine("  " + (i + 1) + ") " + java.lang.String.valueOf(choices[i]));
+			foreach (string t in ModalText.texts(message)) con.WriteLine(t);
+			for (int i = 0; i < choices.Count; i++) con.WriteLine("  " + (i + 1) + ") " + java.lang.String.valueOf(choices[i]));
 			con.Flush();
 			while (true)
 			{
 				string line = DialogConsole.readLine();
 				if (line == null) { setValue(null); break; }
-				if (wantsInput)
+				int k = line.Trim().Length == 0 ? 0 : ModalText.choose(line, choices);
+				if (k >= 0)
 				{
-					int s = selectionValues == null ? -1 : ModalText.choose(line, new List<object>(selectionValues));
-					if (selectionValues != null && s < 0 && line.Trim().Length > 0) { con.WriteLine("? " + line); con.Flush(); continue; }
-					inputValue = s >= 0 ? selectionValues[s] : line.Length == 0 && initialSelectionValue != null ? initialSelectionValue : line;
-					setValue(valueOf(choices, 0));
+					setValue(options != null ? options[k] : java.lang.Integer.valueOf(optionType == OK_CANCEL_OPTION && k == 1 ? CANCEL_OPTION : k));
 					break;
 				}
-				int k = line.Trim().Length == 0 ? System.Math.Max(0, initialValue == null ? 0 : choices.IndexOf(initialValue)) : ModalText.choose(line, choices);
-				if (k >= 0) { setValue(valueOf(choices, k)); break; }
 				con.WriteLine("? " + line);
 				con.Flush();
 			}
 			dialog.setVisible(false);
-		}
-
-		private static object show(Component parent, object message, string title, int optionType, int messageType, Icon icon, object[] options, object initialValue)
-		{
-			var pane = new JOptionPane(message, messageType, optionType, icon, options, initialValue);
-			JDialog dialog = pane.createDialog(parent, title);
-			dialog.setVisible(true);
-			dialog.dispose();
-			return pane.getValue();
-		}
-		private static int code(JOptionPane pane, object selected)
-		{
-			if (selected == null) return CLOSED_OPTION;
-			if (pane.options == null) return selected is java.lang.Integer i ? i.intValue() : CLOSED_OPTION;
-			return System.Array.IndexOf(pane.options, selected);
-		}
-
-		public static void showMessageDialog(Component parentComponent, object message) => showMessageDialog(parentComponent, message, "Message", INFORMATION_MESSAGE);
-		public static void showMessageDialog(Component parentComponent, object message, string title, int messageType) => show(parentComponent, message, title, DEFAULT_OPTION, messageType, null, null, null);
-		public static void showMessageDialog(Component parentComponent, object message, string title, int messageType, Icon icon) => show(parentComponent, message, title, DEFAULT_OPTION, messageType, icon, null, null);
-		public static int showConfirmDialog(Component parentComponent, object message) => showConfirmDialog(parentComponent, message, "Select an Option", YES_NO_CANCEL_OPTION, QUESTION_MESSAGE);
-		public static int showConfirmDialog(Component parentComponent, object message, string title, int optionType) => showConfirmDialog(parentComponent, message, title, optionType, QUESTION_MESSAGE);
-		public static int showConfirmDialog(Component parentComponent, object message, string title, int optionType, int messageType)
-		{
-			object v = show(parentComponent, message, title, optionType, messageType, null, null, null);
-			return v is java.lang.Integer i ? i.intValue() : CLOSED_OPTION;
-		}
-		public static int showOptionDialog(Component parentComponent, object message, string title, int optionType, int messageType, Icon icon, object[] options, object initialValue)
-		{
-			var pane = new JOptionPane(message, messageType, optionType, icon, options, initialValue);
-			JDialog dialog = pane.createDialog(parentComponent, title);
-			dialog.setVisible(true);
-			dialog.dispose();
-			return code(pane, pane.getValue());
-		}
-		public static string showInputDialog(object message) => showInputDialog(null, message);
-		public static string showInputDialog(Component parentComponent, object message) => showInputDialog(parentComponent, message, "Input", QUESTION_MESSAGE);
-		public static string showInputDialog(Component parentComponent, object message, object initialSelectionValue) =>
-			(string)showInputDialog(parentComponent, message, "Input", QUESTION_MESSAGE, null, null, initialSelectionValue);
-		public static string showInputDialog(Component parentComponent, object message, string title, int messageType) =>
-			(string)showInputDialog(parentComponent, message, title, messageType, null, null, null);
-		/// <summary>Reads the input: a typed text, or one of the selection values by number or text; null when the dialog is closed.</summary>
-		public static object showInputDialog(Component parentComponent, object message, string title, int messageType, Icon icon, object[] selectionValues, object initialSelectionValue)
-		{
-			var pane = new JOptionPane(message, messageType, OK_CANCEL_OPTION, icon, null, null);
-			pane.setWantsInput(true);
-			pane.setSelectionValues(selectionValues);
-			pane.setInitialSelectionValue(initialSelectionValue);
-			JDialog dialog = pane.createDialog(parentComponent, title);
-			dialog.setVisible(true);
-			dialog.dispose();
-			object v = pane.getInputValue();
-			return v == UNINITIALIZED_VALUE ? null : v;
 		}
 	}
 
@@ -185,11 +100,8 @@ namespace javax.swing
 		private int dialogType = OPEN_DIALOG, fileSelectionMode = FILES_ONLY;
 		private string dialogTitle, approveButtonText;
 
-		public JFileChooser() : this((java.io.File)null) { }
-		public JFileChooser(string currentDirectoryPath) : this(currentDirectoryPath == null ? null : new java.io.File(currentDirectoryPath)) { }
-		public JFileChooser(java.io.File currentDirectory) { setCurrentDirectory(currentDirectory); }
+		public JFileChooser(string currentDirectoryPath) { setCurrentDirectory(currentDirectoryPath == null ? null : new java.io.File(currentDirectoryPath)); }
 
-		public virtual java.io.File getCurrentDirectory() => currentDirectory;
 		public virtual void setCurrentDirectory(java.io.File dir)
 		{
 			if (dir == null) dir = javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory();
@@ -203,21 +115,8 @@ namespace javax.swing
 			if (file != null && file.getParentFile() != null && file.isAbsolute()) setCurrentDirectory(file.getParentFile());
 		}
 		public virtual void setFileFilter(javax.swing.filechooser.FileFilter filter) { if (filter != null && !filters.Contains(filter)) filters.Add(filter); fileFilter = filter; }
-		public virtual javax.swing.filechooser.FileFilter getFileFilter() => fileFilter;
-		public virtual void addChoosableFileFilter(javax.swing.filechooser.FileFilter filter) { if (filter != null && !filters.Contains(filter)) filters.Add(filter); setFileFilter(filter); }
-		public virtual javax.swing.filechooser.FileFilter[] getChoosableFileFilters() => filters.ToArray();
-		public virtual void setAcceptAllFileFilterUsed(bool b) { }
-		public virtual bool accept(java.io.File f) => fileFilter == null || fileFilter.accept(f);
-		public virtual int getFileSelectionMode() => fileSelectionMode;
-		public virtual void setFileSelectionMode(int mode) { fileSelectionMode = mode; }
-		public virtual int getDialogType() => dialogType;
-		public virtual void setDialogType(int type) { dialogType = type; }
-		public virtual string getDialogTitle() => dialogTitle;
-		public virtual void setDialogTitle(string title) { dialogTitle = title; }
-		public virtual void setApproveButtonText(string text) { approveButtonText = text; }
 
-		public virtual int showOpenDialog(Component parent) { setDialogType(OPEN_DIALOG); return showDialog(parent, null); }
-		public virtual int showSaveDialog(Component parent) { setDialogType(SAVE_DIALOG); return showDialog(parent, null); }
+		public virtual int showOpenDialog(Component parent) { dialogType = OPEN_DIALOG; return showDialog(parent, null); }
 		public virtual int showDialog(Component parent, string approveButtonText)
 		{
 			if (approveButtonText != null) { this.approveButtonText = approveButtonText; dialogType = CUSTOM_DIALOG; }
@@ -241,7 +140,6 @@ namespace javax.swing.filechooser
 {
 	public abstract partial class FileFilter : java.lang.Object
 	{
-		public abstract bool accept(java.io.File f);
 		public abstract string getDescription();
 	}
 
@@ -256,16 +154,7 @@ namespace javax.swing.filechooser
 			this.description = description;
 			this.extensions = System.Array.ConvertAll(extensions, e => e.ToLowerInvariant());
 		}
-		public override bool accept(java.io.File f)
-		{
-			if (f == null) return false;
-			if (f.isDirectory()) return true;
-			string name = f.getName();
-			int dot = name.LastIndexOf('.');
-			return dot > 0 && dot < name.Length - 1 && System.Array.IndexOf(extensions, name.Substring(dot + 1).ToLowerInvariant()) >= 0;
-		}
 		public override string getDescription() => description;
-		public string[] getExtensions() => (string[])extensions.Clone();
 	}
 
 	/// <summary>The file system as the file chooser sees it; on this system the default folder is the user's home, as a JVM on Linux has it.</summary>
@@ -274,7 +163,6 @@ namespace javax.swing.filechooser
 		private static readonly FileSystemView instance = new UnixView();
 		public static FileSystemView getFileSystemView() => instance;
 		public virtual java.io.File getDefaultDirectory() => new java.io.File(java.lang.System.getProperty("user.home"));
-		public virtual java.io.File getHomeDirectory() => new java.io.File(java.lang.System.getProperty("user.home"));
 		private sealed class UnixView : FileSystemView { }
 	}
 }

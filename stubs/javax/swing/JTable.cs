@@ -25,20 +25,13 @@ namespace javax.swing
 		private readonly Dictionary<java.lang.Class, TableCellRenderer> defaultRenderers = new Dictionary<java.lang.Class, TableCellRenderer>();
 		private DefaultTableCellRenderer objectRenderer;
 
-		public JTable() : this(null, null, null) { }
-		public JTable(TableModel dm) : this(dm, null, null) { }
-		public JTable(TableModel dm, TableColumnModel cm) : this(dm, cm, null) { }
-		public JTable(int numRows, int numColumns) : this(new DefaultTableModel(numRows, numColumns)) { }
-		public JTable(object[][] rowData, object[] columnNames) : this(new DefaultTableModel(rowData, columnNames)) { }
-		public JTable(java.util.Vector rowData, java.util.Vector columnNames) : this(new DefaultTableModel(rowData, columnNames)) { }
-		public JTable(TableModel dm, TableColumnModel cm, ListSelectionModel sm)
+		public JTable() : this(null) { }
+		public JTable(TableModel dm)
 		{
 			setLayout(null);
 			opaque = true;
-			if (cm == null) { cm = new DefaultTableColumnModel(); autoCreateColumnsFromModel = true; }
-			else autoCreateColumnsFromModel = false;
-			setColumnModel(cm);
-			setSelectionModel(sm ?? new DefaultListSelectionModel());
+			columnModel = new DefaultTableColumnModel();
+			setSelectionModel(new DefaultListSelectionModel());
 			setTableHeader(new JTableHeader(columnModel));
 			setModel(dm ?? new DefaultTableModel());
 		}
@@ -58,14 +51,6 @@ namespace javax.swing
 			firePropertyChange("model", old, dataModel);
 		}
 		public virtual TableColumnModel getColumnModel() => columnModel;
-		public virtual void setColumnModel(TableColumnModel columnModel)
-		{
-			if (columnModel == null) throw new java.lang.IllegalArgumentException("Cannot set a null ColumnModel");
-			this.columnModel = columnModel;
-			tableHeader?.setColumnModel(columnModel);
-			invalidate();
-		}
-		public virtual ListSelectionModel getSelectionModel() => selectionModel;
 		public virtual void setSelectionModel(ListSelectionModel newModel)
 		{
 			if (newModel == null) throw new java.lang.IllegalArgumentException("Cannot set a null SelectionModel");
@@ -83,8 +68,6 @@ namespace javax.swing
 			if (getParent() is JViewport vp && vp.getParent() is JScrollPane sp && tableHeader != null) sp.setColumnHeaderView(tableHeader);
 			firePropertyChange("tableHeader", old, tableHeader);
 		}
-		public virtual bool getAutoCreateColumnsFromModel() => autoCreateColumnsFromModel;
-		public virtual void setAutoCreateColumnsFromModel(bool b) { autoCreateColumnsFromModel = b; if (b) createDefaultColumnsFromModel(); }
 		/// <summary>One column per model column, headed by the model's column name.</summary>
 		public virtual void createDefaultColumnsFromModel()
 		{
@@ -96,8 +79,6 @@ namespace javax.swing
 			if (aColumn.getHeaderValue() == null) aColumn.setHeaderValue(dataModel.getColumnName(aColumn.getModelIndex()));
 			columnModel.addColumn(aColumn);
 		}
-		public virtual void removeColumn(TableColumn aColumn) => columnModel.removeColumn(aColumn);
-		public virtual TableColumn getColumn(object identifier) => columnModel.getColumn(columnModel.getColumnIndex(identifier));
 
 		/// <summary>
 		/// The model changed: a new structure (or a null event) remakes the columns and clears the
@@ -124,17 +105,7 @@ namespace javax.swing
 		public virtual string getColumnName(int column) => dataModel.getColumnName(convertColumnIndexToModel(column));
 		public virtual java.lang.Class getColumnClass(int column) => dataModel.getColumnClass(convertColumnIndexToModel(column));
 		public virtual object getValueAt(int row, int column) => dataModel.getValueAt(row, convertColumnIndexToModel(column));
-		public virtual void setValueAt(object aValue, int row, int column) => dataModel.setValueAt(aValue, row, convertColumnIndexToModel(column));
-		public virtual bool isCellEditable(int row, int column) => dataModel.isCellEditable(row, convertColumnIndexToModel(column));
 		public virtual int convertColumnIndexToModel(int viewColumnIndex) => viewColumnIndex < 0 ? viewColumnIndex : columnModel.getColumn(viewColumnIndex).getModelIndex();
-		public virtual int convertColumnIndexToView(int modelColumnIndex)
-		{
-			if (modelColumnIndex < 0) return modelColumnIndex;
-			for (int i = 0; i < columnModel.getColumnCount(); i++) if (columnModel.getColumn(i).getModelIndex() == modelColumnIndex) return i;
-			return -1;
-		}
-		public virtual int convertRowIndexToModel(int viewRowIndex) => viewRowIndex;
-		public virtual int convertRowIndexToView(int modelRowIndex) => modelRowIndex;
 
 		// selection
 		public virtual void setSelectionMode(int selectionMode)
@@ -147,39 +118,18 @@ namespace javax.swing
 		public virtual void setRowSelectionAllowed(bool b) { bool old = rowSelectionAllowed; rowSelectionAllowed = b; firePropertyChange("rowSelectionAllowed", old, b); }
 		public virtual bool getColumnSelectionAllowed() => columnModel.getColumnSelectionAllowed();
 		public virtual void setColumnSelectionAllowed(bool b) { bool old = getColumnSelectionAllowed(); columnModel.setColumnSelectionAllowed(b); firePropertyChange("columnSelectionAllowed", old, b); }
-		public virtual bool getCellSelectionEnabled() => getRowSelectionAllowed() && getColumnSelectionAllowed();
 		public virtual void setCellSelectionEnabled(bool b) { setRowSelectionAllowed(b); setColumnSelectionAllowed(b); cellSelectionEnabled = b; }
 		public virtual int getSelectedRow() => selectionModel.getMinSelectionIndex();
 		public virtual int getSelectedColumn() => columnModel.getSelectionModel().getMinSelectionIndex();
-		public virtual int[] getSelectedRows()
-		{
-			var r = new List<int>();
-			int min = selectionModel.getMinSelectionIndex(), max = selectionModel.getMaxSelectionIndex();
-			if (min >= 0) for (int i = min; i <= max; i++) if (selectionModel.isSelectedIndex(i)) r.Add(i);
-			return r.ToArray();
-		}
-		public virtual int[] getSelectedColumns() => columnModel.getSelectedColumns();
-		public virtual int getSelectedRowCount() => getSelectedRows().Length;
-		public virtual int getSelectedColumnCount() => columnModel.getSelectedColumnCount();
 		private int checkRow(int row) { if (row < 0 || row >= getRowCount()) throw new java.lang.IllegalArgumentException("Row index out of range"); return row; }
 		private int checkColumn(int col) { if (col < 0 || col >= getColumnCount()) throw new java.lang.IllegalArgumentException("Column index out of range"); return col; }
-		public virtual void setRowSelectionInterval(int index0, int index1) => selectionModel.setSelectionInterval(checkRow(index0), checkRow(index1));
 		public virtual void addRowSelectionInterval(int index0, int index1) => selectionModel.addSelectionInterval(checkRow(index0), checkRow(index1));
-		public virtual void removeRowSelectionInterval(int index0, int index1) => selectionModel.removeSelectionInterval(checkRow(index0), checkRow(index1));
-		public virtual void setColumnSelectionInterval(int index0, int index1) => columnModel.getSelectionModel().setSelectionInterval(checkColumn(index0), checkColumn(index1));
 		public virtual void addColumnSelectionInterval(int index0, int index1) => columnModel.getSelectionModel().addSelectionInterval(checkColumn(index0), checkColumn(index1));
-		public virtual void removeColumnSelectionInterval(int index0, int index1) => columnModel.getSelectionModel().removeSelectionInterval(checkColumn(index0), checkColumn(index1));
 		public virtual void clearSelection() { selectionModel.clearSelection(); columnModel.getSelectionModel().clearSelection(); }
-		public virtual void selectAll()
-		{
-			if (getRowCount() > 0 && getColumnCount() > 0) { setRowSelectionInterval(0, getRowCount() - 1); setColumnSelectionInterval(0, getColumnCount() - 1); }
-		}
-		public virtual bool isRowSelected(int row) => selectionModel.isSelectedIndex(row);
-		public virtual bool isColumnSelected(int column) => columnModel.getSelectionModel().isSelectedIndex(column);
 		public virtual bool isCellSelected(int row, int column)
 		{
 			if (!getRowSelectionAllowed() && !getColumnSelectionAllowed()) return false;
-			return (!getRowSelectionAllowed() || isRowSelected(row)) && (!getColumnSelectionAllowed() || isColumnSelected(column));
+			return (!getRowSelectionAllowed() || selectionModel.isSelectedIndex(row)) && (!getColumnSelectionAllowed() || columnModel.getSelectionModel().isSelectedIndex(column));
 		}
 		/// <summary>Selects a cell as a click does: toggle adds or removes it, extend selects from the anchor; the column first, then the row.</summary>
 		public virtual void changeSelection(int rowIndex, int columnIndex, bool toggle, bool extend)
@@ -203,9 +153,7 @@ namespace javax.swing
 			else sm.setSelectionInterval(index, index);
 		}
 		public virtual Color getSelectionForeground() => selectionForeground ?? UIManager.getColor("Table.selectionForeground");
-		public virtual void setSelectionForeground(Color c) { selectionForeground = c; }
 		public virtual Color getSelectionBackground() => selectionBackground ?? UIManager.getColor("Table.selectionBackground");
-		public virtual void setSelectionBackground(Color c) { selectionBackground = c; }
 
 		// geometry
 		public virtual int getRowHeight() => rowHeight;
@@ -218,7 +166,6 @@ namespace javax.swing
 			invalidate();
 			repaint();
 		}
-		public virtual int getAutoResizeMode() => autoResizeMode;
 		public virtual void setAutoResizeMode(int mode)
 		{
 			if (mode < AUTO_RESIZE_OFF || mode > AUTO_RESIZE_ALL_COLUMNS) return;
@@ -229,12 +176,6 @@ namespace javax.swing
 		}
 		public virtual bool getScrollableTracksViewportWidth() => autoResizeMode != AUTO_RESIZE_OFF;
 		public virtual Dimension getPreferredScrollableViewportSize() => preferredViewportSize;
-		public virtual void setPreferredScrollableViewportSize(Dimension size) { preferredViewportSize = size; }
-		public virtual void setShowGrid(bool showGrid) { showHorizontalLines = showVerticalLines = showGrid; repaint(); }
-		public virtual void setShowHorizontalLines(bool b) { showHorizontalLines = b; }
-		public virtual void setShowVerticalLines(bool b) { showVerticalLines = b; }
-		public virtual Color getGridColor() => gridColor;
-		public virtual void setGridColor(Color c) { gridColor = c; }
 		/// <summary>The row under a point, or -1 below the last row.</summary>
 		public virtual int rowAtPoint(Point point)
 		{
@@ -296,10 +237,6 @@ namespace javax.swing
 			if (columnClass != null && defaultRenderers.TryGetValue(columnClass, out TableCellRenderer r)) return r;
 			return objectRenderer ??= new DefaultTableCellRenderer();
 		}
-		public virtual void setDefaultRenderer(java.lang.Class columnClass, TableCellRenderer renderer)
-		{
-			if (renderer == null) defaultRenderers.Remove(columnClass); else defaultRenderers[columnClass] = renderer;
-		}
 		public virtual TableCellRenderer getCellRenderer(int row, int column) => columnModel.getColumn(column).getCellRenderer() ?? getDefaultRenderer(getColumnClass(column));
 		public virtual Component prepareRenderer(TableCellRenderer renderer, int row, int column)
 		{
@@ -321,7 +258,9 @@ namespace javax.swing
 		protected internal override void paintComponent(Graphics g)
 		{
 			base.paintComponent(g);
-			for (int row = 0; row < getRowCount(); row++)
+			Rectangle clip = g.getClipBounds() ?? new Rectangle(0, 0, getWidth(), getHeight());
+			int first = System.Math.Max(0, clip.y / rowHeight), last = System.Math.Min(getRowCount() - 1, (clip.y + clip.height) / rowHeight);
+			for (int row = first; row <= last; row++)
 			{
 				for (int col = 0; col < getColumnCount(); col++)
 				{

@@ -22,8 +22,6 @@ namespace javax.swing
 		private readonly List<TreePath> expanded = new List<TreePath>();
 		private readonly Listeners<TreeSelectionListener> listeners = new Listeners<TreeSelectionListener>();
 
-		public JTree(TreeNode root) : this(new DefaultTreeModel(root)) { }
-		public JTree(TreeNode root, bool asksAllowsChildren) : this(new DefaultTreeModel(root, asksAllowsChildren)) { }
 		public JTree(TreeModel newModel)
 		{
 			setLayout(null);
@@ -51,7 +49,6 @@ namespace javax.swing
 			firePropertyChange("model", old, newModel);
 			invalidate();
 		}
-		public virtual TreeSelectionModel getSelectionModel() => selectionModel;
 		public virtual void setSelectionModel(TreeSelectionModel model)
 		{
 			selectionModel?.removeTreeSelectionListener(this);
@@ -59,17 +56,6 @@ namespace javax.swing
 			selectionModel.addTreeSelectionListener(this);
 		}
 		public virtual TreeCellRenderer getCellRenderer() => cellRenderer;
-		public virtual void setCellRenderer(TreeCellRenderer renderer) { var old = cellRenderer; cellRenderer = renderer; firePropertyChange("cellRenderer", old, renderer); }
-		public virtual bool isRootVisible() => rootVisible;
-		public virtual void setRootVisible(bool rootVisible) { bool old = this.rootVisible; this.rootVisible = rootVisible; firePropertyChange("rootVisible", old, rootVisible); invalidate(); }
-		public virtual bool getShowsRootHandles() => showsRootHandles;
-		public virtual void setShowsRootHandles(bool b) { showsRootHandles = b; }
-		public virtual bool isEditable() => editable;
-		public virtual void setEditable(bool flag) { editable = flag; }
-		public virtual int getRowHeight() => rowHeight;
-		public virtual void setRowHeight(int rowHeight) { this.rowHeight = rowHeight; invalidate(); }
-		public virtual int getToggleClickCount() => toggleClickCount;
-		public virtual void setToggleClickCount(int clickCount) { toggleClickCount = clickCount; }
 		public virtual string convertValueToText(object value, bool selected, bool expanded, bool leaf, int row, bool hasFocus)
 		{
 			if (value == null) return "";
@@ -103,15 +89,7 @@ namespace javax.swing
 		public virtual int getRowCount() => rows().Count;
 		public virtual TreePath getPathForRow(int row) { var r = rows(); return row >= 0 && row < r.Count ? r[row] : null; }
 		public virtual int getRowForPath(TreePath path) => path == null ? -1 : rows().FindIndex(p => p.equals(path));
-		public virtual bool isVisible(TreePath path)
-		{
-			for (TreePath p = path?.getParentPath(); p != null; p = p.getParentPath()) if (!isExpanded(p)) return false;
-			return path != null;
-		}
 		public virtual bool isExpanded(TreePath path) => path != null && expanded.Exists(p => p.equals(path));
-		public virtual bool isExpanded(int row) => isExpanded(getPathForRow(row));
-		public virtual bool isCollapsed(TreePath path) => !isExpanded(path);
-		public virtual bool isCollapsed(int row) => !isExpanded(row);
 		/// <summary>Expands the path and every path above it; a leaf is not expanded.</summary>
 		public virtual void expandPath(TreePath path)
 		{
@@ -120,7 +98,6 @@ namespace javax.swing
 			makeVisible(path);
 			invalidate();
 		}
-		public virtual void expandRow(int row) => expandPath(getPathForRow(row));
 		public virtual void collapsePath(TreePath path)
 		{
 			if (path == null) return;
@@ -128,7 +105,6 @@ namespace javax.swing
 			makeVisible(path);
 			invalidate();
 		}
-		public virtual void collapseRow(int row) => collapsePath(getPathForRow(row));
 		public virtual void makeVisible(TreePath path)
 		{
 			for (TreePath p = path?.getParentPath(); p != null; p = p.getParentPath()) if (!isExpanded(p)) expanded.Add(p);
@@ -148,7 +124,6 @@ namespace javax.swing
 			Rectangle r = getPathBounds(path);
 			if (r != null) scrollRectToVisible(r);
 		}
-		public virtual void scrollRowToVisible(int row) => scrollPathToVisible(getPathForRow(row));
 		/// <summary>The row whose line holds the point, or -1 outside the rows.</summary>
 		public virtual int getRowForLocation(int x, int y)
 		{
@@ -157,44 +132,17 @@ namespace javax.swing
 			return row < getRowCount() ? row : -1;
 		}
 		public virtual TreePath getPathForLocation(int x, int y) => getPathForRow(getRowForLocation(x, y));
-		public virtual int getClosestRowForLocation(int x, int y) { int n = getRowCount(); return n == 0 ? -1 : System.Math.Clamp(y / height(), 0, n - 1); }
-		public virtual TreePath getClosestPathForLocation(int x, int y) => getPathForRow(getClosestRowForLocation(x, y));
 
 		// selection
 		public virtual void setSelectionPath(TreePath path) => selectionModel.setSelectionPath(path);
-		public virtual void setSelectionPaths(TreePath[] paths) => selectionModel.setSelectionPaths(paths);
-		public virtual void addSelectionPath(TreePath path) => selectionModel.addSelectionPath(path);
-		public virtual void removeSelectionPath(TreePath path) => selectionModel.removeSelectionPath(path);
 		public virtual void setSelectionRow(int row) => setSelectionRows(new[] { row });
 		public virtual void setSelectionRows(int[] rows) => selectionModel.setSelectionPaths(System.Array.ConvertAll(rows, getPathForRow));
-		public virtual void addSelectionRow(int row) => addSelectionPath(getPathForRow(row));
-		public virtual void setSelectionInterval(int index0, int index1)
-		{
-			var paths = new List<TreePath>();
-			for (int i = System.Math.Min(index0, index1); i <= System.Math.Max(index0, index1); i++) paths.Add(getPathForRow(i));
-			selectionModel.setSelectionPaths(paths.ToArray());
-		}
 		public virtual TreePath getSelectionPath() => selectionModel.getSelectionPath();
 		public virtual TreePath[] getSelectionPaths() => selectionModel.getSelectionPaths();
-		public virtual TreePath getLeadSelectionPath() => selectionModel.getLeadSelectionPath();
-		public virtual int[] getSelectionRows()
-		{
-			TreePath[] paths = getSelectionPaths();
-			if (paths == null) return null;
-			var r = new List<int>();
-			foreach (TreePath p in paths) { int i = getRowForPath(p); if (i >= 0) r.Add(i); }
-			return r.ToArray();
-		}
-		public virtual int getMinSelectionRow() { int[] r = getSelectionRows(); return r == null || r.Length == 0 ? -1 : System.Linq.Enumerable.Min(r); }
 		public virtual object getLastSelectedPathComponent() => getSelectionPath()?.getLastPathComponent();
 		public virtual bool isPathSelected(TreePath path) => selectionModel.isPathSelected(path);
-		public virtual bool isRowSelected(int row) => selectionModel.isPathSelected(getPathForRow(row));
-		public virtual bool isSelectionEmpty() => selectionModel.isSelectionEmpty();
-		public virtual int getSelectionCount() => selectionModel.getSelectionCount();
 		public virtual void clearSelection() => selectionModel?.clearSelection();
 		public virtual void addTreeSelectionListener(TreeSelectionListener l) => listeners.add(l);
-		public virtual void removeTreeSelectionListener(TreeSelectionListener l) => listeners.remove(l);
-		public virtual TreeSelectionListener[] getTreeSelectionListeners() => listeners.toArray();
 		/// <summary>Hands the selection model's event on to the tree's listeners, with the tree as its source.</summary>
 		public virtual void valueChanged(TreeSelectionEvent e)
 		{
@@ -269,7 +217,7 @@ namespace javax.swing
 				TreePath path = getPathForLocation(e.getX(), e.getY());
 				if (path != null)
 				{
-					if (e.isControlDown()) { if (isPathSelected(path)) removeSelectionPath(path); else addSelectionPath(path); }
+					if (e.isControlDown()) { if (isPathSelected(path)) selectionModel.removeSelectionPath(path); else selectionModel.addSelectionPath(path); }
 					else setSelectionPath(path);
 					if (toggleClickCount > 0 && e.getClickCount() == toggleClickCount && !treeModel.isLeaf(path.getLastPathComponent()))
 					{

@@ -57,7 +57,6 @@ namespace javax.swing.@event
 		public TreeModelEvent(object source, object[] path) : this(source, path, new int[0], null) { }
 		public virtual javax.swing.tree.TreePath getTreePath() => path;
 		public virtual object[] getPath() => path?.getPath();
-		public virtual int[] getChildIndices() => childIndices == null ? null : (int[])childIndices.Clone();
 		public virtual object[] getChildren() => children == null ? null : (object[])children.Clone();
 	}
 	public partial interface TreeModelListener : java.util.EventListener
@@ -74,7 +73,6 @@ namespace javax.swing.@event
 		protected internal int type, firstRow, lastRow, column;
 		public TableModelEvent(javax.swing.table.TableModel source) : this(source, 0, int.MaxValue, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int row) : this(source, row, row, ALL_COLUMNS, UPDATE) { }
-		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow) : this(source, firstRow, lastRow, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column) : this(source, firstRow, lastRow, column, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column, int type) : base(source)
 		{

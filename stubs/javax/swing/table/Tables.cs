@@ -38,21 +38,14 @@ namespace javax.swing.table
 			for (; column >= 0; column = column / 26 - 1) result = (char)('A' + column % 26) + result;
 			return result;
 		}
-		public virtual int findColumn(string columnName)
-		{
-			for (int i = 0; i < getColumnCount(); i++) if (columnName == getColumnName(i)) return i;
-			return -1;
-		}
 		public virtual java.lang.Class getColumnClass(int columnIndex) => ikvm.@internal.ClassLiteral<java.lang.Object>.Value;
 		public virtual bool isCellEditable(int rowIndex, int columnIndex) => false;
 		public virtual void setValueAt(object aValue, int rowIndex, int columnIndex) { }
 		public virtual void addTableModelListener(TableModelListener l) => listeners.add(l);
 		public virtual void removeTableModelListener(TableModelListener l) => listeners.remove(l);
-		public virtual TableModelListener[] getTableModelListeners() => listeners.toArray();
 		public virtual void fireTableDataChanged() => fireTableChanged(new TableModelEvent(this));
 		public virtual void fireTableStructureChanged() => fireTableChanged(new TableModelEvent(this, TableModelEvent.HEADER_ROW));
 		public virtual void fireTableRowsInserted(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.INSERT));
-		public virtual void fireTableRowsUpdated(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.UPDATE));
 		public virtual void fireTableRowsDeleted(int firstRow, int lastRow) => fireTableChanged(new TableModelEvent(this, firstRow, lastRow, TableModelEvent.ALL_COLUMNS, TableModelEvent.DELETE));
 		public virtual void fireTableCellUpdated(int row, int column) => fireTableChanged(new TableModelEvent(this, row, row, column));
 		/// <summary>Tells every listener; a null event (as some models send) means that everything changed.</summary>
@@ -65,15 +58,7 @@ namespace javax.swing.table
 		protected internal java.util.Vector dataVector = new java.util.Vector();
 		protected internal java.util.Vector columnIdentifiers = new java.util.Vector();
 
-		public DefaultTableModel() : this(0, 0) { }
-		public DefaultTableModel(int rowCount, int columnCount)
-		{
-			for (int i = 0; i < columnCount; i++) columnIdentifiers.add(null);
-			setRowCount(rowCount);
-		}
-		public DefaultTableModel(object[] columnNames, int rowCount) { setColumnIdentifiers(columnNames); setRowCount(rowCount); }
-		public DefaultTableModel(object[][] data, object[] columnNames) { setDataVector(data, columnNames); }
-		public DefaultTableModel(java.util.Vector data, java.util.Vector columnNames) { setDataVector(data, columnNames); }
+		public DefaultTableModel() { }
 		protected DefaultTableModel(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		private static java.util.Vector vectorOf(object[] a)
@@ -95,7 +80,6 @@ namespace javax.swing.table
 			}
 		}
 
-		public virtual java.util.Vector getDataVector() => dataVector;
 		public virtual void setDataVector(object[][] dataVector, object[] columnIdentifiers)
 		{
 			var rows = new java.util.Vector();
@@ -110,19 +94,6 @@ namespace javax.swing.table
 			fireTableStructureChanged();
 		}
 		public virtual void setColumnIdentifiers(object[] newIdentifiers) => setDataVector(dataVector, vectorOf(newIdentifiers));
-		public virtual void setColumnCount(int columnCount)
-		{
-			while (columnIdentifiers.size() < columnCount) columnIdentifiers.add(null);
-			while (columnIdentifiers.size() > columnCount) columnIdentifiers.remove(columnIdentifiers.size() - 1);
-			justifyRows(0, getRowCount());
-			fireTableStructureChanged();
-		}
-		public virtual void addColumn(object columnName)
-		{
-			columnIdentifiers.add(columnName);
-			justifyRows(0, getRowCount());
-			fireTableStructureChanged();
-		}
 		/// <summary>Drops rows from the end or adds empty ones.</summary>
 		public virtual void setRowCount(int rowCount)
 		{
@@ -133,7 +104,6 @@ namespace javax.swing.table
 			justifyRows(0, rowCount);
 			if (rowCount <= old) fireTableRowsDeleted(rowCount, old - 1); else fireTableRowsInserted(old, rowCount - 1);
 		}
-		public virtual void setNumRows(int rowCount) => setRowCount(rowCount);
 		public virtual void addRow(object[] rowData) => insertRow(getRowCount(), vectorOf(rowData));
 		public virtual void addRow(java.util.Vector rowData) => insertRow(getRowCount(), rowData);
 		public virtual void insertRow(int row, object[] rowData) => insertRow(row, vectorOf(rowData));
@@ -200,45 +170,17 @@ namespace javax.swing.table
 		protected internal bool isResizable = true;
 		protected internal TableCellRenderer cellRenderer, headerRenderer;
 
-		public TableColumn() : this(0) { }
-		public TableColumn(int modelIndex) : this(modelIndex, 75, null) { }
-		public TableColumn(int modelIndex, int width) : this(modelIndex, width, null) { }
-		public TableColumn(int modelIndex, int width, TableCellRenderer cellRenderer)
-		{
-			this.modelIndex = modelIndex;
-			preferredWidth = this.width = System.Math.Max(width, 0);
-			this.cellRenderer = cellRenderer;
-		}
+		public TableColumn(int modelIndex) { this.modelIndex = modelIndex; preferredWidth = width = 75; }
 
 		public virtual int getModelIndex() => modelIndex;
-		public virtual void setModelIndex(int modelIndex) { this.modelIndex = modelIndex; }
-		public virtual object getIdentifier() => identifier ?? headerValue;
-		public virtual void setIdentifier(object identifier) { this.identifier = identifier; }
 		public virtual object getHeaderValue() => headerValue;
 		public virtual void setHeaderValue(object headerValue) { this.headerValue = headerValue; }
 		public virtual TableCellRenderer getCellRenderer() => cellRenderer;
 		public virtual void setCellRenderer(TableCellRenderer cellRenderer) { this.cellRenderer = cellRenderer; }
-		public virtual TableCellRenderer getHeaderRenderer() => headerRenderer;
-		public virtual void setHeaderRenderer(TableCellRenderer headerRenderer) { this.headerRenderer = headerRenderer; }
 		public virtual int getWidth() => width;
 		public virtual void setWidth(int width) { this.width = System.Math.Min(System.Math.Max(width, minWidth), maxWidth); }
 		public virtual int getPreferredWidth() => preferredWidth;
 		public virtual void setPreferredWidth(int preferredWidth) { this.preferredWidth = System.Math.Min(System.Math.Max(preferredWidth, minWidth), maxWidth); }
-		public virtual int getMinWidth() => minWidth;
-		public virtual void setMinWidth(int minWidth)
-		{
-			this.minWidth = System.Math.Max(minWidth, 0);
-			if (width < this.minWidth) setWidth(this.minWidth);
-			if (preferredWidth < this.minWidth) setPreferredWidth(this.minWidth);
-		}
-		public virtual int getMaxWidth() => maxWidth;
-		public virtual void setMaxWidth(int maxWidth)
-		{
-			this.maxWidth = System.Math.Max(minWidth, maxWidth);
-			if (width > this.maxWidth) setWidth(this.maxWidth);
-			if (preferredWidth > this.maxWidth) setPreferredWidth(this.maxWidth);
-		}
-		public virtual bool getResizable() => isResizable;
 		public virtual void setResizable(bool isResizable) { this.isResizable = isResizable; }
 	}
 
@@ -246,17 +188,14 @@ namespace javax.swing.table
 	{
 		void addColumn(TableColumn aColumn);
 		void removeColumn(TableColumn column);
-		void moveColumn(int columnIndex, int newIndex);
 		int getColumnCount();
 		java.util.Enumeration getColumns();
-		int getColumnIndex(object columnIdentifier);
 		TableColumn getColumn(int columnIndex);
 		int getColumnIndexAtX(int xPosition);
 		int getTotalColumnWidth();
 		void setColumnSelectionAllowed(bool flag);
 		bool getColumnSelectionAllowed();
 		int[] getSelectedColumns();
-		int getSelectedColumnCount();
 		void setSelectionModel(javax.swing.ListSelectionModel newModel);
 		javax.swing.ListSelectionModel getSelectionModel();
 	}
@@ -281,27 +220,12 @@ namespace javax.swing.table
 			selectionModel.removeIndexInterval(index, index);
 			tableColumns.RemoveAt(index);
 		}
-		public virtual void moveColumn(int columnIndex, int newIndex)
-		{
-			if (columnIndex < 0 || columnIndex >= tableColumns.Count || newIndex < 0 || newIndex >= tableColumns.Count)
-				throw new java.lang.IllegalArgumentException("moveColumn() - Index out of range");
-			TableColumn c = tableColumns[columnIndex];
-			tableColumns.RemoveAt(columnIndex);
-			tableColumns.Insert(newIndex, c);
-		}
 		public virtual int getColumnCount() => tableColumns.Count;
 		public virtual java.util.Enumeration getColumns()
 		{
 			var v = new java.util.Vector();
 			foreach (TableColumn c in tableColumns) v.add(c);
 			return v.elements();
-		}
-		public virtual int getColumnIndex(object identifier)
-		{
-			if (identifier == null) throw new java.lang.IllegalArgumentException("Identifier is null");
-			int i = tableColumns.FindIndex(c => identifier.Equals(c.getIdentifier()));
-			if (i < 0) throw new java.lang.IllegalArgumentException("Identifier not found");
-			return i;
 		}
 		public virtual TableColumn getColumn(int columnIndex)
 		{
@@ -315,7 +239,6 @@ namespace javax.swing.table
 			return -1;
 		}
 		public virtual int getTotalColumnWidth() { int w = 0; foreach (TableColumn c in tableColumns) w += c.getWidth(); return w; }
-		public virtual int getColumnMargin() => 1;
 		public virtual void setColumnSelectionAllowed(bool flag) { columnSelectionAllowed = flag; }
 		public virtual bool getColumnSelectionAllowed() => columnSelectionAllowed;
 		public virtual int[] getSelectedColumns()
@@ -324,7 +247,6 @@ namespace javax.swing.table
 			for (int i = 0; i < tableColumns.Count; i++) if (selectionModel.isSelectedIndex(i)) r.Add(i);
 			return r.ToArray();
 		}
-		public virtual int getSelectedColumnCount() => getSelectedColumns().Length;
 		public virtual void setSelectionModel(javax.swing.ListSelectionModel newModel)
 		{
 			if (newModel == null) throw new java.lang.IllegalArgumentException("Cannot set a null SelectionModel");
@@ -340,25 +262,12 @@ namespace javax.swing.table
 		protected internal TableColumnModel columnModel;
 		protected internal bool reorderingAllowed = true, resizingAllowed = true;
 
-		public JTableHeader() : this(null) { }
 		public JTableHeader(TableColumnModel cm) { columnModel = cm ?? new DefaultTableColumnModel(); opaque = true; }
 		protected JTableHeader(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual javax.swing.JTable getTable() => table;
 		public virtual void setTable(javax.swing.JTable table) { var old = this.table; this.table = table; firePropertyChange("table", old, table); }
 		public virtual TableColumnModel getColumnModel() => columnModel;
-		public virtual void setColumnModel(TableColumnModel columnModel) { this.columnModel = columnModel; repaint(); }
-		public virtual bool getReorderingAllowed() => reorderingAllowed;
-		public virtual void setReorderingAllowed(bool b) { reorderingAllowed = b; }
-		public virtual bool getResizingAllowed() => resizingAllowed;
-		public virtual void setResizingAllowed(bool b) { resizingAllowed = b; }
 		public virtual int columnAtPoint(Point point) => columnModel.getColumnIndexAtX(point.x);
-		public virtual Rectangle getHeaderRect(int column)
-		{
-			int x = 0;
-			for (int i = 0; i < column && i < columnModel.getColumnCount(); i++) x += columnModel.getColumn(i).getWidth();
-			return new Rectangle(x, 0, column >= 0 && column < columnModel.getColumnCount() ? columnModel.getColumn(column).getWidth() : 0, getHeight());
-		}
 		public override Dimension getPreferredSize()
 		{
 			if (isPreferredSizeSet()) return base.getPreferredSize();

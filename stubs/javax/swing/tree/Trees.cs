@@ -37,9 +37,7 @@ namespace javax.swing.tree
 		protected internal object userObject;
 		protected internal bool allowsChildren;
 
-		public DefaultMutableTreeNode() : this(null, true) { }
-		public DefaultMutableTreeNode(object userObject) : this(userObject, true) { }
-		public DefaultMutableTreeNode(object userObject, bool allowsChildren) { this.userObject = userObject; this.allowsChildren = allowsChildren; }
+		public DefaultMutableTreeNode(object userObject) { this.userObject = userObject; allowsChildren = true; }
 
 		private static java.util.Enumeration enumerate(IEnumerable<TreeNode> nodes)
 		{
@@ -96,39 +94,18 @@ namespace javax.swing.tree
 			return false;
 		}
 		public virtual bool getAllowsChildren() => allowsChildren;
-		public virtual void setAllowsChildren(bool allows) { allowsChildren = allows; if (!allows) removeAllChildren(); }
 		public virtual bool isLeaf() => getChildCount() == 0;
-		public virtual bool isRoot() => parent == null;
 		public virtual TreeNode getRoot() { TreeNode a = this; while (a.getParent() != null) a = a.getParent(); return a; }
-		public virtual int getLevel() { int level = 0; for (TreeNode a = parent; a != null; a = a.getParent()) level++; return level; }
 		public virtual TreeNode[] getPath()
 		{
 			var path = new List<TreeNode>();
 			for (TreeNode a = this; a != null; a = a.getParent()) path.Insert(0, a);
 			return path.ToArray();
 		}
-		public virtual TreeNode getFirstChild() => getChildAt(0);
-		public virtual TreeNode getLastChild() => getChildAt(getChildCount() - 1);
-		public virtual object getUserObject() => userObject;
 		public virtual void setUserObject(object userObject) { this.userObject = userObject; }
 		public virtual java.util.Enumeration children() => enumerate(childList);
-		public virtual java.util.Enumeration preorderEnumeration() => enumerate(preorder(this));
 		/// <summary>Each node after all of its children (postorder), as the depth-first enumeration of Swing goes.</summary>
 		public virtual java.util.Enumeration depthFirstEnumeration() => enumerate(postorder(this));
-		public virtual java.util.Enumeration postorderEnumeration() => enumerate(postorder(this));
-		public virtual java.util.Enumeration breadthFirstEnumeration()
-		{
-			var order = new List<TreeNode>();
-			var queue = new Queue<TreeNode>();
-			queue.Enqueue(this);
-			while (queue.Count > 0)
-			{
-				TreeNode n = queue.Dequeue();
-				order.Add(n);
-				for (int i = 0; i < n.getChildCount(); i++) queue.Enqueue(n.getChildAt(i));
-			}
-			return enumerate(order);
-		}
 		private static IEnumerable<TreeNode> preorder(TreeNode n)
 		{
 			yield return n;
@@ -200,11 +177,9 @@ namespace javax.swing.tree
 		protected internal bool asksAllowsChildren;
 		private readonly javax.swing.Listeners<TreeModelListener> listeners = new javax.swing.Listeners<TreeModelListener>();
 
-		public DefaultTreeModel(TreeNode root) : this(root, false) { }
-		public DefaultTreeModel(TreeNode root, bool asksAllowsChildren) { this.root = root; this.asksAllowsChildren = asksAllowsChildren; }
+		public DefaultTreeModel(TreeNode root) { this.root = root; }
 
 		public virtual object getRoot() => root;
-		public virtual void setRoot(TreeNode root) { this.root = root; nodeStructureChanged(root); }
 		public virtual object getChild(object parent, int index) => ((TreeNode)parent).getChildAt(index);
 		public virtual int getChildCount(object parent) => ((TreeNode)parent).getChildCount();
 		public virtual bool isLeaf(object node) => asksAllowsChildren ? !((TreeNode)node).getAllowsChildren() : ((TreeNode)node).isLeaf();
@@ -220,15 +195,6 @@ namespace javax.swing.tree
 		{
 			parent.insert(newChild, index);
 			nodesWereInserted(parent, new[] { index });
-		}
-		public virtual void removeNodeFromParent(MutableTreeNode node)
-		{
-			MutableTreeNode parent = (MutableTreeNode)node.getParent();
-			if (parent == null) throw new java.lang.IllegalArgumentException("node does not have a parent.");
-			int index = parent.getIndex(node);
-			parent.remove(index);
-			var e = new TreeModelEvent(this, getPathToRoot(parent), new[] { index }, new object[] { node });
-			listeners.fire(l => l.treeNodesRemoved(e));
 		}
 		public virtual void reload() => reload(root);
 		public virtual void reload(TreeNode node) => nodeStructureChanged(node);
@@ -261,7 +227,6 @@ namespace javax.swing.tree
 		}
 		public virtual void addTreeModelListener(TreeModelListener l) => listeners.add(l);
 		public virtual void removeTreeModelListener(TreeModelListener l) => listeners.remove(l);
-		public virtual TreeModelListener[] getTreeModelListeners() => listeners.toArray();
 	}
 
 	public partial interface TreeSelectionModel
@@ -333,7 +298,6 @@ namespace javax.swing.tree
 		public virtual TreePath getLeadSelectionPath() => leadPath;
 		public virtual void addTreeSelectionListener(TreeSelectionListener l) => listeners.add(l);
 		public virtual void removeTreeSelectionListener(TreeSelectionListener l) => listeners.remove(l);
-		public virtual TreeSelectionListener[] getTreeSelectionListeners() => listeners.toArray();
 
 		private void change(List<TreePath> next, TreePath newLead)
 		{
@@ -368,12 +332,6 @@ namespace javax.swing.tree
 		}
 		protected DefaultTreeCellRenderer(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual javax.swing.Icon getLeafIcon() => leafIcon;
-		public virtual void setLeafIcon(javax.swing.Icon icon) { leafIcon = icon; }
-		public virtual javax.swing.Icon getOpenIcon() => openIcon;
-		public virtual void setOpenIcon(javax.swing.Icon icon) { openIcon = icon; }
-		public virtual javax.swing.Icon getClosedIcon() => closedIcon;
-		public virtual void setClosedIcon(javax.swing.Icon icon) { closedIcon = icon; }
 		public virtual Component getTreeCellRendererComponent(javax.swing.JTree tree, object value, bool selected, bool expanded, bool leaf, int row, bool hasFocus)
 		{
 			setText(tree.convertValueToText(value, selected, expanded, leaf, row, hasFocus));
