@@ -1,4 +1,4 @@
-// Stand-in for the menus of java.awt (MenuComponent, MenuItem, CheckboxMenuItem, Menu, MenuBar,
+// Stand-in for the menus of java.awt (MenuComponent, MenuItem, CheckboxMenuItem, Menu,
 // PopupMenu) and ItemSelectable: headless menus that keep their items and state and fire their
 // listeners when an event is dispatched to them.
 using System.Collections.Generic;
@@ -43,8 +43,6 @@ namespace java.awt
 		public virtual void setLabel(string label) { this.label = label ?? ""; }
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
 		public virtual string getActionCommand() => actionCommand ?? label;
 		public virtual void setActionCommand(string command) { actionCommand = command; }
 		public virtual void addActionListener(ActionListener l) { if (l != null) actionListeners.Add(l); }
@@ -100,7 +98,6 @@ namespace java.awt
 		public Menu(string label) : this(label, false) { }
 		public Menu(string label, bool tearOff) : base(label) { this.tearOff = tearOff; }
 
-		public virtual bool isTearOff() => tearOff;
 		public virtual int getItemCount() => items.Count;
 		public virtual MenuItem getItem(int index) => items[index];
 		public virtual MenuItem add(MenuItem mi)
@@ -145,29 +142,6 @@ namespace java.awt
 			if (parent == null) throw new java.lang.NullPointerException("parent is null");
 			this.origin = origin; showX = x; showY = y;
 		}
-		/// <summary>The component and point where the menu was last shown (no display shows it).</summary>
-		public virtual Component getOrigin() => origin;
-		public virtual Point getShownAt() => new Point(showX, showY);
 	}
 
-	public partial class MenuBar : MenuComponent, MenuContainer
-	{
-		private readonly List<Menu> menus = new List<Menu>();
-
-		public virtual Menu add(Menu m)
-		{
-			if (m.parent is MenuBar old) old.remove(m);
-			menus.Add(m);
-			m.parent = this;
-			return m;
-		}
-		public virtual int getMenuCount() => menus.Count;
-		public virtual Menu getMenu(int i) => menus[i];
-		public virtual void remove(int index) { Menu m = menus[index]; menus.RemoveAt(index); m.parent = null; }
-		public virtual void remove(MenuComponent m)
-		{
-			int i = menus.IndexOf(m as Menu);
-			if (i >= 0) remove(i);
-		}
-	}
 }

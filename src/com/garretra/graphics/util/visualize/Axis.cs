@@ -45,14 +45,14 @@ public class Axis : Object
 	static Axis()
 	{
 		originDefault = new Vec3f(0f, 0f, 0f);
-		endVectorDefault = Vec3f.yt;
+		endVectorDefault = Vec3f.zUnit;
 		colorDefault = new Color(0f, 0f, 0f);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected internal virtual void addGeometry(Channel c)
 	{
-		Vec3f.yu();
+		Vec3f.clinit();
 		// Works on a copy so origin itself is not moved by the add.
 		Vec3f v = new Vec3f(origin);
 		v.add(endVector);
