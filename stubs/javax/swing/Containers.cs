@@ -253,7 +253,7 @@ namespace javax.swing
 			int old = dividerLocation;
 			dividerLocation = location;
 			firePropertyChange(DIVIDER_LOCATION_PROPERTY, old, location);
-			doLayout();
+			validate();
 		}
 		/// <summary>Puts the divider at a fraction of the split pane's current size (less the divider).</summary>
 		public virtual void setDividerLocation(double proportionalLocation)

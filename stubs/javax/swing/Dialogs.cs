@@ -37,6 +37,7 @@ namespace javax.swing
 			Window w = null;
 			for (Component c = parentComponent; c != null && w == null; c = c.getParent()) w = c as Window;
 			JDialog dialog = w is Dialog d ? new JDialog(d, title, true) : new JDialog(w as Frame, title, true);
+			if (message is Component shown && shown.getParent() != this) add(shown, BorderLayout.CENTER);
 			dialog.getContentPane().add(this, BorderLayout.CENTER);
 			dialog.optionPane = this;
 			dialog.pack();
