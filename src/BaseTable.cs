@@ -1,3 +1,4 @@
+using Global;
 [global::IKVM.Attributes.ImplementsAttribute(new string[] { "java.lang.Runnable" })]
 [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
 public sealed class BaseTable : java.util.Observable, java.lang.Runnable

@@ -14,6 +14,7 @@ using javax.swing.@event;
 using javax.swing.table;
 using javax.swing.text;
 using javax.swing.tree;
+using GraphInternalFrame = com.garretra.graphics.util.ods.GraphInternalFrame;
 
 public partial class Main : Object, WindowListener, WindowStateListener, ComponentListener, ActionListener, MouseListener, ListSelectionListener, ItemListener, TreeSelectionListener, PropertyChangeListener, ChangeListener, Observer
     {

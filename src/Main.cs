@@ -1,4 +1,8 @@
 using System;
+using Global;
+using belvimex.exe;
+using alrevio.kp.swing;
+using com.garretra.graphics.util.ods;
 public partial class Main : java.lang.Object, java.awt.@event.WindowListener, java.util.EventListener, java.awt.@event.WindowStateListener, java.awt.@event.ComponentListener, java.awt.@event.ActionListener, java.awt.@event.MouseListener, javax.swing.@event.ListSelectionListener, java.awt.@event.ItemListener, javax.swing.@event.TreeSelectionListener, java.beans.PropertyChangeListener, javax.swing.@event.ChangeListener, java.util.Observer {
   internal string[] stringButton;
 
@@ -621,5 +625,447 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
     ((java.awt.Dialog) dialog).setVisible(true);
     // Always ends the program after the warning, so callers never continue past this call.
     java.lang.System.exit(0);
+  }
+
+  /// <summary>
+  /// Loads the settings (~/.belvimex/jfb.prp) and the symbol lists that ship with the program
+  /// (resources/jfb.prt), checks a key kept from an earlier registration, builds the start-up
+  /// panel (connection fields, keep-password box, first year of history, symbol tree) and opens
+  /// the start-up dialog.
+  /// </summary>
+  public Main() {
+    string separator = java.lang.System.getProperty("file.separator");
+    string home = new java.lang.StringBuilder().append(java.lang.System.getProperty("user.home")).append(separator).append(".belvimex").append(separator).toString();
+    new java.io.File(home).mkdirs();
+    this.strProps = new java.lang.StringBuilder().append(home).append("jfb.prp").toString();
+    this.@in = new java.io.File(this.strProps);
+    this.props = new java.util.Properties();
+    this.properties = new java.util.Properties();
+    try {
+      if (this.@in.exists()) {
+        java.io.FileInputStream input = new java.io.FileInputStream(this.@in);
+        this.props.load(input);
+        input.close();
+      }
+      java.io.InputStream lists = java.lang.Object.instancehelper_getClass(this).getResourceAsStream("resources/jfb.prt");
+      if (lists != null) {
+        this.properties.load(lists);
+        lists.close();
+      }
+    }
+    catch (java.io.IOException) {
+    }
+    this.hexString = new HexString();
+    this.vs = new ETFVector();
+    this.toolkit = java.awt.Toolkit.getDefaultToolkit();
+    this.ds = this.toolkit.getScreenSize();
+    this.imageIcon = new javax.swing.ImageIcon(new TableIcon().getBytes()).getImage();
+    this.grid = new string[0][];
+    this.num = 0;
+    // The first 30 characters are the product's name, the title of a registered copy.
+    this.stringSerial = "BelviMex Market Data Workbench - 30-day evaluation copy";
+    this.booleanSerial = true;
+    this.booleanVerify = false;
+    // A key saved by an earlier registration counts only if it still verifies against the name
+    // and location kept in the settings, the way initRegistration2 checks a new one.
+    java.io.File keyFile = new java.io.File(new java.lang.StringBuilder().append(home).append("jti.key").toString());
+    if (keyFile.length() == 256L) {
+      try {
+        byte[] signature = new byte[256];
+        java.io.FileInputStream input = new java.io.FileInputStream(keyFile);
+        input.read(signature);
+        input.close();
+        string signedText = new java.lang.StringBuilder().append(this.props.getProperty("RegisteredTo", "")).append("\t").append(this.props.getProperty("Location", "")).toString();
+        if (this.hexString.verifyPKI(java.lang.String.instancehelper_getBytes(signedText, "UTF8"), signature)) {
+          this.booleanSerial = false;
+          this.booleanVerify = true;
+        }
+      }
+      catch (java.io.IOException) {
+      }
+    }
+    this.title = this.booleanSerial ? this.stringSerial : java.lang.String.instancehelper_substring(this.stringSerial, 0, 30);
+    // Connection fields, filled from the last settings; the password only when it was kept.
+    this.serverField = new javax.swing.JTextField(this.props.getProperty("IPaddress", "localhost"), 15);
+    this.portField = new javax.swing.JTextField(this.props.getProperty("Port", "3306"), 15);
+    this.driverField = new javax.swing.JTextField(this.props.getProperty("DataBase", "belvimex"), 15);
+    this.userNameField = new javax.swing.JTextField(this.props.getProperty("UserName", "belvimex"), 15);
+    bool keep = java.lang.String.instancehelper_equals("true", this.props.getProperty("Flag", "false"));
+    string password = "";
+    if (keep && java.lang.String.instancehelper_length(this.props.getProperty("PassWord", "")) > 0) {
+      password = java.lang.String.instancehelper_trim(this.hexString.decrypt(this.props.getProperty("PassWord")));
+    }
+    this.passwordField = new javax.swing.JPasswordField(password, 15);
+    this.passCheck = new javax.swing.JCheckBox("Keep password", keep);
+    // The first year of daily history that a download asks for when a symbol has none stored.
+    java.util.Calendar today = java.util.Calendar.getInstance(java.util.Locale.US);
+    int thisYear = today.get(java.util.Calendar.YEAR);
+    this.numYear = new string[thisYear - 1990 + 1];
+    for (int i = 0; i < this.numYear.Length; i++) {
+      this.numYear[i] = java.lang.String.valueOf(1990 + i);
+    }
+    this.yearBox = new javax.swing.JComboBox((object[]) this.numYear);
+    string year = this.props.getProperty("Year", java.lang.String.valueOf(thisYear - 1));
+    for (int i = 0; i < this.numYear.Length; i++) {
+      if (java.lang.String.instancehelper_equals(this.numYear[i], year)) {
+        this.yearBox.setSelectedIndex(i);
+      }
+    }
+    // Registration: the name and location that a key file is signed for, or the registered ones.
+    if (this.booleanSerial) {
+      this.com1 = new javax.swing.JTextField(this.props.getProperty("RegisteredTo", ""), 15);
+      this.com2 = new javax.swing.JTextField(this.props.getProperty("Location", ""), 15);
+    } else {
+      this.com1 = new javax.swing.JLabel(this.props.getProperty("RegisteredTo", ""));
+      this.com2 = new javax.swing.JLabel(this.props.getProperty("Location", ""));
+    }
+    // The symbol tree: the chosen symbols under myNode, then every index list of ETFVector by
+    // category and group, one leaf "SYMBOL Name" each.
+    this.jtreeNode = new javax.swing.tree.DefaultMutableTreeNode("Symbols");
+    this.myNode = new javax.swing.tree.DefaultMutableTreeNode("Selected symbols");
+    ((javax.swing.tree.DefaultMutableTreeNode) this.jtreeNode).add(this.myNode);
+    java.util.Hashtable categories = new java.util.Hashtable();
+    java.util.Hashtable groups = new java.util.Hashtable();
+    for (int i = 0; i < this.vs.size(); i++) {
+      string[] entry = (string[]) this.vs.elementAt(i);
+      javax.swing.tree.DefaultMutableTreeNode category = (javax.swing.tree.DefaultMutableTreeNode) categories.get(entry[3]);
+      if (category == null) {
+        category = new javax.swing.tree.DefaultMutableTreeNode(entry[3]);
+        categories.put(entry[3], category);
+        ((javax.swing.tree.DefaultMutableTreeNode) this.jtreeNode).add(category);
+      }
+      string groupKey = new java.lang.StringBuilder().append(entry[3]).append("\t").append(entry[2]).toString();
+      javax.swing.tree.DefaultMutableTreeNode group = (javax.swing.tree.DefaultMutableTreeNode) groups.get(groupKey);
+      if (group == null) {
+        group = new javax.swing.tree.DefaultMutableTreeNode(entry[2]);
+        groups.put(groupKey, group);
+        category.add(group);
+      }
+      group.add(new javax.swing.tree.DefaultMutableTreeNode(new java.lang.StringBuilder().append(entry[0]).append(" ").append(entry[1]).toString()));
+    }
+    this.jtreeModel = new javax.swing.tree.DefaultTreeModel(this.jtreeNode);
+    this.jtree = new javax.swing.JTree(this.jtreeModel);
+    this.jtree.addMouseListener(this);
+    this.oldTree();
+    // Symbol code and name: typed to add (adt) or to search (adr); the last symbol added shows
+    // below them.
+    this.codeList = new javax.swing.JTextField(8);
+    this.textList = new javax.swing.JTextField(15);
+    this.indexList = new javax.swing.JTextField(8);
+    this.indexList.setEditable(false);
+    this.stringList = new javax.swing.JTextField(15);
+    this.stringList.setEditable(false);
+    this.adt = new javax.swing.JButton("Add");
+    this.ads = new javax.swing.JButton("Undo");
+    this.adr = new javax.swing.JButton("Find");
+    this.firstList = new javax.swing.JButton("|<");
+    this.previousList = new javax.swing.JButton("<");
+    this.nextList = new javax.swing.JButton(">");
+    this.lastList = new javax.swing.JButton(">|");
+    javax.swing.JButton[] treeButtons = new javax.swing.JButton[] { this.adt, this.ads, this.adr, this.firstList, this.previousList, this.nextList, this.lastList };
+    javax.swing.JPanel buttonPanel = new javax.swing.JPanel(new java.awt.GridLayout(1, treeButtons.Length));
+    for (int i = 0; i < treeButtons.Length; i++) {
+      treeButtons[i].addActionListener(this);
+      buttonPanel.add(treeButtons[i]);
+    }
+    javax.swing.JPanel fieldPanel = new javax.swing.JPanel(new java.awt.GridLayout(0, 2));
+    fieldPanel.add(new javax.swing.JLabel("Server:"));
+    fieldPanel.add(this.serverField);
+    fieldPanel.add(new javax.swing.JLabel("Port:"));
+    fieldPanel.add(this.portField);
+    fieldPanel.add(new javax.swing.JLabel("Database:"));
+    fieldPanel.add(this.driverField);
+    fieldPanel.add(new javax.swing.JLabel("User name:"));
+    fieldPanel.add(this.userNameField);
+    fieldPanel.add(new javax.swing.JLabel("Password:"));
+    fieldPanel.add(this.passwordField);
+    fieldPanel.add(new javax.swing.JLabel(""));
+    fieldPanel.add(this.passCheck);
+    fieldPanel.add(new javax.swing.JLabel("History from:"));
+    fieldPanel.add(this.yearBox);
+    fieldPanel.add(new javax.swing.JLabel("Registered To:"));
+    fieldPanel.add(this.com1);
+    fieldPanel.add(new javax.swing.JLabel("Location:"));
+    fieldPanel.add(this.com2);
+    fieldPanel.add(new javax.swing.JLabel("Code:"));
+    fieldPanel.add(this.codeList);
+    fieldPanel.add(new javax.swing.JLabel("Name:"));
+    fieldPanel.add(this.textList);
+    fieldPanel.add(this.indexList);
+    fieldPanel.add(this.stringList);
+    javax.swing.JScrollPane treeScroll = new javax.swing.JScrollPane(this.jtree);
+    treeScroll.setPreferredSize(new java.awt.Dimension(300, 300));
+    this.connectionPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.connectionPanel.add(fieldPanel, "North");
+    this.connectionPanel.add(treeScroll, "Center");
+    this.connectionPanel.add(buttonPanel, "South");
+    this.options = new object[] { "Continue", "Exit", "Register" };
+    this.optionPane = new javax.swing.JOptionPane((object) this.connectionPanel, javax.swing.JOptionPane.PLAIN_MESSAGE);
+    this.optionPane.setOptions(this.options);
+    this.callFrame();
+  }
+
+  /// <summary>
+  /// Opens the main window once the trial or registration allows it: sets the chosen database
+  /// up (its tables, one price table per chosen symbol and the func_ema function that the
+  /// analysis calls), builds every component the handlers use, shows the connection and saves
+  /// the settings.
+  /// </summary>
+  public virtual void initFrame() {
+    string database = java.lang.String.instancehelper_replace(this.driverString, "`", "``");
+    this.dataBase.dataQuery(new java.lang.StringBuilder().append("create database if not exists `").append(database).append("`").toString());
+    this.dataBase.dataQuery(new java.lang.StringBuilder().append("use `").append(database).append("`").toString());
+    // `~ts` holds the last quotes, one column per quote field; `~ti` the intraday points.
+    this.dataBase.dataQuery(new java.lang.StringBuilder().append("create table if not exists `~ts` (").append(this.vs.getData()).append(") ENGINE=MYISAM").toString());
+    this.dataBase.dataQuery("create table if not exists `~ti` (symbol char(255),timestamp datetime,close double,high double,low double,open double,volume bigint) ENGINE=MYISAM");
+    for (int i = 0; i < this.grid.Length; i++) {
+      this.dataBase.dataQuery(new java.lang.StringBuilder().append("create table if not exists `").append(java.lang.String.instancehelper_replace(this.grid[i][0], "`", "``")).append("` (id int unsigned not null auto_increment,date date,open double,high double,low double,close double,volume bigint,primary key(id))").toString());
+    }
+    // The exponential moving average step that fetchAnalysis carries from row to row:
+    // func_ema(n, previous ema, close) = previous + (close - previous) * 2 / (n + 1).
+    this.dataBase.dataQuery("create function if not exists func_ema(n int,ema double,price double) returns double deterministic return ema+(price-ema)*2/(n+1)");
+    this.num = 0;
+    for (int i = 0; i < this.grid.Length; i++) {
+      this.num += this.getCount(this.grid[i][0]);
+    }
+    java.text.SimpleDateFormat dateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
+    this.lastString = ((java.text.DateFormat) dateFormat).format(new java.util.Date());
+    this.firstString = new java.lang.StringBuilder().append(this.props.getProperty("Year")).append("-01-01").toString();
+    this.frame = new javax.swing.JFrame(this.title);
+    ((java.awt.Window) this.frame).setIconImage(this.imageIcon);
+    ((java.awt.Window) this.frame).addWindowListener(this);
+    ((java.awt.Window) this.frame).addWindowStateListener(this);
+    ((java.awt.Component) this.frame).addComponentListener(this);
+    // The tool bar: one button per job, the charts box and the progress of the running job.
+    this.stringButton = new string[] { "Clear", "Quotes", "Query", "Reset", "Restore", "Backup", "Indices", "Commodities", "Currencies", "Compare", "Intraday", "History" };
+    this.charMnemonic = new char[] { 'L', 'Q', 'U', 'R', 'S', 'B', 'I', 'O', 'C', 'M', 'T', 'H' };
+    this.button = new javax.swing.JButton[this.stringButton.Length];
+    javax.swing.JPanel buttonPanel = new javax.swing.JPanel(new java.awt.GridLayout(1, this.button.Length));
+    for (int i = 0; i < this.button.Length; i++) {
+      this.button[i] = new javax.swing.JButton(this.stringButton[i]);
+      this.button[i].setMnemonic(this.charMnemonic[i]);
+      this.button[i].addActionListener(this);
+      buttonPanel.add(this.button[i]);
+    }
+    this.checkBox = new javax.swing.JCheckBox("Charts");
+    this.checkBox.addItemListener(this);
+    this.progressDownload = new javax.swing.JProgressBar(0, 100);
+    this.progressDownload.setStringPainted(true);
+    this.progressDownload.addChangeListener(this);
+    javax.swing.JPanel progressPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    progressPanel.add(this.checkBox, "West");
+    progressPanel.add(this.progressDownload, "Center");
+    javax.swing.JPanel toolPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    toolPanel.add(buttonPanel, "Center");
+    toolPanel.add(progressPanel, "East");
+    // The query area above the database's message log, with its font-size popup.
+    this.queryTextArea = new javax.swing.JTextArea();
+    this.queryTextArea.addMouseListener(this);
+    this.dataBase.@out.addMouseListener(this);
+    this.queryAggregate = new javax.swing.JScrollPane(this.queryTextArea);
+    this.popupArea = new javax.swing.JPopupMenu();
+    javax.swing.JMenu fontMenu = new javax.swing.JMenu("Font size");
+    this.minFont = new javax.swing.JMenuItem("Smaller");
+    this.maxFont = new javax.swing.JMenuItem("Larger");
+    this.minFont.addActionListener(this);
+    this.maxFont.addActionListener(this);
+    fontMenu.add(this.minFont);
+    fontMenu.add(this.maxFont);
+    this.popupArea.add(fontMenu);
+    this.queryPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.VERTICAL_SPLIT, this.queryAggregate, this.dataBase.panel);
+    // The database tree: the database, and its tables once selected.
+    this.treeNode = new javax.swing.tree.DefaultMutableTreeNode(this.driverString);
+    this.treeModel = new javax.swing.tree.DefaultTreeModel(this.treeNode);
+    this.tree = new javax.swing.JTree(this.treeModel);
+    this.tree.addTreeSelectionListener(this);
+    this.tree.addMouseListener(this);
+    this.scrollPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.scrollPanel.add(new javax.swing.JScrollPane(this.tree), "Center");
+    this.scrollqueryPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.HORIZONTAL_SPLIT, this.scrollPanel, this.queryPanel);
+    // The calendar that fills the date fields.
+    this.cal = java.util.Calendar.getInstance(java.util.Locale.US);
+    this.st = new java.util.Stack();
+    this.dtm = new CalendarTableModel(new object[0][], new object[] { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" });
+    this.table = new CalendarTable(this.dtm);
+    this.table.setCellSelectionEnabled(true);
+    this.table.addMouseListener(this);
+    this.btn1 = new javax.swing.JButton("<");
+    this.btn2 = new javax.swing.JButton(">");
+    this.btn1.addActionListener(this);
+    this.btn2.addActionListener(this);
+    this.label = new javax.swing.JLabel("", javax.swing.SwingConstants.__Fields.CENTER);
+    javax.swing.JPanel monthPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    monthPanel.add(this.btn1, "West");
+    monthPanel.add(this.label, "Center");
+    monthPanel.add(this.btn2, "East");
+    this.calPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.calPanel.add(monthPanel, "North");
+    this.calPanel.add(new javax.swing.JScrollPane(this.table), "Center");
+    this.updateMonth();
+    // The choices of the comparisons and of the price-table analysis.
+    this.indexBox = new javax.swing.JComboBox();
+    this.indexBox.addItemListener(this);
+    this.daily = new javax.swing.JRadioButton("Daily", true);
+    this.weekly = new javax.swing.JRadioButton("Weekly");
+    javax.swing.ButtonGroup period = new javax.swing.ButtonGroup();
+    period.add(this.daily);
+    period.add(this.weekly);
+    this.avg = new javax.swing.JRadioButton("Averages", true);
+    this.day = new javax.swing.JRadioButton("Intraday");
+    javax.swing.ButtonGroup analysis = new javax.swing.ButtonGroup();
+    analysis.add(this.avg);
+    analysis.add(this.day);
+    this.spinnerPanel = new javax.swing.JSpinner(new javax.swing.SpinnerNumberModel(0, 0, 1, 1));
+    this.spinnerPanel2 = new javax.swing.JSpinner(new javax.swing.SpinnerNumberModel(0, 0, 1, 1));
+    this.firstField = new javax.swing.JTextField(this.firstString, 10);
+    this.lastField = new javax.swing.JTextField(this.lastString, 10);
+    this.indexPanel = new javax.swing.JPanel(new java.awt.GridLayout(0, 2));
+    this.indexPanel.add(new javax.swing.JLabel("Compare:"));
+    this.indexPanel.add(this.indexBox);
+    this.indexPanel.add(this.daily);
+    this.indexPanel.add(this.weekly);
+    this.indexPanel.add(new javax.swing.JLabel("From:"));
+    this.indexPanel.add(this.firstField);
+    this.indexPanel.add(new javax.swing.JLabel("To:"));
+    this.indexPanel.add(this.lastField);
+    this.indexPanel.add(this.avg);
+    this.indexPanel.add(this.day);
+    this.indexPanel.add(new javax.swing.JLabel("Days:"));
+    this.indexPanel.add(this.spinnerPanel);
+    this.indexPanel.add(new javax.swing.JLabel("Years:"));
+    this.indexPanel.add(this.spinnerPanel2);
+    this.calindexPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.HORIZONTAL_SPLIT, this.calPanel, this.indexPanel);
+    this.sqciPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.VERTICAL_SPLIT, this.scrollqueryPanel, this.calindexPanel);
+    // The result table, and below it the two charts.
+    this.colorRenderer = new ColorRenderer();
+    this.tableAggregate = this.createTable();
+    this.sorter.setModel(this.dataBase);
+    this.graphApplet1 = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.graphApplet2 = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.appletPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.HORIZONTAL_SPLIT, this.graphApplet1, this.graphApplet2);
+    this.tablePanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.VERTICAL_SPLIT, this.tableAggregate, this.appletPanel);
+    this.splitPanel = new javax.swing.JSplitPane(javax.swing.JSplitPane.HORIZONTAL_SPLIT, this.sqciPanel, this.tablePanel);
+    this.splitDivider = ((javax.swing.plaf.basic.BasicSplitPaneUI) this.splitPanel.getUI()).getDivider();
+    this.tableDivider = ((javax.swing.plaf.basic.BasicSplitPaneUI) this.tablePanel.getUI()).getDivider();
+    this.appletDivider = ((javax.swing.plaf.basic.BasicSplitPaneUI) this.appletPanel.getUI()).getDivider();
+    this.splitDivider.addMouseListener(this);
+    this.tableDivider.addMouseListener(this);
+    this.appletDivider.addMouseListener(this);
+    // The dividers stand where they were left; moving one saves the settings (propertyChange).
+    javax.swing.JSplitPane[] panes = new javax.swing.JSplitPane[] { this.queryPanel, this.scrollqueryPanel, this.calindexPanel, this.sqciPanel };
+    string[] keys = new string[] { "Query", "Scrollquery", "Calindex", "Sqci" };
+    for (int i = 0; i < panes.Length; i++) {
+      string location = this.props.getProperty(keys[i]);
+      if (location != null) {
+        panes[i].setDividerLocation(java.lang.Integer.parseInt(location));
+      }
+      panes[i].addPropertyChangeListener("dividerLocation", this);
+    }
+    this.outLabel = new javax.swing.JLabel(" ");
+    this.outPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.outPanel.add(this.outLabel, "Center");
+    this.mainPanel = new javax.swing.JPanel(new java.awt.BorderLayout());
+    this.mainPanel.add(toolPanel, "North");
+    this.mainPanel.add(this.splitPanel, "Center");
+    this.mainPanel.add(this.outPanel, "South");
+    this.frame.setContentPane(this.mainPanel);
+    ((java.awt.Component) this.frame).setSize(this.ds.width, this.ds.height);
+    ((java.awt.Window) this.frame).setVisible(true);
+    this.removeDivider(false);
+    // What the connection is: user, database, server version and time (see actionView).
+    this.dataBase.executeQuery("select user(),database(),version(),now()", true);
+    this.actionView(this.tableView);
+    if (this.num > 0) {
+      this.setField();
+    } else {
+      this.updateScroll(true);
+    }
+    try {
+      this.@out = new java.io.FileOutputStream(this.@in);
+      this.props.store(this.@out, null);
+      this.@out.close();
+    }
+    catch (java.io.IOException ex) {
+      this.outLabel.setText(java.lang.Throwable.instancehelper_getMessage(ex));
+    }
+    this.progressDownload.setValue(100);
+  }
+
+  /// <summary>
+  /// The trial has ended and the copy is not registered: register with a key file, or leave.
+  /// </summary>
+  public virtual void showEvaluation() {
+    string message = "The 30-day evaluation period of this copy has ended.\nRegister it with your key file to go on using it.";
+    object[] choices = new object[] { "Register", "Exit" };
+    javax.swing.JOptionPane pane = new javax.swing.JOptionPane((object) message, javax.swing.JOptionPane.WARNING_MESSAGE);
+    pane.setOptions(choices);
+    javax.swing.JDialog dialog = pane.createDialog((java.awt.Component) this.frame, this.title);
+    ((java.awt.Window) dialog).setIconImage(this.imageIcon);
+    ((java.awt.Dialog) dialog).setVisible(true);
+    if (java.lang.Object.instancehelper_equals(choices[0], pane.getValue())) {
+      this.initRegistration2();
+      return;
+    }
+    java.lang.System.exit(0);
+  }
+
+  /// <summary>
+  /// Sets the controls from the prices stored for the chosen symbols, after the start, a
+  /// history download or a restore: the date fields span them, the spinners get their ranges,
+  /// the index box lists the symbols to compare, the database tree its tables, and the query
+  /// area the latest row of each symbol.
+  /// </summary>
+  public virtual void setField() {
+    string ranges = "";
+    for (int i = 0; i < this.grid.Length; i++) {
+      if (i > 0) {
+        ranges = new java.lang.StringBuilder().append(ranges).append(" union all ").toString();
+      }
+      ranges = new java.lang.StringBuilder().append(ranges).append("select min(date) as d1,max(date) as d2 from `").append(java.lang.String.instancehelper_replace(this.grid[i][0], "`", "``")).append("`").toString();
+    }
+    string[] range = this.grid.Length == 0 ? new string[0] : this.dataBase.executeSelect(new java.lang.StringBuilder().append("select min(d1),max(d2) from (").append(ranges).append(") as `~tr`").toString(), true);
+    if (range.Length == 2 && range[0] != null && range[1] != null) {
+      this.firstString = range[0];
+      this.lastString = range[1];
+      this.firstField.setText(this.firstString);
+      this.lastField.setText(this.lastString);
+      int years = java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(this.lastString, 0, 4)) - java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(this.firstString, 0, 4)) + 1;
+      this.spinnerPanel.setModel(new javax.swing.SpinnerNumberModel(20, 1, 200, 1));
+      this.spinnerPanel2.setModel(new javax.swing.SpinnerNumberModel(1, 1, years, 1));
+    }
+    // Entry 0 is no symbol; entry k is grid row k - 1 (see itemStateChanged).
+    this.indexBox.removeAllItems();
+    this.indexBox.addItem(new ComboItem(0, "Compare two symbols"));
+    for (int i = 0; i < this.grid.Length; i++) {
+      this.indexBox.addItem(new ComboItem(i + 1, this.grid[i][1]));
+    }
+    this.updateScroll(true);
+    this.defaultSelect();
+  }
+
+  /// <summary>
+  /// Refills the database tree with the tables of the database, or empties it (false, after a
+  /// reset dropped them).
+  /// </summary>
+  public virtual void updateScroll(bool flag) {
+    ((javax.swing.tree.DefaultMutableTreeNode) this.treeNode).removeAllChildren();
+    if (flag) {
+      string[] tables = this.getTables();
+      for (int i = 0; i < tables.Length; i++) {
+        ((javax.swing.tree.DefaultMutableTreeNode) this.treeNode).add(new javax.swing.tree.DefaultMutableTreeNode(tables[i]));
+      }
+    }
+    this.treeModel.reload();
+  }
+
+  /// <summary>
+  /// Shows a table that is no price table, or has no rows yet: the query (its columns) runs in
+  /// the background and fills the result table, with the progress bar.
+  /// </summary>
+  public virtual void fetchSelect(string query) {
+    this.progressDownload.setValue(0);
+    this.updateComponent(false);
+    BaseTable baseTable = new BaseTable(query, this.dataBase, true, false, false);
+    baseTable.addObserver(this);
   }
 }

@@ -5,13 +5,13 @@ using java.lang;
 internal class Module
 {
     [STAThread]
-    public static int main(string[] a)
+    public static int Main(string[] a)
     {
         int result = 0;
         try
         {
             Startup.enterMainThread();
-            Main.main(Startup.glob(a, 0));
+            global::Main.main(Startup.glob(a, 0));
         }
         catch (System.Exception ex)
         {

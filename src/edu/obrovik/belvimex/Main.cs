@@ -1,8 +1,9 @@
 using System;
 using System.IO;
+using Global;
+using belvimex.exe;
+using jcontroller.application;
 
-namespace edu.obrovik.belvimex
-{
 	public partial class Main : java.lang.Object, java.awt.@event.WindowListener, java.awt.@event.WindowStateListener, java.awt.@event.ComponentListener, java.awt.@event.ActionListener, java.awt.@event.MouseListener, javax.swing.@event.ListSelectionListener, java.awt.@event.ItemListener, javax.swing.@event.TreeSelectionListener, java.beans.PropertyChangeListener, javax.swing.@event.ChangeListener, java.util.Observer
 	{
 		/// <summary>
@@ -534,4 +535,3 @@ namespace edu.obrovik.belvimex
 			}
 		}
 	}
-}
