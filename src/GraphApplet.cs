@@ -1,4 +1,10 @@
 using com.garretra.graphics.util.ods.collections;
+using com.garretra.graphics.util.ods;
+using tordevo;
+using TWS;
+using org.jfree.chart;
+using Rubberband = com.garretra.graphics.util.visualize.Rubberband;
+using RubberbandRectangle = com.garretra.graphics.util.visualize.RubberbandRectangle;
 
 public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretra.graphics.util.ods.ISASScriptableApplet, java.awt.@event.MouseListener, java.awt.@event.MouseMotionListener, java.awt.@event.ItemListener, java.awt.@event.ActionListener, java.awt.@event.KeyListener
 {
@@ -875,9 +881,10 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         {
             if (aboutFrame == null)
             {
-                throw new java.lang.NoClassDefFoundError("AboutFrame");
+                aboutFrame = new AboutFrame();
             }
-            throw new java.lang.NoClassDefFoundError("java.awt.Window");
+            ((java.awt.Window)aboutFrame).show();
+            return;
         }
         else if (java.lang.String.instancehelper_equalsIgnoreCase(str, "ab_GARRETRA"))
         {
@@ -4037,7 +4044,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         return java.lang.String.newhelper(restoreCallback);
     }
 
-    public override void ImageReady(java.awt.Image i1, int i2, int i3, int i4, int i5, int i6)
+    protected internal override void ImageReady(java.awt.Image i1, int i2, int i3, int i4, int i5, int i6)
     {
         UpdateImage(i1, i2, i3, i4, i5, i6);
     }

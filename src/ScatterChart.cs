@@ -1,5 +1,4 @@
 using com.garretra.graphics.util.ods;
-using com.garretra.graphics.util.ods.attributes;
 using com.garretra.graphics.util.ods.collections;
 using com.garretra.graphics.util.visualize;
 using IKVM.Attributes;
@@ -19,7 +18,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
     protected internal Line needle = new Line();
     protected internal Marker marker = new Marker();
 
-    protected internal string[] scatterStyles = ISASScatterChart.JoinTable;
+    protected internal string[] scatterStyles = ISASScatterChart.__Fields.JoinTable;
 
     // Kept in alphabetical order because SetShape finds entries with a binary lookup. Adding a
     // shape out of order makes the lookup miss it.
@@ -655,6 +654,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             if (heightVariable != null)
             {
                 heightVariable.setStatistic(0);
+                ((Scatter)internalChart).setHeightVariable(heightVariable);
             }
         }
         if (heightVariable != null)
@@ -852,7 +852,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         }
         else
         {
-            role = ((Axis)axis).GetRole();
+            role = ((com.garretra.graphics.util.ods.Axis)axis).GetRole();
         }
         if (axisText != null)
         {
@@ -994,6 +994,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             if (columnVariable == null)
             {
                 columnVariable = new IndependentVariable();
+                ((Scatter)internalChart).setColumnVariable(columnVariable);
             }
             if (columnVariable != null)
             {

@@ -65,7 +65,6 @@ public class TreeRenderer : global::javax.swing.tree.DefaultTreeCellRenderer
     [global::IKVM.Attributes.HideFromJavaAttribute]
     static TreeRenderer()
     {
-        global::javax.swing.tree.DefaultTreeCellRenderer.__n3f1040d18b54b1c2cd1e4b5e();
     }
 
     [global::IKVM.Attributes.HideFromJavaAttribute]
@@ -140,7 +139,6 @@ public sealed class URLParam : global::java.lang.Object
     
     public global::java.awt.Rectangle Bounds()
     {
-        global::java.awt.Rectangle.__n3f1040d18b54b1c2cd1e4b5e();
         // Corners (10,5) and (20,15) give a rectangle at (10,5) sized 10 by 10.
         return new global::java.awt.Rectangle(this.topLeftx, this.topLefty, this.bottomRightx - this.topLeftx, this.bottomRighty - this.topLefty);
     }
@@ -315,9 +313,9 @@ public class WriteImage : global::java.lang.Object
                         }
                         else
                         {
-                            b = pixel >> 24;
-                            g = pixel >> 16;
-                            r = pixel >> 8;
+                            b = pixel;
+                            g = pixel >> 8;
+                            r = pixel >> 16;
                         }
                         // Bitmap pixels are stored blue, green, red. Each write keeps only the low
                         // 8 bits of its argument.

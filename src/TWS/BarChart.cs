@@ -228,7 +228,7 @@ namespace TWS {
             var flag = (b ? (1) : (0));
             chartHorizontal = false;
             barStyles = new[] {"Horizontal", "Vertical"};
-            barShapes = ISASBarChart.ShapeTable;
+            barShapes = ISASBarChart.__Fields.ShapeTable;
             BarShape = 1;
             errorBarFill = new Fill();
             fill = new Fill();
@@ -337,6 +337,8 @@ namespace TWS {
                                                   : ((SegmentedBar)internalChart).getColumnVariable();
                 if (independentVariable == null) {
                     independentVariable = new IndependentVariable();
+                    if (chartHorizontal) ((SegmentedBar)internalChart).setRowVariable(independentVariable);
+                    else ((SegmentedBar)internalChart).setColumnVariable(independentVariable);
                 }
                 if (independentVariable != null) {
                     independentVariable.setIndex(fullNameIndex + 1);
@@ -368,6 +370,7 @@ namespace TWS {
                 var dependentVariable = ((SegmentedBar)internalChart).getHeightVariable();
                 if (dependentVariable == null) {
                     dependentVariable = new DependentVariable();
+                    ((SegmentedBar)internalChart).setHeightVariable(dependentVariable);
                 }
                 if (dependentVariable != null) {
                     dependentVariable.setIndex(fullNameIndex + 1);
@@ -605,7 +608,7 @@ namespace TWS {
             if (isasa == null) {
                 str1 = "";
             } else {
-                str1 = ((Axis)isasa).GetRole();
+                str1 = ((com.garretra.graphics.util.ods.Axis)isasa).GetRole();
             }
             if (isast != null) {
                 color1 = ((Text)isast).GetJavaForeColor();

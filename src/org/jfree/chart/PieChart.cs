@@ -262,9 +262,8 @@ namespace org.jfree.chart
 			{
 				com.garretra.graphics.util.visualize.IndependentVariable v = (com.garretra.graphics.util.visualize.IndependentVariable) ((com.garretra.graphics.util.visualize.Pie) internalChart).getSectorVariable();
 				
-				// A newly created variable is configured but is not attached to the chart here.
 				if (v == null)
-					v = new com.garretra.graphics.util.visualize.IndependentVariable();
+					((com.garretra.graphics.util.visualize.Pie) internalChart).setSectorVariable(v = new com.garretra.graphics.util.visualize.IndependentVariable());
 				
 				if (v != null)
 				{
@@ -313,7 +312,7 @@ namespace org.jfree.chart
 				com.garretra.graphics.util.visualize.DependentVariable v = ((com.garretra.graphics.util.visualize.Pie) internalChart).getWeightVariable();
 				
 				if (v == null)
-					v = new com.garretra.graphics.util.visualize.DependentVariable();
+					((com.garretra.graphics.util.visualize.Pie) internalChart).setWeightVariable(v = new com.garretra.graphics.util.visualize.DependentVariable());
 				
 				if (v != null)
 				{
@@ -402,7 +401,7 @@ namespace org.jfree.chart
 		{
 			// The position name is matched case-insensitively against LabelPositions, and a
 			// negative index means the name is unknown.
-			int pos = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(s, com.garretra.graphics.util.ods.ISASPieChart.LabelPositions, - 1, true);
+			int pos = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(s, com.garretra.graphics.util.ods.ISASPieChart.__Fields.LabelPositions, - 1, true);
 			com.garretra.graphics.util.visualize.Pie pie = (com.garretra.graphics.util.visualize.Pie) internalChart;
 			if (pos < 0)
 				return false;
@@ -426,7 +425,7 @@ namespace org.jfree.chart
 		}
 		override public bool SetLabelPosition(System.String s)
 		{
-			int pos = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(s, com.garretra.graphics.util.ods.ISASPieChart.LabelPositions, - 1, true);
+			int pos = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(s, com.garretra.graphics.util.ods.ISASPieChart.__Fields.LabelPositions, - 1, true);
 			com.garretra.graphics.util.visualize.Pie pie = (com.garretra.graphics.util.visualize.Pie) internalChart;
 			if (pos < 0)
 				return false;

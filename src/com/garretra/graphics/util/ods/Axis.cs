@@ -163,7 +163,7 @@ namespace com.garretra.graphics.util.ods
 		public Axis(string str)
 		{
 			// -1 is the value used when str is not found in the subrole table.
-			this.subrole = Lookup.binarylookup(str, ISASChartData.SubroleTable, -1, true);
+			this.subrole = Lookup.binarylookup(str, ISASChartData.__Fields.SubroleTable, -1, true);
 			this.reverseAxis = false;
 			int num = 0;
 			int num2 = num;

@@ -839,7 +839,7 @@ namespace com.garretra.graphics.util.ods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool SetStyleBy(string str) {
-            int i = global::com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASChart.StyleByTable, -1, true);
+            int i = global::com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASChart.__Fields.StyleByTable, -1, true);
             if (i < 0) {
                 return false;
             }

@@ -207,7 +207,7 @@ namespace com.garretra.graphics.util.ods
 		public virtual ISASChartDataRole SetRoleVariable(string str1, string str2)
 		{
 			int subroleIndex;
-			if ((subroleIndex = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str1, ISASChartData.SubroleTable, -1, true)) < 0)
+			if ((subroleIndex = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str1, ISASChartData.__Fields.SubroleTable, -1, true)) < 0)
 			{
 				return null;
 			}

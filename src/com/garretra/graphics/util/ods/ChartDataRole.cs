@@ -117,7 +117,7 @@ namespace com.garretra.graphics.util.ods
 		public virtual bool SetStatistic(string str)
 		{
 			int statisticIndex;
-			if ((statisticIndex = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, ISASChartDataRole.StatisticTable, -1, true)) < 0)
+			if ((statisticIndex = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, ISASChartDataRole.__Fields.StatisticTable, -1, true)) < 0)
 			{
 				return false;
 			}
@@ -160,7 +160,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			return global::java.lang.String.newhelper(ISASChartDataRole.StatisticTable[this.statistic]);
+			return global::java.lang.String.newhelper(ISASChartDataRole.__Fields.StatisticTable[this.statistic]);
 		}
 
 		public virtual object GetOtherValue()
@@ -266,7 +266,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			return global::java.lang.String.newhelper(ISASChartData.SubroleTable[this.role]);
+			return global::java.lang.String.newhelper(ISASChartData.__Fields.SubroleTable[this.role]);
 		}
 
 		public virtual bool AppendListCategorization(string str)

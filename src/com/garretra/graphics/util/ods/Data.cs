@@ -102,7 +102,7 @@ namespace com.garretra.graphics.util.ods
 		{
 			// Index 0 of the type table makes a numeric column and 1 a text column; any other
 			// result, including a failed lookup, adds nothing and returns null.
-			int num = Lookup.binarylookup(type, ISASData.DataTypeTable, -1, true);
+			int num = Lookup.binarylookup(type, ISASData.__Fields.DataTypeTable, -1, true);
 			if (num != 1)
 			{
 				if (num != 0)

@@ -28,7 +28,7 @@ namespace com.garretra.graphics.util.ods
         [global::IKVM.Attributes.HideFromJavaAttribute]
         public static class __Fields
         {
-            public static readonly string[] ShapeTable;
+            public static readonly string[] ShapeTable = { "Block", "Cylinder", "Hexagon", "Prism" };
 
             /// <summary>
             /// Shape constants run from 0 to 3 without gaps, in alphabetical order of their names.

@@ -26,7 +26,7 @@ namespace com.garretra.graphics.util.ods
         [global::IKVM.Attributes.HideFromJavaAttribute]
         public static class __Fields
         {
-            public static readonly string[] StyleByTable;
+            public static readonly string[] StyleByTable = { "Category", "Chart", "Default", "Group", "Series", "Subgroup" };
 
             /// <summary>
             /// Style-by constants run from 0 to 5 without gaps, in alphabetical order of their

@@ -18,7 +18,7 @@ namespace com.garretra.graphics.util.ods
         [global::IKVM.Attributes.HideFromJavaAttribute]
         public static class __Fields
         {
-            public static readonly string[] SubroleTable;
+            public static readonly string[] SubroleTable = { "Category", "Color", "Error", "Frequency", "Group", "Response", "Series", "Shape", "Size", "Subgroup", "URL", "Width", "X", "Y", "Z" };
             
             /// <summary>
             /// NoRole is -1, outside the 0-to-14 range of real roles. The real roles run

@@ -62,7 +62,7 @@ namespace com.garretra.graphics.util.ods
         [global::IKVM.Attributes.HideFromJavaAttribute]
         public static class __Fields
         {
-            public static readonly string[] StatisticTable;
+            public static readonly string[] StatisticTable = { "CumulativeFrequency", "CumulativePercentage", "First", "Frequency", "Last", "Max", "Mean", "Median", "Min", "NoStatistic", "Percentage", "Sum" };
 
             /// <summary>
             /// Statistic constants run from 0 to 11 alphabetically without gaps. NoStatistic sits
@@ -92,7 +92,7 @@ namespace com.garretra.graphics.util.ods
 
             public const int Sum = 11;
 
-            public static readonly string[] OtherModeTypes;
+            public static readonly string[] OtherModeTypes = { "Count", "Outside", "Percentage" };
 
             /// <summary>
             /// Other-mode constants are a separate 0-to-2 numbering. The same integer can mean a

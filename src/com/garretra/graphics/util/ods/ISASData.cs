@@ -22,7 +22,7 @@ namespace com.garretra.graphics.util.ods
         [global::IKVM.Attributes.HideFromJavaAttribute]
         public static class __Fields
         {
-            public static readonly string[] DataTypeTable;
+            public static readonly string[] DataTypeTable = { "Numeric", "Text", "TimeDate", "TimeDelta" };
 
             /// <summary>
             /// NoType is -1, outside the 0-to-3 range of real data types. The real types run

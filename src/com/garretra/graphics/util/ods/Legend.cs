@@ -58,7 +58,7 @@ namespace com.garretra.graphics.util.ods
 		{
 			// The match is case-insensitive against PositionTable. An unknown or null name returns
 			// false and keeps the current position.
-			int n = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASLegend.PositionTable, - 1, true);
+			int n = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASLegend.__Fields.PositionTable, - 1, true);
 			if (n < 0)
 			{
 				return false;
@@ -79,7 +79,7 @@ namespace com.garretra.graphics.util.ods
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool SetTitlePosition(System.String str)
 		{
-			int n = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASLegend.PositionTable, - 1, true);
+			int n = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, global::com.garretra.graphics.util.ods.ISASLegend.__Fields.PositionTable, - 1, true);
 			if (n < 0)
 			{
 				return false;
@@ -92,7 +92,7 @@ namespace com.garretra.graphics.util.ods
 		{
 			// Assumes position is a valid index into PositionTable. Only SetPosition changes it,
 			// and it stores only lookup results that are not negative.
-			return global::com.garretra.graphics.util.ods.ISASLegend.PositionTable[this.position];
+			return global::com.garretra.graphics.util.ods.ISASLegend.__Fields.PositionTable[this.position];
 		}
 		public virtual bool SetOutside(bool b)
 		{

@@ -1315,7 +1315,7 @@ namespace com.garretra.graphics.util.ods
         {
             int i;
             // An unknown orientation returns false and keeps the current value.
-            i = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, ISASGraph.OrientationTable, -1, true);
+            i = com.garretra.graphics.util.ods.collections.Lookup.binarylookup(str, ISASGraph.__Fields.OrientationTable, -1, true);
             if (i < 0)
             {
                 return false;
