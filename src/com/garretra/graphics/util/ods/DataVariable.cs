@@ -296,9 +296,9 @@ namespace com.garretra.graphics.util.ods
 			object prevValObj = v.elementAt(pos);
 			// Missing status is compared before and after the write so that nmiss moves by at most
 			// one, and only when the status changes.
-			int prevValMiss = (prevValObj is global::com.garretra.graphics.util.ods.MissingValues)?1:0;
+			int prevValMiss = (prevValObj is global::com.garretra.MissingValues)?1:0;
 			v.setElementAt(obj, pos);
-			int newValMiss = (obj is global::com.garretra.graphics.util.ods.MissingValues)?1:0;
+			int newValMiss = (obj is global::com.garretra.MissingValues)?1:0;
 			// Frequency and error vectors also pass through here, but only writes to data affect
 			// the missing count.
 			if (v == this.data)
@@ -343,126 +343,126 @@ namespace com.garretra.graphics.util.ods
 					c = global::java.lang.String.instancehelper_charAt(str, 1);
 				}
 			}
-			global::com.garretra.graphics.util.ods.MissingValues mv;
+			global::com.garretra.MissingValues mv;
 			// Recognized codes are space, '_', '.' and upper-case A to Z. Any other character
 			// appends nothing and returns false.
 			switch (c)
 			{
 				
 				case 32: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aak;
+					mv = global::com.garretra.MissingValues._BLANK_;
 					break;
 				
 				case 95: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aaj;
+					mv = global::com.garretra.MissingValues.@_;
 					break;
 				
 				case 46: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aai;
+					mv = global::com.garretra.MissingValues.Dot;
 					break;
 				
 				case 65: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aah;
+					mv = global::com.garretra.MissingValues.A;
 					break;
 				
 				case 66: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aag;
+					mv = global::com.garretra.MissingValues.B;
 					break;
 				
 				case 67: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aaf;
+					mv = global::com.garretra.MissingValues.C;
 					break;
 				
 				case 68: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aae;
+					mv = global::com.garretra.MissingValues.D;
 					break;
 				
 				case 69: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aad;
+					mv = global::com.garretra.MissingValues.E;
 					break;
 				
 				case 70: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aac;
+					mv = global::com.garretra.MissingValues.F;
 					break;
 				
 				case 71: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aab;
+					mv = global::com.garretra.MissingValues.G;
 					break;
 				
 				case 72: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.aaa;
+					mv = global::com.garretra.MissingValues.H;
 					break;
 				
 				case 73: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zz;
+					mv = global::com.garretra.MissingValues.I;
 					break;
 				
 				case 74: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zy;
+					mv = global::com.garretra.MissingValues.J;
 					break;
 				
 				case 75: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zx;
+					mv = global::com.garretra.MissingValues.K;
 					break;
 				
 				case 76: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zw;
+					mv = global::com.garretra.MissingValues.L;
 					break;
 				
 				case 77: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zv;
+					mv = global::com.garretra.MissingValues.M;
 					break;
 				
 				case 78: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zu;
+					mv = global::com.garretra.MissingValues.N;
 					break;
 				
 				case 79: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zt;
+					mv = global::com.garretra.MissingValues.O;
 					break;
 				
 				case 80: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zs;
+					mv = global::com.garretra.MissingValues.P;
 					break;
 				
 				case 81: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zr;
+					mv = global::com.garretra.MissingValues.Q;
 					break;
 				
 				case 82: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zq;
+					mv = global::com.garretra.MissingValues.R;
 					break;
 				
 				case 83: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zp;
+					mv = global::com.garretra.MissingValues.S;
 					break;
 				
 				case 84: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zn;
+					mv = global::com.garretra.MissingValues.T;
 					break;
 				
 				case 85: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zm;
+					mv = global::com.garretra.MissingValues.U;
 					break;
 				
 				case 86: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zl;
+					mv = global::com.garretra.MissingValues.V;
 					break;
 				
 				case 87: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zk;
+					mv = global::com.garretra.MissingValues.W;
 					break;
 				
 				case 88: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zj;
+					mv = global::com.garretra.MissingValues.X;
 					break;
 				
 				case 89: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zi;
+					mv = global::com.garretra.MissingValues.Y;
 					break;
 				
 				case 90: 
-					mv = global::com.garretra.graphics.util.ods.MissingValues.zh;
+					mv = global::com.garretra.MissingValues.Z;
 					break;
 				
 				default: 

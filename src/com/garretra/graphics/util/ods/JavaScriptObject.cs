@@ -7,8 +7,8 @@ using com.garretra.graphics.util.ods;
 namespace com.garretra.graphics.util.ods
 {
 	/// <summary>
-	/// Script access is always unavailable here. js is never assigned a non-null value, so every
-	/// call returns null.
+	/// The bridge to the page's scripts. On a page without scripting js stays null, so every call
+	/// returns null.
 	/// </summary>
 	public class JavaScriptObject : global::java.lang.Object
 	{
@@ -20,7 +20,7 @@ namespace com.garretra.graphics.util.ods
 			}
 			try
 			{
-				throw new global::java.lang.NoClassDefFoundError("netscape.javascript.JSObject");
+				return ((global::netscape.javascript.JSObject)global::com.garretra.graphics.util.ods.JavaScriptObject.js).call(str, objarr);
 			}
 			catch (global::System.Exception serious)
 			{
@@ -35,9 +35,8 @@ namespace com.garretra.graphics.util.ods
 		{
 			try
 			{
-				// The constructor always raises NoClassDefFoundError. It is not a JSException, so
-				// it is rethrown and construction fails.
-				throw new global::java.lang.NoClassDefFoundError("netscape.javascript.JSObject");
+				// A page without scripting answers with a JSException, which leaves js null.
+				global::com.garretra.graphics.util.ods.JavaScriptObject.js = global::netscape.javascript.JSObject.getWindow(a);
 			}
 			catch (global::System.Exception serious)
 			{
