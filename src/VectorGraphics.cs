@@ -65,6 +65,7 @@ public class TreeRenderer : global::javax.swing.tree.DefaultTreeCellRenderer
     [global::IKVM.Attributes.HideFromJavaAttribute]
     static TreeRenderer()
     {
+        global::javax.swing.tree.DefaultTreeCellRenderer.__n3f1040d18b54b1c2cd1e4b5e();
     }
 
     [global::IKVM.Attributes.HideFromJavaAttribute]
@@ -139,6 +140,7 @@ public sealed class URLParam : global::java.lang.Object
     
     public global::java.awt.Rectangle Bounds()
     {
+        global::java.awt.Rectangle.__n3f1040d18b54b1c2cd1e4b5e();
         // Corners (10,5) and (20,15) give a rectangle at (10,5) sized 10 by 10.
         return new global::java.awt.Rectangle(this.topLeftx, this.topLefty, this.bottomRightx - this.topLeftx, this.bottomRighty - this.topLefty);
     }

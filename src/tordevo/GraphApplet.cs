@@ -97,6 +97,7 @@ namespace tordevo
 		[HideFromJava]
 		static ErrorDialog()
 		{
+			java.awt.Dialog.__n3f1040d18b54b1c2cd1e4b5e();
 		}
 
 		[HideFromJava]

@@ -3,6 +3,7 @@
 using System;
 
 using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
+using Chart = com.garretra.graphics.util.ods.Chart;
 using Integer = java.lang.Integer;
 
 #endregion

@@ -32,6 +32,7 @@ namespace com.garretra.graphics.util.ods
 			if (graphApplet2 != null)
 			{
 				applet.asApplication = true;
+				applet.setStub(new ApplicationStub());
 				add("Center", applet);
 				applet.init();
 			}
@@ -121,6 +122,17 @@ namespace com.garretra.graphics.util.ods
 		[Modifiers(Modifiers.Public)]
 		public void windowIconified(java.awt.@event.WindowEvent e)
 		{
+		}
+
+		// The application has no page: no parameters, no document base and no browser context.
+		private sealed class ApplicationStub : java.lang.Object, java.applet.AppletStub
+		{
+			public bool isActive() => true;
+			public java.net.URL getDocumentBase() => null;
+			public java.net.URL getCodeBase() => null;
+			public string getParameter(string name) => null;
+			public java.applet.AppletContext getAppletContext() => null;
+			public void appletResize(int width, int height) { }
 		}
 	}
 }
