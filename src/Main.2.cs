@@ -4,7 +4,6 @@ using java.awt.@event;
 using java.beans;
 using java.io;
 using java.lang;
-using java.lang.reflect;
 using java.net;
 using java.sql;
 using java.text;

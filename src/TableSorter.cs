@@ -61,7 +61,9 @@ public class TableSorter : TableSortingModel
         }
         if (o1 is java.util.Date && o2 is java.util.Date)
         {
-            return java.lang.Long.compare(((java.util.Date)o1).getTime(), ((java.util.Date)o2).getTime());
+            long t1 = ((java.util.Date)o1).getTime();
+            long t2 = ((java.util.Date)o2).getTime();
+            return t1 < t2 ? -1 : (t1 == t2 ? 0 : 1);
         }
         return java.lang.String.instancehelper_compareTo(java.lang.Object.instancehelper_toString(o1), java.lang.Object.instancehelper_toString(o2));
     }

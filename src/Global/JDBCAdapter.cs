@@ -411,7 +411,7 @@ namespace Global
 			"java.lang.Throwable"
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void finalize()
+		protected override void finalize()
 		{
 			this.close();
 			base.finalize();
