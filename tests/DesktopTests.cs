@@ -345,3 +345,350 @@ namespace DesktopTests
     [CollectionDefinition("desktop session")]
     public class SessionCollection : ICollectionFixture<Session> { }
 }
+
+namespace DesktopTests
+{
+    /// <summary>Runs the tests of a class in the order of their names (the main window's jobs build on each other).</summary>
+    public class ByName : Xunit.Sdk.ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : Xunit.Abstractions.ITestCase =>
+            testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
+    }
+
+    [Collection("desktop session")]
+    [TestCaseOrderer("DesktopTests.ByName", "Tests")]
+    public class MainWindowTests
+    {
+        private readonly Session s;
+        private Main m => s.Main;
+
+        public MainWindowTests(Session session) { s = session; }
+
+        private int Count(string table) => Convert.ToInt32(Setup.Scalar(s.Database, "select count(*) from `" + table + "`"));
+
+        private List<string> Headers()
+        {
+            var h = new List<string>();
+            for (int i = 0; i < m.tableView.getColumnCount(); i++) h.Add(m.tableView.getColumnName(i));
+            return h;
+        }
+
+        private void Select(javax.swing.JTree tree, params object[] names)
+        {
+            var model = (javax.swing.tree.DefaultTreeModel)tree.getModel();
+            var node = (javax.swing.tree.TreeNode)model.getRoot();
+            var path = new List<object> { node };
+            for (int i = 1; i < names.Length; i++)
+            {
+                javax.swing.tree.TreeNode next = null;
+                for (int k = 0; k < node.getChildCount() && next == null; k++)
+                    if (java.lang.Object.instancehelper_toString(node.getChildAt(k)) == (string)names[i]) next = node.getChildAt(k);
+                Assert.NotNull(next);
+                path.Add(next);
+                node = next;
+            }
+            tree.setSelectionPath(new javax.swing.tree.TreePath(path.ToArray()));
+        }
+
+        private static void Release(java.awt.Component c, int x, int y, int clicks, bool popup = false)
+        {
+            var e = new java.awt.@event.MouseEvent(c, java.awt.@event.MouseEvent.MOUSE_RELEASED, 0L, 0, x, y, clicks, popup);
+            foreach (var l in c.getMouseListeners()) l.mouseReleased(e);
+        }
+
+        // Issue 5, job 3: connected, settings saved (password encrypted), trial passed, main window open.
+        [Fact]
+        public void J01_ContinueConnectsSavesTheSettingsAndOpensTheMainWindow()
+        {
+            Assert.True(m.frame.isVisible());
+            var settings = Setup.ReadSettings(s.Home);
+            Assert.Equal("127.0.0.1", settings["IPaddress"]);
+            Assert.Equal(s.Database, settings["DataBase"]);
+            Assert.Equal("IBM,MSFT", settings["List"]);
+            Assert.Equal("true", settings["Flag"]);
+            Assert.NotEqual("", settings["PassWord"]);
+            Assert.DoesNotContain(Setup.Password, settings["PassWord"]);
+            Assert.Equal(20, settings["HexDate"].Length);
+            Assert.Equal(new[] { "USER()", "DATABASE()", "VERSION()", "NOW()" }, Headers());
+            Assert.Equal(s.Database, java.lang.String.valueOf(m.dataBase.getValueAt(0, 1)));
+            Assert.Equal(0, Count("IBM"));
+            Assert.Equal(1L, Convert.ToInt64(Setup.Scalar(s.Database, "select count(*) from information_schema.routines where routine_schema='" + s.Database + "' and routine_name='func_ema'")));
+        }
+
+        // Issue 6, job 4 (program side): daily history into each table and cache file, then only newer days.
+        [Fact]
+        public void J02_HistoryFillsEachTableAndItsCacheFileOnce()
+        {
+            s.Press(11);
+            Assert.True(Setup.WaitFor(() => m.num > 0));
+            int ibm = Count("IBM"), msft = Count("MSFT");
+            Assert.True(ibm > 20 && msft > 20, ibm + " " + msft);
+            string cache = Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database);
+            Assert.Equal(ibm, File.ReadAllLines(Path.Combine(cache, "IBM")).Length);
+            // setField: the date fields span the stored days, the index box lists the symbols.
+            Assert.Equal(Convert.ToDateTime(Setup.Scalar(s.Database, "select min(date) from `IBM`")).ToString("yyyy-MM-dd"), m.firstField.getText());
+            Assert.Equal(3, m.indexBox.getItemCount());
+            s.Press(11);
+            Assert.Equal(ibm, Count("IBM"));
+            Assert.Equal(ibm, File.ReadAllLines(Path.Combine(cache, "IBM")).Length);
+        }
+
+        // Issue 6, jobs 1 and 2: quotes of the chosen symbols, the indices, currencies and commodities.
+        [Fact]
+        public void J03_QuotesAreStoredAndShown()
+        {
+            s.Press(1);
+            Assert.Equal(2, m.dataBase.getRowCount());
+            Assert.Equal("S", Headers()[0]);
+            Assert.Equal(2L, Convert.ToInt64(Setup.Scalar(s.Database, "select count(*) from `~ts` where s in ('IBM','MSFT') and l1 > 0")));
+            s.Press(6);
+            Assert.Equal(3, m.dataBase.getRowCount());
+            s.Press(8);
+            Assert.Equal(2, m.dataBase.getRowCount());
+            Assert.Equal("EURUSD=X", java.lang.String.valueOf(m.dataBase.getValueAt(0, 0)));
+            s.Press(7);
+            Assert.Equal(2, m.dataBase.getRowCount());
+        }
+
+        // Issue 6, job 3: intraday points into `~ti`, shown one column per symbol.
+        [Fact]
+        public void J04_IntradayIsStoredAndShownPivoted()
+        {
+            s.Press(10);
+            Assert.True(Setup.WaitFor(() => Headers().Contains("IBM") && Headers().Contains("MSFT")), string.Join(",", Headers()));
+            Assert.Equal(80, Count("~ti"));
+            Assert.Equal(40, m.dataBase.getRowCount());
+        }
+
+        // Issue 7, job 1: the typed query, clearing the area, an empty query.
+        [Fact]
+        public void J05_TypedQueryClearAndEmpty()
+        {
+            m.queryTextArea.setText("select date, close\nfrom `IBM` order by date limit 3");
+            s.Press(2);
+            Assert.Equal(new[] { "DATE", "CLOSE" }, Headers());
+            Assert.Equal(3, m.dataBase.getRowCount());
+            s.Press(0);
+            Assert.Equal("", m.queryTextArea.getText());
+            m.progressDownload.setValue(0);
+            s.Press(2);
+            Assert.Equal(3, m.dataBase.getRowCount());
+        }
+
+        // Issue 7, job 2: all chosen symbols over the chosen dates, daily and weekly.
+        [Fact]
+        public void J06_CompareDailyAndWeekly()
+        {
+            m.daily.setSelected(true);
+            s.Press(9);
+            Assert.Equal(new[] { "DATE", "IBM", "%", "MSFT", "%" }, Headers());
+            int days = m.dataBase.getRowCount();
+            Assert.Equal(Count("IBM"), days);
+            m.weekly.setSelected(true);
+            s.Press(9);
+            int weeks = m.dataBase.getRowCount();
+            Assert.InRange(weeks, days / 5, days / 5 + 2);
+            m.daily.setSelected(true);
+        }
+
+        // Issue 7, jobs 3 and 4: two symbols from the index box with their chart; the charts box.
+        [Fact]
+        public void J07_CompareTwoWithItsChartAndTheChartsBox()
+        {
+            m.checkBox.setSelected(true);
+            m.indexBox.setSelectedIndex(1);
+            m.indexBox.setSelectedIndex(2);
+            Assert.True(Setup.WaitFor(() => Headers().Count == 9 && m.graphApplet1.getComponentCount() == 1), string.Join(",", Headers()));
+            Assert.Equal("MSFT", Headers()[1]);
+            Assert.Equal("IBM", Headers()[5]);
+            m.checkBox.setSelected(false);
+            Assert.Equal(0, m.graphApplet1.getComponentCount());
+            Assert.Equal(0, m.graphApplet2.getComponentCount());
+            m.checkBox.setSelected(true);
+            Assert.Equal(1, m.graphApplet2.getComponentCount());
+        }
+
+        // Issue 7, job 5: the database tree, the columns of a table, the analysis with func_ema, intraday.
+        [Fact]
+        public void J08_DatabaseTree()
+        {
+            Select(m.tree, s.Database);
+            Assert.Equal(2, m.treeModel.getChildCount(m.treeNode));
+            m.avg.setSelected(true);
+            m.spinnerPanel.setValue(java.lang.Integer.valueOf(5));
+            Select(m.tree, s.Database, "IBM");
+            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[3] == "SMA5"), string.Join(",", Headers()));
+            // The 5-day EMA at row 6 follows from the SMA at row 5 (func_ema).
+            double sma5 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(4, 3)));
+            double ema6 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(5, 4)));
+            double close6 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(5, 2)));
+            Assert.Equal(sma5 + (close6 - sma5) / 3, ema6, 1);
+            Assert.Equal(1, m.graphApplet1.getComponentCount());
+            m.day.setSelected(true);
+            Select(m.tree, s.Database, "MSFT");
+            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[4] == "PRICE"), string.Join(",", Headers()));
+            m.avg.setSelected(true);
+            // A table that holds no prices shows its columns.
+            m.queryTextArea.setText("create table notes (id int, text char(20))");
+            s.Press(2);
+            Select(m.tree, s.Database);
+            Select(m.tree, s.Database, "notes");
+            Assert.True(Setup.WaitFor(() => Headers().Count > 0 && Headers()[0] == "FIELD" && m.dataBase.getRowCount() == 2), string.Join(",", Headers()));
+        }
+
+        // Issue 7, job 6: the symbol tree.
+        [Fact]
+        public void J09_SymbolTree()
+        {
+            var myNode = (javax.swing.tree.TreeNode)m.myNode;
+            m.codeList.setText("aapl");
+            m.textList.setText("Apple Inc.");
+            m.adt.doClick();
+            Assert.Equal(3, myNode.getChildCount());
+            Assert.Equal("AAPL Apple Inc.", java.lang.Object.instancehelper_toString(myNode.getChildAt(0)));
+            m.ads.doClick();
+            Assert.Equal(2, myNode.getChildCount());
+            m.codeList.setText("");
+            m.textList.setText("stoxx");
+            m.adr.doClick();
+            Assert.True(m.numTrees > 1);
+            m.lastList.doClick();
+            Assert.Equal(m.numTrees - 1, m.currentTree);
+            m.previousList.doClick();
+            Assert.Equal(m.numTrees - 2, m.currentTree);
+            m.firstList.doClick();
+            Assert.Equal(0, m.currentTree);
+            m.nextList.doClick();
+            Assert.Equal(1, m.currentTree);
+            m.clickTree("^GSPC", "S&P 500");
+            Assert.Equal("^GSPC S&P 500", java.lang.Object.instancehelper_toString(myNode.getChildAt(0)));
+            m.clickTree("^GSPC", "S&P 500");
+            Assert.Equal(3, myNode.getChildCount());
+        }
+
+        // Issue 7, job 7: sort by a header click, ascending, and descending on a double click.
+        [Fact]
+        public void J10_SortByHeaderClick()
+        {
+            m.queryTextArea.setText("select date, close from `IBM` order by date limit 10");
+            s.Press(2);
+            int x = m.tableView.getColumnModel().getColumn(0).getWidth() + 2;
+            var click = new java.awt.@event.MouseEvent(m.tableHeader, java.awt.@event.MouseEvent.MOUSE_CLICKED, 0L, 0, x, 2, 1, false);
+            foreach (var l in m.tableHeader.getMouseListeners()) l.mouseClicked(click);
+            var ascending = Enumerable.Range(0, 10).Select(r => Convert.ToDouble(java.lang.String.valueOf(m.tableView.getValueAt(r, 1)))).ToList();
+            Assert.Equal(ascending.OrderBy(v => v), ascending);
+            var twice = new java.awt.@event.MouseEvent(m.tableHeader, java.awt.@event.MouseEvent.MOUSE_CLICKED, 0L, 0, x, 2, 2, false);
+            foreach (var l in m.tableHeader.getMouseListeners()) l.mouseClicked(twice);
+            var descending = Enumerable.Range(0, 10).Select(r => Convert.ToDouble(java.lang.String.valueOf(m.tableView.getValueAt(r, 1)))).ToList();
+            Assert.Equal(ascending.OrderByDescending(v => v), descending);
+        }
+
+        // Issue 8, job 1: the calendar.
+        [Fact]
+        public void J11_Calendar()
+        {
+            string month = m.label.getText();
+            m.btn1.doClick();
+            Assert.NotEqual(month, m.label.getText());
+            m.btn2.doClick();
+            Assert.Equal(month, m.label.getText());
+            // The first of the month shown: earlier than the last date, so it becomes the first date.
+            int row = 0, col = 0;
+            for (; col < 7; col++) if ("01".Equals(m.dtm.getValueAt(0, col))) break;
+            m.table.changeSelection(row, col, false, false);
+            Release(m.table, 1, 1, 1);
+            var cal = m.cal;
+            string first = cal.get(java.util.Calendar.YEAR) + "-" + (cal.get(java.util.Calendar.MONTH) + 1).ToString("00") + "-01";
+            Assert.Equal(first, m.firstField.getText());
+        }
+
+        // Issue 8, job 2: the result table's popup and the query area's popup.
+        [Fact]
+        public void J12_Popups()
+        {
+            m.queryTextArea.setText("select date, open, close from `MSFT` order by date limit 4");
+            s.Press(2);
+            m.popupMenu.show(m.tableView, 1, 1);
+            m.tableView.setRowSelectionInterval(0, 0);
+            m.deleteItemRow.doClick();
+            Assert.Equal(3, m.dataBase.getRowCount());
+            m.tableView.setColumnSelectionAllowed(true);
+            m.tableView.setColumnSelectionInterval(1, 1);
+            m.deleteItemCol.doClick();
+            Assert.Equal(2, m.tableView.getColumnCount());
+            m.saveTable.doClick();
+            string xls = Path.Combine(s.Home, "BelviMex", "table.xls");
+            Assert.Contains("<Workbook", File.ReadAllText(xls));
+            Assert.Contains("ss:ExpandedRowCount=\"4\"", File.ReadAllText(xls));
+            int height = m.tableView.getRowHeight();
+            m.increaseRows.doClick();
+            Assert.Equal(height + 1, m.tableView.getRowHeight());
+            m.decreaseRows.doClick();
+            Assert.Equal(height, m.tableView.getRowHeight());
+            m.popupArea.show(m.queryTextArea, 1, 1);
+            float size = m.queryTextArea.getFont().getSize2D();
+            m.maxFont.doClick();
+            Assert.Equal(size + 1, m.queryTextArea.getFont().getSize2D());
+            m.minFont.doClick();
+            Assert.Equal(size, m.queryTextArea.getFont().getSize2D());
+        }
+
+        // Issue 8, job 3: backup, then restore into an emptied database.
+        [Fact]
+        public void J13_BackupAndRestore()
+        {
+            int ibm = Count("IBM");
+            s.Press(5);
+            string zip = Path.Combine(s.Home, "BelviMex", s.Database + ".zip");
+            Assert.True(File.Exists(zip));
+            using (var c = Setup.Connect(s.Database))
+                new MySqlCommand("delete from `IBM`; delete from `MSFT`", c).ExecuteNonQuery();
+            string cache = Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database);
+            foreach (string f in Directory.GetFiles(cache)) File.Delete(f);
+            s.Answers.Then("YES");
+            s.Press(4);
+            Assert.Equal(ibm, Count("IBM"));
+            Assert.True(File.Exists(Path.Combine(cache, "IBM")));
+            Assert.Contains("Restored", m.outLabel.getText());
+        }
+
+        // Issue 8, job 5: a moved divider rewrites the settings; the bar at 100 gives the controls back.
+        [Fact]
+        public void J14_DividerAndProgress()
+        {
+            m.queryPanel.setDividerLocation(123);
+            Assert.Equal("123", Setup.ReadSettings(s.Home)["Query"]);
+            m.updateComponent(false);
+            Assert.False(m.button[2].isEnabled());
+            m.progressDownload.setValue(50);
+            m.progressDownload.setValue(100);
+            Assert.True(m.button[2].isEnabled());
+        }
+
+        // Issue 6, job 5: with the server stopped, a download fails without ending the program.
+        [Fact]
+        public void J15_DownloadWithoutTheServer()
+        {
+            s.StopQuoteServer();
+            s.Press(1);
+            Assert.True(m.frame.isVisible());
+            Assert.True(m.button[11].isEnabled());
+        }
+
+        // Issue 8, job 4: reset, "NO" keeps everything, "YES" drops and recreates the database.
+        [Fact]
+        public void J16_Reset()
+        {
+            s.Answers.Then("NO");
+            m.button[3].doClick();
+            Assert.True(Count("IBM") > 0);
+            Assert.True(File.Exists(Setup.SettingsFile(s.Home)));
+            s.Answers.Then("YES");
+            m.button[3].doClick();
+            Assert.Equal(0L, Convert.ToInt64(Setup.Scalar("mysql", "select count(*) from information_schema.tables where table_schema='" + s.Database + "'")));
+            Assert.False(File.Exists(Setup.SettingsFile(s.Home)));
+            Assert.False(Directory.Exists(Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database)));
+            Assert.Equal(0, m.grid.Length);
+        }
+    }
+}
