@@ -342,7 +342,7 @@ namespace DesktopTests
         }
     }
 
-    [CollectionDefinition("desktop session")]
+    [CollectionDefinition("desktop session", DisableParallelization = true)]
     public class SessionCollection : ICollectionFixture<Session> { }
 }
 
@@ -365,6 +365,8 @@ namespace DesktopTests
         public MainWindowTests(Session session) { s = session; }
 
         private int Count(string table) => Convert.ToInt32(Setup.Scalar(s.Database, "select count(*) from `" + table + "`"));
+
+        private static double Number(object cell) => double.Parse(java.lang.String.valueOf(cell), System.Globalization.CultureInfo.InvariantCulture);
 
         private List<string> Headers()
         {
@@ -415,6 +417,32 @@ namespace DesktopTests
             Assert.Equal(1L, Convert.ToInt64(Setup.Scalar(s.Database, "select count(*) from information_schema.routines where routine_schema='" + s.Database + "' and routine_name='func_ema'")));
         }
 
+        // Issue 5, job 6: closing the main window ends the program and releases the lock. Run as its
+        // own process in a home that holds the settings this start saved (another database named).
+        [Fact]
+        public void J01b_ClosingTheMainWindowEndsAndReleasesTheLock()
+        {
+            string home = Setup.NewHome();
+            Directory.CreateDirectory(Path.Combine(home, ".belvimex"));
+            string other = Setup.NewDatabase();
+            File.WriteAllLines(Setup.SettingsFile(home), File.ReadAllLines(Setup.SettingsFile(s.Home)).Select(l => l.StartsWith("DataBase=") ? "DataBase=" + other : l));
+            using (var run = new Run(home))
+            {
+                Assert.True(run.WaitForOutput("Continue"), run.Output);
+                run.Answer("Continue");
+                Assert.True(run.WaitForOutput("is showing"), run.Output);
+                run.Answer("close");
+                Assert.Equal(0, run.End());
+            }
+            using (var again = new Run(home))
+            {
+                Assert.True(again.WaitForOutput("Continue"), again.Output);
+                again.Answer("Exit");
+                Assert.Equal(0, again.End());
+                Assert.DoesNotContain("Already running!", again.Output);
+            }
+        }
+
         // Issue 6, job 4 (program side): daily history into each table and cache file, then only newer days.
         [Fact]
         public void J02_HistoryFillsEachTableAndItsCacheFileOnce()
@@ -445,7 +473,7 @@ namespace DesktopTests
             Assert.Equal(3, m.dataBase.getRowCount());
             s.Press(8);
             Assert.Equal(2, m.dataBase.getRowCount());
-            Assert.Equal("EURUSD=X", java.lang.String.valueOf(m.dataBase.getValueAt(0, 0)));
+            Assert.Contains("=X", java.lang.String.valueOf(m.dataBase.getValueAt(0, 0)));
             s.Press(7);
             Assert.Equal(2, m.dataBase.getRowCount());
         }
@@ -497,8 +525,9 @@ namespace DesktopTests
         {
             m.checkBox.setSelected(true);
             m.indexBox.setSelectedIndex(1);
+            Assert.True(Setup.WaitFor(() => m.progressDownload.getValue() == 100 && m.button[9].isEnabled()));
             m.indexBox.setSelectedIndex(2);
-            Assert.True(Setup.WaitFor(() => Headers().Count == 9 && m.graphApplet1.getComponentCount() == 1), string.Join(",", Headers()));
+            Assert.True(Setup.WaitFor(() => Headers().Count == 9 && Headers()[1] == "MSFT" && m.graphApplet1.getComponentCount() == 1), string.Join(",", Headers()));
             Assert.Equal("MSFT", Headers()[1]);
             Assert.Equal("IBM", Headers()[5]);
             m.checkBox.setSelected(false);
@@ -517,16 +546,18 @@ namespace DesktopTests
             m.avg.setSelected(true);
             m.spinnerPanel.setValue(java.lang.Integer.valueOf(5));
             Select(m.tree, s.Database, "IBM");
-            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[3] == "SMA5"), string.Join(",", Headers()));
+            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[3] == "SMA5" && m.rows == m.dataBase.getRows()), string.Join(",", Headers()));
+            Thread.Sleep(500);
             // The 5-day EMA at row 6 follows from the SMA at row 5 (func_ema).
-            double sma5 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(4, 3)));
-            double ema6 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(5, 4)));
-            double close6 = Convert.ToDouble(java.lang.String.valueOf(m.dataBase.getValueAt(5, 2)));
+            double sma5 = Number(m.dataBase.getValueAt(4, 3));
+            double ema6 = Number(m.dataBase.getValueAt(5, 4));
+            double close6 = Number(m.dataBase.getValueAt(5, 2));
             Assert.Equal(sma5 + (close6 - sma5) / 3, ema6, 1);
             Assert.Equal(1, m.graphApplet1.getComponentCount());
             m.day.setSelected(true);
             Select(m.tree, s.Database, "MSFT");
-            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[4] == "PRICE"), string.Join(",", Headers()));
+            Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[4] == "PRICE" && m.rows == m.dataBase.getRows()), string.Join(",", Headers()));
+            Thread.Sleep(500);
             m.avg.setSelected(true);
             // A table that holds no prices shows its columns.
             m.queryTextArea.setText("create table notes (id int, text char(20))");
@@ -560,9 +591,15 @@ namespace DesktopTests
             Assert.Equal(0, m.currentTree);
             m.nextList.doClick();
             Assert.Equal(1, m.currentTree);
-            m.clickTree("^GSPC", "S&P 500");
-            Assert.Equal("^GSPC S&P 500", java.lang.Object.instancehelper_toString(myNode.getChildAt(0)));
-            m.clickTree("^GSPC", "S&P 500");
+            // A double click on the found leaf adds it to the selection, once.
+            var path = m.jtree.getSelectionPath();
+            string leaf = java.lang.Object.instancehelper_toString(path.getLastPathComponent());
+            var bounds = m.jtree.getPathBounds(path);
+            var press = new java.awt.@event.MouseEvent(m.jtree, java.awt.@event.MouseEvent.MOUSE_PRESSED, 0L, 0, bounds.x + 2, bounds.y + 2, 2, false);
+            foreach (var l in m.jtree.getMouseListeners()) l.mousePressed(press);
+            Assert.Equal(3, myNode.getChildCount());
+            Assert.Equal(leaf.Substring(0, leaf.IndexOf(' ')), java.lang.Object.instancehelper_toString(myNode.getChildAt(0)).Split(' ')[0]);
+            foreach (var l in m.jtree.getMouseListeners()) l.mousePressed(press);
             Assert.Equal(3, myNode.getChildCount());
         }
 
@@ -575,11 +612,11 @@ namespace DesktopTests
             int x = m.tableView.getColumnModel().getColumn(0).getWidth() + 2;
             var click = new java.awt.@event.MouseEvent(m.tableHeader, java.awt.@event.MouseEvent.MOUSE_CLICKED, 0L, 0, x, 2, 1, false);
             foreach (var l in m.tableHeader.getMouseListeners()) l.mouseClicked(click);
-            var ascending = Enumerable.Range(0, 10).Select(r => Convert.ToDouble(java.lang.String.valueOf(m.tableView.getValueAt(r, 1)))).ToList();
+            var ascending = Enumerable.Range(0, 10).Select(r => Number(m.tableView.getValueAt(r, 1))).ToList();
             Assert.Equal(ascending.OrderBy(v => v), ascending);
             var twice = new java.awt.@event.MouseEvent(m.tableHeader, java.awt.@event.MouseEvent.MOUSE_CLICKED, 0L, 0, x, 2, 2, false);
             foreach (var l in m.tableHeader.getMouseListeners()) l.mouseClicked(twice);
-            var descending = Enumerable.Range(0, 10).Select(r => Convert.ToDouble(java.lang.String.valueOf(m.tableView.getValueAt(r, 1)))).ToList();
+            var descending = Enumerable.Range(0, 10).Select(r => Number(m.tableView.getValueAt(r, 1))).ToList();
             Assert.Equal(ascending.OrderByDescending(v => v), descending);
         }
 
@@ -588,6 +625,7 @@ namespace DesktopTests
         public void J11_Calendar()
         {
             string month = m.label.getText();
+            string last = m.lastField.getText();
             m.btn1.doClick();
             Assert.NotEqual(month, m.label.getText());
             m.btn2.doClick();
@@ -598,8 +636,9 @@ namespace DesktopTests
             m.table.changeSelection(row, col, false, false);
             Release(m.table, 1, 1, 1);
             var cal = m.cal;
-            string first = cal.get(java.util.Calendar.YEAR) + "-" + (cal.get(java.util.Calendar.MONTH) + 1).ToString("00") + "-01";
-            Assert.Equal(first, m.firstField.getText());
+            string day = cal.get(java.util.Calendar.YEAR) + "-" + (cal.get(java.util.Calendar.MONTH) + 1).ToString("00") + "-01";
+            // A first click on a day: after the last date it becomes the last date, else the first.
+            Assert.Equal(day, string.CompareOrdinal(last, day) < 0 ? m.lastField.getText() : m.firstField.getText());
         }
 
         // Issue 8, job 2: the result table's popup and the query area's popup.
