@@ -307,21 +307,24 @@ namespace DesktopTests
             return null;
         }
 
-        /// <summary>The quote-service stand-in (stubs/QuoteServer) on a free port of 127.0.0.1.</summary>
+        /// <summary>The quote-service stand-in (stubs/QuoteServer) on a free port of 127.0.0.1, as the README starts it.</summary>
         private int StartQuoteServer()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string dll = Path.Combine(AppContext.BaseDirectory, "QuoteServer.dll");
-            var info = new ProcessStartInfo("dotnet", "\"" + dll + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            QuoteServer = Process.Start(info);
-            Setup.WaitFor(() =>
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "QuoteServer", "QuoteServer.csproj"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            var info = new ProcessStartInfo("dotnet", "run --project \"" + Path.Combine(root, "stubs", "QuoteServer") + "\" -- 0")
             {
-                try { using var c = new TcpClient("127.0.0.1", port); return true; } catch (SocketException) { return false; }
-            }, 30);
-            return port;
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+            };
+            QuoteServer = Process.Start(info);
+            QuoteServer.ErrorDataReceived += (o, e) => { };
+            QuoteServer.BeginErrorReadLine();
+            // Its first line names the port: "Quote server on 127.0.0.1:<port> ...".
+            string line;
+            while ((line = QuoteServer.StandardOutput.ReadLine()) != null && !line.StartsWith("Quote server on 127.0.0.1:")) { }
+            if (line == null) throw new InvalidOperationException("the quote server did not start");
+            string rest = line.Substring("Quote server on 127.0.0.1:".Length);
+            return int.Parse(rest.Substring(0, rest.IndexOf(' ')));
         }
 
         internal void StopQuoteServer()
