@@ -4,7 +4,6 @@ using java.awt.@event;
 using java.beans;
 using java.io;
 using java.lang;
-using java.lang.reflect;
 using java.net;
 using java.sql;
 using java.text;
@@ -14,6 +13,7 @@ using javax.swing.@event;
 using javax.swing.table;
 using javax.swing.text;
 using javax.swing.tree;
+using GraphInternalFrame = com.garretra.graphics.util.ods.GraphInternalFrame;
 
 public partial class Main : Object, WindowListener, WindowStateListener, ComponentListener, ActionListener, MouseListener, ListSelectionListener, ItemListener, TreeSelectionListener, PropertyChangeListener, ChangeListener, Observer
     {
