@@ -64,6 +64,8 @@ namespace com.mysql.jdbc
 				AllowUserVariables = true,
 				AllowPublicKeyRetrieval = true,
 				ConvertZeroDateTime = true,
+				// CHAR(36) and BINARY(16) stay text and bytes, as Connector/J reads them.
+				GuidFormat = MySqlGuidFormat.None,
 				SslMode = MySqlSslMode.Preferred,
 			};
 			var values = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
