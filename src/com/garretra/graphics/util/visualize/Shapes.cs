@@ -965,9 +965,9 @@ namespace com.garretra.graphics.util.visualize
 			c.glBound();
 			for (i = 0; i < precision; i++)
 			{
-				// As in addHCylinder, the normal is the edge midpoint including the centre offsets
-				// d1 and d3, so it is radial only when the centre is at the origin.
-				c.glNormal((xs[i] + xs[i + 1]) / 2.0, 0.0, (zs[i] + zs[i + 1]) / 2.0);
+				// As in addHCylinder, the normal points from the axis to the edge midpoint, scaled
+				// by the radius to about unit length.
+				c.glNormal(((xs[i] + xs[i + 1]) / 2.0 - d1) / d4, 0.0, ((zs[i] + zs[i + 1]) / 2.0 - d3) / d4);
 				c.glVertex(xs[i], d2 - d5 / 2.0, zs[i]);
 				c.glVertex(xs[i + 1], d2 - d5 / 2.0, zs[i + 1]);
 				c.glVertex(xs[i + 1], d2 + d5 / 2.0, zs[i + 1]);
@@ -1011,10 +1011,9 @@ namespace com.garretra.graphics.util.visualize
 			c.glBound();
 			for (i = 0; i < precision; i++)
 			{
-				// The side normal is the average of the two edge points' y and z, which still
-				// includes the centre offsets d2 and d3. It is not unit length, and it is radial
-				// only when the centre is at the origin.
-				c.glNormal(0.0, (ys[i] + ys[i + 1]) / 2.0, (zs[i] + zs[i + 1]) / 2.0);
+				// The side normal points from the axis to the midpoint of the two edge points,
+				// scaled by the radius to about unit length.
+				c.glNormal(0.0, ((ys[i] + ys[i + 1]) / 2.0 - d2) / d4, ((zs[i] + zs[i + 1]) / 2.0 - d3) / d4);
 				c.glVertex(d1 - d5 / 2.0, ys[i], zs[i]);
 				c.glVertex(d1 - d5 / 2.0, ys[i + 1], zs[i + 1]);
 				c.glVertex(d1 + d5 / 2.0, ys[i + 1], zs[i + 1]);

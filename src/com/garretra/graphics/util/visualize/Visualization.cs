@@ -378,9 +378,11 @@ namespace com.garretra.graphics.util.visualize
 			}
 			catch (VisualizationException e)
 			{
-				// The message takes the chart's place.
+				// The message takes the chart's place, in the middle of a plain view.
 				validVisualization = false;
 				setViewport(c);
+				c.glLoadIdentity();
+				c.gluLookAt(0, 0, 0, 0, 0, 0, 0);
 				c.glOrtho(0, 1, 0, 1, -1, 1);
 				c.glNewList(2, true);
 				c.glColor(titleStyle.getColor());
