@@ -60,7 +60,11 @@ namespace java.awt
 		public virtual FontMetrics getFontMetrics() => new FontMetrics(font);
 		public virtual FontMetrics getFontMetrics(Font f) => new FontMetrics(f);
 		public virtual void setPaintMode() { xorColor = null; }
-		public virtual void setXORMode(Color c) { xorColor = c; }
+		public virtual void setXORMode(Color c)
+		{
+			if (c == null) throw new java.lang.IllegalArgumentException("null XORColor");
+			xorColor = c;
+		}
 
 		// clip
 		public virtual void clipRect(int x, int y, int width, int height)
@@ -83,8 +87,6 @@ namespace java.awt
 		}
 		public virtual Rectangle getClipBounds() =>
 			clip.HasValue ? new Rectangle(clip.Value.Left - tx, clip.Value.Top - ty, clip.Value.Width, clip.Value.Height) : null;
-		public virtual Rectangle getClipRect() => getClipBounds();
-		public virtual Shape getClip() => getClipBounds();
 
 		// the one place that paints: in paint mode straight onto the canvas, in XOR mode through a mask
 		private void paint(Action<SKCanvas, SKPaint> draw, bool stroke)
@@ -153,25 +155,6 @@ namespace java.awt
 			using var p = new SKPaint { IsAntialias = false, Color = (background ?? Color.white).sk(), BlendMode = SKBlendMode.Src };
 			canvas.DrawRect(x, y, width, height, p);
 		}
-		public virtual void draw3DRect(int x, int y, int width, int height, bool raised)
-		{
-			Color c = color, brighter = c.brighter(), darker = new Color((int)(c.getRed() * 0.7), (int)(c.getGreen() * 0.7), (int)(c.getBlue() * 0.7));
-			setColor(raised ? brighter : darker);
-			drawLine(x, y, x, y + height);
-			drawLine(x + 1, y, x + width - 1, y);
-			setColor(raised ? darker : brighter);
-			drawLine(x + 1, y + height, x + width, y + height);
-			drawLine(x + width, y, x + width, y + height - 1);
-			setColor(c);
-		}
-		public virtual void drawRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
-		{
-			if (width >= 0 && height >= 0) paint((c, p) => c.DrawRoundRect(x + 0.5f, y + 0.5f, width, height, arcWidth / 2f, arcHeight / 2f, p), true);
-		}
-		public virtual void fillRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight)
-		{
-			if (width > 0 && height > 0) paint((c, p) => c.DrawRoundRect(x, y, width, height, arcWidth / 2f, arcHeight / 2f, p), false);
-		}
 		public virtual void drawOval(int x, int y, int width, int height)
 		{
 			if (width >= 0 && height >= 0) paint((c, p) => c.DrawOval(SKRect.Create(x + 0.5f, y + 0.5f, width, height), p), true);
@@ -207,11 +190,6 @@ namespace java.awt
 				}
 				c.DrawPath(path, p);
 			}, false);
-		}
-		public virtual void drawPolyline(int[] xPoints, int[] yPoints, int nPoints)
-		{
-			if (nPoints <= 0) return;
-			paint((c, p) => { using var path = poly(xPoints, yPoints, nPoints, false, 0.5f); c.DrawPath(path, p); c.DrawRect(xPoints[nPoints - 1], yPoints[nPoints - 1], 1, 1, fill(p)); }, true);
 		}
 		public virtual void drawPolygon(int[] xPoints, int[] yPoints, int nPoints)
 		{
@@ -261,16 +239,31 @@ namespace java.awt
 			return true;
 		}
 
-		public virtual void copyArea(int x, int y, int width, int height, int dx, int dy)
+		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, ImageObserver observer) =>
+			drawImage(img, dx1, dy1, dx2, dy2, sx1, sy1, sx2, sy2, null, observer);
+		/// <summary>
+		/// Scales the source corners onto the destination corners (corners swapped on one side mirror
+		/// the image); only the part of the source inside the image is drawn, into the matching part.
+		/// </summary>
+		public virtual bool drawImage(Image img, int dx1, int dy1, int dx2, int dy2, int sx1, int sy1, int sx2, int sy2, Color bgcolor, ImageObserver observer)
 		{
-			if (width <= 0 || height <= 0 || canvas == null) return;
-			var src = new SKRectI(x + tx, y + ty, x + tx + width, y + ty + height);
-			src.Intersect(new SKRectI(0, 0, target.bitmap.Width, target.bitmap.Height));
-			if (src.IsEmpty) return;
-			using var part = new SKBitmap();
-			target.bitmap.ExtractSubset(part, src);
-			using var copy = part.Copy();
-			canvas.DrawBitmap(copy, src.Left - tx + dx, src.Top - ty + dy);
+			if (img == null || canvas == null || dx1 == dx2 || dy1 == dy2 || sx1 == sx2 || sy1 == sy2) return true;
+			var dst = new SKRect(Math.Min(dx1, dx2), Math.Min(dy1, dy2), Math.Max(dx1, dx2), Math.Max(dy1, dy2));
+			var src = new SKRect(Math.Min(sx1, sx2), Math.Min(sy1, sy2), Math.Max(sx1, sx2), Math.Max(sy1, sy2));
+			var bounds = SKRect.Create(0, 0, img.bitmap.Width, img.bitmap.Height);
+			if (!src.IntersectsWith(bounds)) return true;
+			var inside = SKRect.Intersect(src, bounds);
+			float kx = dst.Width / src.Width, ky = dst.Height / src.Height;
+			var part = new SKRect(dst.Left + (inside.Left - src.Left) * kx, dst.Top + (inside.Top - src.Top) * ky, dst.Left + (inside.Right - src.Left) * kx, dst.Top + (inside.Bottom - src.Top) * ky);
+			canvas.Save();
+			if ((dx2 < dx1) != (sx2 < sx1)) canvas.Scale(-1, 1, dst.MidX, dst.MidY);
+			if ((dy2 < dy1) != (sy2 < sy1)) canvas.Scale(1, -1, dst.MidX, dst.MidY);
+			if (bgcolor != null) using (var bp = new SKPaint { Color = bgcolor.sk() }) canvas.DrawRect(part, bp);
+			using (var p = new SKPaint { IsAntialias = false })
+			using (var image = SKImage.FromBitmap(img.bitmap))
+				canvas.DrawImage(image, inside, part, new SKSamplingOptions(SKFilterMode.Nearest), p);
+			canvas.Restore();
+			return true;
 		}
 
 		public override string toString() => GetType().FullName + "[font=" + font + ",color=" + color + "]";

@@ -57,12 +57,14 @@ namespace java.awt
 				validate();
 				bool was = visible;
 				base.setVisible(true);
+				Display.shown(this);
 				if (!opened) { opened = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_OPENED)); }
 				if (!was) { active = true; processEvent(new WindowEvent(this, WindowEvent.WINDOW_ACTIVATED)); }
 			}
 			else if (visible)
 			{
 				base.setVisible(false);
+				Display.hidden(this);
 				if (active) { active = false; processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEACTIVATED)); }
 			}
 		}
@@ -82,7 +84,6 @@ namespace java.awt
 		public virtual void toFront() { }
 		public virtual void toBack() { }
 		public virtual bool isActive() => active;
-		public virtual bool isFocused() => active;
 		public virtual void setLocationRelativeTo(Component c)
 		{
 			Rectangle r = c != null ? new Rectangle(c.getLocationOnScreen(), c.getSize()) : new Rectangle(new Point(0, 0), Toolkit.getDefaultToolkit().getScreenSize());
@@ -101,9 +102,8 @@ namespace java.awt
 	{
 		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
 		internal string title;
-		internal MenuBar menuBar;
 		internal Image iconImage;
-		internal bool resizable = true, undecorated;
+		internal bool resizable = true;
 		internal int state;
 
 		public Frame() : this("") { }
@@ -112,18 +112,10 @@ namespace java.awt
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual MenuBar getMenuBar() => menuBar;
-		public virtual void setMenuBar(MenuBar mb) { if (mb != null) mb.parent = this; menuBar = mb; }
-		public virtual void remove(MenuComponent m)
-		{
-			if (m == menuBar) { menuBar.parent = null; menuBar = null; } else base.remove(m);
-		}
 		public virtual Image getIconImage() => iconImage;
 		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
-		public virtual bool isUndecorated() => undecorated;
-		public virtual void setUndecorated(bool b) { undecorated = b; }
 		public virtual int getState() => state & ICONIFIED;
 		public virtual void setState(int s) => setExtendedState((state & ~ICONIFIED) | (s & ICONIFIED));
 		public virtual int getExtendedState() => state;
@@ -136,7 +128,6 @@ namespace java.awt
 			if ((old & ICONIFIED) == 0 && (s & ICONIFIED) != 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_ICONIFIED, old, s));
 			else if ((old & ICONIFIED) != 0 && (s & ICONIFIED) == 0) processEvent(new WindowEvent(this, WindowEvent.WINDOW_DEICONIFIED, old, s));
 		}
-		public static Frame[] getFrames() => new Frame[0];
 	}
 
 	public partial class Dialog : Window
@@ -206,12 +197,8 @@ namespace java.awt
 		public FileDialog(Frame parent, string title) : this(parent, title, LOAD) { }
 		public FileDialog(Frame parent, string title, int mode) : base(parent, title, true) { this.mode = mode; }
 
-		public virtual int getMode() => mode;
-		public virtual void setMode(int mode) { this.mode = mode; }
 		public virtual string getDirectory() => dir;
-		public virtual void setDirectory(string dir) { this.dir = dir; }
 		public virtual string getFile() => file;
-		public virtual void setFile(string file) { this.file = file; }
 
 		/// <summary>Prints the title and what is asked for, reads a path; end of input or an empty line cancels.</summary>
 		protected internal override void answer()
@@ -232,6 +219,66 @@ namespace java.awt
 			}
 			base.setVisible(false);
 		}
+	}
+
+	/// <summary>
+	/// The display's event thread, as far as a program without a screen needs it. As the JVM's event
+	/// thread does, it keeps a program alive after its main thread ends while a window shows; and it
+	/// takes the part of the person in front of the windows on standard input: a line "close", or
+	/// the end of input, closes the front window (windowClosing), as its close box would. When input
+	/// has ended and the windows stay open, the program ends as a killed display would end it.
+	/// Only a program's own foreground thread starts it (not test runners' worker threads).
+	/// </summary>
+	internal static class Display
+	{
+		private static readonly List<Window> showing = new List<Window>();
+		private static System.Threading.Thread loop;
+
+		internal static void shown(Window w)
+		{
+			lock (showing)
+			{
+				showing.Remove(w);
+				showing.Add(w);
+				var t = System.Threading.Thread.CurrentThread;
+				if (loop == null && !t.IsBackground && !t.IsThreadPoolThread)
+				{
+					loop = new System.Threading.Thread(() => run(t)) { IsBackground = false, Name = "AWT-EventQueue-0" };
+					loop.Start();
+				}
+			}
+		}
+		internal static void hidden(Window w)
+		{
+			lock (showing) showing.Remove(w);
+		}
+		private static Window front()
+		{
+			lock (showing) return showing.Count > 0 ? showing[showing.Count - 1] : null;
+		}
+
+		private static void run(System.Threading.Thread main)
+		{
+			while (main.IsAlive) System.Threading.Thread.Sleep(50);   // Join would wait for the process's own end
+			Window w = front();
+			if (w == null) return;
+			System.Console.Error.WriteLine("(no screen: \"" + title(w) + "\" is showing; a line \"close\" or the end of input closes the front window)");
+			while ((w = front()) != null)
+			{
+				string line = DialogConsole.readLine();
+				if (line == null)
+				{
+					for (Window f; (f = front()) != null;)
+					{
+						f.close();
+						if (front() == f) return;
+					}
+					return;
+				}
+				if (line.Trim().Equals("close", System.StringComparison.OrdinalIgnoreCase)) w.close();
+			}
+		}
+		private static string title(Window w) => w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName();
 	}
 
 	/// <summary>Where the headless dialogs talk to the person in front of them: standard output and standard input.</summary>
