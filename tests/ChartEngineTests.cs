@@ -87,7 +87,10 @@ public class ChartEngineTests
 	static bool Bluish(int p) => B(p) > 60 && B(p) > 2 * R(p) && B(p) > 2 * G(p);
 	static bool Bar(int p) => Reddish(p) || Bluish(p);
 
-	/// <summary> Runs of lines (columns when vertical) holding bar pixels: start, end and the longest count. </summary>
+	/// <summary>
+	/// Runs of lines (columns when vertical) holding bar pixels: start, end and the longest count.
+	/// A run goes on over the outline between the faces of a 3D bar (up to 3 lines).
+	/// </summary>
 	static List<int[]> Runs(int[] pix, bool vertical, int min)
 	{
 		var runs = new List<int[]>();
@@ -106,7 +109,7 @@ public class ChartEngineTests
 				run[1] = i;
 				run[2] = System.Math.Max(run[2], count);
 			}
-			else
+			else if (run != null && i - run[1] > 3)
 				run = null;
 		}
 		return runs;
@@ -166,6 +169,9 @@ public class ChartEngineTests
 		var rows = Runs(rig.Paint(hbar, "bar-horizontal-2d"), false, 40);
 		rows.Sort((a, b) => a[2].CompareTo(b[2]));
 		AssertRatios(rows, 10, 20, 40);
+		hbar.setDepth(1);
+		rig.Build(hbar);
+		Assert.Equal(3, Runs(rig.Paint(hbar, "bar-horizontal-3d"), false, 40).Count);
 	}
 
 	[Fact]

@@ -147,16 +147,6 @@ namespace com.garretra.graphics.util.visualize
 			title = str;
 		}
 
-		public virtual string getTitle()
-		{
-			return title;
-		}
-
-		public virtual void setFootnote(string str)
-		{
-			footnote = str;
-		}
-
 		public virtual void setBackgroundColor(Color c)
 		{
 			backgroundColor = c;
