@@ -718,11 +718,19 @@ namespace com.garretra.graphics.util.visualize
 				bottom = height;
 			}
 			double[][] corners = new double[][] {new double[] {left, top, at[2]}, new double[] {right, top, at[2]}, new double[] {right, bottom, at[2]}, new double[] {left, bottom, at[2]}};
+			// Frame and text lie a little nearer than the box, so a depth-sorted replay keeps them on top.
+			double near = at[2] - 0.01;
+			double[][] frame = new double[][] {new double[] {left, top, near}, new double[] {right, top, near}, new double[] {right, bottom, near}, new double[] {left, bottom, near}};
 			for (int i = 0; i < 4; i++)
+			{
 				c.gluUnProject(corners[i], corners[i]);
-			bool lit = c.glIsEnabled(3);
+				c.gluUnProject(frame[i], frame[i]);
+			}
+			// The box is neither lit nor culled, whatever way the view turns the world.
+			bool lit = c.glIsEnabled(3), cull = c.glIsEnabled(1);
 			int mode = c.getPolygonMode();
 			c.glDisable(3);
+			c.glDisable(1);
 			c.glPolygonMode(3);
 			c.glColor(new Color(255, 255, 225));
 			c.glBegin(2);
@@ -732,19 +740,21 @@ namespace com.garretra.graphics.util.visualize
 			c.glColor(Color.black);
 			c.glBegin(1);
 			for (int i = 0; i <= 4; i++)
-				c.glVertex(corners[i % 4][0], corners[i % 4][1], corners[i % 4][2]);
+				c.glVertex(frame[i % 4][0], frame[i % 4][1], frame[i % 4][2]);
 			c.glEnd();
 			c.glSelect2DFont(font);
 			c.glTextAlign(0, 0);
 			for (int i = 0; i < lines.Length; i++)
 			{
-				double[] p = new double[] {left + 4, top + 3 + i * lineHeight, at[2]};
+				double[] p = new double[] {left + 4, top + 3 + i * lineHeight, near};
 				c.gluUnProject(p, p);
 				c.gl2DText(lines[i], p[0], p[1], p[2]);
 			}
 			c.glPolygonMode(mode);
 			if (lit)
 				c.glEnable(3);
+			if (cull)
+				c.glEnable(1);
 		}
 
 		/// <summary>
