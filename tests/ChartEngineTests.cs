@@ -296,6 +296,26 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
+	{
+		var rig = new Rig();
+		var bar = VerticalBars(0);
+		bar.setColumnVariable(Iv("Nope"));
+		rig.Build(bar);
+		int[] pix = rig.Paint(bar, "invalid", true);
+		int dark = 0, bars = 0;
+		for (int i = 0; i < pix.Length; i++)
+		{
+			if (Bar(pix[i])) bars++;
+			if (R(pix[i]) + G(pix[i]) + B(pix[i]) < 200 && System.Math.Abs(i / W - H / 2) < 20) dark++;
+		}
+		Assert.Equal(0, bars);
+		Assert.True(dark > 100, "the message is written across the middle");
+		bar.pickChart(rig.ch, W / 2, H / 2);
+		Assert.False(bar.isPickableLocation(rig.ch, W / 2, H / 2));
+	}
+
+	[Fact]
 	public void DiscreteColourLegendScrolls()
 	{
 		var rig = new Rig();

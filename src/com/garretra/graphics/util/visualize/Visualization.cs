@@ -225,8 +225,9 @@ namespace com.garretra.graphics.util.visualize
 		// ---- template: the model ----
 
 		/// <summary>
-		/// Matches the chart's variables with the data (unmatched ones fall back to automatic
-		/// choice), chooses the columns, summarizes the data and fills the mappers.
+		/// Matches the chart's variables with the data's columns (by index, name or label; one
+		/// that matches none stops the model with its message), chooses the columns, summarizes
+		/// the data and fills the mappers.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void makeModel(Channel c)
@@ -241,7 +242,7 @@ namespace com.garretra.graphics.util.visualize
 			try
 			{
 				dataUser.resetReferences();
-				if (!validVariables(false))
+				if (!validVariables(true))
 					resetVariables();
 				data = dataUser;
 				validateVariables();
@@ -324,9 +325,9 @@ namespace com.garretra.graphics.util.visualize
 				c.glDeleteList(l);
 			try
 			{
+				initializeChannel(c);
 				if (data == null)
 					throw new VisualizationException(modelMessage == null ? "No data." : modelMessage);
-				initializeChannel(c);
 				setInitialViewpoint(c);
 				xMinLegendSize = xMaxLegendSize = yMinLegendSize = yMaxLegendSize = 0f;
 				xColorLegendSize = yColorLegendSize = yTitleSize = blankSpaceSize = 0f;
