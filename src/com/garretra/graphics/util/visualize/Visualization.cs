@@ -147,16 +147,6 @@ namespace com.garretra.graphics.util.visualize
 			title = str;
 		}
 
-		public virtual string getTitle()
-		{
-			return title;
-		}
-
-		public virtual void setFootnote(string str)
-		{
-			footnote = str;
-		}
-
 		public virtual void setBackgroundColor(Color c)
 		{
 			backgroundColor = c;
@@ -235,8 +225,9 @@ namespace com.garretra.graphics.util.visualize
 		// ---- template: the model ----
 
 		/// <summary>
-		/// Matches the chart's variables with the data (unmatched ones fall back to automatic
-		/// choice), chooses the columns, summarizes the data and fills the mappers.
+		/// Matches the chart's variables with the data's columns (by index, name or label; one
+		/// that matches none stops the model with its message), chooses the columns, summarizes
+		/// the data and fills the mappers.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void makeModel(Channel c)
@@ -251,7 +242,7 @@ namespace com.garretra.graphics.util.visualize
 			try
 			{
 				dataUser.resetReferences();
-				if (!validVariables(false))
+				if (!validVariables(true))
 					resetVariables();
 				data = dataUser;
 				validateVariables();
@@ -334,9 +325,9 @@ namespace com.garretra.graphics.util.visualize
 				c.glDeleteList(l);
 			try
 			{
+				initializeChannel(c);
 				if (data == null)
 					throw new VisualizationException(modelMessage == null ? "No data." : modelMessage);
-				initializeChannel(c);
 				setInitialViewpoint(c);
 				xMinLegendSize = xMaxLegendSize = yMinLegendSize = yMaxLegendSize = 0f;
 				xColorLegendSize = yColorLegendSize = yTitleSize = blankSpaceSize = 0f;
@@ -378,9 +369,11 @@ namespace com.garretra.graphics.util.visualize
 			}
 			catch (VisualizationException e)
 			{
-				// The message takes the chart's place.
+				// The message takes the chart's place, in the middle of a plain view.
 				validVisualization = false;
 				setViewport(c);
+				c.glLoadIdentity();
+				c.gluLookAt(0, 0, 0, 0, 0, 0, 0);
 				c.glOrtho(0, 1, 0, 1, -1, 1);
 				c.glNewList(2, true);
 				c.glColor(titleStyle.getColor());
@@ -726,11 +719,19 @@ namespace com.garretra.graphics.util.visualize
 				bottom = height;
 			}
 			double[][] corners = new double[][] {new double[] {left, top, at[2]}, new double[] {right, top, at[2]}, new double[] {right, bottom, at[2]}, new double[] {left, bottom, at[2]}};
+			// Frame and text lie a little nearer than the box, so a depth-sorted replay keeps them on top.
+			double near = at[2] - 0.01;
+			double[][] frame = new double[][] {new double[] {left, top, near}, new double[] {right, top, near}, new double[] {right, bottom, near}, new double[] {left, bottom, near}};
 			for (int i = 0; i < 4; i++)
+			{
 				c.gluUnProject(corners[i], corners[i]);
-			bool lit = c.glIsEnabled(3);
+				c.gluUnProject(frame[i], frame[i]);
+			}
+			// The box is neither lit nor culled, whatever way the view turns the world.
+			bool lit = c.glIsEnabled(3), cull = c.glIsEnabled(1);
 			int mode = c.getPolygonMode();
 			c.glDisable(3);
+			c.glDisable(1);
 			c.glPolygonMode(3);
 			c.glColor(new Color(255, 255, 225));
 			c.glBegin(2);
@@ -740,19 +741,21 @@ namespace com.garretra.graphics.util.visualize
 			c.glColor(Color.black);
 			c.glBegin(1);
 			for (int i = 0; i <= 4; i++)
-				c.glVertex(corners[i % 4][0], corners[i % 4][1], corners[i % 4][2]);
+				c.glVertex(frame[i % 4][0], frame[i % 4][1], frame[i % 4][2]);
 			c.glEnd();
 			c.glSelect2DFont(font);
 			c.glTextAlign(0, 0);
 			for (int i = 0; i < lines.Length; i++)
 			{
-				double[] p = new double[] {left + 4, top + 3 + i * lineHeight, at[2]};
+				double[] p = new double[] {left + 4, top + 3 + i * lineHeight, near};
 				c.gluUnProject(p, p);
 				c.gl2DText(lines[i], p[0], p[1], p[2]);
 			}
 			c.glPolygonMode(mode);
 			if (lit)
 				c.glEnable(3);
+			if (cull)
+				c.glEnable(1);
 		}
 
 		/// <summary>
