@@ -175,9 +175,9 @@ namespace java.awt
 		public virtual Dimension getSize() => new Dimension(width, height);
 		public virtual Point getLocation() => new Point(x, y);
 		public virtual Rectangle getBounds() => new Rectangle(x, y, width, height);
-		public virtual void setSize(int width, int height) => setBounds(x, y, width, height);
+		public virtual void setSize(int width, int height) => resize(width, height);
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
-		public virtual void resize(int width, int height) => setSize(width, height);
+		public virtual void resize(int width, int height) => setBounds(x, y, width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
 		public virtual void setLocation(Point p) => setLocation(p.x, p.y);
 		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
