@@ -251,7 +251,7 @@ namespace com.garretra.graphics.util.visualize
 			try
 			{
 				dataUser.resetReferences();
-				if (!validVariables(false))
+				if (!validVariables(true))
 					resetVariables();
 				data = dataUser;
 				validateVariables();
