@@ -52,7 +52,7 @@ namespace DesktopTests
             p.load(input);
             input.close();
             var d = new Dictionary<string, string>();
-            foreach (string k in p.stringPropertyNames().toArray(new string[0])) d[k] = p.getProperty(k);
+            for (var keys = p.keys(); keys.hasMoreElements();) { string k = (string)keys.nextElement(); d[k] = p.getProperty(k); }
             return d;
         }
 
@@ -203,7 +203,7 @@ namespace DesktopTests
             using var run = new Run(home);
             Assert.True(run.WaitForOutput("[Ann Tester]"), run.Output);
             run.Answer("Register");
-            Assert.True(run.WaitForOutput("licence") || run.WaitForOutput("file"), run.Output);
+            Assert.True(run.WaitForOutput("(*.key)"), run.Output);
             run.Answer(key);
             // The start-up dialog opens again with the name and location cleared.
             Assert.True(Setup.WaitFor(() => run.Output.Split("3) Register").Length == 3), run.Output);
@@ -292,9 +292,11 @@ namespace DesktopTests
             });
             // The program's own thread: a background one, so that no display loop takes over this
             // process's standard input once main returns.
-            var start = new Thread(() => global::Main.main(new string[0])) { IsBackground = true };
+            Exception failed = null;
+            var start = new Thread(() => { try { global::Main.main(new string[0]); } catch (Exception e) { failed = e; } }) { IsBackground = true };
             start.Start();
             if (!start.Join(120000)) throw new TimeoutException("the main window did not open");
+            if (failed != null) throw new InvalidOperationException("the start failed", failed);
         }
 
         private static javax.swing.JButton FindButton(java.awt.Container c, string text)
@@ -371,10 +373,12 @@ namespace DesktopTests
 
         private static double Number(object cell) => double.Parse(java.lang.String.valueOf(cell), System.Globalization.CultureInfo.InvariantCulture);
 
+        /// <summary>The result table's column headers, as it shows them.</summary>
         private List<string> Headers()
         {
             var h = new List<string>();
-            for (int i = 0; i < m.tableView.getColumnCount(); i++) h.Add(m.tableView.getColumnName(i));
+            var columns = m.tableView.getColumnModel();
+            for (int i = 0; i < columns.getColumnCount(); i++) h.Add(java.lang.String.valueOf(columns.getColumn(i).getHeaderValue()));
             return h;
         }
 
@@ -453,7 +457,7 @@ namespace DesktopTests
             s.Press(11);
             Assert.True(Setup.WaitFor(() => m.num > 0));
             int ibm = Count("IBM"), msft = Count("MSFT");
-            Assert.True(ibm > 20 && msft > 20, ibm + " " + msft);
+            Assert.True(ibm > 20 && msft > 20, ibm + " " + msft + " " + m.dataBase.@out.getText());
             string cache = Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database);
             Assert.Equal(ibm, File.ReadAllLines(Path.Combine(cache, "IBM")).Length);
             // setField: the date fields span the stored days, the index box lists the symbols.
@@ -533,10 +537,13 @@ namespace DesktopTests
             Assert.True(Setup.WaitFor(() => Headers().Count == 9 && Headers()[1] == "MSFT" && m.graphApplet1.getComponentCount() == 1), string.Join(",", Headers()));
             Assert.Equal("MSFT", Headers()[1]);
             Assert.Equal("IBM", Headers()[5]);
+            // Unticked, the table takes the whole split; ticked again, the charts get their half back.
+            int shown = m.tablePanel.getDividerLocation();
             m.checkBox.setSelected(false);
-            Assert.Equal(0, m.graphApplet1.getComponentCount());
-            Assert.Equal(0, m.graphApplet2.getComponentCount());
+            int hidden = m.tablePanel.getDividerLocation();
+            Assert.True(hidden > shown, shown + " " + hidden);
             m.checkBox.setSelected(true);
+            Assert.Equal(shown, m.tablePanel.getDividerLocation());
             Assert.Equal(1, m.graphApplet2.getComponentCount());
         }
 
@@ -730,7 +737,7 @@ namespace DesktopTests
             Assert.Equal(0L, Convert.ToInt64(Setup.Scalar("mysql", "select count(*) from information_schema.tables where table_schema='" + s.Database + "'")));
             Assert.False(File.Exists(Setup.SettingsFile(s.Home)));
             Assert.False(Directory.Exists(Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database)));
-            Assert.Equal(0, m.grid.Length);
+            Assert.Empty(m.grid);
         }
     }
 }

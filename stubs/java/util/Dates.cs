@@ -209,6 +209,7 @@ namespace java.util
 			{
 				case DATE: return DateTime.DaysInMonth(t.Year, t.Month);
 				case DAY_OF_YEAR: return DateTime.IsLeapYear(t.Year) ? 366 : 365;
+				case WEEK_OF_MONTH: return (DateTime.DaysInMonth(t.Year, t.Month) - 1 + (int)new DateTime(t.Year, t.Month, 1).DayOfWeek) / 7 + 1;
 				case MONTH: return 11;
 				default: throw new java.lang.IllegalArgumentException("field " + field);
 			}
