@@ -26,6 +26,7 @@ namespace javax.swing
 		public virtual string getActionCommand() => getText();
 
 		public virtual void addActionListener(ActionListener l) => actionListeners.add(l);
+		public virtual ActionListener[] getActionListeners() => actionListeners.toArray();
 		public virtual void addItemListener(ItemListener l) => itemListeners.add(l);
 		public virtual void removeItemListener(ItemListener l) => itemListeners.remove(l);
 

@@ -14,6 +14,7 @@ namespace javax.swing
 	{
 		private Container contentPane;
 
+		public JFrame() : this("") { }
 		public JFrame(string title) : base(title) { setContentPane(new JPanel(new BorderLayout())); }
 		protected JFrame(SerializationInfo info, StreamingContext context) : base(info, context) { }
 

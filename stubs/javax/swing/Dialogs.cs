@@ -26,6 +26,7 @@ namespace javax.swing
 			setLayout(new BorderLayout());
 		}
 
+		public virtual object getMessage() => message;
 		public virtual void setOptions(object[] options) { object old = this.options; this.options = options; firePropertyChange("options", old, options); }
 		/// <summary>The option chosen: one of the options set, else the Integer code of the button (OK_OPTION...); null when the dialog was closed.</summary>
 		public virtual object getValue() => value;
@@ -89,49 +90,38 @@ namespace javax.swing
 		}
 	}
 
-	/// <summary>A file chooser: showing it prints what is asked for and reads a path (relative paths count from the current directory); an empty line or end of input cancels.</summary>
+	/// <summary>A file chooser: showing it prints what is asked for and reads a path (relative paths count from the current folder); an empty line or end of input cancels.</summary>
 	public partial class JFileChooser : JComponent
 	{
-		public const int OPEN_DIALOG = 0, SAVE_DIALOG = 1, CUSTOM_DIALOG = 2;
 		public const int CANCEL_OPTION = 1, APPROVE_OPTION = 0, ERROR_OPTION = -1;
-		public const int FILES_ONLY = 0, DIRECTORIES_ONLY = 1, FILES_AND_DIRECTORIES = 2;
 		private java.io.File currentDirectory, selectedFile;
 		private javax.swing.filechooser.FileFilter fileFilter;
-		private readonly List<javax.swing.filechooser.FileFilter> filters = new List<javax.swing.filechooser.FileFilter>();
-		private int dialogType = OPEN_DIALOG, fileSelectionMode = FILES_ONLY;
-		private string dialogTitle, approveButtonText;
 
-		public JFileChooser(string currentDirectoryPath) { setCurrentDirectory(currentDirectoryPath == null ? null : new java.io.File(currentDirectoryPath)); }
-
-		public virtual void setCurrentDirectory(java.io.File dir)
+		/// <summary>A chooser that opens in the default folder (the user's home).</summary>
+		public JFileChooser() : this(null) { }
+		public JFileChooser(string currentDirectoryPath)
 		{
-			if (dir == null) dir = javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory();
+			java.io.File dir = currentDirectoryPath == null ? null : new java.io.File(currentDirectoryPath);
 			while (dir != null && !dir.isDirectory()) dir = dir.getParentFile();
 			currentDirectory = dir ?? javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory();
 		}
-		public virtual java.io.File getSelectedFile() => selectedFile;
-		public virtual void setSelectedFile(java.io.File file)
-		{
-			selectedFile = file;
-			if (file != null && file.getParentFile() != null && file.isAbsolute()) setCurrentDirectory(file.getParentFile());
-		}
-		public virtual void setFileFilter(javax.swing.filechooser.FileFilter filter) { if (filter != null && !filters.Contains(filter)) filters.Add(filter); fileFilter = filter; }
 
-		public virtual int showOpenDialog(Component parent) { dialogType = OPEN_DIALOG; return showDialog(parent, null); }
-		public virtual int showDialog(Component parent, string approveButtonText)
+		public virtual java.io.File getSelectedFile() => selectedFile;
+		public virtual void setFileFilter(javax.swing.filechooser.FileFilter filter) { fileFilter = filter; }
+
+		public virtual int showOpenDialog(Component parent)
 		{
-			if (approveButtonText != null) { this.approveButtonText = approveButtonText; dialogType = CUSTOM_DIALOG; }
-			string title = dialogTitle ?? (dialogType == SAVE_DIALOG ? "Save" : dialogType == OPEN_DIALOG ? "Open" : this.approveButtonText);
 			var con = DialogConsole.output();
-			con.WriteLine("[" + title + "]");
-			con.WriteLine((fileSelectionMode == DIRECTORIES_ONLY ? "Folder" : "File") + " in " + currentDirectory.getPath()
-				+ (fileFilter != null ? " (" + fileFilter.getDescription() + ")" : "") + (selectedFile != null ? " [" + selectedFile.getName() + "]" : "") + ":");
+			con.WriteLine("[Open]");
+			con.WriteLine("Open file in " + currentDirectory.getPath() + (fileFilter != null ? " (" + fileFilter.getDescription() + ")" : "")
+				+ (selectedFile != null ? " [" + selectedFile.getName() + "]" : "") + ":");
 			con.Flush();
 			string line = DialogConsole.readLine();
 			if (line == null || line.Trim().Length == 0) return CANCEL_OPTION;
 			java.io.File f = new java.io.File(line.Trim());
 			if (!f.isAbsolute()) f = new java.io.File(currentDirectory, line.Trim());
-			setSelectedFile(f);
+			selectedFile = f;
+			if (f.getParentFile() != null && f.getParentFile().isDirectory()) currentDirectory = f.getParentFile();
 			return APPROVE_OPTION;
 		}
 	}

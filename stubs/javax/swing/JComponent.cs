@@ -98,6 +98,7 @@ namespace javax.swing
 	public partial class JPanel : JComponent
 	{
 		/// <summary>A panel with the flow layout; double buffering only matters to a screen.</summary>
+		public JPanel() : this(new FlowLayout()) { }
 		public JPanel(bool isDoubleBuffered) : this(new FlowLayout()) { }
 		public JPanel(LayoutManager layout) { setLayout(layout); opaque = true; }
 		protected JPanel(SerializationInfo info, StreamingContext context) : base(info, context) { }

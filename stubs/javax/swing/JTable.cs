@@ -123,6 +123,8 @@ namespace javax.swing
 		public virtual int getSelectedColumn() => columnModel.getSelectionModel().getMinSelectionIndex();
 		private int checkRow(int row) { if (row < 0 || row >= getRowCount()) throw new java.lang.IllegalArgumentException("Row index out of range"); return row; }
 		private int checkColumn(int col) { if (col < 0 || col >= getColumnCount()) throw new java.lang.IllegalArgumentException("Column index out of range"); return col; }
+		public virtual void setRowSelectionInterval(int index0, int index1) => selectionModel.setSelectionInterval(checkRow(index0), checkRow(index1));
+		public virtual void setColumnSelectionInterval(int index0, int index1) => columnModel.getSelectionModel().setSelectionInterval(checkColumn(index0), checkColumn(index1));
 		public virtual void addRowSelectionInterval(int index0, int index1) => selectionModel.addSelectionInterval(checkRow(index0), checkRow(index1));
 		public virtual void addColumnSelectionInterval(int index0, int index1) => columnModel.getSelectionModel().addSelectionInterval(checkColumn(index0), checkColumn(index1));
 		public virtual void clearSelection() { selectionModel.clearSelection(); columnModel.getSelectionModel().clearSelection(); }

@@ -227,6 +227,7 @@ namespace javax.swing
 
 		public virtual void addItem(object item) { dataModel.addElement(item); modelChanged(); }
 		public virtual void removeAllItems() { dataModel.removeAllElements(); modelChanged(); }
+		public virtual int getItemCount() => dataModel.getSize();
 		public virtual object getSelectedItem() => dataModel.getSelectedItem();
 		public virtual void setSelectedItem(object anObject)
 		{
