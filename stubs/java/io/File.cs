@@ -105,7 +105,7 @@ namespace java.io
 		public override int hashCode() => java.lang.String.instancehelper_hashCode(path) ^ 1234321;
 	}
 
-	/// <summary>A file opened for reading ("r") or reading and writing ("rw"), read and written at a movable position.</summary>
+	/// <summary>A file opened for reading ("r") or reading and writing ("rw"), read and written (unbuffered) at a movable position.</summary>
 	public partial class RandomAccessFile : java.lang.Object, Closeable
 	{
 		internal readonly SIO.FileStream stream;
@@ -115,8 +115,8 @@ namespace java.io
 			try
 			{
 				stream = mode == "r"
-					? new SIO.FileStream(name, SIO.FileMode.Open, SIO.FileAccess.Read, SIO.FileShare.ReadWrite | SIO.FileShare.Delete)
-					: new SIO.FileStream(name, SIO.FileMode.OpenOrCreate, SIO.FileAccess.ReadWrite, SIO.FileShare.ReadWrite | SIO.FileShare.Delete);
+					? new SIO.FileStream(name, SIO.FileMode.Open, SIO.FileAccess.Read, SIO.FileShare.ReadWrite | SIO.FileShare.Delete, 1)
+					: new SIO.FileStream(name, SIO.FileMode.OpenOrCreate, SIO.FileAccess.ReadWrite, SIO.FileShare.ReadWrite | SIO.FileShare.Delete, 1);
 			}
 			catch (global::System.Exception e) when (e is SIO.IOException || e is global::System.UnauthorizedAccessException)
 			{ throw new FileNotFoundException(name + " (" + e.Message + ")"); }

@@ -54,7 +54,7 @@ namespace java.io
 		public override void close() => stream.Dispose();
 	}
 
-	/// <summary>An OutputStream over a .NET stream: a file (created, or appended to) or a standard stream.</summary>
+	/// <summary>An OutputStream over a .NET stream: a file (created, or appended to; unbuffered, as Java's) or a standard stream.</summary>
 	public partial class FileOutputStream : OutputStream
 	{
 		internal readonly Stream stream;
@@ -202,7 +202,7 @@ namespace java.io
 		internal static Stream openWrite(string name, bool append)
 		{
 			if (name == null) throw new java.lang.NullPointerException();
-			try { return new global::System.IO.FileStream(name, append ? global::System.IO.FileMode.Append : global::System.IO.FileMode.Create, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite | global::System.IO.FileShare.Delete); }
+			try { return new global::System.IO.FileStream(name, append ? global::System.IO.FileMode.Append : global::System.IO.FileMode.Create, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite | global::System.IO.FileShare.Delete, 1); }
 			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.UnauthorizedAccessException)
 			{ throw new FileNotFoundException(name + " (" + (e is global::System.UnauthorizedAccessException ? "Permission denied" : global::System.IO.Directory.Exists(name) ? "Is a directory" : "No such file or directory") + ")"); }
 		}
