@@ -27,16 +27,11 @@ namespace java.io
 		public string getParent() { int i = path.LastIndexOf(separatorChar); return i < 0 ? null : i == 0 ? (path.Length > 1 ? separator : null) : path.Substring(0, i); }
 		public File getParentFile() { string p = getParent(); return p == null ? null : new File(p); }
 		public string getAbsolutePath() => SIO.Path.IsPathRooted(path) ? path : SIO.Path.Combine(java.lang.System.getProperty("user.dir"), path);
-		public File getAbsoluteFile() => new File(getAbsolutePath());
-		public string getCanonicalPath() => SIO.Path.GetFullPath(getAbsolutePath());
 		public bool isAbsolute() => SIO.Path.IsPathRooted(path);
 		public bool exists() => SIO.File.Exists(path) || SIO.Directory.Exists(path);
 		public bool isFile() => SIO.File.Exists(path);
 		public bool isDirectory() => SIO.Directory.Exists(path);
-		public bool canRead() => exists();
-		public bool canWrite() => exists() && (isDirectory() || !new SIO.FileInfo(path).IsReadOnly);
 		public long length() => isFile() ? new SIO.FileInfo(path).Length : 0L;
-		public long lastModified() => exists() ? new global::System.DateTimeOffset(SIO.File.GetLastWriteTimeUtc(path)).ToUnixTimeMilliseconds() : 0L;
 
 		public bool delete()
 		{

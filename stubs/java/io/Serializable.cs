@@ -7,7 +7,6 @@ namespace java.io
 		private object obj;
 		public partial interface __Interface { }
 		public static Serializable Cast(object o) => new Serializable { obj = o };
-		public object ToObject() => obj;
 		public static implicit operator Serializable(string s) => Cast(s);
 	}
 }

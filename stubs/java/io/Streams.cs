@@ -184,8 +184,6 @@ namespace java.io
 		public void println(float f) => println(java.lang.String.valueOf(f));
 		public void println(bool b) => println(java.lang.String.valueOf(b));
 		public void println(char[] c) => println(new string(c));
-		public PrintStream printf(string format, params object[] args) { print(java.lang.String.format(format, args)); return this; }
-		public bool checkError() { try { flush(); } catch (IOException) { error = true; } return error; }
 	}
 
 	/// <summary>Opens files for the streams and turns .NET I/O errors into Java's.</summary>

@@ -58,7 +58,6 @@ namespace java.io
 			}
 			return any ? sb.ToString() : null;
 		}
-		public bool ready() => pos < count;
 		public override void close() => @in.close();
 	}
 
@@ -103,7 +102,6 @@ namespace java.io
 		public BufferedWriter(Writer @out) { this.@out = @out; }
 		public BufferedWriter(Writer @out, int size) : this(@out) { }
 		public override void write(char[] cbuf, int off, int len) { buf.Append(cbuf, off, len); if (buf.Length >= 8192) flushBuffer(); }
-		public void newLine() => write(java.lang.System.lineSeparator());
 		private void flushBuffer() { if (buf.Length > 0) { char[] c = buf.ToString().ToCharArray(); buf.Clear(); @out.write(c, 0, c.Length); } }
 		public override void flush() { flushBuffer(); @out.flush(); }
 		public override void close() { flush(); @out.close(); }

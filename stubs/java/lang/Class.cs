@@ -57,14 +57,10 @@ namespace java.lang
 			return type.FullName?.Replace('+', '$');
 		}
 
-		public string getSimpleName() => type == typeof(string) ? "String" : type.Name;
 
 		public bool isInstance(object o) =>
 			o != null && (type == typeof(Object) || (type == typeof(string) ? o is string : type.IsInstanceOfType(o)));
 
-		public bool isAssignableFrom(Class c) => type == typeof(Object) ? !c.type.IsValueType : type.IsAssignableFrom(c.type);
-		public bool isInterface() => type.IsInterface;
-		public Class getSuperclass() => type.IsInterface || type == typeof(Object) || type.BaseType == null ? null : forType(type.BaseType);
 
 		/// <summary>A resource next to the class (or, with a leading '/', under the program's folder), or null when there is none.</summary>
 		public java.io.InputStream getResourceAsStream(string name)

@@ -18,7 +18,6 @@ namespace java.lang
 		public static float min(float a, float b) => global::System.Math.Min(a, b);
 		public static long round(double a) => double.IsNaN(a) ? 0 : IKVM.Runtime.ByteCodeHelper.d2l(global::System.Math.Floor(a + 0.5));
 		public static int round(float a) => float.IsNaN(a) ? 0 : IKVM.Runtime.ByteCodeHelper.d2i(global::System.Math.Floor((double)a + 0.5));
-		public static double rint(double a) => global::System.Math.Round(a, global::System.MidpointRounding.ToEven);
 		public static double floor(double a) => global::System.Math.Floor(a);
 		public static double ceil(double a) => global::System.Math.Ceiling(a);
 		public static double sqrt(double a) => global::System.Math.Sqrt(a);
@@ -29,12 +28,8 @@ namespace java.lang
 		public static double sin(double a) => global::System.Math.Sin(a);
 		public static double cos(double a) => global::System.Math.Cos(a);
 		public static double tan(double a) => global::System.Math.Tan(a);
-		public static double asin(double a) => global::System.Math.Asin(a);
 		public static double acos(double a) => global::System.Math.Acos(a);
 		public static double atan(double a) => global::System.Math.Atan(a);
-		public static double atan2(double y, double x) => global::System.Math.Atan2(y, x);
-		public static double toRadians(double deg) => deg / 180.0 * PI;
-		public static double toDegrees(double rad) => rad * 180.0 / PI;
 		public static double random() => rnd.NextDouble();
 		private static readonly global::System.Random rnd = new global::System.Random();
 	}

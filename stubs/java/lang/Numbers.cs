@@ -12,8 +12,6 @@ namespace java.lang
 		public abstract long longValue();
 		public abstract float floatValue();
 		public abstract double doubleValue();
-		public virtual short shortValue() => (short)intValue();
-		public virtual byte byteValue() => (byte)intValue();
 	}
 
 	public sealed partial class Integer : Number, Comparable
@@ -35,8 +33,6 @@ namespace java.lang
 		public static string toString(int i) => i.ToString(CultureInfo.InvariantCulture);
 		public static string toString(int i, int radix) => Long.toString(i, radix);
 		public static string toHexString(int i) => ((uint)i).ToString("x");
-		public static string toOctalString(int i) => global::System.Convert.ToString(i, 8);
-		public static string toBinaryString(int i) => global::System.Convert.ToString(i, 2);
 		public override int intValue() => value;
 		public override long longValue() => value;
 		public override float floatValue() => value;
@@ -99,7 +95,6 @@ namespace java.lang
 		private readonly short value;
 		public Short(short value) { this.value = value; }
 		public static Short valueOf(short s) => new Short(s);
-		public static short parseShort(string s) { int v = Integer.parseInt(s); if (v < short.MinValue || v > short.MaxValue) throw NumberFormatException.forInputString(s); return (short)v; }
 		public override int intValue() => value;
 		public override long longValue() => value;
 		public override float floatValue() => value;
@@ -135,10 +130,8 @@ namespace java.lang
 		public static Double valueOf(double d) => new Double(d);
 		public static Double valueOf(string s) => new Double(parseDouble(s));
 		public static bool isNaN(double d) => double.IsNaN(d);
-		public static bool isInfinite(double d) => double.IsInfinity(d);
 		public bool isNaN() => double.IsNaN(value);
 		public static long doubleToLongBits(double d) => double.IsNaN(d) ? 0x7ff8000000000000L : global::System.BitConverter.DoubleToInt64Bits(d);
-		public static double longBitsToDouble(long l) => global::System.BitConverter.Int64BitsToDouble(l);
 		public static int compare(double a, double b) => a.CompareTo(b);
 
 		/// <summary>Java's floating-point literal syntax: surrounding blanks, sign, digits, exponent, an optional d/f suffix, NaN, Infinity.</summary>
@@ -247,14 +240,8 @@ namespace java.lang
 		public static Character valueOf(char c) => new Character(c);
 		public char charValue() => value;
 		public static bool isDigit(char c) => char.IsDigit(c);
-		public static bool isLetter(char c) => char.IsLetter(c);
 		public static bool isLetterOrDigit(char c) => char.IsLetterOrDigit(c);
 		public static bool isLowerCase(char c) => char.IsLower(c);
-		public static bool isUpperCase(char c) => char.IsUpper(c);
-		public static bool isWhitespace(char c) => c == '\u001c' || c == '\u001d' || c == '\u001e' || c == '\u001f' || (char.IsWhiteSpace(c) && c != '\u00a0' && c != '\u2007' && c != '\u202f');
-		public static bool isSpaceChar(char c) => char.IsSeparator(c);
-		public static char toUpperCase(char c) => char.ToUpperInvariant(c);
-		public static char toLowerCase(char c) => char.ToLowerInvariant(c);
 		public static string toString(char c) => c.ToString();
 		public static int digit(char c, int radix)
 		{

@@ -16,8 +16,6 @@ namespace java.lang
 		public virtual int hashCode() => RuntimeHelpers.GetHashCode(this);
 		public override int GetHashCode() => hashCode();
 		public Class getClass() => Class.forType(GetType());
-		public void notify() { global::System.Threading.Monitor.Pulse(this); }
-		public void notifyAll() { global::System.Threading.Monitor.PulseAll(this); }
 		public void wait() { global::System.Threading.Monitor.Wait(this); }
 		public void wait(long ms) { global::System.Threading.Monitor.Wait(this, (int)ms); }
 

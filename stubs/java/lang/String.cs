@@ -25,8 +25,6 @@ namespace java.lang
 			return s.Length - t.Length;
 		}
 		public static int instancehelper_compareTo(string s, object t) => instancehelper_compareTo(s, (string)t);
-		public static int instancehelper_compareToIgnoreCase(string s, string t) =>
-			instancehelper_compareTo(s.ToUpperInvariant().ToLowerInvariant(), t.ToUpperInvariant().ToLowerInvariant());
 		public static int instancehelper_hashCode(string s) { int h = 0; foreach (char c in s) h = 31 * h + c; return h; }
 		public static string instancehelper_toString(string s) => s;
 		public static string instancehelper_trim(string s)
@@ -65,7 +63,6 @@ namespace java.lang
 		public static string instancehelper_replace(string s, char a, char b) => s.Replace(a, b);
 		public static string instancehelper_replace(string s, object a, object b) => s.Replace(a.ToString(), b.ToString());
 		public static string instancehelper_replaceAll(string s, string regex, string repl) => new Regex(regex).Replace(s, repl);
-		public static bool instancehelper_matches(string s, string regex) => Regex.IsMatch(s, "^(?:" + regex + ")$");
 		public static string[] instancehelper_split(string s, string regex)
 		{
 			string[] parts = s.Length == 0 ? new[] { "" } : new Regex(regex).Split(s);

@@ -50,12 +50,9 @@ namespace java.lang
 		public static string getProperty(string key) => getProperties().getProperty(key);
 		public static string getProperty(string key, string def) => getProperties().getProperty(key, def);
 		public static string setProperty(string key, string value) => (string)getProperties().setProperty(key, value);
-		public static string getenv(string name) => global::System.Environment.GetEnvironmentVariable(name);
 		public static string lineSeparator() => getProperty("line.separator");
 
 		public static long currentTimeMillis() => global::System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-		public static long nanoTime() => global::System.Diagnostics.Stopwatch.GetTimestamp() * (1000000000L / global::System.Diagnostics.Stopwatch.Frequency);
-		public static int identityHashCode(object o) => o == null ? 0 : global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o);
 
 		public static void arraycopy(object src, int srcPos, object dest, int destPos, int length)
 		{
@@ -75,6 +72,5 @@ namespace java.lang
 			global::System.Environment.Exit(status);
 		}
 
-		public static void gc() => global::System.GC.Collect();
 	}
 }

@@ -67,12 +67,6 @@ namespace java.lang
 		public static void yield() => global::System.Threading.Thread.Yield();
 		public void join() { try { thread?.Join(); } catch (global::System.Threading.ThreadInterruptedException) { throw new InterruptedException(); } }
 		public void join(long millis) { try { thread?.Join((int)millis); } catch (global::System.Threading.ThreadInterruptedException) { throw new InterruptedException(); } }
-		public void interrupt() => thread?.Interrupt();
-		public bool isAlive() => thread != null && thread.IsAlive;
-		public void setDaemon(bool on) { daemon = on; }
-		public bool isDaemon() => daemon;
-		public void setPriority(int p) { priority = p; }
-		public int getPriority() => priority;
 		public string getName() => name;
 		public void setName(string n) { name = n; }
 		public ThreadGroup getThreadGroup() => mainGroup;
@@ -102,7 +96,6 @@ namespace java.lang
 		private Runtime() { global::System.AppDomain.CurrentDomain.ProcessExit += (s, e) => runShutdownHooks(); }
 		public static Runtime getRuntime() => runtime;
 		public void addShutdownHook(Thread hook) { lock (hooks) hooks.Add(hook); }
-		public bool removeShutdownHook(Thread hook) { lock (hooks) return hooks.Remove(hook); }
 		internal void runShutdownHooks()
 		{
 			List<Thread> run;

@@ -18,7 +18,6 @@ namespace java.lang
 		public virtual string getMessage() => detail;
 		public virtual string getLocalizedMessage() => getMessage();
 		public virtual global::System.Exception getCause() => cause;
-		public virtual Throwable initCause(global::System.Exception c) { cause = c; return this; }
 		public virtual string toString() { string m = getLocalizedMessage(); string n = GetType().FullName.Replace('+', '$'); return m != null ? n + ": " + m : n; }
 		public override string ToString() => toString();
 		public virtual void printStackTrace() => printStackTrace(System.err);
@@ -28,10 +27,8 @@ namespace java.lang
 			if (StackTrace != null) s.println(StackTrace);
 			if (cause != null) { s.print("Caused by: "); if (cause is Throwable t) t.printStackTrace(s); else s.println(cause.ToString()); }
 		}
-		public virtual Throwable fillInStackTrace() => this;
 
 		public static string instancehelper_getMessage(global::System.Exception e) => e is Throwable t ? t.getMessage() : e.Message;
-		public static string instancehelper_getLocalizedMessage(global::System.Exception e) => instancehelper_getMessage(e);
 		public static string instancehelper_toString(global::System.Exception e) => e is Throwable t ? t.toString() : e.GetType().FullName + ": " + e.Message;
 		public static void instancehelper_printStackTrace(global::System.Exception e) => instancehelper_printStackTrace(e, System.err);
 		public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintStream s)

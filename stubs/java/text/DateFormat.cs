@@ -22,15 +22,6 @@ namespace java.text
 			for (int i = 0; i < 7; i++) { weekdays[i + 1] = f.DayNames[i]; shortWeekdays[i + 1] = f.AbbreviatedDayNames[i]; }
 			amPm = new[] { f.AMDesignator.Length > 0 ? f.AMDesignator : "AM", f.PMDesignator.Length > 0 ? f.PMDesignator : "PM" };
 		}
-		public string[] getMonths() => (string[])months.Clone();
-		public string[] getShortMonths() => (string[])shortMonths.Clone();
-		public string[] getWeekdays() => (string[])weekdays.Clone();
-		public string[] getShortWeekdays() => (string[])shortWeekdays.Clone();
-		public string[] getAmPmStrings() => (string[])amPm.Clone();
-		public void setMonths(string[] m) { months = (string[])m.Clone(); }
-		public void setShortMonths(string[] m) { shortMonths = (string[])m.Clone(); }
-		public void setWeekdays(string[] w) { weekdays = (string[])w.Clone(); }
-		public void setShortWeekdays(string[] w) { shortWeekdays = (string[])w.Clone(); }
 		internal DateFormatSymbols copy() => (DateFormatSymbols)MemberwiseClone();
 	}
 
@@ -61,7 +52,6 @@ namespace java.text
 		public virtual java.util.TimeZone getTimeZone() => calendar.getTimeZone();
 		public virtual void setLenient(bool b) { calendar.setLenient(b); }
 		public virtual bool isLenient() => calendar.isLenient();
-		public java.util.Calendar getCalendar() => calendar;
 
 		public static DateFormat getDateInstance() => getDateInstance(DEFAULT, java.util.Locale.getDefault());
 		public static DateFormat getDateInstance(int style, java.util.Locale l) =>
@@ -97,9 +87,6 @@ namespace java.text
 			if (q) throw new java.lang.IllegalArgumentException("Unterminated quote");
 			pattern = p;
 		}
-		public string toPattern() => pattern;
-		public DateFormatSymbols getDateFormatSymbols() => symbols.copy();
-		public void setDateFormatSymbols(DateFormatSymbols s) { symbols = s.copy(); }
 
 		public override StringBuffer format(java.util.Date date, StringBuffer sb, FieldPosition pos)
 		{

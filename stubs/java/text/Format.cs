@@ -26,9 +26,6 @@ namespace java.text
 		private readonly int field;
 		private int begin, end;
 		public FieldPosition(int field) { this.field = field; }
-		public int getField() => field;
-		public int getBeginIndex() => begin;
-		public int getEndIndex() => end;
 		public void setBeginIndex(int i) { begin = i; }
 		public void setEndIndex(int i) { end = i; }
 	}
@@ -48,7 +45,6 @@ namespace java.text
 	{
 		private readonly int errorOffset;
 		public ParseException(string message, int errorOffset) : base(message) { this.errorOffset = errorOffset; }
-		public int getErrorOffset() => errorOffset;
 	}
 
 	/// <summary>Text with {n} placeholders; '' is a quote and quoted text is literal. Numbers and dates print in their default forms.</summary>
@@ -59,7 +55,6 @@ namespace java.text
 		public MessageFormat(string pattern) { applyPattern(pattern); }
 		public MessageFormat(string pattern, java.util.Locale locale) { this.locale = locale; applyPattern(pattern); }
 		public void applyPattern(string p) { pattern = p; }
-		public string toPattern() => pattern;
 		public string format(object[] args) => format((object)args, new StringBuffer(), new FieldPosition(0)).toString();
 		public static string format(string pattern, params object[] args) => new MessageFormat(pattern).format(args);
 

@@ -11,7 +11,7 @@ namespace java.text
 	public partial class DecimalFormatSymbols : java.lang.Object, java.io.Serializable.__Interface
 	{
 		private char zeroDigit = '0', groupingSeparator = ',', decimalSeparator = '.', perMill = '\u2030', percent = '%',
-			digit = '#', patternSeparator = ';', minusSign = '-', exponential = 'E';
+			minusSign = '-', exponential = 'E';
 		private string infinity = "\u221e", nan = "\ufffd", currencySymbol = "$", intlCurrencySymbol = "USD";
 
 		public DecimalFormatSymbols() : this(java.util.Locale.getDefault()) { }
@@ -37,13 +37,9 @@ namespace java.text
 		public char getPercent() => percent;
 		public char getPerMill() => perMill;
 		public char getMinusSign() => minusSign;
-		public void setMinusSign(char c) { minusSign = c; }
-		public char getDigit() => digit;
-		public char getPatternSeparator() => patternSeparator;
 		public string getInfinity() => infinity;
 		public string getNaN() => nan;
 		public string getCurrencySymbol() => currencySymbol;
-		public void setCurrencySymbol(string s) { currencySymbol = s; }
 		public string getInternationalCurrencySymbol() => intlCurrencySymbol;
 		internal char exponentChar() => exponential;
 		internal DecimalFormatSymbols copy() => (DecimalFormatSymbols)MemberwiseClone();
@@ -58,7 +54,6 @@ namespace java.text
 		public static NumberFormat getInstance(java.util.Locale l) => getNumberInstance(l);
 		public static NumberFormat getNumberInstance() => getNumberInstance(java.util.Locale.getDefault());
 		public static NumberFormat getNumberInstance(java.util.Locale l) => new DecimalFormat("#,##0.###", new DecimalFormatSymbols(l));
-		public static NumberFormat getIntegerInstance(java.util.Locale l) { var f = new DecimalFormat("#,##0", new DecimalFormatSymbols(l)); f.setParseIntegerOnly(true); return f; }
 		public static NumberFormat getPercentInstance() => getPercentInstance(java.util.Locale.getDefault());
 		public static NumberFormat getPercentInstance(java.util.Locale l) => new DecimalFormat("#,##0%", new DecimalFormatSymbols(l));
 
@@ -91,17 +86,8 @@ namespace java.text
 		}
 		public override object parseObject(string source, ParsePosition pos) => parse(source, pos);
 
-		public bool isGroupingUsed() => groupingUsed;
 		public void setGroupingUsed(bool b) { groupingUsed = b; }
-		public void setParseIntegerOnly(bool b) { parseIntegerOnly = b; }
-		public int getMinimumIntegerDigits() => minInt;
-		public int getMaximumIntegerDigits() => maxInt;
-		public int getMinimumFractionDigits() => minFrac;
-		public int getMaximumFractionDigits() => maxFrac;
-		public virtual void setMinimumIntegerDigits(int n) { minInt = global::System.Math.Max(0, n); if (minInt > maxInt) maxInt = minInt; }
-		public virtual void setMaximumIntegerDigits(int n) { maxInt = global::System.Math.Max(0, n); if (minInt > maxInt) minInt = maxInt; }
 		public virtual void setMinimumFractionDigits(int n) { minFrac = global::System.Math.Max(0, n); if (minFrac > maxFrac) maxFrac = minFrac; }
-		public virtual void setMaximumFractionDigits(int n) { maxFrac = global::System.Math.Max(0, n); if (minFrac > maxFrac) minFrac = maxFrac; }
 	}
 
 	public partial class DecimalFormat : NumberFormat
@@ -122,15 +108,6 @@ namespace java.text
 		public string getPositiveSuffix() => posSuffix;
 		public string getNegativePrefix() => negPrefix;
 		public string getNegativeSuffix() => negSuffix;
-		public void setPositivePrefix(string s) { posPrefix = s; }
-		public void setPositiveSuffix(string s) { posSuffix = s; }
-		public void setNegativePrefix(string s) { negPrefix = s; explicitNegative = true; }
-		public void setNegativeSuffix(string s) { negSuffix = s; explicitNegative = true; }
-		public int getMultiplier() => multiplier;
-		public void setMultiplier(int m) { multiplier = m; }
-		public void setDecimalSeparatorAlwaysShown(bool b) { decimalSeparatorAlwaysShown = b; }
-		public int getGroupingSize() => groupingSize;
-		public void setGroupingSize(int n) { groupingSize = n; }
 
 		/// <summary>Reads a pattern such as "#,##0.00;(#,##0.00)", "0.###E0", "'$'#,##0%", "+00;-00".</summary>
 		public void applyPattern(string pattern)
@@ -380,16 +357,6 @@ namespace java.text
 			return new java.lang.Double(neg ? -d : d);
 		}
 
-		public string toPattern()
-		{
-			var sb = new global::System.Text.StringBuilder(posPrefix);
-			string intPart = new string('0', global::System.Math.Max(minInt, 1));
-			if (groupingUsed && groupingSize > 0) intPart = "#,".PadRight(groupingSize + 2 - intPart.Length, '#') + intPart;
-			sb.Append(intPart);
-			if (maxFrac > 0) sb.Append('.').Append(new string('0', minFrac)).Append(new string('#', maxFrac - minFrac));
-			sb.Append(posSuffix);
-			return sb.ToString();
-		}
 	}
 
 	/// <summary>The decimal digits of a non-negative value (no leading or trailing zeros) and where the point falls.</summary>

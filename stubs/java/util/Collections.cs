@@ -116,7 +116,6 @@ namespace java.util
 		public virtual void removeElementAt(int index) { check(index, items.Count); items.RemoveAt(index); }
 		public virtual bool removeElement(object o) => remove(o);
 		public virtual void removeAllElements() => items.Clear();
-		public virtual object firstElement() { if (items.Count == 0) throw new NoSuchElementException(); return items[0]; }
 		public virtual object lastElement() { if (items.Count == 0) throw new NoSuchElementException(); return items[items.Count - 1]; }
 		public virtual void copyInto(object[] array) => items.CopyTo(array);
 		public virtual Enumeration elements() => new ListIterator(items);

@@ -42,8 +42,6 @@ namespace java.util
 		/// <summary>The offset from UTC, in ms, at the given instant (daylight saving included).</summary>
 		public virtual int getOffset(long date) =>
 			info == null ? rawOffset : (int)info.GetUtcOffset(DateTimeOffset.FromUnixTimeMilliseconds(date)).TotalMilliseconds;
-		public virtual bool inDaylightTime(Date d) => info != null && info.IsDaylightSavingTime(DateTimeOffset.FromUnixTimeMilliseconds(d.getTime()));
-		public virtual bool useDaylightTime() => info != null && info.SupportsDaylightSavingTime;
 
 		public static TimeZone getTimeZone(string id)
 		{
@@ -106,7 +104,6 @@ namespace java.util
 		public Date getTime() => new Date(time);
 		public void setTime(Date d) { time = d.getTime(); }
 		public long getTimeInMillis() => time;
-		public void setTimeInMillis(long millis) { time = millis; }
 		public TimeZone getTimeZone() => zone;
 		public void setTimeZone(TimeZone z) { zone = z; }
 		public void setLenient(bool b) { lenient = b; }
@@ -228,7 +225,6 @@ namespace java.util
 		public GregorianCalendar(Locale locale) : this() { }
 		public GregorianCalendar(int year, int month, int date) : this(year, month, date, 0, 0, 0) { }
 		public GregorianCalendar(int year, int month, int date, int hour, int minute, int second) : this() { set(year, month, date, hour, minute, second); set(MILLISECOND, 0); }
-		public bool isLeapYear(int year) => DateTime.IsLeapYear(year);
 	}
 
 	public sealed partial class Locale : java.lang.Object, java.io.Serializable.__Interface

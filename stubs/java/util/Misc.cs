@@ -167,7 +167,6 @@ namespace java.util
 			do { bits = next(31); val = bits % bound; } while (bits - val + (bound - 1) < 0);
 			return val;
 		}
-		public double nextDouble() => (((long)next(26) << 27) + next(27)) * (1.0 / (1L << 53));
 	}
 
 	public partial interface Observer { void update(Observable o, object arg); }
@@ -178,7 +177,6 @@ namespace java.util
 		private bool changed;
 		public Observable() { }
 		public virtual void addObserver(Observer o) { if (o == null) throw new java.lang.NullPointerException(); lock (observers) if (!observers.Contains(o)) observers.Add(o); }
-		public virtual void deleteObserver(Observer o) { lock (observers) observers.Remove(o); }
 		public virtual void notifyObservers() => notifyObservers(null);
 		/// <summary>When changed, tells every observer (the last added first) and clears the change.</summary>
 		public virtual void notifyObservers(object arg)
@@ -189,8 +187,6 @@ namespace java.util
 		}
 		protected virtual void setChanged() { changed = true; }
 		protected virtual void clearChanged() { changed = false; }
-		public virtual bool hasChanged() => changed;
-		public virtual int countObservers() => observers.Count;
 	}
 
 	/// <summary>Text resources found by name: a ResourceBundle class, else a .properties file beside the program.</summary>
