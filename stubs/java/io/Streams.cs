@@ -1,5 +1,5 @@
 // Stand-in for java.io's byte streams (InputStream, OutputStream and the file, byte-array, data,
-// buffered and print streams): real reads and writes over System.IO streams.
+// object and print streams): real reads and writes over System.IO streams.
 using Stream = global::System.IO.Stream;
 
 namespace java.io
@@ -110,11 +110,6 @@ namespace java.io
 		public override void close() => @in.close();
 	}
 
-	public partial class BufferedInputStream : FilterInputStream
-	{
-		public BufferedInputStream(InputStream @in) : base(@in) { }
-		public BufferedInputStream(InputStream @in, int size) : base(@in) { }
-	}
 
 	public partial class DataInputStream : FilterInputStream
 	{
@@ -142,11 +137,6 @@ namespace java.io
 		public override void close() { flush(); @out.close(); }
 	}
 
-	public partial class BufferedOutputStream : FilterOutputStream
-	{
-		public BufferedOutputStream(OutputStream @out) : base(@out) { }
-		public BufferedOutputStream(OutputStream @out, int size) : base(@out) { }
-	}
 
 	/// <summary>Text output in the platform encoding (UTF-8), with Java's text forms of values.</summary>
 	public partial class PrintStream : FilterOutputStream

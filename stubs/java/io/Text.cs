@@ -19,11 +19,6 @@ namespace java.io
 		public override void close() => reader.Dispose();
 	}
 
-	public partial class FileReader : InputStreamReader
-	{
-		public FileReader(string name) : base(new FileInputStream(name)) { }
-		public FileReader(File file) : base(new FileInputStream(file)) { }
-	}
 
 	public partial class BufferedReader : Reader
 	{

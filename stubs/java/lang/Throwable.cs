@@ -150,11 +150,6 @@ namespace java.lang
 		public InterruptedException(string message) : base(message) { }
 		internal InterruptedException(global::System.Exception cause) : base(null, cause) { }
 	}
-	public partial class CloneNotSupportedException : Exception
-	{
-		public CloneNotSupportedException() { }
-		public CloneNotSupportedException(string message) : base(message) { }
-	}
 	public partial class ReflectiveOperationException : Exception
 	{
 		public ReflectiveOperationException() { }
@@ -171,11 +166,6 @@ namespace java.lang
 	{
 		public InstantiationException() { }
 		public InstantiationException(string message) : base(message) { }
-	}
-	public partial class IllegalAccessException : ReflectiveOperationException
-	{
-		public IllegalAccessException() { }
-		public IllegalAccessException(string message) : base(message) { }
 	}
 	public partial class LinkageError : Error
 	{
@@ -208,11 +198,6 @@ namespace java.lang
 	{
 		public StackOverflowError() { }
 		internal StackOverflowError(global::System.Exception cause) : base(cause) { }
-	}
-	public partial class InternalError : VirtualMachineError
-	{
-		public InternalError() { }
-		public InternalError(string message) : base(message) { }
 	}
 	public partial class ThreadDeath : Error { }
 }
