@@ -21,9 +21,6 @@ namespace java.awt
 
 		public virtual MenuContainer getParent() => parent;
 		public virtual Font getFont() => font ?? parent?.getFont();
-		public virtual void setFont(Font f) { font = f; }
-		public virtual string getName() => name;
-		public virtual void setName(string name) { this.name = name; }
 		public void dispatchEvent(AWTEvent e) => processEvent(e);
 		protected internal virtual void processEvent(AWTEvent e) { }
 		protected internal virtual string paramString() => name ?? "";
@@ -36,15 +33,12 @@ namespace java.awt
 		internal bool enabled = true;
 		private readonly List<ActionListener> actionListeners = new List<ActionListener>();
 
-		public MenuItem() : this("") { }
 		public MenuItem(string label) { this.label = label ?? ""; }
 
 		public virtual string getLabel() => label;
 		public virtual void setLabel(string label) { this.label = label ?? ""; }
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
 		public virtual string getActionCommand() => actionCommand ?? label;
 		public virtual void setActionCommand(string command) { actionCommand = command; }
 		public virtual void addActionListener(ActionListener l) { if (l != null) actionListeners.Add(l); }
@@ -67,7 +61,6 @@ namespace java.awt
 		private bool state;
 		private readonly List<ItemListener> itemListeners = new List<ItemListener>();
 
-		public CheckboxMenuItem() : this("", false) { }
 		public CheckboxMenuItem(string label) : this(label, false) { }
 		public CheckboxMenuItem(string label, bool state) : base(label) { this.state = state; }
 
@@ -96,11 +89,9 @@ namespace java.awt
 		internal readonly List<MenuItem> items = new List<MenuItem>();
 		private readonly bool tearOff;
 
-		public Menu() : this("", false) { }
 		public Menu(string label) : this(label, false) { }
 		public Menu(string label, bool tearOff) : base(label) { this.tearOff = tearOff; }
 
-		public virtual bool isTearOff() => tearOff;
 		public virtual int getItemCount() => items.Count;
 		public virtual MenuItem getItem(int index) => items[index];
 		public virtual MenuItem add(MenuItem mi)
@@ -117,7 +108,6 @@ namespace java.awt
 			items.Insert(System.Math.Min(index, items.Count), mi);
 			mi.parent = this;
 		}
-		public virtual void insert(string label, int index) => insert(new MenuItem(label), index);
 		public virtual void addSeparator() => add("-");
 		public virtual void remove(int index) { MenuItem mi = items[index]; items.RemoveAt(index); mi.parent = null; }
 		public virtual void remove(MenuComponent item)
@@ -145,9 +135,6 @@ namespace java.awt
 			if (parent == null) throw new java.lang.NullPointerException("parent is null");
 			this.origin = origin; showX = x; showY = y;
 		}
-		/// <summary>The component and point where the menu was last shown (no display shows it).</summary>
-		public virtual Component getOrigin() => origin;
-		public virtual Point getShownAt() => new Point(showX, showY);
 	}
 
 }
