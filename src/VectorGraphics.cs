@@ -315,9 +315,9 @@ public class WriteImage : global::java.lang.Object
                         }
                         else
                         {
-                            b = pixel >> 24;
-                            g = pixel >> 16;
-                            r = pixel >> 8;
+                            b = pixel;
+                            g = pixel >> 8;
+                            r = pixel >> 16;
                         }
                         // Bitmap pixels are stored blue, green, red. Each write keeps only the low
                         // 8 bits of its argument.

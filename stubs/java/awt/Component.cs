@@ -148,9 +148,9 @@ namespace java.awt
 		public virtual int getHeight() => height;
 		public virtual Dimension getSize() => new Dimension(width, height);
 		public virtual Rectangle getBounds() => new Rectangle(x, y, width, height);
-		public virtual void setSize(int width, int height) => setBounds(x, y, width, height);
+		public virtual void setSize(int width, int height) => resize(width, height);
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
-		public virtual void resize(int width, int height) => setSize(width, height);
+		public virtual void resize(int width, int height) => setBounds(x, y, width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
