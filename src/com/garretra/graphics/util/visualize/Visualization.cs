@@ -400,8 +400,8 @@ namespace com.garretra.graphics.util.visualize
 		/// </summary>
 		protected internal virtual void initializeChannel(Channel c)
 		{
-			width = c.width;
-			height = c.height;
+			width = c.getWidth();
+			height = c.getHeight();
 			c.setBackgroundColor(backgroundColor);
 			c.glEnable(4);
 			c.glHeadLight(0.75);
