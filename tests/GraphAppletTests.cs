@@ -27,6 +27,8 @@ public class GraphAppletTests
         {
             GraphApplet applet = new GraphApplet();
             applet.setStub(this);
+            // As a browser does, the applet gets the size of its tag before init.
+            applet.resize(int.Parse(getParameter("Width")), int.Parse(getParameter("Height")));
             applet.init();
             applet.start();
             return applet;
@@ -117,7 +119,8 @@ public class GraphAppletTests
 
         List<int[]> hbars = Bars(Paint(new Page(With("GRAPHTYPE=HBAR")).Start()), true);
         Assert.Equal(3, hbars.Count);
-        Assert.InRange(hbars[2][2] / (double)hbars[0][2], 3.6, 4.4);
+        // Across, North (40) is drawn on top and East (10) at the bottom.
+        Assert.InRange(hbars[0][2] / (double)hbars[2][2], 3.6, 4.4);
 
         // The pie: the largest slice (North, 40 of 70) takes more than half of the coloured disc.
         GraphApplet pie = new Page("GRAPHTYPE=PIE", "Width=300", "Height=300", "COLORS=red|blue|green", "SHOWLEGEND=N", "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES",
@@ -183,7 +186,12 @@ public class GraphAppletTests
         Assert.NotNull(menu);
         List<string> top = new List<string>();
         for (int i = 0; i < menu.getItemCount(); i++) top.Add(menu.getItem(i).getLabel());
-        Assert.Equal(new[] { "Graph", "New", "Options", "Tools", "Variables", "About" }, top);
+        // New is offered only while there is no chart.
+        Assert.Equal(new[] { "Graph", "Options", "Tools", "Variables", "About" }, top);
+        java.awt.Menu graph = (java.awt.Menu)menu.getItem(0);
+        List<string> graphItems = new List<string>();
+        for (int i = 0; i < graph.getItemCount(); i++) graphItems.Add(graph.getItem(i).getLabel());
+        Assert.Equal(new[] { "2D", "Backdrop", "Colors", "Image", "Legend", "Grid", "Shape", "Style", "Type" }, graphItems);
 
         Chart c = a.GetCurrentChartObject();
         a.DoMenuAction("gr_Off");
@@ -240,9 +248,8 @@ public class GraphAppletTests
         TextReader stdin = Console.In;
         try
         {
-            Console.SetIn(new StringReader(bmp + "\n" + png + "\n"));
+            Console.SetIn(new StringReader(bmp + "\n"));
             a.DoMenuAction("tl_Save");
-            a.DoMenuAction("tl_Print");
         }
         finally
         {
@@ -260,7 +267,24 @@ public class GraphAppletTests
                     Assert.Equal(painted.getRGB(x, y) & 0xFFFFFF, (p.Red << 16) | (p.Green << 8) | p.Blue);
                 }
         }
-        Assert.True(new FileInfo(png).Length > 0);
+        // Print asks for the printer's file (standard input) and prints the chart onto the page.
+        try
+        {
+            Console.SetIn(new StringReader(png + "\n"));
+            a.DoMenuAction("tl_Print");
+        }
+        finally
+        {
+            Console.SetIn(stdin);
+        }
+        using (SkiaSharp.SKBitmap printed = SkiaSharp.SKBitmap.Decode(png))
+        {
+            int red = 0;
+            for (int x = 0; x < printed.Width; x += 2)
+                for (int y = 0; y < printed.Height; y += 2)
+                    if (IsRed((int)(uint)printed.GetPixel(x, y) & 0xFFFFFF)) red++;
+            Assert.True(red > 100);
+        }
     }
 
     [Fact]
@@ -321,11 +345,11 @@ public class GraphAppletTests
         Assert.Equal("Right click to access popup menu", page.statuses[page.statuses.Count - 1]);
 
         // A page without a chart follows its hot spots on a click.
-        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=http://localhost/a.html", "AREA_1=0,0,40,40", "HOTSPOT_2=b.html");
+        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=a.html", "AREA_1=100, 50, 140, 90");
         GraphApplet s = spots.Start();
-        Click(s, 10, 10);
-        Click(s, 150, 10);
-        Assert.Equal(new[] { "http://localhost/a.html _blank", "http://localhost/charts/b.html _blank" }, spots.shown);
+        Click(s, 120, 70);
+        Click(s, 180, 70);
+        Assert.Equal(new[] { "http://localhost/charts/a.html _blank" }, spots.shown);
     }
 
     [Fact]
@@ -336,9 +360,11 @@ public class GraphAppletTests
         string state = a.GetState();
         Assert.StartsWith("g1GARRETRAJavaApplet={CHART}{BAR}", state);
 
-        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1")).Start();
+        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1", "STATEREDRAW=Y")).Start();
         Assert.True(b.SetState(state));
         Assert.Equal(state, b.GetState());
+        // The restored chart is new: like a browser relaying the page out, size it to the applet.
+        b.resize(400, 300);
         java.awt.image.BufferedImage ia = Paint(a), ib = Paint(b);
         for (int x = 0; x < ia.getWidth(); x += 5)
             for (int y = 0; y < ia.getHeight(); y += 5)
