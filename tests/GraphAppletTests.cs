@@ -122,6 +122,23 @@ public class GraphAppletTests
         // Across, North (40) is drawn on top and East (10) at the bottom.
         Assert.InRange(hbars[0][2] / (double)hbars[2][2], 3.6, 4.4);
 
+        // A subgroup (optional role, T suffix: text) splits each bar into segments: East is Tea 10
+        // (red) under Coffee 30 (blue); the F suffix formats the values.
+        GraphApplet segmented = new Page("GRAPHTYPE=VBAR", "Width=400", "Height=300", "VIEW2D=Y", "COLORS=red|blue",
+            "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES", "G_DEPF=DOLLAR8.", "G_SUBGR=PRODUCT", "G_SUBGRT=TEXT",
+            "G_INDEPV1=East", "G_DEPV1=10", "G_SUBGRV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_SUBGRV2=Coffee",
+            "G_INDEPV3=West", "G_DEPV3=20", "G_SUBGRV3=Tea").Start();
+        Assert.Equal("PRODUCT", segmented.GetCurrentChartObject().GetSubgroupVariable(false));
+        java.awt.image.BufferedImage seg = Paint(segmented);
+        int east = Middle(Bars(seg, false)[0]), redRun = 0, blueRun = 0;
+        for (int y = 0; y < 300; y++)
+        {
+            int rgb = seg.getRGB(east, y);
+            if (IsRed(rgb)) redRun++;
+            else if ((rgb & 255) > 170 && (rgb >> 16 & 255) < 90) blueRun++;
+        }
+        Assert.InRange(blueRun / (double)redRun, 2.7, 3.3);
+
         // The pie: the largest slice (North, 40 of 70) takes more than half of the coloured disc.
         GraphApplet pie = new Page("GRAPHTYPE=PIE", "Width=300", "Height=300", "COLORS=red|blue|green", "SHOWLEGEND=N", "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES",
             "G_INDEPV1=East", "G_DEPV1=10", "G_INDEPV2=West", "G_DEPV2=20", "G_INDEPV3=North", "G_DEPV3=40", "VIEW2D=Y").Start();
@@ -149,6 +166,20 @@ public class GraphAppletTests
         Assert.False(sc.IsGridOn());
         Assert.False(sc.IsBackdropOn());
         Assert.Equal("Primary", sc.GetColorSchemeName());
+
+        // A line chart joins the points: without markers it still draws more than the axes.
+        string[] points = { "Width=300", "Height=200", "VIEW2D=Y", "SHAPE=None", "G_INDEP=X", "G_DEP=Y", "G_INDEPV1=1", "G_DEPV1=1", "G_INDEPV2=2", "G_DEPV2=4", "G_INDEPV3=3", "G_DEPV3=9" };
+        int Dark(string type)
+        {
+            List<string> words = new List<string>(points) { "GRAPHTYPE=" + type };
+            java.awt.image.BufferedImage img = Paint(new Page(words.ToArray()).Start());
+            int n = 0;
+            for (int x = 0; x < 300; x++)
+                for (int y = 0; y < 200; y++)
+                    if ((img.getRGB(x, y) & 0xFFFFFF) == 0) n++;
+            return n;
+        }
+        Assert.True(Dark("LINE") > Dark("SCATTER") + 100);
     }
 
     [Fact]
