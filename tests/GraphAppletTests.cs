@@ -183,6 +183,26 @@ public class GraphAppletTests
     }
 
     [Fact]
+    public void ApplicationStartChartsLoadFromFile()
+    {
+        // GraphApplet.main's steps, short of showing the frame: the applet has no page here.
+        GraphAppletFrame frame = new GraphAppletFrame("Java Charting Application");
+        frame.setSize(500, 400);
+        frame.validate();
+        frame.applet.start();
+        Assert.True(frame.LoadFromFile(null));
+        java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(frame.applet.getWidth(), frame.applet.getHeight(), java.awt.image.BufferedImage.TYPE_INT_RGB);
+        frame.applet.GetCurrentChartObject().DefineColors("red");
+        frame.applet.GetCurrentChartObject().Build();
+        frame.applet.paint(img.getGraphics());
+        // Y = X * X for X = -5 ... 5: bars of 25, 16, 9, 4, 1, (0), 1, 4, 9, 16, 25.
+        List<int[]> bars = Bars(img, false);
+        Assert.Equal(10, bars.Count);
+        Assert.InRange(bars[0][2] / (double)bars[3][2], 5.5, 6.9);
+        Assert.InRange(bars[9][2] / (double)bars[6][2], 5.5, 6.9);
+    }
+
+    [Fact]
     public void ScriptApiBuildsAChart()
     {
         GraphApplet a = new Page("Width=300", "Height=200", "VIEW2D=Y").Start();
