@@ -7,10 +7,6 @@ using com.garretra.graphics.util.jxd;
 using com.garretra.graphics.util.visualize;
 using Color = java.awt.Color;
 
-// The engine draws through shared static scratch points and matrices (jxd), as the single AWT
-// thread it was written for did: charts of different test classes must not draw at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class ChartEngineTests
 {
 	const int W = 600, H = 400;
