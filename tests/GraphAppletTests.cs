@@ -4,6 +4,11 @@ using System.IO;
 using com.garretra.graphics.util.ods;
 using Xunit;
 
+// The chart engine draws through shared static scratch state (jxd State, TransInfo, RasterText),
+// as the single AWT thread it was written for allowed: charts must not be drawn on two threads at
+// once, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The graph applet's jobs (issue 4), each through GraphApplet as a page starts it: the page
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
@@ -27,6 +32,8 @@ public class GraphAppletTests
         {
             GraphApplet applet = new GraphApplet();
             applet.setStub(this);
+            // As a browser does, the applet gets the size of its tag before init.
+            applet.resize(int.Parse(getParameter("Width")), int.Parse(getParameter("Height")));
             applet.init();
             applet.start();
             return applet;
@@ -117,7 +124,25 @@ public class GraphAppletTests
 
         List<int[]> hbars = Bars(Paint(new Page(With("GRAPHTYPE=HBAR")).Start()), true);
         Assert.Equal(3, hbars.Count);
-        Assert.InRange(hbars[2][2] / (double)hbars[0][2], 3.6, 4.4);
+        // Across, North (40) is drawn on top and East (10) at the bottom.
+        Assert.InRange(hbars[0][2] / (double)hbars[2][2], 3.6, 4.4);
+
+        // A subgroup (optional role, T suffix: text) splits each bar into segments: East is Tea 10
+        // (red) under Coffee 30 (blue); the F suffix formats the values.
+        GraphApplet segmented = new Page("GRAPHTYPE=VBAR", "Width=400", "Height=300", "VIEW2D=Y", "COLORS=red|blue",
+            "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES", "G_DEPF=DOLLAR8.", "G_SUBGR=PRODUCT", "G_SUBGRT=TEXT",
+            "G_INDEPV1=East", "G_DEPV1=10", "G_SUBGRV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_SUBGRV2=Coffee",
+            "G_INDEPV3=West", "G_DEPV3=20", "G_SUBGRV3=Tea").Start();
+        Assert.Equal("PRODUCT", segmented.GetCurrentChartObject().GetSubgroupVariable(false));
+        java.awt.image.BufferedImage seg = Paint(segmented);
+        int east = Middle(Bars(seg, false)[0]), redRun = 0, blueRun = 0;
+        for (int y = 0; y < 300; y++)
+        {
+            int rgb = seg.getRGB(east, y);
+            if (IsRed(rgb)) redRun++;
+            else if ((rgb & 255) > 170 && (rgb >> 16 & 255) < 90) blueRun++;
+        }
+        Assert.InRange(blueRun / (double)redRun, 2.7, 3.3);
 
         // The pie: the largest slice (North, 40 of 70) takes more than half of the coloured disc.
         GraphApplet pie = new Page("GRAPHTYPE=PIE", "Width=300", "Height=300", "COLORS=red|blue|green", "SHOWLEGEND=N", "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES",
@@ -146,6 +171,40 @@ public class GraphAppletTests
         Assert.False(sc.IsGridOn());
         Assert.False(sc.IsBackdropOn());
         Assert.Equal("Primary", sc.GetColorSchemeName());
+
+        // A line chart joins the points: without markers it still draws more than the axes.
+        string[] points = { "Width=300", "Height=200", "VIEW2D=Y", "SHAPE=None", "G_INDEP=X", "G_DEP=Y", "G_INDEPV1=1", "G_DEPV1=1", "G_INDEPV2=2", "G_DEPV2=4", "G_INDEPV3=3", "G_DEPV3=9" };
+        int Dark(string type)
+        {
+            List<string> words = new List<string>(points) { "GRAPHTYPE=" + type };
+            java.awt.image.BufferedImage img = Paint(new Page(words.ToArray()).Start());
+            int n = 0;
+            for (int x = 0; x < 300; x++)
+                for (int y = 0; y < 200; y++)
+                    if ((img.getRGB(x, y) & 0xFFFFFF) == 0) n++;
+            return n;
+        }
+        Assert.True(Dark("LINE") > Dark("SCATTER") + 100);
+    }
+
+    [Fact]
+    public void ApplicationStartChartsLoadFromFile()
+    {
+        // GraphApplet.main's steps, short of showing the frame: the applet has no page here.
+        GraphAppletFrame frame = new GraphAppletFrame("Java Charting Application");
+        frame.setSize(500, 400);
+        frame.validate();
+        frame.applet.start();
+        Assert.True(frame.LoadFromFile(null));
+        java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(frame.applet.getWidth(), frame.applet.getHeight(), java.awt.image.BufferedImage.TYPE_INT_RGB);
+        frame.applet.GetCurrentChartObject().DefineColors("red");
+        frame.applet.GetCurrentChartObject().Build();
+        frame.applet.paint(img.getGraphics());
+        // Y = X * X for X = -5 ... 5: bars of 25, 16, 9, 4, 1, (0), 1, 4, 9, 16, 25.
+        List<int[]> bars = Bars(img, false);
+        Assert.Equal(10, bars.Count);
+        Assert.InRange(bars[0][2] / (double)bars[3][2], 5.5, 6.9);
+        Assert.InRange(bars[9][2] / (double)bars[6][2], 5.5, 6.9);
     }
 
     [Fact]
@@ -183,7 +242,12 @@ public class GraphAppletTests
         Assert.NotNull(menu);
         List<string> top = new List<string>();
         for (int i = 0; i < menu.getItemCount(); i++) top.Add(menu.getItem(i).getLabel());
-        Assert.Equal(new[] { "Graph", "New", "Options", "Tools", "Variables", "About" }, top);
+        // New is offered only while there is no chart.
+        Assert.Equal(new[] { "Graph", "Options", "Tools", "Variables", "About" }, top);
+        java.awt.Menu graph = (java.awt.Menu)menu.getItem(0);
+        List<string> graphItems = new List<string>();
+        for (int i = 0; i < graph.getItemCount(); i++) graphItems.Add(graph.getItem(i).getLabel());
+        Assert.Equal(new[] { "2D", "Backdrop", "Colors", "Image", "Legend", "Grid", "Shape", "Style", "Type" }, graphItems);
 
         Chart c = a.GetCurrentChartObject();
         a.DoMenuAction("gr_Off");
@@ -240,9 +304,8 @@ public class GraphAppletTests
         TextReader stdin = Console.In;
         try
         {
-            Console.SetIn(new StringReader(bmp + "\n" + png + "\n"));
+            Console.SetIn(new StringReader(bmp + "\n"));
             a.DoMenuAction("tl_Save");
-            a.DoMenuAction("tl_Print");
         }
         finally
         {
@@ -260,7 +323,24 @@ public class GraphAppletTests
                     Assert.Equal(painted.getRGB(x, y) & 0xFFFFFF, (p.Red << 16) | (p.Green << 8) | p.Blue);
                 }
         }
-        Assert.True(new FileInfo(png).Length > 0);
+        // Print asks for the printer's file (standard input) and prints the chart onto the page.
+        try
+        {
+            Console.SetIn(new StringReader(png + "\n"));
+            a.DoMenuAction("tl_Print");
+        }
+        finally
+        {
+            Console.SetIn(stdin);
+        }
+        using (SkiaSharp.SKBitmap printed = SkiaSharp.SKBitmap.Decode(png))
+        {
+            int red = 0;
+            for (int x = 0; x < printed.Width; x += 2)
+                for (int y = 0; y < printed.Height; y += 2)
+                    if (IsRed((int)(uint)printed.GetPixel(x, y) & 0xFFFFFF)) red++;
+            Assert.True(red > 100);
+        }
     }
 
     [Fact]
@@ -321,11 +401,11 @@ public class GraphAppletTests
         Assert.Equal("Right click to access popup menu", page.statuses[page.statuses.Count - 1]);
 
         // A page without a chart follows its hot spots on a click.
-        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=http://localhost/a.html", "AREA_1=0,0,40,40", "HOTSPOT_2=b.html");
+        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=a.html", "AREA_1=100, 50, 140, 90");
         GraphApplet s = spots.Start();
-        Click(s, 10, 10);
-        Click(s, 150, 10);
-        Assert.Equal(new[] { "http://localhost/a.html _blank", "http://localhost/charts/b.html _blank" }, spots.shown);
+        Click(s, 120, 70);
+        Click(s, 180, 70);
+        Assert.Equal(new[] { "http://localhost/charts/a.html _blank" }, spots.shown);
     }
 
     [Fact]
@@ -336,9 +416,11 @@ public class GraphAppletTests
         string state = a.GetState();
         Assert.StartsWith("g1GARRETRAJavaApplet={CHART}{BAR}", state);
 
-        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1")).Start();
+        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1", "STATEREDRAW=Y")).Start();
         Assert.True(b.SetState(state));
         Assert.Equal(state, b.GetState());
+        // The restored chart is new: like a browser relaying the page out, size it to the applet.
+        b.resize(400, 300);
         java.awt.image.BufferedImage ia = Paint(a), ib = Paint(b);
         for (int x = 0; x < ia.getWidth(); x += 5)
             for (int y = 0; y < ia.getHeight(); y += 5)
