@@ -10,15 +10,8 @@ namespace javax.swing.@event
 
 	public partial class ListSelectionEvent : java.util.EventObject
 	{
-		private readonly int firstIndex, lastIndex;
-		private readonly bool isAdjusting;
-		public ListSelectionEvent(object source, int firstIndex, int lastIndex, bool isAdjusting) : base(source)
-		{
-			this.firstIndex = firstIndex; this.lastIndex = lastIndex; this.isAdjusting = isAdjusting;
-		}
-		public virtual int getFirstIndex() => firstIndex;
-		public virtual int getLastIndex() => lastIndex;
-		public virtual bool getValueIsAdjusting() => isAdjusting;
+		/// <summary>The selection changed between the two indices (its listeners here read only the source).</summary>
+		public ListSelectionEvent(object source, int firstIndex, int lastIndex, bool isAdjusting) : base(source) { }
 	}
 	public partial interface ListSelectionListener : java.util.EventListener { void valueChanged(ListSelectionEvent e); }
 

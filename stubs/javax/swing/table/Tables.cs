@@ -93,7 +93,6 @@ namespace javax.swing.table
 			justifyRows(0, getRowCount());
 			fireTableStructureChanged();
 		}
-		public virtual void setColumnIdentifiers(object[] newIdentifiers) => setDataVector(dataVector, vectorOf(newIdentifiers));
 		/// <summary>Drops rows from the end or adds empty ones.</summary>
 		public virtual void setRowCount(int rowCount)
 		{

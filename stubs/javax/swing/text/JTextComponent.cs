@@ -1,9 +1,7 @@
 // Stand-in for javax.swing.text.JTextComponent and javax.swing.JTextField, JPasswordField and
-// JTextArea: headless text widgets that keep their text, caret and selection; a text field fires
-// its action (Enter) through postActionEvent.
+// JTextArea: headless text widgets that keep their text and paint it.
 using System.Runtime.Serialization;
 using java.awt;
-using java.awt.@event;
 
 namespace javax.swing.text
 {
@@ -11,7 +9,6 @@ namespace javax.swing.text
 	{
 		internal string text = "";
 		internal bool editable = true;
-		internal int caret, selectionStart, selectionEnd;
 
 		protected JTextComponent() { }
 		protected JTextComponent(SerializationInfo info, StreamingContext context) : base(info, context) { }
@@ -19,12 +16,9 @@ namespace javax.swing.text
 		public virtual string getText() => text;
 		public virtual void setText(string t)
 		{
-			string old = text;
 			text = t ?? "";
-			caret = selectionStart = selectionEnd = text.Length;
-			if (old != text) repaint();
+			repaint();
 		}
-		public virtual string getText(int offs, int len) => text.Substring(offs, len);
 		public virtual void setEditable(bool b) { bool old = editable; editable = b; firePropertyChange("editable", old, b); }
 
 		protected internal override void paintComponent(Graphics g)
@@ -41,11 +35,9 @@ namespace javax.swing.text
 
 namespace javax.swing
 {
-	public partial class JTextField : javax.swing.text.JTextComponent, SwingConstants
+	public partial class JTextField : javax.swing.text.JTextComponent
 	{
-		internal int columns, horizontalAlignment = SwingConstants.__Fields.LEADING;
-		internal string actionCommand;
-		private readonly Listeners<ActionListener> actionListeners = new Listeners<ActionListener>();
+		internal int columns;
 
 		public JTextField(string text) : this(text, 0) { }
 		public JTextField(int columns) : this(null, columns) { }
@@ -55,8 +47,7 @@ namespace javax.swing
 		public override Dimension getPreferredSize()
 		{
 			if (isPreferredSizeSet()) return base.getPreferredSize();
-			Dimension d = textSize(columns > 0 ? new string('m', columns) : getText(), null, 6, 6);
-			return d;
+			return textSize(columns > 0 ? new string('m', columns) : getText(), null, 6, 6);
 		}
 	}
 
@@ -78,8 +69,7 @@ namespace javax.swing
 
 	public partial class JTextArea : javax.swing.text.JTextComponent
 	{
-		internal int rows, columns;
-		internal bool lineWrap, wrapStyleWord;
+		internal bool lineWrap;
 
 		public JTextArea() { opaque = true; }
 		protected JTextArea(SerializationInfo info, StreamingContext context) : base(info, context) { }
@@ -99,7 +89,7 @@ namespace javax.swing
 			int w = 0;
 			string[] lines = text.Split('\n');
 			foreach (string l in lines) w = System.Math.Max(w, fm.stringWidth(l));
-			return new Dimension(System.Math.Max(w, columns * fm.charWidth('m')) + 4, System.Math.Max(lines.Length, rows) * fm.getHeight() + 4);
+			return new Dimension(w + 4, lines.Length * fm.getHeight() + 4);
 		}
 	}
 }

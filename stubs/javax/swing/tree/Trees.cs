@@ -15,7 +15,6 @@ namespace javax.swing.tree
 		int getChildCount();
 		TreeNode getParent();
 		int getIndex(TreeNode node);
-		bool getAllowsChildren();
 		bool isLeaf();
 		java.util.Enumeration children();
 	}
@@ -25,8 +24,6 @@ namespace javax.swing.tree
 		void insert(MutableTreeNode child, int index);
 		void remove(int index);
 		void remove(MutableTreeNode node);
-		void setUserObject(object @object);
-		void removeFromParent();
 		void setParent(MutableTreeNode newParent);
 	}
 
@@ -35,9 +32,8 @@ namespace javax.swing.tree
 		protected internal MutableTreeNode parent;
 		protected internal List<TreeNode> childList = new List<TreeNode>();
 		protected internal object userObject;
-		protected internal bool allowsChildren;
 
-		public DefaultMutableTreeNode(object userObject) { this.userObject = userObject; allowsChildren = true; }
+		public DefaultMutableTreeNode(object userObject) { this.userObject = userObject; }
 
 		private static java.util.Enumeration enumerate(IEnumerable<TreeNode> nodes)
 		{
@@ -48,7 +44,6 @@ namespace javax.swing.tree
 
 		public virtual void insert(MutableTreeNode newChild, int childIndex)
 		{
-			if (!allowsChildren) throw new java.lang.IllegalStateException("node does not allow children");
 			if (newChild == null) throw new java.lang.IllegalArgumentException("new child is null");
 			if (isNodeAncestor(newChild)) throw new java.lang.IllegalArgumentException("new child is an ancestor");
 			MutableTreeNode oldParent = (MutableTreeNode)newChild.getParent();
@@ -73,7 +68,6 @@ namespace javax.swing.tree
 			remove(getIndex(aChild));
 		}
 		public virtual void removeAllChildren() { for (int i = getChildCount() - 1; i >= 0; i--) remove(i); }
-		public virtual void removeFromParent() => parent?.remove(this);
 		public virtual void setParent(MutableTreeNode newParent) { parent = newParent; }
 		public virtual TreeNode getParent() => parent;
 		public virtual TreeNode getChildAt(int index)
@@ -93,16 +87,7 @@ namespace javax.swing.tree
 			for (TreeNode a = this; a != null; a = a.getParent()) if (a == anotherNode) return true;
 			return false;
 		}
-		public virtual bool getAllowsChildren() => allowsChildren;
 		public virtual bool isLeaf() => getChildCount() == 0;
-		public virtual TreeNode getRoot() { TreeNode a = this; while (a.getParent() != null) a = a.getParent(); return a; }
-		public virtual TreeNode[] getPath()
-		{
-			var path = new List<TreeNode>();
-			for (TreeNode a = this; a != null; a = a.getParent()) path.Insert(0, a);
-			return path.ToArray();
-		}
-		public virtual void setUserObject(object userObject) { this.userObject = userObject; }
 		public virtual java.util.Enumeration children() => enumerate(childList);
 		/// <summary>Each node after all of its children (postorder), as the depth-first enumeration of Swing goes.</summary>
 		public virtual java.util.Enumeration depthFirstEnumeration() => enumerate(postorder(this));
@@ -165,8 +150,6 @@ namespace javax.swing.tree
 		object getChild(object parent, int index);
 		int getChildCount(object parent);
 		bool isLeaf(object node);
-		void valueForPathChanged(TreePath path, object newValue);
-		int getIndexOfChild(object parent, object child);
 		void addTreeModelListener(TreeModelListener l);
 		void removeTreeModelListener(TreeModelListener l);
 	}
@@ -174,7 +157,6 @@ namespace javax.swing.tree
 	public partial class DefaultTreeModel : java.lang.Object, TreeModel, java.io.Serializable.__Interface
 	{
 		protected internal TreeNode root;
-		protected internal bool asksAllowsChildren;
 		private readonly javax.swing.Listeners<TreeModelListener> listeners = new javax.swing.Listeners<TreeModelListener>();
 
 		public DefaultTreeModel(TreeNode root) { this.root = root; }
@@ -182,14 +164,7 @@ namespace javax.swing.tree
 		public virtual object getRoot() => root;
 		public virtual object getChild(object parent, int index) => ((TreeNode)parent).getChildAt(index);
 		public virtual int getChildCount(object parent) => ((TreeNode)parent).getChildCount();
-		public virtual bool isLeaf(object node) => asksAllowsChildren ? !((TreeNode)node).getAllowsChildren() : ((TreeNode)node).isLeaf();
-		public virtual int getIndexOfChild(object parent, object child) => parent == null || child == null ? -1 : ((TreeNode)parent).getIndex((TreeNode)child);
-		public virtual void valueForPathChanged(TreePath path, object newValue)
-		{
-			MutableTreeNode node = (MutableTreeNode)path.getLastPathComponent();
-			node.setUserObject(newValue);
-			nodeChanged(node);
-		}
+		public virtual bool isLeaf(object node) => ((TreeNode)node).isLeaf();
 		/// <summary>Puts the child under the parent at the index and tells the listeners.</summary>
 		public virtual void insertNodeInto(MutableTreeNode newChild, MutableTreeNode parent, int index)
 		{
@@ -203,14 +178,6 @@ namespace javax.swing.tree
 			if (node == null) return;
 			var e = new TreeModelEvent(this, getPathToRoot(node));
 			listeners.fire(l => l.treeStructureChanged(e));
-		}
-		public virtual void nodeChanged(TreeNode node)
-		{
-			if (node == null) return;
-			TreeNode parent = node.getParent();
-			TreeModelEvent e = parent == null ? new TreeModelEvent(this, getPathToRoot(node), null, null)
-				: new TreeModelEvent(this, getPathToRoot(parent), new[] { parent.getIndex(node) }, new object[] { node });
-			listeners.fire(l => l.treeNodesChanged(e));
 		}
 		public virtual void nodesWereInserted(TreeNode node, int[] childIndices)
 		{
@@ -231,22 +198,15 @@ namespace javax.swing.tree
 
 	public partial interface TreeSelectionModel
 	{
-		public static class __Fields { public const int SINGLE_TREE_SELECTION = 1, CONTIGUOUS_TREE_SELECTION = 2, DISCONTIGUOUS_TREE_SELECTION = 4; }
-		void setSelectionMode(int mode);
-		int getSelectionMode();
 		void setSelectionPath(TreePath path);
 		void setSelectionPaths(TreePath[] paths);
 		void addSelectionPath(TreePath path);
-		void addSelectionPaths(TreePath[] paths);
 		void removeSelectionPath(TreePath path);
 		void removeSelectionPaths(TreePath[] paths);
 		TreePath getSelectionPath();
 		TreePath[] getSelectionPaths();
-		int getSelectionCount();
 		bool isPathSelected(TreePath path);
-		bool isSelectionEmpty();
 		void clearSelection();
-		TreePath getLeadSelectionPath();
 		void addTreeSelectionListener(TreeSelectionListener x);
 		void removeTreeSelectionListener(TreeSelectionListener x);
 	}
@@ -254,30 +214,21 @@ namespace javax.swing.tree
 	/// <summary>The selected paths in the order they were selected; each change fires one event naming the paths added and removed.</summary>
 	public partial class DefaultTreeSelectionModel : java.lang.Object, TreeSelectionModel, java.io.Serializable.__Interface
 	{
-		protected internal int selectionMode = TreeSelectionModel.__Fields.DISCONTIGUOUS_TREE_SELECTION;
 		private List<TreePath> selection = new List<TreePath>();
 		private TreePath leadPath;
 		private readonly javax.swing.Listeners<TreeSelectionListener> listeners = new javax.swing.Listeners<TreeSelectionListener>();
 
-		public virtual void setSelectionMode(int mode)
-		{
-			selectionMode = mode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION || mode == TreeSelectionModel.__Fields.CONTIGUOUS_TREE_SELECTION ? mode : TreeSelectionModel.__Fields.DISCONTIGUOUS_TREE_SELECTION;
-			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION && selection.Count > 1) setSelectionPath(leadPath);
-		}
-		public virtual int getSelectionMode() => selectionMode;
 		public virtual void setSelectionPath(TreePath path) => setSelectionPaths(path == null ? null : new[] { path });
 		public virtual void setSelectionPaths(TreePath[] paths)
 		{
 			var next = new List<TreePath>();
 			if (paths != null) foreach (TreePath p in paths) if (p != null && !next.Exists(q => q.equals(p))) next.Add(p);
-			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION && next.Count > 1) next.RemoveRange(1, next.Count - 1);
 			change(next, next.Count > 0 ? next[next.Count - 1] : null);
 		}
 		public virtual void addSelectionPath(TreePath path) => addSelectionPaths(path == null ? null : new[] { path });
 		public virtual void addSelectionPaths(TreePath[] paths)
 		{
 			if (paths == null || paths.Length == 0) return;
-			if (selectionMode == TreeSelectionModel.__Fields.SINGLE_TREE_SELECTION) { setSelectionPaths(paths); return; }
 			var next = new List<TreePath>(selection);
 			foreach (TreePath p in paths) if (p != null && !next.Exists(q => q.equals(p))) next.Add(p);
 			change(next, paths[paths.Length - 1]);
@@ -292,10 +243,7 @@ namespace javax.swing.tree
 		public virtual void clearSelection() => change(new List<TreePath>(), null);
 		public virtual TreePath getSelectionPath() => selection.Count > 0 ? selection[0] : null;
 		public virtual TreePath[] getSelectionPaths() => selection.Count > 0 ? selection.ToArray() : null;
-		public virtual int getSelectionCount() => selection.Count;
 		public virtual bool isPathSelected(TreePath path) => path != null && selection.Exists(q => q.equals(path));
-		public virtual bool isSelectionEmpty() => selection.Count == 0;
-		public virtual TreePath getLeadSelectionPath() => leadPath;
 		public virtual void addTreeSelectionListener(TreeSelectionListener l) => listeners.add(l);
 		public virtual void removeTreeSelectionListener(TreeSelectionListener l) => listeners.remove(l);
 
