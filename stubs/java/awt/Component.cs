@@ -15,16 +15,16 @@ namespace java.awt
 
 	public partial class Component : java.lang.Object, ImageObserver, MenuContainer, java.io.Serializable.__Interface
 	{
-		public const float TOP_ALIGNMENT = 0f, CENTER_ALIGNMENT = 0.5f, BOTTOM_ALIGNMENT = 1f, LEFT_ALIGNMENT = 0f, RIGHT_ALIGNMENT = 1f;
+		public const float CENTER_ALIGNMENT = 0.5f;
 
 		internal Container parent;
 		internal int x, y, width, height;
-		internal bool visible = true, enabled = true, valid, focusable = true;
+		internal bool visible = true, enabled = true;
 		internal Color foreground, background;
 		internal Font font;
 		internal Cursor cursor;
 		internal string name;
-		internal Dimension prefSize, minSize, maxSize;
+		internal Dimension prefSize;
 		internal List<PopupMenu> popups;
 		private readonly Dictionary<System.Type, List<object>> listeners = new Dictionary<System.Type, List<object>>();
 		private Image offscreen;
@@ -42,10 +42,6 @@ namespace java.awt
 			if (!listeners.TryGetValue(typeof(T), out var list)) listeners[typeof(T)] = list = new List<object>();
 			list.Add(l);
 		}
-		protected internal void removeListener<T>(T l) where T : class
-		{
-			if (l != null && listeners.TryGetValue(typeof(T), out var list)) list.Remove(l);
-		}
 		protected internal T[] listenersOf<T>() where T : class
 		{
 			if (!listeners.TryGetValue(typeof(T), out var list)) return new T[0];
@@ -53,6 +49,7 @@ namespace java.awt
 		}
 
 		public virtual void addMouseListener(MouseListener l) => addListener(l);
+		public virtual MouseListener[] getMouseListeners() => listenersOf<MouseListener>();
 		public virtual void addMouseMotionListener(MouseMotionListener l) => addListener(l);
 		public virtual void addKeyListener(KeyListener l) => addListener(l);
 		public virtual void addComponentListener(ComponentListener l) => addListener(l);
@@ -112,7 +109,6 @@ namespace java.awt
 			}
 		}
 
-
 		protected internal virtual void processComponentEvent(ComponentEvent e)
 		{
 			foreach (ComponentListener l in listenersOf<ComponentListener>())
@@ -156,7 +152,6 @@ namespace java.awt
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
 		public virtual void resize(int width, int height) => setSize(width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
-		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
 			bool resized = this.width != width || this.height != height, moved = this.x != x || this.y != y;
@@ -171,13 +166,12 @@ namespace java.awt
 			return new Point(sx, sy);
 		}
 		public virtual bool contains(int x, int y) => x >= 0 && y >= 0 && x < width && y < height;
-		public virtual bool contains(Point p) => contains(p.x, p.y);
 		public virtual Dimension getPreferredSize() => prefSize != null ? new Dimension(prefSize) : getMinimumSize();
 		public virtual void setPreferredSize(Dimension d) { prefSize = d; }
 		public virtual bool isPreferredSizeSet() => prefSize != null;
-		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
 		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
 		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
+		public virtual Dimension getMinimumSize() => new Dimension(width, height);
 
 		// state
 		public virtual bool isVisible() => visible;
@@ -197,8 +191,8 @@ namespace java.awt
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
 		public virtual bool hasFocus() => false;
-		public virtual void invalidate() { valid = false; parent?.invalidate(); }
-		public virtual void validate() { valid = true; }
+		public virtual void invalidate() => parent?.invalidate();
+		public virtual void validate() { }
 		public virtual void doLayout() { }
 		public virtual void setForeground(Color c) { foreground = c; }
 		public virtual Color getForeground() => foreground ?? parent?.getForeground();
@@ -224,7 +218,6 @@ namespace java.awt
 		}
 		public virtual Image createImage(ImageProducer producer) => Toolkit.getDefaultToolkit().createImage(producer);
 		public virtual bool prepareImage(Image img, ImageObserver observer) => img != null;
-		public virtual bool prepareImage(Image img, int w, int h, ImageObserver observer) => img != null;
 		public virtual bool imageUpdate(Image img, int infoflags, int x, int y, int w, int h)
 		{
 			if ((infoflags & (ImageObserver.ALLBITS | ImageObserver.FRAMEBITS)) != 0) repaint();
@@ -241,10 +234,7 @@ namespace java.awt
 			}
 			return offscreen;
 		}
-		public virtual Graphics getGraphics()
-		{
-			return getOffscreenImage().getGraphics();
-		}
+		public virtual Graphics getGraphics() => getOffscreenImage().getGraphics();
 		public virtual void paint(Graphics g) { }
 		public virtual void update(Graphics g)
 		{
@@ -266,9 +256,6 @@ namespace java.awt
 				finally { g.dispose(); painting = false; }
 			}
 		}
-		public virtual void repaint(long tm) => repaint();
-		public virtual void repaint(int x, int y, int width, int height) => repaint();
-		public virtual void repaint(long tm, int x, int y, int width, int height) => repaint();
 
 		protected internal virtual string paramString() => (name ?? "") + "," + x + "," + y + "," + width + "x" + height + (visible ? "" : ",hidden") + (enabled ? "" : ",disabled");
 		public override string toString() => GetType().FullName + "[" + paramString() + "]";
