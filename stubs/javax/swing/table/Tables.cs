@@ -103,20 +103,6 @@ namespace javax.swing.table
 			justifyRows(0, rowCount);
 			if (rowCount <= old) fireTableRowsDeleted(rowCount, old - 1); else fireTableRowsInserted(old, rowCount - 1);
 		}
-		public virtual void addRow(object[] rowData) => insertRow(getRowCount(), vectorOf(rowData));
-		public virtual void addRow(java.util.Vector rowData) => insertRow(getRowCount(), rowData);
-		public virtual void insertRow(int row, object[] rowData) => insertRow(row, vectorOf(rowData));
-		public virtual void insertRow(int row, java.util.Vector rowData)
-		{
-			dataVector.add(row, rowData);
-			justifyRows(row, row + 1);
-			fireTableRowsInserted(row, row);
-		}
-		public virtual void removeRow(int row)
-		{
-			dataVector.remove(row);
-			fireTableRowsDeleted(row, row);
-		}
 		public override int getRowCount() => dataVector.size();
 		public override int getColumnCount() => columnIdentifiers.size();
 		public override string getColumnName(int column)
@@ -164,10 +150,11 @@ namespace javax.swing.table
 
 	public partial class TableColumn : java.lang.Object, java.io.Serializable.__Interface
 	{
-		protected internal int modelIndex, width, minWidth = 15, maxWidth = int.MaxValue, preferredWidth;
-		protected internal object identifier, headerValue;
+		private const int minWidth = 15;
+		protected internal int modelIndex, width, preferredWidth;
+		protected internal object headerValue;
 		protected internal bool isResizable = true;
-		protected internal TableCellRenderer cellRenderer, headerRenderer;
+		protected internal TableCellRenderer cellRenderer;
 
 		public TableColumn(int modelIndex) { this.modelIndex = modelIndex; preferredWidth = width = 75; }
 
@@ -177,9 +164,9 @@ namespace javax.swing.table
 		public virtual TableCellRenderer getCellRenderer() => cellRenderer;
 		public virtual void setCellRenderer(TableCellRenderer cellRenderer) { this.cellRenderer = cellRenderer; }
 		public virtual int getWidth() => width;
-		public virtual void setWidth(int width) { this.width = System.Math.Min(System.Math.Max(width, minWidth), maxWidth); }
+		public virtual void setWidth(int width) { this.width = System.Math.Max(width, minWidth); }
 		public virtual int getPreferredWidth() => preferredWidth;
-		public virtual void setPreferredWidth(int preferredWidth) { this.preferredWidth = System.Math.Min(System.Math.Max(preferredWidth, minWidth), maxWidth); }
+		public virtual void setPreferredWidth(int preferredWidth) { this.preferredWidth = System.Math.Max(preferredWidth, minWidth); }
 		public virtual void setResizable(bool isResizable) { this.isResizable = isResizable; }
 	}
 
@@ -188,14 +175,10 @@ namespace javax.swing.table
 		void addColumn(TableColumn aColumn);
 		void removeColumn(TableColumn column);
 		int getColumnCount();
-		java.util.Enumeration getColumns();
 		TableColumn getColumn(int columnIndex);
 		int getColumnIndexAtX(int xPosition);
-		int getTotalColumnWidth();
 		void setColumnSelectionAllowed(bool flag);
 		bool getColumnSelectionAllowed();
-		int[] getSelectedColumns();
-		void setSelectionModel(javax.swing.ListSelectionModel newModel);
 		javax.swing.ListSelectionModel getSelectionModel();
 	}
 
@@ -220,12 +203,6 @@ namespace javax.swing.table
 			tableColumns.RemoveAt(index);
 		}
 		public virtual int getColumnCount() => tableColumns.Count;
-		public virtual java.util.Enumeration getColumns()
-		{
-			var v = new java.util.Vector();
-			foreach (TableColumn c in tableColumns) v.add(c);
-			return v.elements();
-		}
 		public virtual TableColumn getColumn(int columnIndex)
 		{
 			if (columnIndex < 0 || columnIndex >= tableColumns.Count) throw new java.lang.ArrayIndexOutOfBoundsException(columnIndex + " >= " + tableColumns.Count);
@@ -237,20 +214,8 @@ namespace javax.swing.table
 			for (int i = 0; i < tableColumns.Count; i++) { x -= tableColumns[i].getWidth(); if (x < 0) return i; }
 			return -1;
 		}
-		public virtual int getTotalColumnWidth() { int w = 0; foreach (TableColumn c in tableColumns) w += c.getWidth(); return w; }
 		public virtual void setColumnSelectionAllowed(bool flag) { columnSelectionAllowed = flag; }
 		public virtual bool getColumnSelectionAllowed() => columnSelectionAllowed;
-		public virtual int[] getSelectedColumns()
-		{
-			var r = new List<int>();
-			for (int i = 0; i < tableColumns.Count; i++) if (selectionModel.isSelectedIndex(i)) r.Add(i);
-			return r.ToArray();
-		}
-		public virtual void setSelectionModel(javax.swing.ListSelectionModel newModel)
-		{
-			if (newModel == null) throw new java.lang.IllegalArgumentException("Cannot set a null SelectionModel");
-			selectionModel = newModel;
-		}
 		public virtual javax.swing.ListSelectionModel getSelectionModel() => selectionModel;
 	}
 
@@ -259,7 +224,6 @@ namespace javax.swing.table
 	{
 		protected internal javax.swing.JTable table;
 		protected internal TableColumnModel columnModel;
-		protected internal bool reorderingAllowed = true, resizingAllowed = true;
 
 		public JTableHeader(TableColumnModel cm) { columnModel = cm ?? new DefaultTableColumnModel(); opaque = true; }
 		protected JTableHeader(SerializationInfo info, StreamingContext context) : base(info, context) { }
