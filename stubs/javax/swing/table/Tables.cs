@@ -230,7 +230,6 @@ namespace javax.swing.table
 
 		public virtual void setTable(javax.swing.JTable table) { var old = this.table; this.table = table; firePropertyChange("table", old, table); }
 		public virtual TableColumnModel getColumnModel() => columnModel;
-		public virtual int columnAtPoint(Point point) => columnModel.getColumnIndexAtX(point.x);
 		public override Dimension getPreferredSize()
 		{
 			if (isPreferredSizeSet()) return base.getPreferredSize();
