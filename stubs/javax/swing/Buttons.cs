@@ -1,6 +1,6 @@
 // Stand-in for javax.swing.AbstractButton, JButton, JToggleButton, JCheckBox, JRadioButton,
-// ButtonGroup and the Swing menus (JMenuItem, JMenu, JPopupMenu): headless
-// buttons that keep their text and selection and fire their listeners when clicked (doClick).
+// ButtonGroup and the Swing menus (JMenuItem, JMenu, JPopupMenu): headless buttons that keep their
+// text and selection and fire their listeners when clicked (doClick).
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using java.awt;

@@ -1,5 +1,5 @@
-// Stand-in for javax.swing.JFrame, JDialog, JScrollPane, JViewport,
-// JSplitPane (with javax.swing.plaf.basic.BasicSplitPaneUI and BasicSplitPaneDivider),
+// Stand-in for javax.swing.JFrame, JDialog, JScrollPane, JViewport, JSplitPane (with
+// javax.swing.plaf.SplitPaneUI, javax.swing.plaf.basic.BasicSplitPaneUI and BasicSplitPaneDivider),
 // JProgressBar, JSpinner and SpinnerNumberModel: headless containers that lay out their children
 // in their bounds, keep their values and fire their change and property events.
 using System.Runtime.Serialization;

@@ -1,6 +1,6 @@
 // Stand-in for javax.swing.JComponent, JPanel, JLabel, Icon, ImageIcon, SwingConstants and
-// UIManager: headless Swing components on top of the
-// headless java.awt.Container. They keep their state and fire their listeners; no window opens.
+// UIManager: headless Swing components on top of the headless java.awt.Container. They keep their
+// state and fire their listeners; no window opens; paint draws them.
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using java.awt;
