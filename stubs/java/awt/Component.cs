@@ -15,16 +15,16 @@ namespace java.awt
 
 	public partial class Component : java.lang.Object, ImageObserver, MenuContainer, java.io.Serializable.__Interface
 	{
-		public const float TOP_ALIGNMENT = 0f, CENTER_ALIGNMENT = 0.5f, BOTTOM_ALIGNMENT = 1f, LEFT_ALIGNMENT = 0f, RIGHT_ALIGNMENT = 1f;
+		public const float CENTER_ALIGNMENT = 0.5f;
 
 		internal Container parent;
 		internal int x, y, width, height;
-		internal bool visible = true, enabled = true, valid, focusable = true;
+		internal bool visible = true, enabled = true;
 		internal Color foreground, background;
 		internal Font font;
 		internal Cursor cursor;
 		internal string name;
-		internal Dimension prefSize, minSize, maxSize;
+		internal Dimension prefSize;
 		internal List<PopupMenu> popups;
 		private readonly Dictionary<System.Type, List<object>> listeners = new Dictionary<System.Type, List<object>>();
 		private Image offscreen;
@@ -42,10 +42,6 @@ namespace java.awt
 			if (!listeners.TryGetValue(typeof(T), out var list)) listeners[typeof(T)] = list = new List<object>();
 			list.Add(l);
 		}
-		protected internal void removeListener<T>(T l) where T : class
-		{
-			if (l != null && listeners.TryGetValue(typeof(T), out var list)) list.Remove(l);
-		}
 		protected internal T[] listenersOf<T>() where T : class
 		{
 			if (!listeners.TryGetValue(typeof(T), out var list)) return new T[0];
@@ -53,25 +49,14 @@ namespace java.awt
 		}
 
 		public virtual void addMouseListener(MouseListener l) => addListener(l);
-		public virtual void removeMouseListener(MouseListener l) => removeListener(l);
 		public virtual MouseListener[] getMouseListeners() => listenersOf<MouseListener>();
 		public virtual void addMouseMotionListener(MouseMotionListener l) => addListener(l);
-		public virtual void removeMouseMotionListener(MouseMotionListener l) => removeListener(l);
-		public virtual MouseMotionListener[] getMouseMotionListeners() => listenersOf<MouseMotionListener>();
 		public virtual void addKeyListener(KeyListener l) => addListener(l);
-		public virtual void removeKeyListener(KeyListener l) => removeListener(l);
-		public virtual KeyListener[] getKeyListeners() => listenersOf<KeyListener>();
-		public virtual void addFocusListener(FocusListener l) => addListener(l);
-		public virtual void removeFocusListener(FocusListener l) => removeListener(l);
 		public virtual void addComponentListener(ComponentListener l) => addListener(l);
-		public virtual void removeComponentListener(ComponentListener l) => removeListener(l);
-		public virtual ComponentListener[] getComponentListeners() => listenersOf<ComponentListener>();
 
 		private java.beans.PropertyChangeSupport changeSupport;
 		public virtual void addPropertyChangeListener(java.beans.PropertyChangeListener l) => (changeSupport ??= new java.beans.PropertyChangeSupport(this)).addPropertyChangeListener(l);
 		public virtual void addPropertyChangeListener(string propertyName, java.beans.PropertyChangeListener l) => (changeSupport ??= new java.beans.PropertyChangeSupport(this)).addPropertyChangeListener(propertyName, l);
-		public virtual void removePropertyChangeListener(java.beans.PropertyChangeListener l) => changeSupport?.removePropertyChangeListener(l);
-		public virtual void removePropertyChangeListener(string propertyName, java.beans.PropertyChangeListener l) => changeSupport?.removePropertyChangeListener(propertyName, l);
 		protected internal virtual void firePropertyChange(string propertyName, object oldValue, object newValue) => changeSupport?.firePropertyChange(propertyName, oldValue, newValue);
 
 		// events
@@ -85,8 +70,7 @@ namespace java.awt
 				else processMouseEvent(me);
 			}
 			else if (e is KeyEvent ke) processKeyEvent(ke);
-			else if (e is FocusEvent fe) processFocusEvent(fe);
-			else if (e is ComponentEvent ce && !(e is WindowEvent) && !(e is ContainerEvent)) processComponentEvent(ce);
+			else if (e is ComponentEvent ce && !(e is WindowEvent)) processComponentEvent(ce);
 		}
 
 		protected internal virtual void processMouseEvent(MouseEvent e)
@@ -125,14 +109,6 @@ namespace java.awt
 			}
 		}
 
-		protected internal virtual void processFocusEvent(FocusEvent e)
-		{
-			foreach (FocusListener l in listenersOf<FocusListener>())
-			{
-				if (e.getID() == FocusEvent.FOCUS_GAINED) l.focusGained(e); else l.focusLost(e);
-			}
-		}
-
 		protected internal virtual void processComponentEvent(ComponentEvent e)
 		{
 			foreach (ComponentListener l in listenersOf<ComponentListener>())
@@ -152,9 +128,7 @@ namespace java.awt
 		public virtual string getName() => name;
 		public virtual void setName(string name) { this.name = name; }
 		public virtual Toolkit getToolkit() => Toolkit.getDefaultToolkit();
-		public virtual bool isDisplayable() => true;
 		public virtual void addNotify() { }
-		public virtual void removeNotify() { }
 		public virtual void add(PopupMenu popup)
 		{
 			if (popup.parent is Component old) old.remove(popup);
@@ -173,14 +147,11 @@ namespace java.awt
 		public virtual int getWidth() => width;
 		public virtual int getHeight() => height;
 		public virtual Dimension getSize() => new Dimension(width, height);
-		public virtual Point getLocation() => new Point(x, y);
 		public virtual Rectangle getBounds() => new Rectangle(x, y, width, height);
 		public virtual void setSize(int width, int height) => resize(width, height);
 		public virtual void setSize(Dimension d) => setSize(d.width, d.height);
 		public virtual void resize(int width, int height) => setBounds(x, y, width, height);
 		public virtual void setLocation(int x, int y) => setBounds(x, y, width, height);
-		public virtual void setLocation(Point p) => setLocation(p.x, p.y);
-		public virtual void setBounds(Rectangle r) => setBounds(r.x, r.y, r.width, r.height);
 		public virtual void setBounds(int x, int y, int width, int height)
 		{
 			bool resized = this.width != width || this.height != height, moved = this.x != x || this.y != y;
@@ -195,18 +166,12 @@ namespace java.awt
 			return new Point(sx, sy);
 		}
 		public virtual bool contains(int x, int y) => x >= 0 && y >= 0 && x < width && y < height;
-		public virtual bool contains(Point p) => contains(p.x, p.y);
 		public virtual Dimension getPreferredSize() => prefSize != null ? new Dimension(prefSize) : getMinimumSize();
 		public virtual void setPreferredSize(Dimension d) { prefSize = d; }
 		public virtual bool isPreferredSizeSet() => prefSize != null;
-		public virtual Dimension getMinimumSize() => minSize != null ? new Dimension(minSize) : new Dimension(width, height);
-		public virtual void setMinimumSize(Dimension d) { minSize = d; }
-		public virtual Dimension getMaximumSize() => maxSize != null ? new Dimension(maxSize) : new Dimension(short.MaxValue, short.MaxValue);
-		public virtual void setMaximumSize(Dimension d) { maxSize = d; }
-		public virtual Dimension preferredSize() => getPreferredSize();
-		public virtual Dimension minimumSize() => getMinimumSize();
 		public virtual float getAlignmentX() => CENTER_ALIGNMENT;
 		public virtual float getAlignmentY() => CENTER_ALIGNMENT;
+		public virtual Dimension getMinimumSize() => new Dimension(width, height);
 
 		// state
 		public virtual bool isVisible() => visible;
@@ -223,26 +188,16 @@ namespace java.awt
 			processEvent(new ComponentEvent(this, b ? ComponentEvent.COMPONENT_SHOWN : ComponentEvent.COMPONENT_HIDDEN));
 		}
 		public virtual void show() => setVisible(true);
-		public virtual void show(bool b) => setVisible(b);
-		public virtual void hide() => setVisible(false);
 		public virtual bool isEnabled() => enabled;
 		public virtual void setEnabled(bool b) { enabled = b; }
-		public virtual void enable() => setEnabled(true);
-		public virtual void disable() => setEnabled(false);
-		public virtual bool isFocusable() => focusable;
-		public virtual void setFocusable(bool b) { focusable = b; }
-		public virtual void requestFocus() { }
-		public virtual bool requestFocusInWindow() => focusable;
 		public virtual bool hasFocus() => false;
-		public virtual bool isValid() => valid;
-		public virtual void invalidate() { valid = false; parent?.invalidate(); }
-		public virtual void validate() { valid = true; }
+		public virtual void invalidate() => parent?.invalidate();
+		public virtual void validate() { }
 		public virtual void doLayout() { }
 		public virtual void setForeground(Color c) { foreground = c; }
 		public virtual Color getForeground() => foreground ?? parent?.getForeground();
 		public virtual void setBackground(Color c) { background = c; }
 		public virtual Color getBackground() => background ?? parent?.getBackground();
-		public virtual bool isBackgroundSet() => background != null;
 		public virtual void setFont(Font f) { font = f; invalidate(); }
 		public virtual Font getFont() => font ?? parent?.getFont();
 		public virtual FontMetrics getFontMetrics(Font f) => new FontMetrics(f);
@@ -263,8 +218,6 @@ namespace java.awt
 		}
 		public virtual Image createImage(ImageProducer producer) => Toolkit.getDefaultToolkit().createImage(producer);
 		public virtual bool prepareImage(Image img, ImageObserver observer) => img != null;
-		public virtual bool prepareImage(Image img, int w, int h, ImageObserver observer) => img != null;
-		public virtual int checkImage(Image img, ImageObserver observer) => img == null ? 0 : ImageObserver.ALLBITS | ImageObserver.WIDTH | ImageObserver.HEIGHT;
 		public virtual bool imageUpdate(Image img, int infoflags, int x, int y, int w, int h)
 		{
 			if ((infoflags & (ImageObserver.ALLBITS | ImageObserver.FRAMEBITS)) != 0) repaint();
@@ -281,10 +234,7 @@ namespace java.awt
 			}
 			return offscreen;
 		}
-		public virtual Graphics getGraphics()
-		{
-			return getOffscreenImage().getGraphics();
-		}
+		public virtual Graphics getGraphics() => getOffscreenImage().getGraphics();
 		public virtual void paint(Graphics g) { }
 		public virtual void update(Graphics g)
 		{
@@ -293,9 +243,7 @@ namespace java.awt
 			g.setColor(getForeground() ?? Color.black);
 			paint(g);
 		}
-		public virtual void paintAll(Graphics g) => paint(g);
 		public virtual void print(Graphics g) => paint(g);
-		public virtual void printAll(Graphics g) => print(g);
 		/// <summary>Paints at once (there is no event queue to post to): update onto the offscreen image; a repaint asked for while painting is dropped.</summary>
 		public virtual void repaint()
 		{
@@ -308,9 +256,6 @@ namespace java.awt
 				finally { g.dispose(); painting = false; }
 			}
 		}
-		public virtual void repaint(long tm) => repaint();
-		public virtual void repaint(int x, int y, int width, int height) => repaint();
-		public virtual void repaint(long tm, int x, int y, int width, int height) => repaint();
 
 		protected internal virtual string paramString() => (name ?? "") + "," + x + "," + y + "," + width + "x" + height + (visible ? "" : ",hidden") + (enabled ? "" : ",disabled");
 		public override string toString() => GetType().FullName + "[" + paramString() + "]";
