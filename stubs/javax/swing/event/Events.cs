@@ -10,15 +10,8 @@ namespace javax.swing.@event
 
 	public partial class ListSelectionEvent : java.util.EventObject
 	{
-		private readonly int firstIndex, lastIndex;
-		private readonly bool isAdjusting;
-		public ListSelectionEvent(object source, int firstIndex, int lastIndex, bool isAdjusting) : base(source)
-		{
-			this.firstIndex = firstIndex; this.lastIndex = lastIndex; this.isAdjusting = isAdjusting;
-		}
-		public virtual int getFirstIndex() => firstIndex;
-		public virtual int getLastIndex() => lastIndex;
-		public virtual bool getValueIsAdjusting() => isAdjusting;
+		/// <summary>The selection changed between the two indices (its listeners here read only the source).</summary>
+		public ListSelectionEvent(object source, int firstIndex, int lastIndex, bool isAdjusting) : base(source) { }
 	}
 	public partial interface ListSelectionListener : java.util.EventListener { void valueChanged(ListSelectionEvent e); }
 
@@ -57,7 +50,6 @@ namespace javax.swing.@event
 		public TreeModelEvent(object source, object[] path) : this(source, path, new int[0], null) { }
 		public virtual javax.swing.tree.TreePath getTreePath() => path;
 		public virtual object[] getPath() => path?.getPath();
-		public virtual int[] getChildIndices() => childIndices == null ? null : (int[])childIndices.Clone();
 		public virtual object[] getChildren() => children == null ? null : (object[])children.Clone();
 	}
 	public partial interface TreeModelListener : java.util.EventListener
@@ -74,7 +66,6 @@ namespace javax.swing.@event
 		protected internal int type, firstRow, lastRow, column;
 		public TableModelEvent(javax.swing.table.TableModel source) : this(source, 0, int.MaxValue, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int row) : this(source, row, row, ALL_COLUMNS, UPDATE) { }
-		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow) : this(source, firstRow, lastRow, ALL_COLUMNS, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column) : this(source, firstRow, lastRow, column, UPDATE) { }
 		public TableModelEvent(javax.swing.table.TableModel source, int firstRow, int lastRow, int column, int type) : base(source)
 		{
