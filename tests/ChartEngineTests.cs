@@ -7,6 +7,10 @@ using com.garretra.graphics.util.jxd;
 using com.garretra.graphics.util.visualize;
 using Color = java.awt.Color;
 
+// The engine draws through shared static scratch points and matrices (jxd), as the single AWT
+// thread it was written for did: charts of different test classes must not draw at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ChartEngineTests
 {
 	const int W = 600, H = 400;
@@ -87,7 +91,10 @@ public class ChartEngineTests
 	static bool Bluish(int p) => B(p) > 60 && B(p) > 2 * R(p) && B(p) > 2 * G(p);
 	static bool Bar(int p) => Reddish(p) || Bluish(p);
 
-	/// <summary> Runs of lines (columns when vertical) holding bar pixels: start, end and the longest count. </summary>
+	/// <summary>
+	/// Runs of lines (columns when vertical) holding bar pixels: start, end and the longest count.
+	/// A run goes on over the outline between the faces of a 3D bar (up to 3 lines).
+	/// </summary>
 	static List<int[]> Runs(int[] pix, bool vertical, int min)
 	{
 		var runs = new List<int[]>();
@@ -106,7 +113,7 @@ public class ChartEngineTests
 				run[1] = i;
 				run[2] = System.Math.Max(run[2], count);
 			}
-			else
+			else if (run != null && i - run[1] > 3)
 				run = null;
 		}
 		return runs;
@@ -166,6 +173,9 @@ public class ChartEngineTests
 		var rows = Runs(rig.Paint(hbar, "bar-horizontal-2d"), false, 40);
 		rows.Sort((a, b) => a[2].CompareTo(b[2]));
 		AssertRatios(rows, 10, 20, 40);
+		hbar.setDepth(1);
+		rig.Build(hbar);
+		Assert.Equal(3, Runs(rig.Paint(hbar, "bar-horizontal-3d"), false, 40).Count);
 	}
 
 	[Fact]
@@ -287,6 +297,26 @@ public class ChartEngineTests
 		foreach (int p in rig.Paint(bar, "selected"))
 			if ((p & 0xffffff) == 0xffff00) marks++;
 		Assert.InRange(marks, 3 * 10, 3 * 30);
+	}
+
+	[Fact]
+	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
+	{
+		var rig = new Rig();
+		var bar = VerticalBars(0);
+		bar.setColumnVariable(Iv("Nope"));
+		rig.Build(bar);
+		int[] pix = rig.Paint(bar, "invalid", true);
+		int dark = 0, bars = 0;
+		for (int i = 0; i < pix.Length; i++)
+		{
+			if (Bar(pix[i])) bars++;
+			if (R(pix[i]) + G(pix[i]) + B(pix[i]) < 200 && System.Math.Abs(i / W - H / 2) < 20) dark++;
+		}
+		Assert.Equal(0, bars);
+		Assert.True(dark > 100, "the message is written across the middle");
+		bar.pickChart(rig.ch, W / 2, H / 2);
+		Assert.False(bar.isPickableLocation(rig.ch, W / 2, H / 2));
 	}
 
 	[Fact]
