@@ -272,10 +272,16 @@ public class GraphAppletTests
         a.DoMenuAction("sh_Cylinder");
         Assert.Equal("Cylinder", c.GetShape());
         a.DoMenuAction("st_Horizontal");
+        Assert.Equal("Horizontal", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("tp_None");
         Assert.Equal("None", a.GetCurrentChartObject().GetTipStyle());
+        a.DoMenuAction("st_Vertical");
+        Assert.Equal("Vertical", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("ct_Pie");
         Assert.Equal("Pie", a.GetCurrentChartObject().GetChartTypeString());
+        a.DoMenuAction("ct_None");
+        Assert.Null(a.GetCurrentChartObject());
+        Assert.Equal("New", a.popupMenu.getItem(0).getLabel());
         a.DoMenuAction("nw_Bar");
         Assert.Equal("Bar", a.GetCurrentChartObject().GetChartTypeString());
         a.DoMenuAction("dd_Off");
@@ -347,18 +353,22 @@ public class GraphAppletTests
             "G_INDEPV1=East", "G_DEPV1=10", "G_GROUPV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_GROUPV2=Coffee",
             "G_INDEPV3=West", "G_DEPV3=20", "G_GROUPV3=Tea" };
         GraphApplet a = new Page(regionsAndProducts).Start();
-        a.GetCurrentChartObject().SetGroupVariable(null, false);
-        a.GetCurrentChartObject().Build();
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        // Bars grouped by product: Tea (East 10, West 20), Coffee (East 30). A click on the first
+        // one, East, drills to the next level: PRODUCT for East alone.
         List<int[]> bars = Bars(Paint(a), false);
-        Assert.Equal(2, bars.Count);
         Click(a, Middle(bars[0]), a.getHeight() - 60);
         Chart drilled = a.GetCurrentChartObject();
         Assert.Equal("PRODUCT", drilled.GetIndependentVariable(false));
+        Assert.Null(drilled.GetGroupVariable(false));
         // East alone: Tea 10 and Coffee 30.
         List<int[]> subset = Bars(Paint(a), false);
         Assert.Equal(2, subset.Count);
+        Assert.InRange(subset[1][2] / (double)subset[0][2], 2.7, 3.3);
         Click(a, 5, 5, java.awt.@event.InputEvent.SHIFT_MASK | java.awt.@event.InputEvent.BUTTON1_MASK);
         Assert.Equal("REGION", a.GetCurrentChartObject().GetIndependentVariable(false));
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        Assert.Equal(3, Bars(Paint(a), false).Count);
 
         // HTML mode hands the substituted address to the browser.
         Page page = new Page(With("GRAPHTYPE=VBAR", "DRILLDOWNMODE=HTML", "DRILLPATTERN=sales/{&G_INDEPV,f}.html", "DRILLTARGET=detail"));
