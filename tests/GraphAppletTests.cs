@@ -402,6 +402,20 @@ public class GraphAppletTests
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, Middle(bars[2]), a.getHeight() - 60));
         Assert.Equal("Left click to drill down on graph", page.statuses[page.statuses.Count - 1]);
         Assert.Equal(a.drillableCursor, a.getCursor());
+        // The tip (pale yellow box) names the bar under the pointer: it appears only after the move.
+        static int Pale(java.awt.image.BufferedImage img)
+        {
+            int n = 0;
+            for (int x = 0; x < img.getWidth(); x++)
+                for (int y = 0; y < img.getHeight(); y++)
+                {
+                    int rgb = img.getRGB(x, y), r = rgb >> 16 & 255, g = rgb >> 8 & 255, b = rgb & 255;
+                    if (r > 230 && g > 230 && b > 150 && b < 235) n++;
+                }
+            return n;
+        }
+        Assert.True(Pale(Paint(a)) > 200);
+        Assert.Equal(0, Pale(Paint(new Page(With("GRAPHTYPE=VBAR")).Start())));
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, 2, 2));
         Assert.Equal("Right click to access popup menu", page.statuses[page.statuses.Count - 1]);
 
