@@ -512,4 +512,69 @@ public class GraphAppletTests
         }
         Assert.Equal("Exported Image file in your Documents folder.", ((javax.swing.JLabel)container.getComponent(0)).getText());
     }
+
+    [Fact]
+    public void ColoursByNameHexOrScheme()
+    {
+        Assert.Equal(0x00008B, ColorSpec.GetColorFromStrg("DarkBlue").getRGB() & 0xFFFFFF);
+        Assert.Equal(0xFF8000, ColorSpec.GetColorFromStrg("#ff8000").getRGB() & 0xFFFFFF);
+        Assert.Equal(0x00FF00, ColorSpec.GetColorFromStrg("0x00FF00").getRGB() & 0xFFFFFF);
+        Assert.Null(ColorSpec.GetColorFromStrg("chartreuse"));
+        Assert.Null(ColorSpec.GetColorFromStrg("#12345"));
+        // Named where a name fits: among all names, or only among the menu's when asked.
+        Assert.Equal("darkblue", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), false));
+        Assert.Equal("#00008B", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), true));
+        Assert.Equal("red", ColorSpec.GetColorStrg(java.awt.Color.red, true));
+        Assert.True(ColorSpec.ColorMatchesString(java.awt.Color.white, "#FFFFFF"));
+        Assert.False(ColorSpec.ColorMatchesString(null, "white"));
+        Assert.Contains("Pastel", ColorSpec.GetSchemeNames());
+        Assert.Null(ColorSpec.GetColorScheme("NoSuchScheme"));
+        Assert.Equal(20, ColorSpec.GetColorScheme("finance").Length);
+    }
+
+    [Fact]
+    public void RolesAndTablesByTheirSortedNames()
+    {
+        GraphApplet a = new Page("Width=100", "Height=100").Start();
+        ISASData data = a.NewData();
+        ISASChartData chartData = a.NewChartData();
+        chartData.SetDataObject(data);
+        Assert.Null(data.NewVariable("Complex", "Z1", "Z1"));
+        data.NewVariable("numeric", "A", "A");
+        data.NewVariable("Numeric", "B", "B");
+        Assert.Null(chartData.SetRoleVariable("Depth", "A"));
+        ISASChartDataRole role = chartData.SetRoleVariable("category", "A");
+        Assert.Equal("Category", role.GetRole());
+        Assert.True(role.SetStatistic("mean"));
+        Assert.Equal("Mean", role.GetStatistic());
+        Assert.False(role.SetStatistic("Mode"));
+        Assert.Null(chartData.SetRoleVariable("Response", "A"));
+        Assert.NotNull(chartData.SetRoleVariable("Response", "B"));
+        Assert.True(a.SetOrientation("HORIZONTAL"));
+        Assert.False(a.SetOrientation("Diagonal"));
+        ISASChart chart = a.NewChart("Pie");
+        Assert.True(chart.GetLegend().SetVisible(false));
+        Assert.True(chart.SetStyleBy("Series"));
+        Assert.False(chart.SetStyleBy("Colour"));
+        Assert.True(chart.SetLabelPosition("Inside"));
+        Assert.False(chart.SetLabelPosition("Above"));
+        // One chart at a time: a second is refused, and so is an unknown type.
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Bar"));
+        a.RemoveChart(chart);
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Radar"));
+    }
+
+    [Fact]
+    public void PageWithoutScriptingAnswersNoCallback()
+    {
+        // LOADFUNC hands loading to a page script; a page without scripting runs none, so no chart.
+        GraphApplet a = new Page(With("GRAPHTYPE=VBAR", "LOADFUNC=loadChart")).Start();
+        Assert.NotNull(a.GetScriptObject());
+        Assert.Null(a.GetScriptObject().CallJavaScriptFunction("loadChart", null));
+        Assert.Null(a.GetCurrentChartObject());
+        // A state string of another applet name is refused.
+        GraphApplet b = new Page(With("GRAPHTYPE=VBAR", "EXTERNALNAME=g2")).Start();
+        Assert.False(b.SetState(a.GetState() ?? "g1GARRETRAJavaApplet={CHART}{PIE}"));
+        Assert.Equal("Bar", b.GetCurrentChartObject().GetChartTypeString());
+    }
 }
