@@ -4,6 +4,11 @@ using System.IO;
 using com.garretra.graphics.util.ods;
 using Xunit;
 
+// The chart engine draws through shared static scratch state (jxd State, TransInfo, RasterText),
+// as the single AWT thread it was written for allowed: charts must not be drawn on two threads at
+// once, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The graph applet's jobs (issue 4), each through GraphApplet as a page starts it: the page
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
