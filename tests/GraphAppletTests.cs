@@ -499,7 +499,8 @@ public class GraphAppletTests
         java.lang.System.setProperty("user.home", dir);
         try
         {
-            MouseApplet popup = new MouseApplet();
+            // The popup listener that GraphInternalFrame attached; a right-button release shows it.
+            MouseApplet popup = (MouseApplet)Array.Find(a.getMouseListeners(), l => l is MouseApplet);
             popup.mouseReleased(new java.awt.@event.MouseEvent(a, java.awt.@event.MouseEvent.MOUSE_RELEASED, 0, java.awt.@event.InputEvent.BUTTON3_MASK, 5, 5, 1, true));
             java.awt.PopupMenu menu = (java.awt.PopupMenu)typeof(MouseApplet).GetField("popup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup);
             Assert.Same(a, menu.getParent());
