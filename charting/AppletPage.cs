@@ -1,6 +1,6 @@
 /// <summary>
 /// The example that plays the browser for the applet: a page hands GraphApplet its parameters
-/// through the applet stub, the browser calls init and start, then paints it; the picture goes to
+/// through the applet stub, the browser sizes it and calls init and start, then paints it; the picture goes to
 /// a BMP file through the applet's own SaveAsImage. Words after --applet: NAME=VALUE page
 /// parameters (they add to or replace the sample page's) and a file name for the picture.
 /// Status lines and the documents the applet asks to show are printed.
@@ -27,6 +27,8 @@ internal sealed class AppletPage : java.lang.Object, java.applet.AppletStub, jav
         }
         GraphApplet applet = new GraphApplet();
         applet.setStub(page);
+        // As a browser does, the applet gets the size of its tag before init.
+        applet.resize(java.lang.Integer.parseInt(page.getParameter("Width")), java.lang.Integer.parseInt(page.getParameter("Height")));
         applet.init();
         applet.start();
         java.lang.System.@out.println(applet.SaveAsImage(file, 0, 0, 0, 0) ? "Chart painted to " + file : "No chart painted");

@@ -14,7 +14,6 @@ using Xunit;
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
 /// an image and its pixels are read back.
 /// </summary>
-[Collection("standard input")]
 public class GraphAppletTests
 {
     /// <summary>The browser's part: page parameters, status line and the documents shown.</summary>
