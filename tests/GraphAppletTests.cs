@@ -300,6 +300,7 @@ public class GraphAppletTests
         Assert.Equal("SALES", a.GetCurrentChartObject().GetDependentVariable(false));
         a.DoMenuAction("ab_Applet");
         Assert.True(((java.awt.Window)a.aboutFrame).isVisible());
+        ((java.awt.Window)a.aboutFrame).dispose();
 
         // Tools: Save asks for the file (standard input) and writes a BMP of the chart.
         a.DoMenuAction("sc_Primary");
