@@ -430,6 +430,14 @@ public class GraphAppletTests
         Click(s, 120, 70);
         Click(s, 180, 70);
         Assert.Equal(new[] { "http://localhost/charts/a.html _blank" }, spots.shown);
+        // Without a chart the applet shows its 92 by 32 icon in the middle.
+        java.awt.image.BufferedImage icon = Paint(s);
+        HashSet<int> colours = new HashSet<int>();
+        for (int x = 54; x < 146; x++)
+            for (int y = 34; y < 66; y++)
+                colours.Add(icon.getRGB(x, y) & 0xFFFFFF);
+        Assert.True(colours.Count > 5);
+        Assert.Equal(icon.getRGB(2, 2), icon.getRGB(197, 97));
     }
 
     [Fact]
