@@ -14,7 +14,6 @@ using Xunit;
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
 /// an image and its pixels are read back.
 /// </summary>
-[Collection("standard input")]
 public class GraphAppletTests
 {
     /// <summary>The browser's part: page parameters, status line and the documents shown.</summary>
@@ -277,10 +276,16 @@ public class GraphAppletTests
         a.DoMenuAction("sh_Cylinder");
         Assert.Equal("Cylinder", c.GetShape());
         a.DoMenuAction("st_Horizontal");
+        Assert.Equal("Horizontal", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("tp_None");
         Assert.Equal("None", a.GetCurrentChartObject().GetTipStyle());
+        a.DoMenuAction("st_Vertical");
+        Assert.Equal("Vertical", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("ct_Pie");
         Assert.Equal("Pie", a.GetCurrentChartObject().GetChartTypeString());
+        a.DoMenuAction("ct_None");
+        Assert.Null(a.GetCurrentChartObject());
+        Assert.Equal("New", a.popupMenu.getItem(0).getLabel());
         a.DoMenuAction("nw_Bar");
         Assert.Equal("Bar", a.GetCurrentChartObject().GetChartTypeString());
         a.DoMenuAction("dd_Off");
@@ -295,6 +300,7 @@ public class GraphAppletTests
         Assert.Equal("SALES", a.GetCurrentChartObject().GetDependentVariable(false));
         a.DoMenuAction("ab_Applet");
         Assert.True(((java.awt.Window)a.aboutFrame).isVisible());
+        ((java.awt.Window)a.aboutFrame).dispose();
 
         // Tools: Save asks for the file (standard input) and writes a BMP of the chart.
         a.DoMenuAction("sc_Primary");
@@ -352,18 +358,22 @@ public class GraphAppletTests
             "G_INDEPV1=East", "G_DEPV1=10", "G_GROUPV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_GROUPV2=Coffee",
             "G_INDEPV3=West", "G_DEPV3=20", "G_GROUPV3=Tea" };
         GraphApplet a = new Page(regionsAndProducts).Start();
-        a.GetCurrentChartObject().SetGroupVariable(null, false);
-        a.GetCurrentChartObject().Build();
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        // Bars grouped by product: Tea (East 10, West 20), Coffee (East 30). A click on the first
+        // one, East, drills to the next level: PRODUCT for East alone.
         List<int[]> bars = Bars(Paint(a), false);
-        Assert.Equal(2, bars.Count);
         Click(a, Middle(bars[0]), a.getHeight() - 60);
         Chart drilled = a.GetCurrentChartObject();
         Assert.Equal("PRODUCT", drilled.GetIndependentVariable(false));
+        Assert.Null(drilled.GetGroupVariable(false));
         // East alone: Tea 10 and Coffee 30.
         List<int[]> subset = Bars(Paint(a), false);
         Assert.Equal(2, subset.Count);
+        Assert.InRange(subset[1][2] / (double)subset[0][2], 2.7, 3.3);
         Click(a, 5, 5, java.awt.@event.InputEvent.SHIFT_MASK | java.awt.@event.InputEvent.BUTTON1_MASK);
         Assert.Equal("REGION", a.GetCurrentChartObject().GetIndependentVariable(false));
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        Assert.Equal(3, Bars(Paint(a), false).Count);
 
         // HTML mode hands the substituted address to the browser.
         Page page = new Page(With("GRAPHTYPE=VBAR", "DRILLDOWNMODE=HTML", "DRILLPATTERN=sales/{&G_INDEPV,f}.html", "DRILLTARGET=detail"));
@@ -397,6 +407,20 @@ public class GraphAppletTests
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, Middle(bars[2]), a.getHeight() - 60));
         Assert.Equal("Left click to drill down on graph", page.statuses[page.statuses.Count - 1]);
         Assert.Equal(a.drillableCursor, a.getCursor());
+        // The tip (pale yellow box) names the bar under the pointer: it appears only after the move.
+        static int Pale(java.awt.image.BufferedImage img)
+        {
+            int n = 0;
+            for (int x = 0; x < img.getWidth(); x++)
+                for (int y = 0; y < img.getHeight(); y++)
+                {
+                    int rgb = img.getRGB(x, y), r = rgb >> 16 & 255, g = rgb >> 8 & 255, b = rgb & 255;
+                    if (r > 230 && g > 230 && b > 150 && b < 235) n++;
+                }
+            return n;
+        }
+        Assert.True(Pale(Paint(a)) > 200);
+        Assert.Equal(0, Pale(Paint(new Page(With("GRAPHTYPE=VBAR")).Start())));
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, 2, 2));
         Assert.Equal("Right click to access popup menu", page.statuses[page.statuses.Count - 1]);
 
@@ -406,6 +430,14 @@ public class GraphAppletTests
         Click(s, 120, 70);
         Click(s, 180, 70);
         Assert.Equal(new[] { "http://localhost/charts/a.html _blank" }, spots.shown);
+        // Without a chart the applet shows its 92 by 32 icon in the middle.
+        java.awt.image.BufferedImage icon = Paint(s);
+        HashSet<int> colours = new HashSet<int>();
+        for (int x = 54; x < 146; x++)
+            for (int y = 34; y < 66; y++)
+                colours.Add(icon.getRGB(x, y) & 0xFFFFFF);
+        Assert.True(colours.Count > 5);
+        Assert.Equal(icon.getRGB(2, 2), icon.getRGB(197, 97));
     }
 
     [Fact]
@@ -475,7 +507,8 @@ public class GraphAppletTests
         java.lang.System.setProperty("user.home", dir);
         try
         {
-            MouseApplet popup = new MouseApplet();
+            // The popup listener that GraphInternalFrame attached; a right-button release shows it.
+            MouseApplet popup = (MouseApplet)Array.Find(a.getMouseListeners(), l => l is MouseApplet);
             popup.mouseReleased(new java.awt.@event.MouseEvent(a, java.awt.@event.MouseEvent.MOUSE_RELEASED, 0, java.awt.@event.InputEvent.BUTTON3_MASK, 5, 5, 1, true));
             java.awt.PopupMenu menu = (java.awt.PopupMenu)typeof(MouseApplet).GetField("popup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup);
             Assert.Same(a, menu.getParent());
@@ -492,5 +525,70 @@ public class GraphAppletTests
             Assert.Equal(200, png.Height);
         }
         Assert.Equal("Exported Image file in your Documents folder.", ((javax.swing.JLabel)container.getComponent(0)).getText());
+    }
+
+    [Fact]
+    public void ColoursByNameHexOrScheme()
+    {
+        Assert.Equal(0x00008B, ColorSpec.GetColorFromStrg("DarkBlue").getRGB() & 0xFFFFFF);
+        Assert.Equal(0xFF8000, ColorSpec.GetColorFromStrg("#ff8000").getRGB() & 0xFFFFFF);
+        Assert.Equal(0x00FF00, ColorSpec.GetColorFromStrg("0x00FF00").getRGB() & 0xFFFFFF);
+        Assert.Null(ColorSpec.GetColorFromStrg("chartreuse"));
+        Assert.Null(ColorSpec.GetColorFromStrg("#12345"));
+        // Named where a name fits: among all names, or only among the menu's when asked.
+        Assert.Equal("darkblue", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), false));
+        Assert.Equal("#00008B", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), true));
+        Assert.Equal("red", ColorSpec.GetColorStrg(java.awt.Color.red, true));
+        Assert.True(ColorSpec.ColorMatchesString(java.awt.Color.white, "#FFFFFF"));
+        Assert.False(ColorSpec.ColorMatchesString(null, "white"));
+        Assert.Contains("Pastel", ColorSpec.GetSchemeNames());
+        Assert.Null(ColorSpec.GetColorScheme("NoSuchScheme"));
+        Assert.Equal(20, ColorSpec.GetColorScheme("finance").Length);
+    }
+
+    [Fact]
+    public void RolesAndTablesByTheirSortedNames()
+    {
+        GraphApplet a = new Page("Width=100", "Height=100").Start();
+        ISASData data = a.NewData();
+        ISASChartData chartData = a.NewChartData();
+        chartData.SetDataObject(data);
+        Assert.Null(data.NewVariable("Complex", "Z1", "Z1"));
+        data.NewVariable("numeric", "A", "A");
+        data.NewVariable("Numeric", "B", "B");
+        Assert.Null(chartData.SetRoleVariable("Depth", "A"));
+        ISASChartDataRole role = chartData.SetRoleVariable("category", "A");
+        Assert.Equal("Category", role.GetRole());
+        Assert.True(role.SetStatistic("mean"));
+        Assert.Equal("Mean", role.GetStatistic());
+        Assert.False(role.SetStatistic("Mode"));
+        Assert.Null(chartData.SetRoleVariable("Response", "A"));
+        Assert.NotNull(chartData.SetRoleVariable("Response", "B"));
+        Assert.True(a.SetOrientation("HORIZONTAL"));
+        Assert.False(a.SetOrientation("Diagonal"));
+        ISASChart chart = a.NewChart("Pie");
+        Assert.True(chart.GetLegend().SetVisible(false));
+        Assert.True(chart.SetStyleBy("Series"));
+        Assert.False(chart.SetStyleBy("Colour"));
+        Assert.True(chart.SetLabelPosition("Inside"));
+        Assert.False(chart.SetLabelPosition("Above"));
+        // One chart at a time: a second is refused, and so is an unknown type.
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Bar"));
+        a.RemoveChart(chart);
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Radar"));
+    }
+
+    [Fact]
+    public void PageWithoutScriptingAnswersNoCallback()
+    {
+        // LOADFUNC hands loading to a page script; a page without scripting runs none, so no chart.
+        GraphApplet a = new Page(With("GRAPHTYPE=VBAR", "LOADFUNC=loadChart")).Start();
+        Assert.NotNull(a.GetScriptObject());
+        Assert.Null(a.GetScriptObject().CallJavaScriptFunction("loadChart", null));
+        Assert.Null(a.GetCurrentChartObject());
+        // A state string of another applet name is refused.
+        GraphApplet b = new Page(With("GRAPHTYPE=VBAR", "EXTERNALNAME=g2")).Start();
+        Assert.False(b.SetState(a.GetState() ?? "g1GARRETRAJavaApplet={CHART}{PIE}"));
+        Assert.Equal("Bar", b.GetCurrentChartObject().GetChartTypeString());
     }
 }
