@@ -78,7 +78,6 @@ namespace java.awt
 			clip = new SKRectI(x + tx, y + ty, x + tx + Math.Max(0, width), y + ty + Math.Max(0, height));
 			apply();
 		}
-		public virtual Rectangle getClipBounds() => clip.HasValue ? new Rectangle(clip.Value.Left - tx, clip.Value.Top - ty, clip.Value.Width, clip.Value.Height) : null;
 
 		// the one place that paints: in paint mode straight onto the canvas, in XOR mode through a mask
 		private void paint(Action<SKCanvas, SKPaint> draw, bool stroke)
