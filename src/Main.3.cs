@@ -103,9 +103,9 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 		double data = 0;
 		for (int j = 0; j < grid.Length; j++)
 		{
-			// Only each grid's latest value counts, floored; a grid with no reports adds 0 and
-			// still counts in the divisor.
-			data += (!vectorDownload[j].isEmpty())?System.Math.Floor(((java.lang.Double) vectorDownload[j].lastElement()).doubleValue()):0;
+			// Only each grid's latest value counts, floored; a grid with no reports (or whose vector
+			// the starting loop has not made yet) adds 0 and still counts in the divisor.
+			data += (vectorDownload[j] != null && !vectorDownload[j].isEmpty())?System.Math.Floor(((java.lang.Double) vectorDownload[j].lastElement()).doubleValue()):0;
 		}
 		// The cast applies before the division, so this is integer division. Example: three grids
 		// at 40, 55 and 100 sum to 195, and 195 / 3 sets 65.

@@ -1044,17 +1044,18 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
   }
 
   /// <summary>
-  /// Refills the database tree with the tables of the database, or empties it (false, after a
-  /// reset dropped them).
+  /// Lists the database's tables in the database tree (the ones not listed yet, as a selection of
+  /// the database node does, so no selection is lost), or empties it (false: a reset dropped them).
   /// </summary>
   public virtual void updateScroll(bool flag) {
-    ((javax.swing.tree.DefaultMutableTreeNode) this.treeNode).removeAllChildren();
     if (flag) {
       string[] tables = this.getTables();
-      for (int i = 0; i < tables.Length; i++) {
-        ((javax.swing.tree.DefaultMutableTreeNode) this.treeNode).add(new javax.swing.tree.DefaultMutableTreeNode(tables[i]));
+      for (int i = this.treeModel.getChildCount(this.treeNode); i < tables.Length; i++) {
+        this.treeModel.insertNodeInto(new javax.swing.tree.DefaultMutableTreeNode(tables[i]), this.treeNode, i);
       }
+      return;
     }
+    ((javax.swing.tree.DefaultMutableTreeNode) this.treeNode).removeAllChildren();
     this.treeModel.reload();
   }
 

@@ -335,11 +335,17 @@ namespace DesktopTests
         }
 
         /// <summary>A button of the main window, pressed; then waits until the job has given the controls back.</summary>
-        internal void Press(int index, int seconds = 120)
+        internal void Press(int index, Func<bool> done = null, int seconds = 120)
         {
             Main.button[index].doClick();
-            Assert.True(Setup.WaitFor(() => Main.progressDownload.getValue() == 100 && Main.button[index].isEnabled(), seconds), "button " + index + " did not finish");
+            Assert.True(Setup.WaitFor(() => Main.progressDownload.getValue() == 100 && Main.button[index].isEnabled() && (done == null || done()), seconds), "button " + index + " did not finish");
         }
+
+        /// <summary>
+        /// The downloads that history and intraday start, each one finished. (The bar can reach 100
+        /// before: a history download counts its rows from half its size up to one and a half.)
+        /// </summary>
+        internal bool DownloadsEnded() => Main.selectedDownload.All(d => d.getStatus() == belvimex.exe.Download.COMPLETE);
 
         public void Dispose()
         {
@@ -454,8 +460,10 @@ namespace DesktopTests
         [Fact]
         public void J02_HistoryFillsEachTableAndItsCacheFileOnce()
         {
-            s.Press(11);
-            Assert.True(Setup.WaitFor(() => m.num > 0));
+            // setField, run when the last download has ended, writes the latest rows' query.
+            m.queryTextArea.setText("");
+            s.Press(11, () => s.DownloadsEnded() && m.queryTextArea.getText().Length > 0);
+            Assert.True(m.num > 0);
             int ibm = Count("IBM"), msft = Count("MSFT");
             Assert.True(ibm > 20 && msft > 20, ibm + " " + msft + " " + m.dataBase.@out.getText());
             string cache = Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database);
@@ -463,7 +471,8 @@ namespace DesktopTests
             // setField: the date fields span the stored days, the index box lists the symbols.
             Assert.Equal(Convert.ToDateTime(Setup.Scalar(s.Database, "select min(date) from `IBM`")).ToString("yyyy-MM-dd"), m.firstField.getText());
             Assert.Equal(3, m.indexBox.getItemCount());
-            s.Press(11);
+            m.queryTextArea.setText("");
+            s.Press(11, () => s.DownloadsEnded() && m.queryTextArea.getText().Length > 0);
             Assert.Equal(ibm, Count("IBM"));
             Assert.Equal(ibm, File.ReadAllLines(Path.Combine(cache, "IBM")).Length);
         }
@@ -489,7 +498,7 @@ namespace DesktopTests
         [Fact]
         public void J04_IntradayIsStoredAndShownPivoted()
         {
-            s.Press(10);
+            s.Press(10, s.DownloadsEnded);
             Assert.True(Setup.WaitFor(() => Headers().Contains("IBM") && Headers().Contains("MSFT")), string.Join(",", Headers()));
             Assert.Equal(80, Count("~ti"));
             Assert.Equal(40, m.dataBase.getRowCount());
@@ -687,7 +696,8 @@ namespace DesktopTests
         public void J13_BackupAndRestore()
         {
             int ibm = Count("IBM");
-            s.Press(5);
+            m.outLabel.setText("");
+            s.Press(5, () => m.outLabel.getText().Length > 0);
             string zip = Path.Combine(s.Home, "BelviMex", s.Database + ".zip");
             Assert.True(File.Exists(zip));
             using (var c = Setup.Connect(s.Database))
@@ -695,7 +705,8 @@ namespace DesktopTests
             string cache = Path.Combine(s.Home, ".belvimex", "127.0.0.1", s.Database);
             foreach (string f in Directory.GetFiles(cache)) File.Delete(f);
             s.Answers.Then("YES");
-            s.Press(4);
+            m.outLabel.setText("");
+            s.Press(4, () => m.outLabel.getText().Length > 0);
             Assert.Equal(ibm, Count("IBM"));
             Assert.True(File.Exists(Path.Combine(cache, "IBM")));
             Assert.Contains("Restored", m.outLabel.getText());

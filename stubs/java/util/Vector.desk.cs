@@ -29,3 +29,21 @@ namespace java.util
 		}
 	}
 }
+
+namespace java.util
+{
+	// Java's Vector is synchronized: Main.updateProgress reads one download's vector (isEmpty,
+	// lastElement) on another download's thread while that one adds to it. An element is stored
+	// before it is counted, so a reader never finds a counted slot still empty.
+	public partial class Vector
+	{
+		public override bool add(object o)
+		{
+			lock (items)
+			{
+				items.Insert(items.Count, o);
+			}
+			return true;
+		}
+	}
+}
