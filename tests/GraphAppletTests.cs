@@ -4,12 +4,16 @@ using System.IO;
 using com.garretra.graphics.util.ods;
 using Xunit;
 
+// The chart engine draws through shared static scratch state (jxd State, TransInfo, RasterText),
+// as the single AWT thread it was written for allowed: charts must not be drawn on two threads at
+// once, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The graph applet's jobs (issue 4), each through GraphApplet as a page starts it: the page
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
 /// an image and its pixels are read back.
 /// </summary>
-[Collection("standard input")]
 public class GraphAppletTests
 {
     /// <summary>The browser's part: page parameters, status line and the documents shown.</summary>
@@ -27,6 +31,8 @@ public class GraphAppletTests
         {
             GraphApplet applet = new GraphApplet();
             applet.setStub(this);
+            // As a browser does, the applet gets the size of its tag before init.
+            applet.resize(int.Parse(getParameter("Width")), int.Parse(getParameter("Height")));
             applet.init();
             applet.start();
             return applet;
@@ -117,7 +123,25 @@ public class GraphAppletTests
 
         List<int[]> hbars = Bars(Paint(new Page(With("GRAPHTYPE=HBAR")).Start()), true);
         Assert.Equal(3, hbars.Count);
-        Assert.InRange(hbars[2][2] / (double)hbars[0][2], 3.6, 4.4);
+        // Across, North (40) is drawn on top and East (10) at the bottom.
+        Assert.InRange(hbars[0][2] / (double)hbars[2][2], 3.6, 4.4);
+
+        // A subgroup (optional role, T suffix: text) splits each bar into segments: East is Tea 10
+        // (red) under Coffee 30 (blue); the F suffix formats the values.
+        GraphApplet segmented = new Page("GRAPHTYPE=VBAR", "Width=400", "Height=300", "VIEW2D=Y", "COLORS=red|blue",
+            "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES", "G_DEPF=DOLLAR8.", "G_SUBGR=PRODUCT", "G_SUBGRT=TEXT",
+            "G_INDEPV1=East", "G_DEPV1=10", "G_SUBGRV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_SUBGRV2=Coffee",
+            "G_INDEPV3=West", "G_DEPV3=20", "G_SUBGRV3=Tea").Start();
+        Assert.Equal("PRODUCT", segmented.GetCurrentChartObject().GetSubgroupVariable(false));
+        java.awt.image.BufferedImage seg = Paint(segmented);
+        int east = Middle(Bars(seg, false)[0]), redRun = 0, blueRun = 0;
+        for (int y = 0; y < 300; y++)
+        {
+            int rgb = seg.getRGB(east, y);
+            if (IsRed(rgb)) redRun++;
+            else if ((rgb & 255) > 170 && (rgb >> 16 & 255) < 90) blueRun++;
+        }
+        Assert.InRange(blueRun / (double)redRun, 2.7, 3.3);
 
         // The pie: the largest slice (North, 40 of 70) takes more than half of the coloured disc.
         GraphApplet pie = new Page("GRAPHTYPE=PIE", "Width=300", "Height=300", "COLORS=red|blue|green", "SHOWLEGEND=N", "G_INDEP=REGION", "G_INDEPT=TEXT", "G_DEP=SALES",
@@ -146,6 +170,40 @@ public class GraphAppletTests
         Assert.False(sc.IsGridOn());
         Assert.False(sc.IsBackdropOn());
         Assert.Equal("Primary", sc.GetColorSchemeName());
+
+        // A line chart joins the points: without markers it still draws more than the axes.
+        string[] points = { "Width=300", "Height=200", "VIEW2D=Y", "SHAPE=None", "G_INDEP=X", "G_DEP=Y", "G_INDEPV1=1", "G_DEPV1=1", "G_INDEPV2=2", "G_DEPV2=4", "G_INDEPV3=3", "G_DEPV3=9" };
+        int Dark(string type)
+        {
+            List<string> words = new List<string>(points) { "GRAPHTYPE=" + type };
+            java.awt.image.BufferedImage img = Paint(new Page(words.ToArray()).Start());
+            int n = 0;
+            for (int x = 0; x < 300; x++)
+                for (int y = 0; y < 200; y++)
+                    if ((img.getRGB(x, y) & 0xFFFFFF) == 0) n++;
+            return n;
+        }
+        Assert.True(Dark("LINE") > Dark("SCATTER") + 100);
+    }
+
+    [Fact]
+    public void ApplicationStartChartsLoadFromFile()
+    {
+        // GraphApplet.main's steps, short of showing the frame: the applet has no page here.
+        GraphAppletFrame frame = new GraphAppletFrame("Java Charting Application");
+        frame.setSize(500, 400);
+        frame.validate();
+        frame.applet.start();
+        Assert.True(frame.LoadFromFile(null));
+        java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(frame.applet.getWidth(), frame.applet.getHeight(), java.awt.image.BufferedImage.TYPE_INT_RGB);
+        frame.applet.GetCurrentChartObject().DefineColors("red");
+        frame.applet.GetCurrentChartObject().Build();
+        frame.applet.paint(img.getGraphics());
+        // Y = X * X for X = -5 ... 5: bars of 25, 16, 9, 4, 1, (0), 1, 4, 9, 16, 25.
+        List<int[]> bars = Bars(img, false);
+        Assert.Equal(10, bars.Count);
+        Assert.InRange(bars[0][2] / (double)bars[3][2], 5.5, 6.9);
+        Assert.InRange(bars[9][2] / (double)bars[6][2], 5.5, 6.9);
     }
 
     [Fact]
@@ -183,7 +241,12 @@ public class GraphAppletTests
         Assert.NotNull(menu);
         List<string> top = new List<string>();
         for (int i = 0; i < menu.getItemCount(); i++) top.Add(menu.getItem(i).getLabel());
-        Assert.Equal(new[] { "Graph", "New", "Options", "Tools", "Variables", "About" }, top);
+        // New is offered only while there is no chart.
+        Assert.Equal(new[] { "Graph", "Options", "Tools", "Variables", "About" }, top);
+        java.awt.Menu graph = (java.awt.Menu)menu.getItem(0);
+        List<string> graphItems = new List<string>();
+        for (int i = 0; i < graph.getItemCount(); i++) graphItems.Add(graph.getItem(i).getLabel());
+        Assert.Equal(new[] { "2D", "Backdrop", "Colors", "Image", "Legend", "Grid", "Shape", "Style", "Type" }, graphItems);
 
         Chart c = a.GetCurrentChartObject();
         a.DoMenuAction("gr_Off");
@@ -213,10 +276,16 @@ public class GraphAppletTests
         a.DoMenuAction("sh_Cylinder");
         Assert.Equal("Cylinder", c.GetShape());
         a.DoMenuAction("st_Horizontal");
+        Assert.Equal("Horizontal", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("tp_None");
         Assert.Equal("None", a.GetCurrentChartObject().GetTipStyle());
+        a.DoMenuAction("st_Vertical");
+        Assert.Equal("Vertical", a.GetCurrentChartObject().GetStyle());
         a.DoMenuAction("ct_Pie");
         Assert.Equal("Pie", a.GetCurrentChartObject().GetChartTypeString());
+        a.DoMenuAction("ct_None");
+        Assert.Null(a.GetCurrentChartObject());
+        Assert.Equal("New", a.popupMenu.getItem(0).getLabel());
         a.DoMenuAction("nw_Bar");
         Assert.Equal("Bar", a.GetCurrentChartObject().GetChartTypeString());
         a.DoMenuAction("dd_Off");
@@ -231,6 +300,7 @@ public class GraphAppletTests
         Assert.Equal("SALES", a.GetCurrentChartObject().GetDependentVariable(false));
         a.DoMenuAction("ab_Applet");
         Assert.True(((java.awt.Window)a.aboutFrame).isVisible());
+        ((java.awt.Window)a.aboutFrame).dispose();
 
         // Tools: Save asks for the file (standard input) and writes a BMP of the chart.
         a.DoMenuAction("sc_Primary");
@@ -240,9 +310,8 @@ public class GraphAppletTests
         TextReader stdin = Console.In;
         try
         {
-            Console.SetIn(new StringReader(bmp + "\n" + png + "\n"));
+            Console.SetIn(new StringReader(bmp + "\n"));
             a.DoMenuAction("tl_Save");
-            a.DoMenuAction("tl_Print");
         }
         finally
         {
@@ -260,7 +329,24 @@ public class GraphAppletTests
                     Assert.Equal(painted.getRGB(x, y) & 0xFFFFFF, (p.Red << 16) | (p.Green << 8) | p.Blue);
                 }
         }
-        Assert.True(new FileInfo(png).Length > 0);
+        // Print asks for the printer's file (standard input) and prints the chart onto the page.
+        try
+        {
+            Console.SetIn(new StringReader(png + "\n"));
+            a.DoMenuAction("tl_Print");
+        }
+        finally
+        {
+            Console.SetIn(stdin);
+        }
+        using (SkiaSharp.SKBitmap printed = SkiaSharp.SKBitmap.Decode(png))
+        {
+            int red = 0;
+            for (int x = 0; x < printed.Width; x += 2)
+                for (int y = 0; y < printed.Height; y += 2)
+                    if (IsRed((int)(uint)printed.GetPixel(x, y) & 0xFFFFFF)) red++;
+            Assert.True(red > 100);
+        }
     }
 
     [Fact]
@@ -272,18 +358,22 @@ public class GraphAppletTests
             "G_INDEPV1=East", "G_DEPV1=10", "G_GROUPV1=Tea", "G_INDEPV2=East", "G_DEPV2=30", "G_GROUPV2=Coffee",
             "G_INDEPV3=West", "G_DEPV3=20", "G_GROUPV3=Tea" };
         GraphApplet a = new Page(regionsAndProducts).Start();
-        a.GetCurrentChartObject().SetGroupVariable(null, false);
-        a.GetCurrentChartObject().Build();
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        // Bars grouped by product: Tea (East 10, West 20), Coffee (East 30). A click on the first
+        // one, East, drills to the next level: PRODUCT for East alone.
         List<int[]> bars = Bars(Paint(a), false);
-        Assert.Equal(2, bars.Count);
         Click(a, Middle(bars[0]), a.getHeight() - 60);
         Chart drilled = a.GetCurrentChartObject();
         Assert.Equal("PRODUCT", drilled.GetIndependentVariable(false));
+        Assert.Null(drilled.GetGroupVariable(false));
         // East alone: Tea 10 and Coffee 30.
         List<int[]> subset = Bars(Paint(a), false);
         Assert.Equal(2, subset.Count);
+        Assert.InRange(subset[1][2] / (double)subset[0][2], 2.7, 3.3);
         Click(a, 5, 5, java.awt.@event.InputEvent.SHIFT_MASK | java.awt.@event.InputEvent.BUTTON1_MASK);
         Assert.Equal("REGION", a.GetCurrentChartObject().GetIndependentVariable(false));
+        Assert.Equal("PRODUCT", a.GetCurrentChartObject().GetGroupVariable(false));
+        Assert.Equal(3, Bars(Paint(a), false).Count);
 
         // HTML mode hands the substituted address to the browser.
         Page page = new Page(With("GRAPHTYPE=VBAR", "DRILLDOWNMODE=HTML", "DRILLPATTERN=sales/{&G_INDEPV,f}.html", "DRILLTARGET=detail"));
@@ -317,15 +407,37 @@ public class GraphAppletTests
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, Middle(bars[2]), a.getHeight() - 60));
         Assert.Equal("Left click to drill down on graph", page.statuses[page.statuses.Count - 1]);
         Assert.Equal(a.drillableCursor, a.getCursor());
+        // The tip (pale yellow box) names the bar under the pointer: it appears only after the move.
+        static int Pale(java.awt.image.BufferedImage img)
+        {
+            int n = 0;
+            for (int x = 0; x < img.getWidth(); x++)
+                for (int y = 0; y < img.getHeight(); y++)
+                {
+                    int rgb = img.getRGB(x, y), r = rgb >> 16 & 255, g = rgb >> 8 & 255, b = rgb & 255;
+                    if (r > 230 && g > 230 && b > 150 && b < 235) n++;
+                }
+            return n;
+        }
+        Assert.True(Pale(Paint(a)) > 200);
+        Assert.Equal(0, Pale(Paint(new Page(With("GRAPHTYPE=VBAR")).Start())));
         a.mouseMoved(Mouse(a, java.awt.@event.MouseEvent.MOUSE_MOVED, 2, 2));
         Assert.Equal("Right click to access popup menu", page.statuses[page.statuses.Count - 1]);
 
         // A page without a chart follows its hot spots on a click.
-        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=http://localhost/a.html", "AREA_1=0,0,40,40", "HOTSPOT_2=b.html");
+        Page spots = new Page("Width=200", "Height=100", "HOTSPOT_1=a.html", "AREA_1=100, 50, 140, 90");
         GraphApplet s = spots.Start();
-        Click(s, 10, 10);
-        Click(s, 150, 10);
-        Assert.Equal(new[] { "http://localhost/a.html _blank", "http://localhost/charts/b.html _blank" }, spots.shown);
+        Click(s, 120, 70);
+        Click(s, 180, 70);
+        Assert.Equal(new[] { "http://localhost/charts/a.html _blank" }, spots.shown);
+        // Without a chart the applet shows its 92 by 32 icon in the middle.
+        java.awt.image.BufferedImage icon = Paint(s);
+        HashSet<int> colours = new HashSet<int>();
+        for (int x = 54; x < 146; x++)
+            for (int y = 34; y < 66; y++)
+                colours.Add(icon.getRGB(x, y) & 0xFFFFFF);
+        Assert.True(colours.Count > 5);
+        Assert.Equal(icon.getRGB(2, 2), icon.getRGB(197, 97));
     }
 
     [Fact]
@@ -336,9 +448,11 @@ public class GraphAppletTests
         string state = a.GetState();
         Assert.StartsWith("g1GARRETRAJavaApplet={CHART}{BAR}", state);
 
-        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1")).Start();
+        GraphApplet b = new Page(With("GRAPHTYPE=PIE", "EXTERNALNAME=g1", "STATEREDRAW=Y")).Start();
         Assert.True(b.SetState(state));
         Assert.Equal(state, b.GetState());
+        // The restored chart is new: like a browser relaying the page out, size it to the applet.
+        b.resize(400, 300);
         java.awt.image.BufferedImage ia = Paint(a), ib = Paint(b);
         for (int x = 0; x < ia.getWidth(); x += 5)
             for (int y = 0; y < ia.getHeight(); y += 5)
@@ -393,7 +507,8 @@ public class GraphAppletTests
         java.lang.System.setProperty("user.home", dir);
         try
         {
-            MouseApplet popup = new MouseApplet();
+            // The popup listener that GraphInternalFrame attached; a right-button release shows it.
+            MouseApplet popup = (MouseApplet)Array.Find(a.getMouseListeners(), l => l is MouseApplet);
             popup.mouseReleased(new java.awt.@event.MouseEvent(a, java.awt.@event.MouseEvent.MOUSE_RELEASED, 0, java.awt.@event.InputEvent.BUTTON3_MASK, 5, 5, 1, true));
             java.awt.PopupMenu menu = (java.awt.PopupMenu)typeof(MouseApplet).GetField("popup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(popup);
             Assert.Same(a, menu.getParent());
@@ -410,5 +525,70 @@ public class GraphAppletTests
             Assert.Equal(200, png.Height);
         }
         Assert.Equal("Exported Image file in your Documents folder.", ((javax.swing.JLabel)container.getComponent(0)).getText());
+    }
+
+    [Fact]
+    public void ColoursByNameHexOrScheme()
+    {
+        Assert.Equal(0x00008B, ColorSpec.GetColorFromStrg("DarkBlue").getRGB() & 0xFFFFFF);
+        Assert.Equal(0xFF8000, ColorSpec.GetColorFromStrg("#ff8000").getRGB() & 0xFFFFFF);
+        Assert.Equal(0x00FF00, ColorSpec.GetColorFromStrg("0x00FF00").getRGB() & 0xFFFFFF);
+        Assert.Null(ColorSpec.GetColorFromStrg("chartreuse"));
+        Assert.Null(ColorSpec.GetColorFromStrg("#12345"));
+        // Named where a name fits: among all names, or only among the menu's when asked.
+        Assert.Equal("darkblue", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), false));
+        Assert.Equal("#00008B", ColorSpec.GetColorStrg(new java.awt.Color(0, 0, 139), true));
+        Assert.Equal("red", ColorSpec.GetColorStrg(java.awt.Color.red, true));
+        Assert.True(ColorSpec.ColorMatchesString(java.awt.Color.white, "#FFFFFF"));
+        Assert.False(ColorSpec.ColorMatchesString(null, "white"));
+        Assert.Contains("Pastel", ColorSpec.GetSchemeNames());
+        Assert.Null(ColorSpec.GetColorScheme("NoSuchScheme"));
+        Assert.Equal(20, ColorSpec.GetColorScheme("finance").Length);
+    }
+
+    [Fact]
+    public void RolesAndTablesByTheirSortedNames()
+    {
+        GraphApplet a = new Page("Width=100", "Height=100").Start();
+        ISASData data = a.NewData();
+        ISASChartData chartData = a.NewChartData();
+        chartData.SetDataObject(data);
+        Assert.Null(data.NewVariable("Complex", "Z1", "Z1"));
+        data.NewVariable("numeric", "A", "A");
+        data.NewVariable("Numeric", "B", "B");
+        Assert.Null(chartData.SetRoleVariable("Depth", "A"));
+        ISASChartDataRole role = chartData.SetRoleVariable("category", "A");
+        Assert.Equal("Category", role.GetRole());
+        Assert.True(role.SetStatistic("mean"));
+        Assert.Equal("Mean", role.GetStatistic());
+        Assert.False(role.SetStatistic("Mode"));
+        Assert.Null(chartData.SetRoleVariable("Response", "A"));
+        Assert.NotNull(chartData.SetRoleVariable("Response", "B"));
+        Assert.True(a.SetOrientation("HORIZONTAL"));
+        Assert.False(a.SetOrientation("Diagonal"));
+        ISASChart chart = a.NewChart("Pie");
+        Assert.True(chart.GetLegend().SetVisible(false));
+        Assert.True(chart.SetStyleBy("Series"));
+        Assert.False(chart.SetStyleBy("Colour"));
+        Assert.True(chart.SetLabelPosition("Inside"));
+        Assert.False(chart.SetLabelPosition("Above"));
+        // One chart at a time: a second is refused, and so is an unknown type.
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Bar"));
+        a.RemoveChart(chart);
+        Assert.Throws<java.lang.RuntimeException>(() => a.NewChart("Radar"));
+    }
+
+    [Fact]
+    public void PageWithoutScriptingAnswersNoCallback()
+    {
+        // LOADFUNC hands loading to a page script; a page without scripting runs none, so no chart.
+        GraphApplet a = new Page(With("GRAPHTYPE=VBAR", "LOADFUNC=loadChart")).Start();
+        Assert.NotNull(a.GetScriptObject());
+        Assert.Null(a.GetScriptObject().CallJavaScriptFunction("loadChart", null));
+        Assert.Null(a.GetCurrentChartObject());
+        // A state string of another applet name is refused.
+        GraphApplet b = new Page(With("GRAPHTYPE=VBAR", "EXTERNALNAME=g2")).Start();
+        Assert.False(b.SetState(a.GetState() ?? "g1GARRETRAJavaApplet={CHART}{PIE}"));
+        Assert.Equal("Bar", b.GetCurrentChartObject().GetChartTypeString());
     }
 }

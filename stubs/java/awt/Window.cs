@@ -1,6 +1,6 @@
 // Stand-in for java.awt.Window, Frame, Dialog and FileDialog: headless top-level windows. They keep
 // their state and fire their window listeners; a modal dialog is answered on standard input (its
-// title, message and choices are printed, one line is read; end of input closes it).
+// title and texts are printed, one line is read; any answer, or the end of input, closes it).
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using java.awt.@event;
@@ -10,6 +10,7 @@ namespace java.awt
 	public partial class Window : Container
 	{
 		internal Window owner;
+		internal Image iconImage;
 		private bool opened;
 		internal bool active;
 
@@ -17,12 +18,10 @@ namespace java.awt
 		public Window(Window owner) { this.owner = owner; visible = false; layoutMgr = new BorderLayout(); }
 		protected Window(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
-		public virtual Window getOwner() => owner;
+		public virtual Image getIconImage() => iconImage;
+		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual void addWindowListener(WindowListener l) => addListener(l);
-		public virtual void removeWindowListener(WindowListener l) => removeListener(l);
-		public virtual WindowListener[] getWindowListeners() => listenersOf<WindowListener>();
 		public virtual void addWindowStateListener(WindowStateListener l) => addListener(l);
-		public virtual void removeWindowStateListener(WindowStateListener l) => removeListener(l);
 
 		protected internal override void processEvent(AWTEvent e)
 		{
@@ -81,9 +80,6 @@ namespace java.awt
 			opened = false;
 			if (was) processEvent(new WindowEvent(this, WindowEvent.WINDOW_CLOSED));
 		}
-		public virtual void toFront() { }
-		public virtual void toBack() { }
-		public virtual bool isActive() => active;
 		public virtual void setLocationRelativeTo(Component c)
 		{
 			Rectangle r = c != null ? new Rectangle(c.getLocationOnScreen(), c.getSize()) : new Rectangle(new Point(0, 0), Toolkit.getDefaultToolkit().getScreenSize());
@@ -100,9 +96,8 @@ namespace java.awt
 
 	public partial class Frame : Window, MenuContainer
 	{
-		public const int NORMAL = 0, ICONIFIED = 1, MAXIMIZED_HORIZ = 2, MAXIMIZED_VERT = 4, MAXIMIZED_BOTH = 6;
+		public const int NORMAL = 0, ICONIFIED = 1;
 		internal string title;
-		internal Image iconImage;
 		internal bool resizable = true;
 		internal int state;
 
@@ -112,13 +107,9 @@ namespace java.awt
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual Image getIconImage() => iconImage;
-		public virtual void setIconImage(Image image) { iconImage = image; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
-		public virtual int getState() => state & ICONIFIED;
 		public virtual void setState(int s) => setExtendedState((state & ~ICONIFIED) | (s & ICONIFIED));
-		public virtual int getExtendedState() => state;
 		public virtual void setExtendedState(int s)
 		{
 			int old = state;
@@ -135,18 +126,12 @@ namespace java.awt
 		internal string title;
 		internal bool modal, resizable = true;
 
-		public Dialog(Frame owner) : this(owner, "", false) { }
-		public Dialog(Frame owner, bool modal) : this(owner, "", modal) { }
-		public Dialog(Frame owner, string title) : this(owner, title, false) { }
 		public Dialog(Frame owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
-		public Dialog(Dialog owner) : this(owner, "", false) { }
-		public Dialog(Dialog owner, string title) : this(owner, title, false) { }
 		public Dialog(Dialog owner, string title, bool modal) : base(owner) { this.title = title ?? ""; this.modal = modal; }
 		protected Dialog(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
 		public virtual string getTitle() => title;
 		public virtual void setTitle(string title) { this.title = title ?? ""; }
-		public virtual bool isModal() => modal;
 		public virtual void setModal(bool b) { modal = b; }
 		public virtual bool isResizable() => resizable;
 		public virtual void setResizable(bool b) { resizable = b; }
@@ -193,8 +178,6 @@ namespace java.awt
 		private int mode;
 		private string dir, file;
 
-		public FileDialog(Frame parent) : this(parent, "", LOAD) { }
-		public FileDialog(Frame parent, string title) : this(parent, title, LOAD) { }
 		public FileDialog(Frame parent, string title, int mode) : base(parent, title, true) { this.mode = mode; }
 
 		public virtual string getDirectory() => dir;

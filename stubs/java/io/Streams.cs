@@ -1,5 +1,5 @@
 // Stand-in for java.io's byte streams (InputStream, OutputStream and the file, byte-array, data,
-// buffered and print streams): real reads and writes over System.IO streams.
+// object and print streams): real reads and writes over System.IO streams.
 using Stream = global::System.IO.Stream;
 
 namespace java.io
@@ -54,7 +54,7 @@ namespace java.io
 		public override void close() => stream.Dispose();
 	}
 
-	/// <summary>An OutputStream over a .NET stream: a file (created, or appended to) or a standard stream.</summary>
+	/// <summary>An OutputStream over a .NET stream: a file (created, or appended to; unbuffered, as Java's) or a standard stream.</summary>
 	public partial class FileOutputStream : OutputStream
 	{
 		internal readonly Stream stream;
@@ -110,11 +110,6 @@ namespace java.io
 		public override void close() => @in.close();
 	}
 
-	public partial class BufferedInputStream : FilterInputStream
-	{
-		public BufferedInputStream(InputStream @in) : base(@in) { }
-		public BufferedInputStream(InputStream @in, int size) : base(@in) { }
-	}
 
 	public partial class DataInputStream : FilterInputStream
 	{
@@ -142,11 +137,6 @@ namespace java.io
 		public override void close() { flush(); @out.close(); }
 	}
 
-	public partial class BufferedOutputStream : FilterOutputStream
-	{
-		public BufferedOutputStream(OutputStream @out) : base(@out) { }
-		public BufferedOutputStream(OutputStream @out, int size) : base(@out) { }
-	}
 
 	/// <summary>Text output in the platform encoding (UTF-8), with Java's text forms of values.</summary>
 	public partial class PrintStream : FilterOutputStream
@@ -184,8 +174,6 @@ namespace java.io
 		public void println(float f) => println(java.lang.String.valueOf(f));
 		public void println(bool b) => println(java.lang.String.valueOf(b));
 		public void println(char[] c) => println(new string(c));
-		public PrintStream printf(string format, params object[] args) { print(java.lang.String.format(format, args)); return this; }
-		public bool checkError() { try { flush(); } catch (IOException) { error = true; } return error; }
 	}
 
 	/// <summary>Opens files for the streams and turns .NET I/O errors into Java's.</summary>
@@ -202,7 +190,7 @@ namespace java.io
 		internal static Stream openWrite(string name, bool append)
 		{
 			if (name == null) throw new java.lang.NullPointerException();
-			try { return new global::System.IO.FileStream(name, append ? global::System.IO.FileMode.Append : global::System.IO.FileMode.Create, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite | global::System.IO.FileShare.Delete); }
+			try { return new global::System.IO.FileStream(name, append ? global::System.IO.FileMode.Append : global::System.IO.FileMode.Create, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite | global::System.IO.FileShare.Delete, 1); }
 			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.UnauthorizedAccessException)
 			{ throw new FileNotFoundException(name + " (" + (e is global::System.UnauthorizedAccessException ? "Permission denied" : global::System.IO.Directory.Exists(name) ? "Is a directory" : "No such file or directory") + ")"); }
 		}
