@@ -163,6 +163,8 @@ namespace com.garretra.graphics.util.ods
 		public virtual byte[] readFileBytes(string filename)
 		{
 			java.io.InputStream inputStream = java.lang.Object.instancehelper_getClass(this).getResourceAsStream(filename);
+			// An absent key file is an I/O failure, so verifyPKI refuses the signature.
+			if (inputStream == null) throw new java.io.FileNotFoundException(filename);
 			byte[] array = new byte[inputStream.available()];
 			java.io.DataInputStream dataInputStream = new java.io.DataInputStream(inputStream);
 			dataInputStream.readFully(array);
