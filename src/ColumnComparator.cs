@@ -1,6 +1,6 @@
 /// <summary>
-/// Orders rows of a string table (string[][] as processTree builds it) by the text of one column;
-/// a null cell sorts first.
+/// Orders the rows of a string table (string[][], as processTree builds it) by the text of one
+/// column.
 /// </summary>
 internal sealed class ColumnComparator : java.lang.Object, java.util.Comparator
 {
@@ -13,16 +13,6 @@ internal sealed class ColumnComparator : java.lang.Object, java.util.Comparator
 
     public int compare(object o1, object o2)
     {
-        string s1 = ((string[])o1)[column];
-        string s2 = ((string[])o2)[column];
-        if (s1 == null)
-        {
-            return s2 == null ? 0 : -1;
-        }
-        if (s2 == null)
-        {
-            return 1;
-        }
-        return java.lang.String.instancehelper_compareTo(s1, s2);
+        return java.lang.String.instancehelper_compareTo(((string[])o1)[column], ((string[])o2)[column]);
     }
 }

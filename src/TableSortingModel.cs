@@ -7,11 +7,6 @@ public abstract class TableSortingModel : javax.swing.table.AbstractTableModel, 
 {
     protected javax.swing.table.TableModel model;
 
-    public virtual javax.swing.table.TableModel getModel()
-    {
-        return model;
-    }
-
     public virtual void setModel(javax.swing.table.TableModel model)
     {
         this.model = model;

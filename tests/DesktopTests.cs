@@ -456,6 +456,26 @@ namespace DesktopTests
             }
         }
 
+        // Issue 5 (trial): when the limit kept in the "jti" preference has passed, an unregistered
+        // copy shows the evaluation notice instead of the main window; Exit ends the program.
+        [Fact]
+        public void J01c_AnEndedTrialShowsTheEvaluationNotice()
+        {
+            string home = Setup.NewHome();
+            Directory.CreateDirectory(Path.Combine(home, ".belvimex"));
+            File.WriteAllLines(Setup.SettingsFile(home), File.ReadAllLines(Setup.SettingsFile(s.Home)).Select(l => l.StartsWith("DataBase=") ? "DataBase=" + Setup.NewDatabase() : l));
+            string node = Path.Combine(home, ".java", ".userPrefs", "belvimex");
+            Directory.CreateDirectory(node);
+            File.WriteAllText(Path.Combine(node, "prefs.xml"), "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\"?>\n<!DOCTYPE map SYSTEM \"http://java.sun.com/dtd/preferences.dtd\">\n<map MAP_XML_VERSION=\"1.0\">\n  <entry key=\"jti\" value=\"1000\"/>\n</map>\n");
+            using var run = new Run(home);
+            Assert.True(run.WaitForOutput("Continue"), run.Output);
+            run.Answer("Continue");
+            Assert.True(run.WaitForOutput("evaluation period of this copy has ended"), run.Output);
+            run.Answer("Exit");
+            Assert.Equal(0, run.End());
+            Assert.DoesNotContain("is showing", run.Output);
+        }
+
         // Issue 6, job 4 (program side): daily history into each table and cache file, then only newer days.
         [Fact]
         public void J02_HistoryFillsEachTableAndItsCacheFileOnce()
