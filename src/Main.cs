@@ -655,6 +655,14 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
     }
     catch (java.io.IOException) {
     }
+    // A first start (no settings yet) begins with the defaults that ship beside the symbol lists:
+    // the local server, its user and password (kept as the settings keep it), a few symbols.
+    string[] defaults = new string[] { "IPaddress", "Port", "DataBase", "UserName", "PassWord", "Flag", "List", "Index" };
+    for (int i = 0; i < defaults.Length; i++) {
+      if (this.props.getProperty(defaults[i]) == null && this.properties.getProperty(defaults[i]) != null) {
+        ((java.util.Hashtable) this.props).put((object) defaults[i], (object) this.properties.getProperty(defaults[i]));
+      }
+    }
     this.hexString = new HexString();
     this.vs = new ETFVector();
     this.toolkit = java.awt.Toolkit.getDefaultToolkit();

@@ -148,9 +148,11 @@ namespace DesktopTests
         }
 
         [Fact]
-        public void ContinueWithoutSymbolsShowsTheNoticeAndExitEnds()
+        public void ContinueWithABlankFieldShowsTheNoticeAndExitEnds()
         {
             string home = Setup.NewHome();
+            // The server field left blank.
+            Setup.WriteSettings(home, "IPaddress=");
             using var run = new Run(home);
             Assert.True(run.WaitForOutput("Continue"), run.Output);
             run.Answer("Continue");
@@ -160,7 +162,7 @@ namespace DesktopTests
             Assert.True(Setup.WaitFor(() => run.Output.Split("3) Register").Length == 3), run.Output);
             run.Answer("Exit");
             Assert.Equal(0, run.End());
-            Assert.False(File.Exists(Setup.SettingsFile(home)));
+            Assert.Equal("IPaddress=", File.ReadAllText(Setup.SettingsFile(home)).Trim());
         }
 
         [Fact]
@@ -338,7 +340,28 @@ namespace DesktopTests
         internal void Press(int index, Func<bool> done = null, int seconds = 120)
         {
             Main.button[index].doClick();
-            Assert.True(Setup.WaitFor(() => Main.progressDownload.getValue() == 100 && Main.button[index].isEnabled() && (done == null || done()), seconds), "button " + index + " did not finish");
+            Assert.True(Setup.WaitFor(() => Main.progressDownload.getValue() == 100 && Main.button[index].isEnabled() && (done == null || done()), seconds), "button " + index + " did not finish: bar " + Main.progressDownload.getValue() + ", enabled " + Main.button[index].isEnabled() + ", " + Main.dataBase.@out.getText() + Locks());
+            Settle();
+        }
+
+        /// <summary>
+        /// The job's last report (after the bar's 100: the table's widths, the divider) has been
+        /// handled, so that the next job does not run beside it.
+        /// </summary>
+        /// <summary>For a job that does not end: which of the locks it may wait for is held.</summary>
+        private string Locks()
+        {
+            object tree = Main.frame.getTreeLock();
+            bool t = Monitor.TryEnter(tree, 100); if (t) Monitor.Exit(tree);
+            bool d = Monitor.TryEnter(Main.dataBase, 100); if (d) Monitor.Exit(Main.dataBase);
+            bool b = Monitor.TryEnter(Main.progressDownload, 100); if (b) Monitor.Exit(Main.progressDownload);
+            return " tree lock free " + t + ", database free " + d + ", bar free " + b;
+        }
+
+        internal void Settle()
+        {
+            Assert.True(Setup.WaitFor(() => Main.progressDownload.getValue() == 100 && Main.button[0].isEnabled()), "a job did not finish");
+            Thread.Sleep(300);
         }
 
         /// <summary>
@@ -561,9 +584,10 @@ namespace DesktopTests
         {
             m.checkBox.setSelected(true);
             m.indexBox.setSelectedIndex(1);
-            Assert.True(Setup.WaitFor(() => m.progressDownload.getValue() == 100 && m.button[9].isEnabled()));
+            s.Settle();
             m.indexBox.setSelectedIndex(2);
             Assert.True(Setup.WaitFor(() => Headers().Count == 9 && Headers()[1] == "MSFT" && m.graphApplet1.getComponentCount() == 1), string.Join(",", Headers()));
+            s.Settle();
             Assert.Equal("MSFT", Headers()[1]);
             Assert.Equal("IBM", Headers()[5]);
             // Unticked, the table takes the whole split; ticked again, the charts get their half back.
@@ -604,6 +628,7 @@ namespace DesktopTests
             Select(m.tree, s.Database);
             Select(m.tree, s.Database, "notes");
             Assert.True(Setup.WaitFor(() => Headers().Count > 0 && Headers()[0] == "FIELD" && m.dataBase.getRowCount() == 2), string.Join(",", Headers()));
+            s.Settle();
         }
 
         // Issue 7, job 6: the symbol tree.
