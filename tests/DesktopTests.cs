@@ -608,6 +608,7 @@ namespace DesktopTests
             Assert.Equal(2, m.treeModel.getChildCount(m.treeNode));
             m.avg.setSelected(true);
             m.spinnerPanel.setValue(java.lang.Integer.valueOf(5));
+            var charts = new[] { m.graphApplet1.getComponent(0), m.graphApplet2.getComponent(0) };
             Select(m.tree, s.Database, "IBM");
             Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[3] == "SMA5" && m.rows == m.dataBase.getRows()), string.Join(",", Headers()));
             Thread.Sleep(500);
@@ -616,7 +617,10 @@ namespace DesktopTests
             double ema6 = Number(m.dataBase.getValueAt(5, 4));
             double close6 = Number(m.dataBase.getValueAt(5, 2));
             Assert.Equal(sma5 + (close6 - sma5) / 3, ema6, 1);
-            Assert.Equal(1, m.graphApplet1.getComponentCount());
+            // Its chart: both panels get a new one (the second once the first is drawn).
+            Assert.True(Setup.WaitFor(() => m.graphApplet2.getComponentCount() == 1 && m.graphApplet2.getComponent(0) != charts[1]));
+            Assert.NotSame(charts[0], m.graphApplet1.getComponent(0));
+            Thread.Sleep(1000);
             m.day.setSelected(true);
             Select(m.tree, s.Database, "MSFT");
             Assert.True(Setup.WaitFor(() => Headers().Count == 5 && Headers()[4] == "PRICE" && m.rows == m.dataBase.getRows()), string.Join(",", Headers()));
