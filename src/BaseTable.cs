@@ -52,8 +52,8 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
 		}
     }
 
-    // Starts the background thread before returning, so observers added after construction can
-    // miss early notifications.
+    // Starts the background thread before returning; an observer added after construction hears
+    // of the end through addObserver below, if the thread has finished by then.
     [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 138, 72, 104, 103, 103, 103, 103, 103, 103, 103, 103, 104 })]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BaseTable(string queries, JDBCAdapter adapter, bool procValue, bool compValue, bool flagValue)
@@ -70,6 +70,15 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
         downloaded = 0;
         status = DOWNLOADING;
         download();
+    }
+
+    public override void addObserver(java.util.Observer o)
+    {
+        base.addObserver(o);
+        if (status == COMPLETE)
+        {
+            stateChanged();
+        }
     }
 
     public bool isProc()
