@@ -215,6 +215,28 @@ namespace DesktopTests
             Assert.Equal(0, run.End());
             Assert.False(File.Exists(Path.Combine(home, ".belvimex", "jti.key")));
         }
+
+        private sealed class Heard : java.lang.Object, java.util.Observer
+        {
+            internal int Count;
+            public void update(java.util.Observable o, object arg) => Count++;
+        }
+
+        [Fact]
+        public void AJobThatEndsBeforeItIsObservedStillReportsItsEnd()
+        {
+            // A symbol already up to date (nothing to fetch) and a backup of no symbols end at once;
+            // Main adds itself as the observer only after the constructor has started the thread.
+            var download = new belvimex.exe.Download(null, null, 0, "x", 0, 0L);
+            string home = Setup.NewHome();
+            var backup = new jcontroller.application.Datafile(null, new string[0][], home + "/", Path.Combine(home, "b", "x.zip"));
+            Assert.True(Setup.WaitFor(() => download.getStatus() == belvimex.exe.Download.COMPLETE && backup.getStatus() == jcontroller.application.Datafile.COMPLETE));
+            Heard heardDownload = new Heard(), heardBackup = new Heard();
+            download.addObserver(heardDownload);
+            backup.addObserver(heardBackup);
+            Assert.Equal(1, heardDownload.Count);
+            Assert.Equal(1, heardBackup.Count);
+        }
     }
 }
 

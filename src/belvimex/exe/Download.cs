@@ -116,6 +116,16 @@ namespace belvimex.exe
 			this.download();
 		}
 
+		// The thread starts in the constructor; an observer added after it has finished still hears of the end.
+		public override void addObserver(Observer o)
+		{
+			base.addObserver(o);
+			if (status == COMPLETE)
+			{
+				stateChanged();
+			}
+		}
+
 		public int getIndex()
 		{
 			return index;

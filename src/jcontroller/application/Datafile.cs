@@ -62,6 +62,14 @@ namespace jcontroller.application {
             return "'" + v.Replace("\\", "\\\\").Replace("'", "''") + "'";
         }
 
+        // The thread starts in the constructor; an observer added after it has finished still hears of the end.
+        public override void addObserver(global::java.util.Observer o) {
+            base.addObserver(o);
+            if (status != DOWNLOADING) {
+                stateChanged();
+            }
+        }
+
         public global::Global.JDBCAdapter getDataBase() {
             return dataBase;
         }
