@@ -236,6 +236,33 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void ColourVariableRampRunsLeftToRightUnderTheChart()
+	{
+		var rig = new Rig();
+		var scatter = new Scatter();
+		scatter.setColumnVariable(Iv("X"));
+		scatter.setHeightVariable(Dv("Y"));
+		scatter.setColorVariable(Dv("C"));
+		scatter.setMapColors(new[] {Color.blue, Color.red});
+		scatter.setDepth(0);
+		scatter.setRectangularData(Table(new[] {"", "X", "Y", "C"}, new[] {0, 4, 4, 4},
+			new[] {"1", "1", "1", "10"}, new[] {"2", "2", "3", "20"}, new[] {"3", "3", "2", "40"}));
+		rig.Build(scatter);
+		int[] pix = rig.Paint(scatter, "scatter-colour");
+		// The ramp is the widest row of blue to red pixels, under the chart: blue at its left end, red at its right.
+		int row = 0, most = 0;
+		for (int y = 0; y < H; y++)
+		{
+			int n = System.Array.FindAll(pix[(y * W)..(y * W + W)], p => G(p) < 40 && R(p) + B(p) > 150).Length;
+			if (n > most) { most = n; row = y; }
+		}
+		Assert.True(most > W / 6 && row > H * 3 / 4, "the ramp is " + most + " pixels wide, at " + row);
+		int left = System.Array.FindIndex(pix, row * W, W, p => Bluish(p) || Reddish(p));
+		int right = System.Array.FindLastIndex(pix, row * W + W - 1, W, p => Bluish(p) || Reddish(p));
+		Assert.True(Bluish(pix[left]) && Reddish(pix[right]));
+	}
+
+	[Fact]
 	public void PickUnderAPointGivesItsValuesAndTheProbeTip()
 	{
 		var rig = new Rig();

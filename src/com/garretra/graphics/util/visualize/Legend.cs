@@ -190,8 +190,9 @@ namespace com.garretra.graphics.util.visualize
         protected internal float vLegendOffset;
         protected internal bool continuous;
         protected internal bool hideTickMark;
-        // Legend orientations by the style positions (LegendStyle EAST, WEST, NORTH, SOUTH).
-        public const int VERTICAL = 0, VERTICAL_LEFT = 1, HORIZONTAL_UP = 2, HORIZONTAL = 3, VERTICAL_RIGHT = 4;
+        // Legend orientations by the style positions (LegendStyle EAST, WEST, NORTH, SOUTH): a
+        // legend beside the chart runs along its side, one above or below it left to right.
+        public const int HORIZONTAL = 0, HORIZONTAL_UP = 1, VERTICAL_LEFT = 2, VERTICAL = 3, VERTICAL_RIGHT = 4;
 
         protected internal abstract void addGeometry(Channel c);
 
