@@ -187,6 +187,21 @@ public class GraphAppletTests
     }
 
     [Fact]
+    public void UnknownColourNamesAreLeftOut()
+    {
+        // The chart takes the colour names it knows; knowing none, it keeps its default colours.
+        static void Same(string[] a, string[] b)
+        {
+            java.awt.image.BufferedImage ia = Paint(new Page(a).Start()), ib = Paint(new Page(b).Start());
+            for (int x = 0; x < ia.getWidth(); x += 3)
+                for (int y = 0; y < ia.getHeight(); y += 3)
+                    Assert.Equal(ia.getRGB(x, y), ib.getRGB(x, y));
+        }
+        Same(With("GRAPHTYPE=VBAR", "COLORS=blue"), With("GRAPHTYPE=VBAR", "COLORS=chartreuse|blue"));
+        Same(Array.FindAll(With("GRAPHTYPE=VBAR"), w => !w.StartsWith("COLORS=")), With("GRAPHTYPE=VBAR", "COLORS=notacolour"));
+    }
+
+    [Fact]
     public void ApplicationStartChartsLoadFromFile()
     {
         // GraphApplet.main's steps, short of showing the frame: the applet has no page here.

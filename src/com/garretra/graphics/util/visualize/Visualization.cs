@@ -189,17 +189,21 @@ namespace com.garretra.graphics.util.visualize
 			return pickMode;
 		}
 
-		/// <summary> Colours for the mappers; null returns to the colour scheme of the legend style. </summary>
+		/// <summary>
+		/// Colours for the mappers; a null entry (a colour name not known) is left out, and null or
+		/// no colour at all returns to the colour scheme of the legend style.
+		/// </summary>
 		public virtual void setMapColors(Color[] colors)
 		{
-			if (colors == null)
+			Vector v = new Vector();
+			for (int i = 0; colors != null && i < colors.Length; i++)
+				if (colors[i] != null)
+					v.addElement(colors[i]);
+			if (v.size() == 0)
 			{
 				defaultColors = true;
 				return;
 			}
-			Vector v = new Vector();
-			for (int i = 0; i < colors.Length; i++)
-				v.addElement(colors[i]);
 			setMapColors(v);
 		}
 
