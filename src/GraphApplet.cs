@@ -862,7 +862,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             fd.show();
             string fs;
             fs = new java.lang.StringBuffer().append(fd.getDirectory()).append(fd.getFile()).toString();
-            if (fs == null)
+            if (fd.getFile() == null)
             {
                 return;
             }

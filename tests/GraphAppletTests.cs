@@ -365,6 +365,27 @@ public class GraphAppletTests
     }
 
     [Fact]
+    public void SaveCancelledWritesNothing()
+    {
+        GraphApplet a = new Page(With("GRAPHTYPE=VBAR")).Start();
+        string dir = Directory.CreateTempSubdirectory().FullName, cwd = Directory.GetCurrentDirectory();
+        TextReader stdin = Console.In;
+        try
+        {
+            Directory.SetCurrentDirectory(dir);
+            // An empty answer cancels the file dialog.
+            Console.SetIn(new StringReader("\n"));
+            a.DoMenuAction("tl_Save");
+        }
+        finally
+        {
+            Console.SetIn(stdin);
+            Directory.SetCurrentDirectory(cwd);
+        }
+        Assert.Empty(Directory.GetFiles(dir));
+    }
+
+    [Fact]
     public void DrilldownOnAClickAndBack()
     {
         string[] regionsAndProducts = {
