@@ -175,6 +175,30 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void SummedChartFindsItsTexts()
+	{
+		// West's two rows are summed, so the height axis is labelled with the statistic's name.
+		var bar = new VerticalSegmentedBar();
+		bar.setColumnVariable(Iv("Region"));
+		bar.setHeightVariable(Dv("Sales"));
+		bar.setRectangularData(Table(new[] {"", "Region", "Sales"}, new[] {0, 0, 4},
+			new[] {"1", "East", "10"}, new[] {"2", "West", "25"}, new[] {"3", "West", "15"}));
+		var output = new System.IO.StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(output);
+		try
+		{
+			new Rig().Build(bar);
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		Assert.Equal("Sales(Sum)", bar.data.getLabel(bar.getHeightVariable()));
+		Assert.DoesNotContain("Missing resource", output.ToString());
+	}
+
+	[Fact]
 	public void PieSlicesFollowTheData()
 	{
 		var rig = new Rig();
