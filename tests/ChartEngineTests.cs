@@ -175,6 +175,30 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void SummedChartFindsItsTexts()
+	{
+		// West's two rows are summed, so the height axis is labelled with the statistic's name.
+		var bar = new VerticalSegmentedBar();
+		bar.setColumnVariable(Iv("Region"));
+		bar.setHeightVariable(Dv("Sales"));
+		bar.setRectangularData(Table(new[] {"", "Region", "Sales"}, new[] {0, 0, 4},
+			new[] {"1", "East", "10"}, new[] {"2", "West", "25"}, new[] {"3", "West", "15"}));
+		var output = new System.IO.StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(output);
+		try
+		{
+			new Rig().Build(bar);
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		Assert.Equal("Sales(Sum)", bar.data.getLabel(bar.getHeightVariable()));
+		Assert.DoesNotContain("Missing resource", output.ToString());
+	}
+
+	[Fact]
 	public void PieSlicesFollowTheData()
 	{
 		var rig = new Rig();
@@ -233,6 +257,33 @@ public class ChartEngineTests
 			for (int x = mx - 3; x <= mx + 3; x++)
 				if (R(pix[y * W + x]) + G(pix[y * W + x]) + B(pix[y * W + x]) < 300) dark++;
 		Assert.True(dark > 0);
+	}
+
+	[Fact]
+	public void ColourVariableRampRunsLeftToRightUnderTheChart()
+	{
+		var rig = new Rig();
+		var scatter = new Scatter();
+		scatter.setColumnVariable(Iv("X"));
+		scatter.setHeightVariable(Dv("Y"));
+		scatter.setColorVariable(Dv("C"));
+		scatter.setMapColors(new[] {Color.blue, Color.red});
+		scatter.setDepth(0);
+		scatter.setRectangularData(Table(new[] {"", "X", "Y", "C"}, new[] {0, 4, 4, 4},
+			new[] {"1", "1", "1", "10"}, new[] {"2", "2", "3", "20"}, new[] {"3", "3", "2", "40"}));
+		rig.Build(scatter);
+		int[] pix = rig.Paint(scatter, "scatter-colour");
+		// The ramp is the widest row of blue to red pixels, under the chart: blue at its left end, red at its right.
+		int row = 0, most = 0;
+		for (int y = 0; y < H; y++)
+		{
+			int n = System.Array.FindAll(pix[(y * W)..(y * W + W)], p => G(p) < 40 && R(p) + B(p) > 150).Length;
+			if (n > most) { most = n; row = y; }
+		}
+		Assert.True(most > W / 6 && row > H * 3 / 4, "the ramp is " + most + " pixels wide, at " + row);
+		int left = System.Array.FindIndex(pix, row * W, W, p => Bluish(p) || Reddish(p));
+		int right = System.Array.FindLastIndex(pix, row * W + W - 1, W, p => Bluish(p) || Reddish(p));
+		Assert.True(Bluish(pix[left]) && Reddish(pix[right]));
 	}
 
 	[Fact]
