@@ -194,6 +194,31 @@ namespace DesktopTests
             Assert.DoesNotContain("HexDate", File.ReadAllText(Setup.SettingsFile(home)));
         }
 
+        // Issue 11: the display takes the person's part in the start-up dialog: list, type, click, picture.
+        [Fact]
+        public void ThePersonsLinesWorkTheStartUpDialog()
+        {
+            string home = Setup.NewHome();
+            using var run = new Run(home);
+            Assert.True(run.WaitForOutput("3) Register"), run.Output);
+            run.Answer("list");
+            Assert.True(run.WaitForOutput(">|\""), run.Output);
+            int Number(string pattern) => int.Parse(System.Text.RegularExpressions.Regex.Match(run.Output, @"(\d+) " + pattern).Groups[1].Value);
+            run.Answer("type " + (Number("JLabel \"Code:\"") + 1) + " aapl");
+            run.Answer("type " + (Number("JLabel \"Name:\"") + 1) + " Apple Inc.");
+            run.Answer("click " + Number("JButton \"Add\""));
+            run.Answer("click " + Number("JTree") + " Selected symbols double");
+            run.Answer("click 999");
+            run.Answer("picture dialog.png");
+            run.Answer("list");
+            Assert.True(run.WaitForOutput("picture dialog.png"), run.Output);
+            Assert.True(run.WaitForOutput("AAPL Apple Inc."), run.Output);
+            Assert.Contains("no component 999", run.Output);
+            Assert.True(new FileInfo(Path.Combine(home, "dialog.png")).Length > 0);
+            run.Answer("Exit");
+            Assert.Equal(0, run.End());
+        }
+
         [Fact]
         public void RegisteringWithAKeyFileIsRefused()
         {

@@ -123,17 +123,18 @@ namespace java.awt
 
 	public partial class PopupMenu : Menu
 	{
-		private Component origin;
-		private int showX, showY;
+		internal Component origin;
+		internal int showX, showY;
 
 		public PopupMenu() : this("") { }
 		public PopupMenu(string label) : base(label) { }
 
-		/// <summary>Shows the menu at a point of the origin: headless, it keeps where it was shown.</summary>
+		/// <summary>Shows the menu at a point of the origin: headless, it keeps where it was shown, for the display's commands.</summary>
 		public virtual void show(Component origin, int x, int y)
 		{
 			if (parent == null) throw new java.lang.NullPointerException("parent is null");
 			this.origin = origin; showX = x; showY = y;
+			Display.popup = this;
 		}
 	}
 

@@ -207,15 +207,18 @@ namespace java.awt
 	/// <summary>
 	/// The display's event thread, as far as a program without a screen needs it. As the JVM's event
 	/// thread does, it keeps a program alive after its main thread ends while a window shows; and it
-	/// takes the part of the person in front of the windows on standard input: a line "close", or
-	/// the end of input, closes the front window (windowClosing), as its close box would. When input
-	/// has ended and the windows stay open, the program ends as a killed display would end it.
+	/// takes the part of the person in front of the windows on standard input: the commands
+	/// (Commands.cs) act on the front window, a line "close", or the end of input, closes it
+	/// (windowClosing), as its close box would. When input has ended and the windows stay open, the
+	/// program ends as a killed display would end it.
 	/// Only a program's own foreground thread starts it (not test runners' worker threads).
 	/// </summary>
 	internal static class Display
 	{
 		private static readonly List<Window> showing = new List<Window>();
 		private static System.Threading.Thread loop;
+		/// <summary>The popup menu that shows (a JPopupMenu while it is visible, a PopupMenu until an item is chosen or the mouse presses elsewhere).</summary>
+		internal static object popup;
 
 		internal static void shown(Window w)
 		{
@@ -235,7 +238,7 @@ namespace java.awt
 		{
 			lock (showing) showing.Remove(w);
 		}
-		private static Window front()
+		internal static Window front()
 		{
 			lock (showing) return showing.Count > 0 ? showing[showing.Count - 1] : null;
 		}
@@ -245,7 +248,7 @@ namespace java.awt
 			while (main.IsAlive) System.Threading.Thread.Sleep(50);   // Join would wait for the process's own end
 			Window w = front();
 			if (w == null) return;
-			System.Console.Error.WriteLine("(no screen: \"" + title(w) + "\" is showing; a line \"close\" or the end of input closes the front window)");
+			System.Console.Error.WriteLine("(no screen: \"" + title(w) + "\" is showing; the lines list, click, mouse, move, drag, type and picture act on the front window, a line \"close\" or the end of input closes it)");
 			while ((w = front()) != null)
 			{
 				string line = DialogConsole.readLine();
@@ -259,15 +262,25 @@ namespace java.awt
 					return;
 				}
 				if (line.Trim().Equals("close", System.StringComparison.OrdinalIgnoreCase)) w.close();
+				else if (line.Trim().Length > 0) { System.Console.Out.WriteLine("? " + line.Trim()); System.Console.Out.Flush(); }
 			}
 		}
 		private static string title(Window w) => w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName();
 	}
 
-	/// <summary>Where the headless dialogs talk to the person in front of them: standard output and standard input.</summary>
+	/// <summary>
+	/// Where the headless display talks to the person in front of it: standard output and standard
+	/// input. A line that is one of the display's commands acts on the front window and the reading
+	/// goes on; the next other line (or null at the end of input) is the answer.
+	/// </summary>
 	internal static class DialogConsole
 	{
 		internal static System.IO.TextWriter output() => System.Console.Out;
-		internal static string readLine() => System.Console.In.ReadLine();
+		internal static string readLine()
+		{
+			string line;
+			while ((line = System.Console.In.ReadLine()) != null && Commands.run(line)) { }
+			return line;
+		}
 	}
 }

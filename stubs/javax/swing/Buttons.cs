@@ -145,7 +145,7 @@ namespace javax.swing
 	/// <summary>A menu holds its items in a popup menu of its own, whose invoker is the menu.</summary>
 	public partial class JMenu : JMenuItem
 	{
-		private readonly JPopupMenu popupMenu = new JPopupMenu();
+		internal readonly JPopupMenu popupMenu = new JPopupMenu();
 
 		public JMenu(string text) : base(text) { popupMenu.setInvoker(this); }
 		protected JMenu(SerializationInfo info, StreamingContext context) : base(info, context) { }
@@ -172,6 +172,7 @@ namespace javax.swing
 			setBounds(p.x + (invoker == null ? 0 : x), p.y + (invoker == null ? 0 : y), d.width, d.height);
 			validate();
 			setVisible(true);
+			Display.popup = this;
 		}
 		public override bool isShowing() => isVisible();
 	}

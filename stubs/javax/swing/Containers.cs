@@ -264,7 +264,7 @@ namespace javax.swing
 			setDividerLocation((int)((size - dividerSize) * proportionalLocation));
 		}
 
-		/// <summary>Places the two sides and the divider; until the divider is placed, the left side gets its preferred size.</summary>
+		/// <summary>Places the two sides and the divider; the first layout puts the divider after the left side's preferred size, and there it stays until it is moved.</summary>
 		public override void doLayout()
 		{
 			bool vertical = orientation == VERTICAL_SPLIT;
@@ -274,6 +274,7 @@ namespace javax.swing
 			int loc = dividerLocation;
 			if (loc < 0 && leftComponent != null) { Dimension p = leftComponent.getPreferredSize(); loc = vertical ? p.height : p.width; }
 			loc = System.Math.Max(0, System.Math.Min(loc < 0 ? 0 : loc, size - dividerSize));
+			if (dividerLocation < 0 && leftComponent != null) dividerLocation = loc;
 			Component divider = ui.getDivider();
 			if (vertical)
 			{

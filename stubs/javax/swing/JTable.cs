@@ -83,6 +83,8 @@ namespace javax.swing
 		/// <summary>
 		/// The model changed: a new structure (or a null event) remakes the columns and clears the
 		/// selection, inserted and deleted rows move the selection with them, changed data clears it.
+		/// As Swing revalidates up to the scroll pane (the validate root), the scroll pane lays the
+		/// table out again, so it takes its rows' height.
 		/// </summary>
 		public virtual void tableChanged(TableModelEvent e)
 		{
@@ -95,6 +97,7 @@ namespace javax.swing
 			else if (e.getType() == TableModelEvent.DELETE) selectionModel.removeIndexInterval(e.getFirstRow(), e.getLastRow());
 			else if (e.getLastRow() == int.MaxValue) clearSelection();
 			invalidate();
+			if (getParent() is JViewport vp && vp.getParent() is JScrollPane sp) sp.validate();
 			repaint();
 		}
 		public virtual void valueChanged(ListSelectionEvent e) => repaint();
