@@ -31,7 +31,7 @@ namespace java.awt
 			try
 			{
 				if (w == null) say("no window shows");
-				else if (command == "list") list(w, con);
+				else if (command == "list") lock (w.getTreeLock()) list(w, con);
 				else if (command == "picture")
 				{
 					if (words.Length < 2) say("picture FILE");
@@ -44,7 +44,7 @@ namespace java.awt
 					object target = n >= 1 && n <= targets.Count ? targets[n - 1].Key : null;
 					if (target == null) say(words.Length < 2 ? command + " N ..." : "no component " + words[1]);
 					else if (target is Component c && !c.isEnabled() || target is MenuItem mi && !enabled(mi)) say(n + " is disabled");
-					else act(command, words, target, line, con);
+					else act(command, words, target, line);
 				}
 			}
 			catch (System.Exception e)
@@ -60,7 +60,7 @@ namespace java.awt
 		private static bool enabled(MenuItem item) => item == null || item.isEnabled() && enabled(item.parent as MenuItem);
 		private static void say(string text) => DialogConsole.output().WriteLine(text);
 
-		private static void act(string command, string[] words, object target, string line, System.IO.TextWriter con)
+		private static void act(string command, string[] words, object target, string line)
 		{
 			var flags = new List<string>(words);
 			bool right = false, twice = false;
@@ -131,10 +131,10 @@ namespace java.awt
 			foreach (char ch in text)
 			{
 				int code = char.IsLetterOrDigit(ch) && ch < 128 ? char.ToUpperInvariant(ch) : ch == ' ' ? KeyEvent.VK_SPACE : KeyEvent.VK_UNDEFINED;
-				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_PRESSED, System.DateTime.Now.Ticks, 0, code, ch));
-				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_TYPED, System.DateTime.Now.Ticks, 0, KeyEvent.VK_UNDEFINED, ch));
+				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_PRESSED, java.lang.System.currentTimeMillis(), 0, code, ch));
+				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_TYPED, java.lang.System.currentTimeMillis(), 0, KeyEvent.VK_UNDEFINED, ch));
 				field.setText(field.getText() + ch);
-				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_RELEASED, System.DateTime.Now.Ticks, 0, code, ch));
+				field.dispatchEvent(new KeyEvent(field, KeyEvent.KEY_RELEASED, java.lang.System.currentTimeMillis(), 0, code, ch));
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace java.awt
 		private static void mouse(Component c, int id, Point at, int clicks, bool right)
 		{
 			Point o = c.getLocationOnScreen();
-			c.dispatchEvent(new MouseEvent(c, id, System.DateTime.Now.Ticks, right ? InputEvent.BUTTON3_MASK : InputEvent.BUTTON1_MASK, at.x - o.x, at.y - o.y, clicks,
+			c.dispatchEvent(new MouseEvent(c, id, java.lang.System.currentTimeMillis(), right ? InputEvent.BUTTON3_MASK : InputEvent.BUTTON1_MASK, at.x - o.x, at.y - o.y, clicks,
 				right && (id == MouseEvent.MOUSE_PRESSED || id == MouseEvent.MOUSE_RELEASED), right ? MouseEvent.BUTTON3 : MouseEvent.BUTTON1));
 		}
 
@@ -165,12 +165,12 @@ namespace java.awt
 			{
 				Component old = tipComponent;
 				tipComponent = null;
-				old?.dispatchEvent(new MouseEvent(old, MouseEvent.MOUSE_EXITED, System.DateTime.Now.Ticks, 0, -1, -1, 0, false));
-				c.dispatchEvent(new MouseEvent(c, MouseEvent.MOUSE_ENTERED, System.DateTime.Now.Ticks, 0, x, y, 0, false));
+				old?.dispatchEvent(new MouseEvent(old, MouseEvent.MOUSE_EXITED, java.lang.System.currentTimeMillis(), 0, -1, -1, 0, false));
+				c.dispatchEvent(new MouseEvent(c, MouseEvent.MOUSE_ENTERED, java.lang.System.currentTimeMillis(), 0, x, y, 0, false));
 			}
 			tipComponent = c;
 			tipAt = new Point(x, y);
-			c.dispatchEvent(new MouseEvent(c, MouseEvent.MOUSE_MOVED, System.DateTime.Now.Ticks, 0, x, y, 0, false));
+			c.dispatchEvent(new MouseEvent(c, MouseEvent.MOUSE_MOVED, java.lang.System.currentTimeMillis(), 0, x, y, 0, false));
 		}
 
 		/// <summary>A press outside an open popup menu closes it, as on a screen.</summary>
@@ -349,9 +349,13 @@ namespace java.awt
 				}
 				g.dispose();
 			}
-			using (var data = image.getBitmap().Encode(SKEncodedImageFormat.Png, 100))
-			using (var f = System.IO.File.Create(file)) data.SaveTo(f);
-			say("picture " + file + " " + w.getWidth() + "x" + w.getHeight());
+			try
+			{
+				using (var data = image.getBitmap().Encode(SKEncodedImageFormat.Png, 100))
+				using (var f = System.IO.File.Create(file)) data.SaveTo(f);
+				say("picture " + file + " " + w.getWidth() + "x" + w.getHeight());
+			}
+			catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException) { say("cannot write " + file + ": " + e.Message); }
 		}
 		/// <summary>A box of text lines, as a menu or a tip shows.</summary>
 		private static void box(Graphics g, int x, int y, List<string> lines, Color background)
