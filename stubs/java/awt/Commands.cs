@@ -185,9 +185,17 @@ namespace java.awt
 		{
 			var r = new List<KeyValuePair<object, int>>();
 			foreach (Component c in w.getComponents()) add(c, 0, r);
-			if (Display.popup is JPopupMenu pm && pm.isVisible()) add(pm, 0, r);
-			else if (Display.popup is PopupMenu menu) add(menu, 0, r);
+			object popup = openPopup(w);
+			if (popup is JPopupMenu pm) add(pm, 0, r);
+			else if (popup is PopupMenu menu) add(menu, 0, r);
 			return r;
+		}
+		/// <summary>The popup menu open over a component of the window, if any.</summary>
+		private static object openPopup(Window w)
+		{
+			Component invoker = Display.popup is JPopupMenu pm && pm.isVisible() ? pm.getInvoker() : Display.popup is PopupMenu menu ? menu.origin : null;
+			for (Component k = invoker; k != null; k = k.getParent()) if (k == w) return Display.popup;
+			return null;
 		}
 		private static void add(Component c, int depth, List<KeyValuePair<object, int>> r)
 		{
@@ -324,7 +332,8 @@ namespace java.awt
 				g.setFont(w.getFont());
 				w.paint(g);
 				Point o = w.getLocationOnScreen();
-				if (Display.popup is JPopupMenu pm && pm.isVisible())
+				object popup = openPopup(w);
+				if (popup is JPopupMenu pm)
 				{
 					Graphics pg = g.create(pm.getX() - o.x, pm.getY() - o.y, pm.getWidth(), pm.getHeight());
 					pg.setFont(pm.getFont() ?? Font.DEFAULT);
@@ -336,7 +345,7 @@ namespace java.awt
 					pg.drawRect(0, 0, pm.getWidth() - 1, pm.getHeight() - 1);
 					pg.dispose();
 				}
-				else if (Display.popup is PopupMenu menu && menu.origin != null)
+				else if (popup is PopupMenu menu)
 				{
 					Point at = menu.origin.getLocationOnScreen();
 					box(g, at.x + menu.showX - o.x, at.y + menu.showY - o.y, menu.items.ConvertAll(i => (i is CheckboxMenuItem cb && cb.getState() ? "x " : "  ") + i.getLabel() + (i is Menu ? "  >" : "")), new Color(238, 238, 238));
