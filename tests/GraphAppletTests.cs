@@ -460,6 +460,37 @@ public class GraphAppletTests
     }
 
     [Fact]
+    public void ExampleRunsThePageScript()
+    {
+        // The applet example as the README runs it: the script replaces the page's chart by one of
+        // its own data, a call that raises is printed and the script goes on; the end of input
+        // closes the page's window.
+        string dir = Directory.CreateTempSubdirectory().FullName, script = Path.Combine(dir, "page.txt"), bmp = Path.Combine(dir, "page.bmp");
+        File.WriteAllLines(script, new[] {
+            "old = GetChartByID(0)", "RemoveChart(old)", "data = NewData()", "chartData = NewChartData()", "chartData.SetDataObject(data)",
+            "x = data.NewVariable(\"Text\", \"X\", \"X\")", "y = data.NewVariable(\"Numeric\", \"Y\", \"Y\")",
+            "chartData.SetRoleVariable(\"Category\", \"X\")", "chartData.SetRoleVariable(\"Response\", \"Y\")",
+            "x.Append(\"a\")", "y.Append(10)", "x.Append(\"b\")", "y.Append(30)",
+            "NewChart(\"Radar\")", "chart = NewChart(\"Bar\")", "chart.SetChartData(chartData)", "chart.DefineColors(\"red\")", "SetHoldDisplay(false)" });
+        var info = new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Charting.dll")}\" --applet VIEW2D=Y --script \"{script}\" \"{bmp}\"")
+        { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+        using System.Diagnostics.Process run = System.Diagnostics.Process.Start(info);
+        run.StandardInput.Close();
+        System.Threading.Tasks.Task<string> errors = run.StandardError.ReadToEndAsync();
+        string output = run.StandardOutput.ReadToEnd();
+        Assert.True(run.WaitForExit(60000));
+        Assert.Contains("NewChart(\"Radar\") -> java.lang.RuntimeException: This version of the applet does not support Radar chart", output);
+        Assert.Contains("chart.DefineColors(\"red\") -> true", output);
+        Assert.Contains("\"http://localhost/charts/page.html\" is showing", errors.Result);
+        java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(480, 320, java.awt.image.BufferedImage.TYPE_INT_RGB);
+        using (SkiaSharp.SKBitmap saved = SkiaSharp.SKBitmap.Decode(bmp))
+        using (SkiaSharp.SKCanvas canvas = new SkiaSharp.SKCanvas(img.getBitmap())) canvas.DrawBitmap(saved, 0, 0);
+        List<int[]> bars = Bars(img, false);
+        Assert.Equal(2, bars.Count);
+        Assert.InRange(bars[1][2] / (double)bars[0][2], 2.7, 3.3);
+    }
+
+    [Fact]
     public void FormatsThroughTheValueFormatLibrary()
     {
         GraphApplet a = new Page("Width=100", "Height=100").Start();
