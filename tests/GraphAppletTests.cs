@@ -463,31 +463,39 @@ public class GraphAppletTests
     public void ExampleRunsThePageScript()
     {
         // The applet example as the README runs it: the script replaces the page's chart by one of
-        // its own data, a call that raises is printed and the script goes on; the end of input
-        // closes the page's window.
-        string dir = Directory.CreateTempSubdirectory().FullName, script = Path.Combine(dir, "page.txt"), bmp = Path.Combine(dir, "page.bmp");
+        // its own data, a call that raises is printed and the script goes on; then the page's
+        // window shows the applet until the end of input closes it.
+        string dir = Directory.CreateTempSubdirectory().FullName, script = Path.Combine(dir, "page.txt");
         File.WriteAllLines(script, new[] {
             "old = GetChartByID(0)", "RemoveChart(old)", "data = NewData()", "chartData = NewChartData()", "chartData.SetDataObject(data)",
             "x = data.NewVariable(\"Text\", \"X\", \"X\")", "y = data.NewVariable(\"Numeric\", \"Y\", \"Y\")",
             "chartData.SetRoleVariable(\"Category\", \"X\")", "chartData.SetRoleVariable(\"Response\", \"Y\")",
             "x.Append(\"a\")", "y.Append(10)", "x.Append(\"b\")", "y.Append(30)",
             "NewChart(\"Radar\")", "chart = NewChart(\"Bar\")", "chart.SetChartData(chartData)", "chart.DefineColors(\"red\")", "SetHoldDisplay(false)" });
-        var info = new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Charting.dll")}\" --applet VIEW2D=Y --script \"{script}\" \"{bmp}\"")
-        { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+        var info = new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "Charting.dll")}\" --applet VIEW2D=Y --script \"{script}\" \"{dir}/page.bmp\"")
+        { RedirectStandardInput = true, RedirectStandardOutput = true };
         using System.Diagnostics.Process run = System.Diagnostics.Process.Start(info);
+        run.StandardInput.WriteLine("picture " + dir + "/window.png");
         run.StandardInput.Close();
-        System.Threading.Tasks.Task<string> errors = run.StandardError.ReadToEndAsync();
         string output = run.StandardOutput.ReadToEnd();
         Assert.True(run.WaitForExit(60000));
         Assert.Contains("NewChart(\"Radar\") -> java.lang.RuntimeException: This version of the applet does not support Radar chart", output);
         Assert.Contains("chart.DefineColors(\"red\") -> true", output);
-        Assert.Contains("\"http://localhost/charts/page.html\" is showing", errors.Result);
-        java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(480, 320, java.awt.image.BufferedImage.TYPE_INT_RGB);
-        using (SkiaSharp.SKBitmap saved = SkiaSharp.SKBitmap.Decode(bmp))
-        using (SkiaSharp.SKCanvas canvas = new SkiaSharp.SKCanvas(img.getBitmap())) canvas.DrawBitmap(saved, 0, 0);
-        List<int[]> bars = Bars(img, false);
-        Assert.Equal(2, bars.Count);
-        Assert.InRange(bars[1][2] / (double)bars[0][2], 2.7, 3.3);
+        // The picture and the page's window: the two bars, 10 and 30, at the tag's size.
+        foreach (string file in new[] { "page.bmp", "window.png" })
+        {
+            java.awt.image.BufferedImage img = new java.awt.image.BufferedImage(480, 320, java.awt.image.BufferedImage.TYPE_INT_RGB);
+            using (SkiaSharp.SKBitmap saved = SkiaSharp.SKBitmap.Decode(Path.Combine(dir, file)))
+            using (SkiaSharp.SKCanvas canvas = new SkiaSharp.SKCanvas(img.getBitmap()))
+            {
+                Assert.Equal(480, saved.Width);
+                Assert.Equal(320, saved.Height);
+                canvas.DrawBitmap(saved, 0, 0);
+            }
+            List<int[]> bars = Bars(img, false);
+            Assert.Equal(2, bars.Count);
+            Assert.InRange(bars[1][2] / (double)bars[0][2], 2.7, 3.3);
+        }
     }
 
     [Fact]
