@@ -190,13 +190,7 @@ public class GraphAppletTests
     public void UnknownColourNamesAreLeftOut()
     {
         // The chart takes the colour names it knows; knowing none, it keeps its default colours.
-        static void Same(string[] a, string[] b)
-        {
-            java.awt.image.BufferedImage ia = Paint(new Page(a).Start()), ib = Paint(new Page(b).Start());
-            for (int x = 0; x < ia.getWidth(); x += 3)
-                for (int y = 0; y < ia.getHeight(); y += 3)
-                    Assert.Equal(ia.getRGB(x, y), ib.getRGB(x, y));
-        }
+        static void Same(string[] a, string[] b) => SamePixels(Paint(new Page(a).Start()), Paint(new Page(b).Start()), 3);
         Same(With("GRAPHTYPE=VBAR", "COLORS=blue"), With("GRAPHTYPE=VBAR", "COLORS=chartreuse|blue"));
         Same(Array.FindAll(With("GRAPHTYPE=VBAR"), w => !w.StartsWith("COLORS=")), With("GRAPHTYPE=VBAR", "COLORS=notacolour"));
     }
@@ -322,16 +316,7 @@ public class GraphAppletTests
         a.DoMenuAction("bg_white");
         string dir = Directory.CreateTempSubdirectory().FullName;
         string bmp = Path.Combine(dir, "chart.bmp"), png = Path.Combine(dir, "print.png");
-        TextReader stdin = Console.In;
-        try
-        {
-            Console.SetIn(new StringReader(bmp + "\n"));
-            a.DoMenuAction("tl_Save");
-        }
-        finally
-        {
-            Console.SetIn(stdin);
-        }
+        MenuActionAnswered(a, "tl_Save", bmp);
         java.awt.image.BufferedImage painted = Paint(a);
         using (SkiaSharp.SKBitmap saved = SkiaSharp.SKBitmap.Decode(bmp))
         {
@@ -345,15 +330,7 @@ public class GraphAppletTests
                 }
         }
         // Print asks for the printer's file (standard input) and prints the chart onto the page.
-        try
-        {
-            Console.SetIn(new StringReader(png + "\n"));
-            a.DoMenuAction("tl_Print");
-        }
-        finally
-        {
-            Console.SetIn(stdin);
-        }
+        MenuActionAnswered(a, "tl_Print", png);
         using (SkiaSharp.SKBitmap printed = SkiaSharp.SKBitmap.Decode(png))
         {
             int red = 0;
@@ -369,17 +346,14 @@ public class GraphAppletTests
     {
         GraphApplet a = new Page(With("GRAPHTYPE=VBAR")).Start();
         string dir = Directory.CreateTempSubdirectory().FullName, cwd = Directory.GetCurrentDirectory();
-        TextReader stdin = Console.In;
         try
         {
             Directory.SetCurrentDirectory(dir);
             // An empty answer cancels the file dialog.
-            Console.SetIn(new StringReader("\n"));
-            a.DoMenuAction("tl_Save");
+            MenuActionAnswered(a, "tl_Save", "");
         }
         finally
         {
-            Console.SetIn(stdin);
             Directory.SetCurrentDirectory(cwd);
         }
         Assert.Empty(Directory.GetFiles(dir));
@@ -489,10 +463,30 @@ public class GraphAppletTests
         Assert.Equal(state, b.GetState());
         // The restored chart is new: like a browser relaying the page out, size it to the applet.
         b.resize(400, 300);
-        java.awt.image.BufferedImage ia = Paint(a), ib = Paint(b);
-        for (int x = 0; x < ia.getWidth(); x += 5)
-            for (int y = 0; y < ia.getHeight(); y += 5)
+        SamePixels(Paint(a), Paint(b), 5);
+    }
+
+    /// <summary>Two pictures hold the same pixels, looked at every step pixels.</summary>
+    private static void SamePixels(java.awt.image.BufferedImage ia, java.awt.image.BufferedImage ib, int step)
+    {
+        for (int x = 0; x < ia.getWidth(); x += step)
+            for (int y = 0; y < ia.getHeight(); y += step)
                 Assert.Equal(ia.getRGB(x, y), ib.getRGB(x, y));
+    }
+
+    /// <summary>A menu action whose dialog reads one line of standard input, answered with that line.</summary>
+    private static void MenuActionAnswered(GraphApplet a, string action, string line)
+    {
+        TextReader stdin = Console.In;
+        try
+        {
+            Console.SetIn(new StringReader(line + "\n"));
+            a.DoMenuAction(action);
+        }
+        finally
+        {
+            Console.SetIn(stdin);
+        }
     }
 
     [Fact]

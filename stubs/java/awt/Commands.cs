@@ -216,7 +216,7 @@ namespace java.awt
 
 		private static void list(Window w, System.IO.TextWriter con)
 		{
-			con.WriteLine("[" + (w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName()) + "] " + w.getWidth() + "x" + w.getHeight());
+			con.WriteLine("[" + Display.title(w) + "] " + w.getWidth() + "x" + w.getHeight());
 			var targets = Commands.targets(w);
 			for (int i = 0; i < targets.Count; i++)
 			{

@@ -265,7 +265,7 @@ namespace java.awt
 				else if (line.Trim().Length > 0) { System.Console.Out.WriteLine("? " + line.Trim()); System.Console.Out.Flush(); }
 			}
 		}
-		private static string title(Window w) => w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName();
+		internal static string title(Window w) => w is Frame f ? f.getTitle() : w is Dialog d ? d.getTitle() : w.getName();
 	}
 
 	/// <summary>
