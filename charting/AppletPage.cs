@@ -7,7 +7,8 @@ using System.Text.RegularExpressions;
 /// then paints it; the picture goes to a BMP file through the applet's own SaveAsImage. Then the
 /// applet stays showing in the page's window, titled with the document's address, until it closes.
 /// Words after --applet: NAME=VALUE page parameters (they add to or replace the sample page's),
-/// --script FILE (the page's script, one call a line) and a file name for the picture.
+/// --script FILE (the page's script, one call a line; the page then keeps only the sample page's
+/// size) and a file name for the picture.
 /// Status lines and the documents the applet asks to show are printed.
 /// </summary>
 internal sealed class AppletPage : java.lang.Object, java.applet.AppletStub, java.applet.AppletContext
@@ -24,7 +25,9 @@ internal sealed class AppletPage : java.lang.Object, java.applet.AppletStub, jav
     {
         AppletPage page = new AppletPage();
         string file = "applet.bmp", script = null;
-        foreach (string word in samplePage) page.put(word);
+        // A page whose script builds its chart carries only the tag's size of the sample page.
+        bool scripted = System.Array.IndexOf(a, "--script") > 0;
+        foreach (string word in samplePage) if (!scripted || word.StartsWith("Width=") || word.StartsWith("Height=")) page.put(word);
         for (int i = 1; i < a.Length; i++)
         {
             if (a[i] == "--script" && i + 1 < a.Length) script = a[++i];
@@ -59,8 +62,9 @@ internal sealed class AppletPage : java.lang.Object, java.applet.AppletStub, jav
     public java.applet.AppletContext getAppletContext() => this;
     public void appletResize(int width, int height) { }
 
-    // The applet context: the browser's status line and windows.
-    public java.awt.Image getImage(java.net.URL url) => null;
+    // The applet context: the browser's status line and windows; images at file: addresses (no
+    // web server stands behind the page's http: address).
+    public java.awt.Image getImage(java.net.URL url) => url.getProtocol() == "file" ? java.awt.Toolkit.getDefaultToolkit().getImage(url.getPath()) : null;
     public void showDocument(java.net.URL url) => showDocument(url, "_self");
     public void showDocument(java.net.URL url, string target) => java.lang.System.@out.println("Show " + url + " in " + target);
     public void showStatus(string status) => java.lang.System.@out.println("Status: " + status);

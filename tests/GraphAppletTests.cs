@@ -492,12 +492,12 @@ public class GraphAppletTests
     [Fact]
     public void ExampleRunsThePageScript()
     {
-        // The applet example as the README runs it: the script replaces the page's chart by one of
-        // its own data, a call that raises is printed and the script goes on; then the page's
+        // The applet example as the README runs it: the script builds the page's chart from its own
+        // data, a call that raises is printed and the script goes on; then the page's
         // window shows the applet until the end of input closes it.
         string dir = Directory.CreateTempSubdirectory().FullName, script = Path.Combine(dir, "page.txt");
         File.WriteAllLines(script, new[] {
-            "old = GetChartByID(0)", "RemoveChart(old)", "data = NewData()", "chartData = NewChartData()", "chartData.SetDataObject(data)",
+            "data = NewData()", "chartData = NewChartData()", "chartData.SetDataObject(data)",
             "x = data.NewVariable(\"Text\", \"X\", \"X\")", "y = data.NewVariable(\"Numeric\", \"Y\", \"Y\")",
             "chartData.SetRoleVariable(\"Category\", \"X\")", "chartData.SetRoleVariable(\"Response\", \"Y\")",
             "x.Append(\"a\")", "y.Append(10)", "x.Append(\"b\")", "y.Append(30)",
