@@ -2,11 +2,11 @@
 // display's commands, typed on standard input wherever the display reads a line. They act on the
 // front window through the events and painting the headless components have:
 //   list                          the front window's showing components and an open popup's items, numbered
-//   click N [ROW] [right] [double] press a button or menu item, or click component N (at row ROW)
-//   mouse N X Y [right] [double]   a click at a point of component N
+//   click N [ROW] [right] [double] [shift]  press a button or menu item, or click component N (at row ROW)
+//   mouse N X Y [right] [double] [shift]    a click at a point of component N (shift: with Shift held)
 //   move N X Y                     the mouse moved to a point of component N
 //   drag N X1 Y1 X2 Y2             press, drag and release
-//   type N TEXT                    type TEXT into a text field or text area in place of its text
+//   type N TEXT                    type TEXT into a text field or text area in place of its text, or a number into a spinner
 //   picture FILE                   the front window as it looks, popup and tip on top, to a PNG file
 using System.Collections.Generic;
 using java.awt.@event;
@@ -63,10 +63,10 @@ namespace java.awt
 		private static void act(string command, string[] words, object target, string line)
 		{
 			var flags = new List<string>(words);
-			bool right = false, twice = false;
-			for (string last; flags.Count > 2 && ((last = flags[flags.Count - 1].ToLowerInvariant()) == "right" || last == "double"); flags.RemoveAt(flags.Count - 1))
+			bool right = false, twice = false, shift = false;
+			for (string last; flags.Count > 2 && ((last = flags[flags.Count - 1].ToLowerInvariant()) == "right" || last == "double" || last == "shift"); flags.RemoveAt(flags.Count - 1))
 			{
-				if (last == "right") right = true; else twice = true;
+				if (last == "right") right = true; else if (last == "double") twice = true; else shift = true;
 			}
 			if (target is MenuItem item)
 			{
@@ -85,8 +85,9 @@ namespace java.awt
 			switch (command)
 			{
 				case "type":
-					if (!(c is javax.swing.text.JTextComponent field) || !field.editable) { say(words[1] + " takes no typing"); return; }
 					string text = line.Trim().Substring(4).TrimStart().Substring(words[1].Length);
+					if (c is JSpinner spinner && spinner.getModel() is SpinnerNumberModel numberModel) { commit(spinner, numberModel, text.Trim()); return; }
+					if (!(c is javax.swing.text.JTextComponent field) || !field.editable) { say(words[1] + " takes no typing"); return; }
 					type(field, text.Length > 0 ? text.Substring(1) : "");
 					return;
 				case "move":
@@ -102,13 +103,13 @@ namespace java.awt
 					return;
 				case "mouse":
 					closePopup(c);
-					click(c, screen(c, p[0], p[1]), right, twice);
+					click(c, screen(c, p[0], p[1]), right, twice, shift);
 					return;
 			}
 			// click: a button as a left click presses it, else a click at the centre of the component or of a row
 			string row = string.Join(" ", flags.GetRange(2, flags.Count - 2));
 			if (c is JMenu) return;
-			if (c is AbstractButton b && row.Length == 0 && !right) { if (!(b is JMenuItem)) closePopup(c); b.doClick(); if (twice) b.doClick(); return; }
+			if (c is AbstractButton b && row.Length == 0 && !right && !shift) { if (!(b is JMenuItem)) closePopup(c); b.doClick(); if (twice) b.doClick(); return; }
 			closePopup(c);
 			Rectangle r = new Rectangle(0, 0, c.getWidth(), c.getHeight());
 			if (row.Length > 0)
@@ -121,7 +122,7 @@ namespace java.awt
 				r = rowBounds(c, index);
 				if (c is JComponent jc) jc.scrollRectToVisible(r);
 			}
-			click(c, screen(c, r.x + r.width / 2, r.y + r.height / 2), right, twice);
+			click(c, screen(c, r.x + r.width / 2, r.y + r.height / 2), right, twice, shift);
 		}
 
 		/// <summary>Typing replaces the text: each key is pressed, typed into the field and released, so its listeners hear it.</summary>
@@ -138,24 +139,31 @@ namespace java.awt
 			}
 		}
 
+		/// <summary>A spinner's editor commits a whole number within the model's bounds; any other text reverts to the value.</summary>
+		private static void commit(JSpinner spinner, SpinnerNumberModel model, string text)
+		{
+			if (int.TryParse(text, out int v) && v >= model.minimum && v <= model.maximum) spinner.setValue(java.lang.Integer.valueOf(v));
+			else say("not a number from " + model.minimum + " to " + model.maximum + ": the spinner keeps " + spinner.getValue());
+		}
+
 		/// <summary>A point of a component on the screen, so that each event finds it where the component is at that moment.</summary>
 		private static Point screen(Component c, int x, int y) { Point o = c.getLocationOnScreen(); return new Point(o.x + x, o.y + y); }
 
-		private static void mouse(Component c, int id, Point at, int clicks, bool right)
+		private static void mouse(Component c, int id, Point at, int clicks, bool right, bool shift = false)
 		{
 			Point o = c.getLocationOnScreen();
-			c.dispatchEvent(new MouseEvent(c, id, java.lang.System.currentTimeMillis(), right ? InputEvent.BUTTON3_MASK : InputEvent.BUTTON1_MASK, at.x - o.x, at.y - o.y, clicks,
+			c.dispatchEvent(new MouseEvent(c, id, java.lang.System.currentTimeMillis(), (right ? InputEvent.BUTTON3_MASK : InputEvent.BUTTON1_MASK) | (shift ? InputEvent.SHIFT_MASK : 0), at.x - o.x, at.y - o.y, clicks,
 				right && (id == MouseEvent.MOUSE_PRESSED || id == MouseEvent.MOUSE_RELEASED), right ? MouseEvent.BUTTON3 : MouseEvent.BUTTON1));
 		}
 
 		/// <summary>Press, release and click; a double click is two of them, the second with a click count of 2.</summary>
-		private static void click(Component c, Point at, bool right, bool twice)
+		private static void click(Component c, Point at, bool right, bool twice, bool shift)
 		{
 			for (int clicks = 1; clicks <= (twice ? 2 : 1); clicks++)
 			{
-				mouse(c, MouseEvent.MOUSE_PRESSED, at, clicks, right);
-				mouse(c, MouseEvent.MOUSE_RELEASED, at, clicks, right);
-				mouse(c, MouseEvent.MOUSE_CLICKED, at, clicks, right);
+				mouse(c, MouseEvent.MOUSE_PRESSED, at, clicks, right, shift);
+				mouse(c, MouseEvent.MOUSE_RELEASED, at, clicks, right, shift);
+				mouse(c, MouseEvent.MOUSE_CLICKED, at, clicks, right, shift);
 			}
 		}
 

@@ -261,7 +261,7 @@ namespace java.awt
 					}
 					return;
 				}
-				if (line.Trim().Equals("close", System.StringComparison.OrdinalIgnoreCase)) w.close();
+				if (line.Trim().Equals("close", System.StringComparison.OrdinalIgnoreCase)) front()?.close();   // the window in front when the line comes
 				else if (line.Trim().Length > 0) { System.Console.Out.WriteLine("? " + line.Trim()); System.Console.Out.Flush(); }
 			}
 		}

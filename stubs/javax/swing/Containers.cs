@@ -175,9 +175,10 @@ namespace javax.swing
 			int x = System.Math.Max(0, System.Math.Min(p.x, s.width - getWidth())), y = System.Math.Max(0, System.Math.Min(p.y, s.height - getHeight()));
 			v.setLocation(-x, -y);
 		}
-		/// <summary>Scrolls the least that shows the rectangle (given in this viewport's space).</summary>
+		/// <summary>Scrolls the least that shows the rectangle (given in this viewport's space), once the view has its size.</summary>
 		public override void scrollRectToVisible(Rectangle r)
 		{
+			validate();
 			Point pos = getViewPosition();
 			int dx = r.x < 0 ? r.x : r.x + r.width > getWidth() ? System.Math.Min(r.x, r.x + r.width - getWidth()) : 0;
 			int dy = r.y < 0 ? r.y : r.y + r.height > getHeight() ? System.Math.Min(r.y, r.y + r.height - getHeight()) : 0;
@@ -346,7 +347,7 @@ namespace javax.swing
 	public partial class SpinnerNumberModel : java.lang.Object, SpinnerModel, java.io.Serializable.__Interface
 	{
 		private java.lang.Number value;
-		private readonly int minimum, maximum, stepSize;
+		internal readonly int minimum, maximum, stepSize;
 		private readonly Listeners<ChangeListener> listeners = new Listeners<ChangeListener>();
 
 		public SpinnerNumberModel(int value, int minimum, int maximum, int stepSize)
@@ -368,7 +369,7 @@ namespace javax.swing
 		protected internal virtual void fireStateChanged() { var e = new ChangeEvent(this); listeners.fire(l => l.stateChanged(e)); }
 	}
 
-	/// <summary>A spinner shows its model's value; it tells its own listeners of the model's changes, with itself as the source.</summary>
+	/// <summary>A spinner paints its model's value; it tells its own listeners of the model's changes, with itself as the source.</summary>
 	public partial class JSpinner : JComponent, ChangeListener
 	{
 		private SpinnerModel model;
@@ -388,13 +389,21 @@ namespace javax.swing
 			firePropertyChange("model", old, model);
 			if (old != null) fireStateChanged();
 		}
+		public virtual SpinnerModel getModel() => model;
 		public virtual object getValue() => model.getValue();
 		public virtual void setValue(object value) => model.setValue(value);
-		public virtual void stateChanged(ChangeEvent e) => fireStateChanged();
+		public virtual void stateChanged(ChangeEvent e) { fireStateChanged(); repaint(); }
 		public virtual void addChangeListener(ChangeListener l) => listeners.add(l);
 		public virtual void removeChangeListener(ChangeListener l) => listeners.remove(l);
 		protected internal virtual void fireStateChanged() { var e = new ChangeEvent(this); listeners.fire(l => l.stateChanged(e)); }
 		public override Dimension getPreferredSize() => isPreferredSizeSet() ? base.getPreferredSize() : textSize(java.lang.String.valueOf(getValue()) + "000", null, 20, 6);
+		protected internal override void paintComponent(Graphics g)
+		{
+			base.paintComponent(g);
+			g.setColor(getForeground() ?? Color.black);
+			FontMetrics fm = g.getFontMetrics();
+			g.drawString(java.lang.String.valueOf(getValue()), 3, (getHeight() - fm.getHeight()) / 2 + fm.getAscent());
+		}
 	}
 }
 

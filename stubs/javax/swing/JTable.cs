@@ -77,6 +77,7 @@ namespace javax.swing
 		public virtual void addColumn(TableColumn aColumn)
 		{
 			if (aColumn.getHeaderValue() == null) aColumn.setHeaderValue(dataModel.getColumnName(aColumn.getModelIndex()));
+			aColumn.table = this;
 			columnModel.addColumn(aColumn);
 		}
 
@@ -96,6 +97,11 @@ namespace javax.swing
 			else if (e.getType() == TableModelEvent.INSERT) selectionModel.insertIndexInterval(e.getFirstRow(), e.getLastRow() - e.getFirstRow() + 1, true);
 			else if (e.getType() == TableModelEvent.DELETE) selectionModel.removeIndexInterval(e.getFirstRow(), e.getLastRow());
 			else if (e.getLastRow() == int.MaxValue) clearSelection();
+			resizeAndRepaint();
+		}
+		/// <summary>Lays the table out again from its scroll pane (the validate root), as a new size of rows or columns needs.</summary>
+		protected internal virtual void resizeAndRepaint()
+		{
 			invalidate();
 			if (getParent() is JViewport vp && vp.getParent() is JScrollPane sp) sp.validate();
 			repaint();
@@ -168,7 +174,7 @@ namespace javax.swing
 			int old = this.rowHeight;
 			this.rowHeight = rowHeight;
 			firePropertyChange("rowHeight", old, rowHeight);
-			invalidate();
+			resizeAndRepaint();
 			repaint();
 		}
 		public virtual void setAutoResizeMode(int mode)

@@ -105,9 +105,12 @@ namespace javax.swing
 			makeVisible(path);
 			invalidate();
 		}
+		/// <summary>Expands the paths above the path; a tree with new rows is laid out again.</summary>
 		public virtual void makeVisible(TreePath path)
 		{
+			int rows = expanded.Count;
 			for (TreePath p = path?.getParentPath(); p != null; p = p.getParentPath()) if (!isExpanded(p)) expanded.Add(p);
+			if (expanded.Count > rows) revalidate();
 		}
 		public virtual Rectangle getPathBounds(TreePath path) => getRowBounds(getRowForPath(path));
 		public virtual Rectangle getRowBounds(int row)

@@ -155,6 +155,8 @@ namespace javax.swing.table
 		protected internal object headerValue;
 		protected internal bool isResizable = true;
 		protected internal TableCellRenderer cellRenderer;
+		/// <summary>The table that the column was added to: a new preferred width lays it out again.</summary>
+		internal javax.swing.JTable table;
 
 		public TableColumn(int modelIndex) { this.modelIndex = modelIndex; preferredWidth = width = 75; }
 
@@ -166,7 +168,12 @@ namespace javax.swing.table
 		public virtual int getWidth() => width;
 		public virtual void setWidth(int width) { this.width = System.Math.Max(width, minWidth); }
 		public virtual int getPreferredWidth() => preferredWidth;
-		public virtual void setPreferredWidth(int preferredWidth) { this.preferredWidth = System.Math.Max(preferredWidth, minWidth); }
+		public virtual void setPreferredWidth(int preferredWidth)
+		{
+			int old = this.preferredWidth;
+			this.preferredWidth = System.Math.Max(preferredWidth, minWidth);
+			if (old != this.preferredWidth) table?.resizeAndRepaint();
+		}
 		public virtual void setResizable(bool isResizable) { this.isResizable = isResizable; }
 	}
 

@@ -27,7 +27,8 @@ namespace javax.swing.text
 			g.setColor(getForeground() ?? Color.black);
 			FontMetrics fm = g.getFontMetrics();
 			Insets i = getInsets();
-			int y = i.top + fm.getAscent();
+			// a text field's single line stands in the middle of its height
+			int y = (this is javax.swing.JTextField ? (getHeight() + i.top - i.bottom - fm.getHeight()) / 2 : i.top) + fm.getAscent();
 			foreach (string line in text.Split('\n')) { g.drawString(line, i.left + 2, y); y += fm.getHeight(); }
 		}
 	}
