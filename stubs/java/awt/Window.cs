@@ -249,7 +249,7 @@ namespace java.awt
 			Window w = front();
 			if (w == null) return;
 			System.Console.Error.WriteLine("(no screen: \"" + title(w) + "\" is showing; the lines list, click, mouse, move, drag, type and picture act on the front window, a line \"close\" or the end of input closes it)");
-			while ((w = front()) != null)
+			while (front() != null)
 			{
 				string line = DialogConsole.readLine();
 				if (line == null)

@@ -108,9 +108,9 @@ namespace javax.swing
 		/// <summary>Expands the paths above the path; a tree with new rows is laid out again.</summary>
 		public virtual void makeVisible(TreePath path)
 		{
-			int rows = expanded.Count;
+			int expandedBefore = expanded.Count;
 			for (TreePath p = path?.getParentPath(); p != null; p = p.getParentPath()) if (!isExpanded(p)) expanded.Add(p);
-			if (expanded.Count > rows) revalidate();
+			if (expanded.Count > expandedBefore) revalidate();
 		}
 		public virtual Rectangle getPathBounds(TreePath path) => getRowBounds(getRowForPath(path));
 		public virtual Rectangle getRowBounds(int row)
