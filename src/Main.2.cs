@@ -102,7 +102,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
                         ((JPanel)component).getComponent(0).validate();
                         ((JPanel)component).getComponent(0).repaint();
                         ((JPanel)component).getComponent(0).setSize(bounds.width, bounds.height);
-                        ((JPanel)component).getComponent(0).setLocation(bounds.x, bounds.y);
+                        ((JPanel)component).getComponent(0).setLocation(0, 0);
                     }
                 }
             }

@@ -645,6 +645,9 @@ namespace DesktopTests
             m.checkBox.setSelected(true);
             Assert.Equal(shown, m.tablePanel.getDividerLocation());
             Assert.Equal(1, m.graphApplet2.getComponentCount());
+            // A released divider fits each chart to its panel, at the panel's own corner.
+            Release(m.appletDivider, 1, 1, 1);
+            Assert.Equal(new java.awt.Rectangle(0, 0, m.graphApplet2.getWidth(), m.graphApplet2.getHeight()), m.graphApplet2.getComponent(0).getBounds());
         }
 
         // Issue 7, job 5: the database tree, the columns of a table, the analysis with func_ema, intraday.
