@@ -221,7 +221,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 		else if (java.lang.String.instancehelper_startsWith(pattern, "*") && java.lang.String.instancehelper_endsWith(pattern, "*"))
 		{
 			mode = 2;
-			search = java.lang.String.instancehelper_substring(java.lang.String.instancehelper_replace(pattern, '.', '_'), 1, java.lang.String.instancehelper_length(pattern) - 1);
+			search = java.lang.String.instancehelper_substring(java.lang.String.instancehelper_replace(pattern, '.', '_'), 1, java.lang.Math.max(1, java.lang.String.instancehelper_length(pattern) - 1));
 		}
 		else if (!java.lang.String.instancehelper_startsWith(pattern, "*") && !java.lang.String.instancehelper_endsWith(pattern, "*"))
 		{
