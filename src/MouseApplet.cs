@@ -132,8 +132,9 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 								BufferedImage im = bufferedImage;
 								string formatName = "png";
 								// Each export overwrites the same file, BelviMex/graph.png, under
-								// the user's default directory. The BelviMex folder is not created
-								// here, so a missing folder ends in the IOException handler.
+								// the user's default directory. The BelviMex folder is created
+								// first if it is missing.
+								new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex").toString()).mkdirs();
 								ImageIO.write(im, formatName, new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex")
 									.append(File.separator)
 									.append("graph")

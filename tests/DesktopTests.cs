@@ -648,6 +648,16 @@ namespace DesktopTests
             // A released divider fits each chart to its panel, at the panel's own corner.
             Release(m.appletDivider, 1, 1, 1);
             Assert.Equal(new java.awt.Rectangle(0, 0, m.graphApplet2.getWidth(), m.graphApplet2.getHeight()), m.graphApplet2.getComponent(0).getBounds());
+            // The chart's popup exports it as graph.png, into a BelviMex folder made if missing.
+            var chart = m.graphApplet1.getComponent(0);
+            var mouse = chart.getMouseListeners().OfType<MouseApplet>().Single();
+            Release(chart, 5, 5, 1, true);
+            var popup = (java.awt.PopupMenu)typeof(MouseApplet).GetField("popup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(mouse);
+            var export = popup.getItem(0);
+            string folder = Path.Combine(s.Home, "BelviMex");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            export.dispatchEvent(new java.awt.@event.ActionEvent(export, java.awt.@event.ActionEvent.ACTION_PERFORMED, export.getActionCommand()));
+            Assert.True(File.Exists(Path.Combine(folder, "graph.png")));
         }
 
         // Issue 7, job 5: the database tree, the columns of a table, the analysis with func_ema, intraday.
