@@ -48,13 +48,13 @@ namespace com.garretra.graphics.util.jxd
 				// Reallocating discards buffers 1 to 3 and all drawn content. Buffer 0 is
 				// recreated at the new size, and buffers 1 to 3 are recreated on demand by
 				// setBackbuffer.
-				if (backbuffer == null || maxwidth < i3 || maxheight < i4)
+				if (backbuffer == null || maxwidth < i3 + i1 || maxheight < i4 + i2)
 				{
 					backbuffer = new global::java.awt.Image[4];
-					backbuffer[0] = component.createImage(i3, i4);
+					backbuffer[0] = component.createImage(i3 + i1, i4 + i2);
 					currentBuffer = 0;
-					maxwidth = i3;
-					maxheight = i4;
+					maxwidth = i3 + i1;
+					maxheight = i4 + i2;
 				}
 			}
 			// width and height reach the far edge of the viewport because clearBGC fills from (0,
