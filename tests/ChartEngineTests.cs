@@ -347,6 +347,19 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void ARectangleAcrossAPolygonEdgeIntersectsIt()
+	{
+		// A 100 by 100 square on screen; each rectangle holds no corner of it and starts outside it.
+		var square = new J3Polygon();
+		square.screen = new java.awt.Polygon(new[] {0, 100, 100, 0}, new[] {0, 0, 100, 100}, 4);
+		square.ul = 4;
+		square.bbox = new java.awt.Rectangle(0, 0, 100, 100);
+		Assert.True(square.intersects(new java.awt.Rectangle(40, -10, 20, 20)), "across the top edge");
+		Assert.True(square.intersects(new java.awt.Rectangle(-10, 40, 20, 20)), "across the left edge");
+		Assert.False(square.intersects(new java.awt.Rectangle(110, 40, 20, 20)));
+	}
+
+	[Fact]
 	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
 	{
 		var rig = new Rig();

@@ -298,14 +298,13 @@ namespace com.garretra.graphics.util.jxd
 					
 					if (t >= 0 && t <= 1)
 					{
-						double u = ((X2 - X1) * t + (X1 - X0)) / (X3 - X0);
+						double u = (X3 != X0) ? ((X2 - X1) * t + (X1 - X0)) / (X3 - X0) : ((Y2 - Y1) * t + (Y1 - Y0)) / (Y3 - Y0);
 						if (u >= 0 && u <= 1)
 							return true;
-
-						X0 = X3;
-						Y0 = Y3;
 					}
 				}
+				X0 = X3;
+				Y0 = Y3;
 			}
 			return false;
 		}
