@@ -29,6 +29,7 @@ namespace com.garretra.graphics.util.jxd
 			direction.removeAllElements();
 			screen.removeAllElements();
 			data.removeAllElements();
+			emptySlots.removeAllElements();
 		}
 		
 		/// <summary>
