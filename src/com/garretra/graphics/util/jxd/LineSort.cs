@@ -41,7 +41,7 @@ namespace com.garretra.graphics.util.jxd
 
 				if (pn.clip == false)
 				{
-					if (pn.bbox.intersects(pn.bbox) == true)
+					if (pn0.bbox.intersects(pn.bbox) == true)
 					{
 						if (pn.getZmin() >= pn0.getZmax())
 							return 1;
