@@ -64,8 +64,8 @@ namespace com.garretra.graphics.util.jxd {
                 int length = java.lang.String.instancehelper_length(this.@string);
                 // Uses the average character width plus 4 pixels of padding. For example, a width
                 // of 60 over 6 characters gives a box 14 wide and 6*height tall. An empty string
-                // divides by zero here.
-                int charWidth = (width / length);
+                // gives a character width of 0.
+                int charWidth = ((length == 0) ? 0 : (width / length));
                 boxWidth = (charWidth + 4);
                 boxHeight = (height * length);
                 if ((this.halign == 1)) {
