@@ -443,10 +443,9 @@ namespace com.garretra.graphics.util.jxd
                             for (int j = p; j < p2; j++)
                             {
                                 int pixel = pixels[q--];
-                                // This branch tests the other way from the default case. Pixels
-                                // that differ from the key are made transparent, and matching
-                                // pixels are kept or repacked.
-                                if (pixel != test)
+                                // This branch mirrors each row. Pixels that match the key are
+                                // made transparent, and other pixels are kept or repacked.
+                                if (pixel == test)
                                     pixel = pixel & 0xffffff;
                                 newPixels[j] = pixel;
                             }
@@ -462,7 +461,7 @@ namespace com.garretra.graphics.util.jxd
                         for (int j = p; j < p2; j++)
                         {
                             int pixel = pixels[q--];
-                            if (pixel != test)
+                            if (pixel == test)
                             {
                                 pixel = pixel & 0xffffff;
                             }
@@ -700,11 +699,12 @@ namespace com.garretra.graphics.util.jxd
 					pixels = (int[]) pg.getPixels();
 				}
 
-				// The grabbed block is width wide and height high, but the image is built height
-				// wide and width high with scan stride height. Only angles 2 and 4 give pixel
-				// order that fits that shape. Angle 3 and the default case keep row order, so they
-				// would need width by height.
-				image = cl.component.createImage(new java.awt.image.MemoryImageSource(height, width, rotatePixels(pixels, width, height, backgroundColor), 0, height));
+				// The grabbed block is width wide and height high. Angles 2 and 4 give pixel
+				// order that is height wide and width high with scan stride height. Angle 3 and
+				// the default case keep row order, so they use width by height.
+				image = cl.component.createImage((angle == 2 || angle == 4)
+					? new java.awt.image.MemoryImageSource(height, width, rotatePixels(pixels, width, height, backgroundColor), 0, height)
+					: new java.awt.image.MemoryImageSource(width, height, rotatePixels(pixels, width, height, backgroundColor), 0, width));
 			}
 			memgc.drawImage(image, x, y, sl.ch.component);
 		}
