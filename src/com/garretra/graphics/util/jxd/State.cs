@@ -307,9 +307,9 @@ namespace com.garretra.graphics.util.jxd
 			for (int i = 1; i < count; i++)
 			{
 				global::com.garretra.graphics.util.jxd.Sortable candidate = (global::com.garretra.graphics.util.jxd.Sortable)hits.elementAt(i);
-				// Takes the candidate only on strictly lower Zmin with closest's hash code not
-				// below the candidate's; on equal Zmin the current closest is kept.
-				if (!(closest.getZmin() < candidate.getZmin()) && closest.getZmin() != candidate.getZmin() && global::java.lang.Object.instancehelper_hashCode((object)closest) >= global::java.lang.Object.instancehelper_hashCode((object)candidate))
+				// Takes the candidate only on strictly lower Zmin; on equal Zmin the current
+				// closest is kept.
+				if (!(closest.getZmin() < candidate.getZmin()) && closest.getZmin() != candidate.getZmin())
 				{
 					hits.setElementAt(closest, i);
 					closest = candidate;
@@ -680,7 +680,7 @@ namespace com.garretra.graphics.util.jxd
 					return;
 				}
 				global::com.garretra.graphics.util.jxd.Pickable closest;
-				// Capability 5 picks with test(), 10 with Zmin and hash code; otherwise the first
+				// Capability 5 picks with test(), 10 with the lowest Zmin; otherwise the first
 				// hit, the last one drawn, wins.
 				if (this.capabilities[5])
 				{
