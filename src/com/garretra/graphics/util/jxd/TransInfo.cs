@@ -18,6 +18,10 @@ namespace com.garretra.graphics.util.jxd
 
 		internal bool inverted;
 
+		internal Matrix4 invertView;
+
+		internal bool viewInverted;
+
 		/// <summary>
 		/// model and nmodel are always pushed and popped together, so their depths stay equal;
 		/// nmodel holds the matrix used for normals.
@@ -184,14 +188,14 @@ namespace com.garretra.graphics.util.jxd
 			p.y = 1f;
 			p.z = 0f;
 			p.t = 0f;
-			// The cached inverse is of view here, but UnProject and Screen2World cache the inverse
-			// of w2s under the same flag, so mixing these calls can reuse the wrong matrix.
-			if (!this.inverted)
+			// The inverse of view is cached separately from the inverse of w2s that UnProject and
+			// Screen2World use.
+			if (!this.viewInverted)
 			{
-				this.invert = this.view.inverse();
-				this.inverted = true;
+				this.invertView = this.view.inverse();
+				this.viewInverted = true;
 			}
-			p.postMultiply(this.invert);
+			p.postMultiply(this.invertView);
 			p.normalize();
 			double[] result = new double[3];
 			result[0] = p.x;
@@ -303,12 +307,12 @@ namespace com.garretra.graphics.util.jxd
 			p.y = 0f;
 			p.z = 0f;
 			p.t = 0f;
-			if (!this.inverted)
+			if (!this.viewInverted)
 			{
-				this.invert = this.view.inverse();
-				this.inverted = true;
+				this.invertView = this.view.inverse();
+				this.viewInverted = true;
 			}
-			p.postMultiply(this.invert);
+			p.postMultiply(this.invertView);
 			p.normalize();
 			double[] result = new double[3];
 			result[0] = p.x;
@@ -351,9 +355,9 @@ namespace com.garretra.graphics.util.jxd
 		public void Rotate(double px, double py, double pz, double x, double y, double z, double angle, int mode, java.util.Vector list)
 		{
 			// Rotation about the pivot: translate to it, rotate, then translate back. The nested
-			// Rotate also logs its own step when mode is 11, so two entries are added.
+			// Rotate is not asked to log its step, so only the pivot entry is added.
 			this.w2m.translate(px, py, pz);
-			this.Rotate(angle, x, y, z, mode, list);
+			this.Rotate(angle, x, y, z, (mode == 11) ? 0 : mode, list);
 			this.w2m.translate(-px, -py, -pz);
 			this.make_w2v();
 			this.make_w2s();
@@ -796,6 +800,7 @@ namespace com.garretra.graphics.util.jxd
 			this.m2s.preMultiply(this.view);
 			// Any change to the transforms invalidates the cached inverse.
 			this.inverted = false;
+			this.viewInverted = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -805,12 +810,12 @@ namespace com.garretra.graphics.util.jxd
 			p.y = 0f;
 			p.z = 1f;
 			p.t = 0f;
-			if (!this.inverted)
+			if (!this.viewInverted)
 			{
-				this.invert = this.view.inverse();
-				this.inverted = true;
+				this.invertView = this.view.inverse();
+				this.viewInverted = true;
 			}
-			p.postMultiply(this.invert);
+			p.postMultiply(this.invertView);
 			p.normalize();
 		}
 
