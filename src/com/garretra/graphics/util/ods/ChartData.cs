@@ -284,6 +284,7 @@ namespace com.garretra.graphics.util.ods
 						string text = new global::java.lang.StringBuffer().append(variable.GetDescription()).append(" (Frequency)").toString();
 						if ((frequencyVariable = (DataVariable)this.rawDataObject.NewVariable("Numeric", name, text)) != null)
 						{
+							statisticName = null;
 							ISASChartDataRole variableRoleObject;
 							if ((variableRoleObject = variable.GetVariableRoleObject()) != null)
 							{
