@@ -394,6 +394,10 @@ namespace com.garretra.graphics.util.ods
 			if (vector == null)
 			{
 				this.subsetLists.setElementAt(null, targetLevel);
+				if (targetLevel == this.currentSubsetListIndex)
+				{
+					this.SetVariableSubsets(null);
+				}
 				return true;
 			}
 			int num = vector.size();
@@ -544,10 +548,14 @@ namespace com.garretra.graphics.util.ods
 					}
 				}
 			}
-			// When every row matched, no subset is stored and filtering stays off, even if a level
-			// was current before.
+			// When every row matched, no subset is stored and the filter of the current level, if
+			// any, is restored.
 			if (!foundUnmatched && !allowFullMatch)
 			{
+				if (this.currentSubsetListIndex >= 0)
+				{
+					this.SetVariableSubsets((Vector)this.subsetLists.elementAt(this.currentSubsetListIndex));
+				}
 				return -1;
 			}
 			this.subsetLists.setElementAt(vector, level);
