@@ -38,7 +38,7 @@ namespace com.garretra.graphics.util.ods
 					{
 						class2 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 					}
-					if (null == class2)
+					if (objClass == class2)
 					{
 						obj2 = java.lang.String.newhelper(" ");
 					}
@@ -71,9 +71,9 @@ namespace com.garretra.graphics.util.ods
 				{
 					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 				}
-				// This is an exact class match, not an instance test. Any other class takes the
-				// numeric branch below.
-				if (class3 == class4)
+				// This is an exact class match, not an instance test; a missing value also takes
+				// this branch for a text column or a character format. Anything else is numeric.
+				if (class3 == class4 || (obj is MissingValues && (objClass == class4 || @object is com.garretra.text.GARRETRACharacterFormat)))
 				{
 					if (obj is MissingValues)
 					{
