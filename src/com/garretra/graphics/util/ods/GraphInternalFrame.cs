@@ -141,6 +141,10 @@ namespace com.garretra.graphics.util.ods
 				{
 					valid = false;
 				}
+				catch (ArgumentOutOfRangeException)
+				{
+					valid = false;
+				}
 				if (valid)
 				{
 					((NDataVariable)dataVariable).Append(xValue);
