@@ -391,6 +391,11 @@ public class GraphAppletTests
         List<int[]> hb = Bars(Paint(h), false);
         Click(h, Middle(hb[1]), h.getHeight() - 60);
         Assert.Contains("http://localhost/charts/sales/West.html detail", page.shown);
+        // A variable named in the pattern, with the formatted marker, gives its value too.
+        Page named = new Page(With("GRAPHTYPE=VBAR", "DRILLDOWNMODE=HTML", "DRILLPATTERN=sales/{&REGION,f}.html", "DRILLTARGET=detail"));
+        GraphApplet n = named.Start();
+        Click(n, Middle(Bars(Paint(n), false)[1]), n.getHeight() - 60);
+        Assert.Contains("http://localhost/charts/sales/West.html detail", named.shown);
     }
 
     [Fact]

@@ -619,8 +619,6 @@ namespace com.garretra.graphics.util.ods
             }
             System.String word;
             word = "" + str;
-            int length;
-            length = word.Length;
             int index;
             System.String head;
             System.String tail;
@@ -717,7 +715,7 @@ namespace com.garretra.graphics.util.ods
             {
                 // Any other token is taken as a variable name between the braces and is looked up
                 // through its role.
-                value = GetVariableValue(com.garretra.graphics.util.ods.collections.MySubString.substring(word, 2, length - 2), formatted);
+                value = GetVariableValue(com.garretra.graphics.util.ods.collections.MySubString.substring(word, 2, word.Length - 2), formatted);
             }
             // When b is set, non-string values become strings, so that they can be encoded and
             // added to the URL.
