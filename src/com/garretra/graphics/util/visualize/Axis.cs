@@ -61,5 +61,6 @@ public class Axis : Object
 		c.glColor(color);
 		c.glVertex((double)origin.x, (double)origin.y, (double)origin.z);
 		c.glVertex((double)v.x, (double)v.y, (double)v.z);
+		c.glEnd();
 	}
 }
