@@ -165,7 +165,7 @@ public abstract class AxisLegend : Legend
 		xSize = 1.0;
 		ySize = 1.0;
 		zSize = 1.0;
-		incrementVector = incrementVectorDefault;
+		incrementVector = new Vec3f(incrementVectorDefault);
 		endVector = endVectorDefault;
 		labelStyle = new TextStyle();
 		labelPosition = 1;
@@ -226,7 +226,7 @@ public abstract class AxisLegend : Legend
 				// 10-wide increments keeps every 3rd.
 				step = ByteCodeHelper.d2i(Math.ceil(Math.ceil(maxLength) / (double)incrementVector.x));
 				vLegendOffset = (float)(vLegendOffset + (tickSize + c.glGetTextHeight()));
-				stagger = 1;
+				stagger = 0;
 			}
 			else if (maxLength > incrementVector.x)
 			{
