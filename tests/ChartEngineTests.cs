@@ -360,6 +360,33 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void DroppingTheGroupVariableLeavesNothingToScroll()
+	{
+		var rig = new Rig();
+		var scatter = new Scatter();
+		scatter.setColumnVariable(Iv("X"));
+		scatter.setHeightVariable(Dv("Y"));
+		scatter.setGroupVariable(Iv("Name"));
+		scatter.setDepth(0);
+		var rows = new string[40][];
+		for (int i = 0; i < 40; i++)
+			rows[i] = new[] {"" + i, "" + (i + 1), "" + (i % 7), "Item" + (i + 1)};
+		scatter.setRectangularData(Table(new[] {"", "X", "Y", "Name"}, new[] {0, 4, 4, 0}, rows));
+		rig.Build(scatter);
+		rig.Paint(scatter, "scatter-groups", true);
+		int x = -1, y = -1;
+		for (int yy = H - 1; yy > 0 && y < 0; yy--)
+			for (int xx = 0; xx < W && y < 0; xx += 2)
+				if (scatter.isScrollableLocation(rig.ch, xx, yy)) { x = xx; y = yy; }
+		Assert.True(y > 0, "the group legend scrolls");
+		// As ScatterChart does when a colour variable replaces the group.
+		scatter.setGroupVariable(null);
+		rig.Build(scatter);
+		rig.Paint(scatter, "scatter-nogroups", true);
+		Assert.False(scatter.isScrollableLocation(rig.ch, x, y));
+	}
+
+	[Fact]
 	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
 	{
 		var rig = new Rig();

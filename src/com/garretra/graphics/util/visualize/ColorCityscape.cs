@@ -193,6 +193,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         if (isNoneVariable(groupVariable))
         {
             discreteLegend = null;
+            groupLegendScroll = false;
             addContinuousColorLegend(c);
         }
         else
