@@ -39,6 +39,7 @@ namespace com.garretra.graphics.util.visualize
 		internal virtual void  setRectangularData(com.garretra.table.StaticTableInterface t)
 		{
 			rectangularData = (com.garretra.table.StaticRowTemplateTableInterface) t;
+			unknownRowCount = 0;
 			resetReferences();
 			currentRow = 0;
 		}
@@ -962,7 +963,7 @@ namespace com.garretra.graphics.util.visualize
 					return "0";
 				}
 				object obj = rectangularData.getCell(row + 1, v.index + 1);
-				if (obj == null)
+				if (obj == null || obj is MissingValues)
 				{
 					return "0";
 				}
