@@ -387,6 +387,17 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void ANarrowSegmentLegendStillBuilds()
+	{
+		var rig = new Rig();
+		var bar = VerticalBars(0);
+		bar.getSegmentLegendStyle().setDefaultSize(false);
+		bar.getSegmentLegendStyle().setWidth(0.02);
+		var build = System.Threading.Tasks.Task.Run(() => rig.Build(bar));
+		Assert.True(build.Wait(10000), "the chart is built");
+	}
+
+	[Fact]
 	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
 	{
 		var rig = new Rig();

@@ -350,7 +350,7 @@ namespace com.garretra.graphics.util.visualize
 				this.labelLength = (double)ch.glGetTextWidth("  ");
 				float maxLabelLength = (float)((double)(this.legendBodySize.x - (float)(this.valueHeight / 2f)) - this.labelLength);
 				int numChars = truncLabel.Length;
-				while (ch.glGetTextWidth(truncLabel.Substring(0, numChars)) > (double)maxLabelLength)
+				while (numChars > 0 && ch.glGetTextWidth(truncLabel.Substring(0, numChars)) > (double)maxLabelLength)
 				{
 					// Steps back to earlier ClippingIndex boundaries until the text fits; reaching
 					// 0 falls back to per-character trimming.
@@ -359,7 +359,7 @@ namespace com.garretra.graphics.util.visualize
 				if (numChars == 0)
 				{
 					numChars = truncLabel.Length;
-					while (numChars >= 0 && ch.glGetTextWidth(truncLabel.Substring(0, numChars)) >= (double)maxLabelLength)
+					while (numChars > 0 && ch.glGetTextWidth(truncLabel.Substring(0, numChars)) >= (double)maxLabelLength)
 					{
 						numChars--;
 					}
