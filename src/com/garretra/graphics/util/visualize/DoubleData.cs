@@ -40,10 +40,10 @@ namespace com.garretra.graphics.util.visualize
 				int decimalSeparator = decimalFormat.getDecimalFormatSymbols().getDecimalSeparator();
 				// Swaps the locale's separators for US ones by way of a placeholder, so that
 				// separators swapped both ways, such as "1.234,5", do not collide: it becomes
-				// "1,234.5".
+				// "1234.5".
 				string text = str.Replace((char)groupingSeparator, '@');
 				text = text.Replace((char)decimalSeparator, '.');
-				text = text.Replace('@', ',');
+				text = text.Replace("@", "");
 				return global::java.lang.Double.valueOf(text).doubleValue();
 			}
 			string message = new global::java.lang.StringBuffer().append("Unable to convert String ").append(str).append(" to double.").toString();
