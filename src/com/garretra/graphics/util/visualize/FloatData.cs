@@ -39,7 +39,7 @@ namespace com.garretra.graphics.util.visualize
 				// Placeholder swap as in DoubleData: "3,5" with a comma decimal separator becomes
 				// "3.5".
 				text = text.Replace((char)decimalSeparator, '.');
-				text = text.Replace('@', ',');
+				text = text.Replace("@", "");
 				return global::java.lang.Float.valueOf(text).floatValue();
 			}
 			string message = new global::java.lang.StringBuffer().append("Unable to convert String ").append(str).append(" to float.").toString();
