@@ -1302,7 +1302,7 @@ namespace com.garretra.graphics.util.visualize
 						break;
 					}
 				
-				weightValues[i + 1] = (float) weightMapper.getMappedValue(weightString[i]);
+				weightValues[i + 1] = (float) (weightMapper.getMappedValue(weightString[i]) - weightValues[0]);
 				totalValues = totalValues + weightValues[i + 1];
 				// This is the raw sum, including negative weights. It feeds the all-zero check and
 				// the Others weight.
@@ -1967,7 +1967,7 @@ namespace com.garretra.graphics.util.visualize
 			chartElementData.setCategoryValue(strarr3[0]);
 			chartElementData.setCategoryVarName(data.getName(sectorVariable));
 			
-			chartElementData.setResponseValue(new java.lang.Double(strarr3[1]));
+			chartElementData.setResponseValue(new java.lang.Double(strarr[1]));
 			chartElementData.setResponseVarName(data.getName(weightVariable));
 			return chartElementData;
 		}
@@ -2305,7 +2305,7 @@ namespace com.garretra.graphics.util.visualize
 			c.glSelect2DFont(new java.awt.Font("SANS", 3, 12));
 			c.glTextAlign(0, 0);
 			yColorLegendSize = (float) (yColorLegendSize + blankSpaceSize);
-			c.gl2DText(footnote, - System.Math.Max(sectorLegend.legendBodySize.x / 2.0, radius + xMinLegendSize), 0.0, (float) (yMinLegendSize + yColorLegendSize + ySize));
+			c.gl2DText(footnote, - System.Math.Max(sectorLegend != null ? sectorLegend.legendBodySize.x / 2.0 : 0.0, radius + xMinLegendSize), 0.0, (float) (yMinLegendSize + yColorLegendSize + ySize));
 			yColorLegendSize = (float) (yColorLegendSize + (float) c.glGetTextHeight());
 		}
 		
