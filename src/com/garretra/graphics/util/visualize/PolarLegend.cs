@@ -130,11 +130,11 @@ namespace com.garretra.graphics.util.visualize
 				}
 				else
 				{
-					thisVOffset = yCoord;
+					thisVOffset = height;
 				}
 				channel.glColor(geomColor);
 				channel.glBegin(1);
-				channel.glVertex(xCoord, thisVOffset, zCoord + yCoord);
+				channel.glVertex(xCoord, thisVOffset, zCoord + valueHeight);
 				channel.glVertex(xCoord + (double)offset[i], thisVOffset, zCoord + valueHeight);
 				channel.glVertex(xCoord + (double)offset[i], thisVOffset, zCoord);
 				channel.glVertex(xCoord, thisVOffset, zCoord);
