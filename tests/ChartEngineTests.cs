@@ -398,6 +398,24 @@ public class ChartEngineTests
 	}
 
 	[Fact]
+	public void SpreadsheetBarSkipsARowWithAMissingCategory()
+	{
+		var rig = new Rig();
+		var bar = new VerticalSegmentedBar();
+		bar.setColumnVariable(Iv("Region"));
+		var h = Dv("A");
+		h.setStatistic(0);
+		bar.setHeightVariable(h);
+		bar.setSpreadSheetData(true);
+		bar.setMapColors(new[] {Color.red, Color.blue});
+		bar.setDepth(0);
+		bar.setRectangularData(Table(new[] {"", "Region", "A", "B"}, new[] {0, 0, 4, 4},
+			new[] {"1", "East", "10", "5"}, new[] {"2", null, "7", "7"}, new[] {"3", "West", "20", "10"}));
+		rig.Build(bar);
+		AssertRatios(Runs(rig.Paint(bar, "bar-sheet"), true, 20), 15, 30);
+	}
+
+	[Fact]
 	public void AVariableNamingNoColumnShowsItsMessageInPlaceOfTheChart()
 	{
 		var rig = new Rig();

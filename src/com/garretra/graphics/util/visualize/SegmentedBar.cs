@@ -598,6 +598,11 @@ namespace com.garretra.graphics.util.visualize
 			for (int p = 0; p < rowcnt; p++)
 			{
 				data.setRow(p);
+				// Must match the missing-value filter in initializeMappers.
+				if (data.isValueMissing(rowVariable) || data.isValueMissing(columnVariable))
+				{
+					continue;
+				}
 				int i = (int) wp.getMappedValue(data.getString(rowVariable));
 				int j = (int) wq.getMappedValue(data.getString(columnVariable));
 				int k = (int) groupMapper.getMappedValue(data.getString(groupVariable));
@@ -1490,8 +1495,9 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override ChartElementData parseChartElementData(string[] strarr)
 		{
-			// Here strarr1 receives the labels and strarr2 the formatted values, and only strarr2
-			// feeds the result. The call also overwrites the clicked fields.
+			// Here strarr1 receives the labels and strarr2 the formatted values. strarr2 feeds the
+			// category, group and subgroup; the response is parsed from the raw strarr. The call
+			// also overwrites the clicked fields.
 			string[] strarr1 = new string[strarr.Length];
 			string[] strarr2 = new string[strarr.Length];
 			parseProbeInfo(strarr, strarr1, strarr2);
@@ -1503,9 +1509,9 @@ namespace com.garretra.graphics.util.visualize
 			ced.setGroupVarName(data.getName(groupVariable));
 			ced.setSubgroupValue(strarr2[4]);
 			ced.setSubgroupVarName(data.getName(segmentVariable));
-			// The formatted height must be numeric text; java.lang.Double throws
-			// NumberFormatException otherwise.
-			ced.setResponseValue(new java.lang.Double(strarr2[2]));
+			// The unformatted height is parsed; java.lang.Double throws
+			// NumberFormatException if it is not numeric text.
+			ced.setResponseValue(new java.lang.Double(strarr[2]));
 			ced.setResponseVarName(data.getName(heightVariable));
 
 			return ced;
