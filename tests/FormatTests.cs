@@ -58,6 +58,8 @@ public class FormatTests
 		double seconds = 17000.0 * 86400 + 4 * 3600 + 43 * 60 + 20;
 		Assert.Equal("  18Jul2006:04:43:20", Num("DATETIME20.", seconds));
 		Assert.Equal("04:43:20", Num("TOD8.", seconds));
+		// A fraction that rounds just below a whole second keeps its second.
+		Assert.Equal("04:43:20.999", Num("TOD12.3", 4 * 3600 + 43 * 60 + 20.9994));
 		var parsed = (java.util.Date)Get("DATETIME20.").parseObject("18Jul2006:04:43:20", new java.text.ParsePosition(0));
 		// Milliseconds since 1970 in GMT: 1960 lies 3653 days before 1970.
 		Assert.Equal((long)(seconds - 3653.0 * 86400) * 1000, parsed.getTime());

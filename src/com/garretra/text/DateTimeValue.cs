@@ -134,7 +134,9 @@ namespace com.garretra.text
 					{
 						// toPlainString keeps the text free of exponent notation, so the digits
 						// after the point can be cut out directly.
-						System.String tmpString = java.math.BigDecimal.valueOf(round(number, requestedPrecision)).toPlainString();
+						var roundedNumber = round(number, requestedPrecision);
+						result = formatValue(toJavaDate(roundedNumber), false);
+						System.String tmpString = java.math.BigDecimal.valueOf(roundedNumber).toPlainString();
 						int decimalPointPosition = tmpString.IndexOf('.');
 
 						if (decimalPointPosition != - 1)
