@@ -128,6 +128,8 @@ public class FormatTests
 	{
 		// COMMA5.7 becomes COMMA5.4: the value still fits five columns through BEST's shrinking rules.
 		Assert.Equal(5, Num("COMMA5.7", 1.5).Length);
+		// Without a width, the decimals are kept and the default width applies.
+		Assert.Equal(Num("COMMA6.2", 1234.567), Num("COMMA.2", 1234.567));
 	}
 
 	[Fact]

@@ -115,7 +115,7 @@ namespace com.garretra.text
 			int decimals = ((parts[2] != null) ? java.lang.Integer.parseInt(parts[2], 10) : 0);
 			// Decimals must be less than the width. For example, "ABC5.7" has width 5 and decimals
 			// 7, which is changed to 4.
-			if (decimals != 0 && decimals >= width)
+			if (decimals != 0 && width != -1 && decimals >= width)
 			{
 				java.lang.System.@out.println(new java.lang.StringBuffer().append("The decimal specification of").append(decimals).append(" must be less than the width specification of ").append(width).append(".")
 					.toString());
