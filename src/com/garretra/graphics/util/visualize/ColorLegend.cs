@@ -225,9 +225,9 @@ namespace com.garretra.graphics.util.visualize
 		{
 			this.backgroundColor = Color.lightGray;
 			this.relativePosition = 3;
-			// Both defaults are shared static instances, so scaling them in place through
-			// scaleIncrementVector or addLegend affects every legend still using them.
-			this.incrementVector = incrementVectorDefault;
+			// Each legend gets its own increment vector, so scaleIncrementVector leaves the
+			// shared default alone.
+			this.incrementVector = new Vec3f(incrementVectorDefault);
 			this.endVector = endVectorDefault;
 			// Only labelStyle is created here; valueStyle must be set through setStyles before
 			// drawing or setColors.
