@@ -147,7 +147,7 @@ namespace com.garretra.graphics.util.visualize
 				labelWidth = c.glGetTextWidth(legendText) + space;
 				// Shortens the caption until it fits in the plot width less one value height;
 				// ClippingIndex picks the cut point below the current length.
-				while (labelWidth > maxWidth)
+				while (labelWidth > maxWidth && numLabelChars > 0)
 				{
 					numLabelChars = Legend.ClippingIndex(legendText, numLabelChars - 1);
 					legendText = legendText.Substring(0, numLabelChars);
