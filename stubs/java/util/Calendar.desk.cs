@@ -1,6 +1,6 @@
 // Stand-in for java.util.Calendar.getDisplayName (partial of the core stand-in): the name of the
 // month or of the day of the week in the given locale's language, long (LONG, 2) or short
-// (SHORT, 1); null for a field that has no names. Used by Main.updateMonth (src/Main.2.cs).
+// (SHORT, 1); null for a field that has no names. Used by Main.updateMonth (src/Main.TablesAndTrees.cs).
 namespace java.util
 {
 	public abstract partial class Calendar
