@@ -1,4 +1,4 @@
-// The desktop program's jobs (issues 5 to 8), from its start as the README runs it: Module.Main ->
+// The desktop program's jobs, from its start as the README runs it: Module.Main ->
 // Main.main with the MariaDB server of .ci/mariadb on 127.0.0.1 (MARIADB_PORT, MARIADB_USER,
 // MARIADB_PASSWORD; defaults 3306, belvimex, belvimex) and the quote-service stand-in reached as
 // the HTTP proxy. Exits and the lock are checked on the program run as its own process; the main
@@ -194,7 +194,7 @@ namespace DesktopTests
             Assert.DoesNotContain("HexDate", File.ReadAllText(Setup.SettingsFile(home)));
         }
 
-        // Issue 11: the display takes the person's part in the start-up dialog: list, type, click, picture.
+        // The display takes the person's part in the start-up dialog: list, type, click, picture.
         [Fact]
         public void ThePersonsLinesWorkTheStartUpDialog()
         {
@@ -481,7 +481,7 @@ namespace DesktopTests
             foreach (var l in c.getMouseListeners()) l.mouseReleased(e);
         }
 
-        // Issue 5, job 3: connected, settings saved (password encrypted), trial passed, main window open.
+        // Connected, settings saved (password encrypted), trial passed, main window open.
         [Fact]
         public void J01_ContinueConnectsSavesTheSettingsAndOpensTheMainWindow()
         {
@@ -500,7 +500,7 @@ namespace DesktopTests
             Assert.Equal(1L, Convert.ToInt64(Setup.Scalar(s.Database, "select count(*) from information_schema.routines where routine_schema='" + s.Database + "' and routine_name='func_ema'")));
         }
 
-        // Issue 5, job 6: closing the main window ends the program and releases the lock. Run as its
+        // Closing the main window ends the program and releases the lock. Run as its
         // own process in a home that holds the settings this start saved (another database named).
         [Fact]
         public void J01b_ClosingTheMainWindowEndsAndReleasesTheLock()
@@ -526,7 +526,7 @@ namespace DesktopTests
             }
         }
 
-        // Issue 5 (trial): when the limit kept in the "jti" preference has passed, an unregistered
+        // When the limit kept in the "jti" preference has passed, an unregistered
         // copy shows the evaluation notice instead of the main window; Exit ends the program.
         [Fact]
         public void J01c_AnEndedTrialShowsTheEvaluationNotice()
@@ -546,7 +546,7 @@ namespace DesktopTests
             Assert.DoesNotContain("is showing", run.Output);
         }
 
-        // Issue 6, job 4 (program side): daily history into each table and cache file, then only newer days.
+        // Daily history into each table and cache file, then only newer days.
         [Fact]
         public void J02_HistoryFillsEachTableAndItsCacheFileOnce()
         {
@@ -567,7 +567,7 @@ namespace DesktopTests
             Assert.Equal(ibm, File.ReadAllLines(Path.Combine(cache, "IBM")).Length);
         }
 
-        // Issue 6, jobs 1 and 2: quotes of the chosen symbols, the indices, currencies and commodities.
+        // Quotes of the chosen symbols, the indices, currencies and commodities.
         [Fact]
         public void J03_QuotesAreStoredAndShown()
         {
@@ -584,7 +584,7 @@ namespace DesktopTests
             Assert.Equal(2, m.dataBase.getRowCount());
         }
 
-        // Issue 6, job 3: intraday points into `~ti`, shown one column per symbol.
+        // Intraday points into `~ti`, shown one column per symbol.
         [Fact]
         public void J04_IntradayIsStoredAndShownPivoted()
         {
@@ -594,7 +594,7 @@ namespace DesktopTests
             Assert.Equal(40, m.dataBase.getRowCount());
         }
 
-        // Issue 7, job 1: the typed query, clearing the area, an empty query.
+        // The typed query, clearing the area, an empty query.
         [Fact]
         public void J05_TypedQueryClearAndEmpty()
         {
@@ -609,7 +609,7 @@ namespace DesktopTests
             Assert.Equal(3, m.dataBase.getRowCount());
         }
 
-        // Issue 7, job 2: all chosen symbols over the chosen dates, daily and weekly.
+        // All chosen symbols over the chosen dates, daily and weekly.
         [Fact]
         public void J06_CompareDailyAndWeekly()
         {
@@ -625,7 +625,7 @@ namespace DesktopTests
             m.daily.setSelected(true);
         }
 
-        // Issue 7, jobs 3 and 4: two symbols from the index box with their chart; the charts box.
+        // Two symbols from the index box with their chart; the charts box.
         [Fact]
         public void J07_CompareTwoWithItsChartAndTheChartsBox()
         {
@@ -660,7 +660,7 @@ namespace DesktopTests
             Assert.True(File.Exists(Path.Combine(folder, "graph.png")));
         }
 
-        // Issue 7, job 5: the database tree, the columns of a table, the analysis with func_ema, intraday.
+        // The database tree, the columns of a table, the analysis with func_ema, intraday.
         [Fact]
         public void J08_DatabaseTree()
         {
@@ -695,7 +695,7 @@ namespace DesktopTests
             s.Settle();
         }
 
-        // Issue 7, job 6: the symbol tree.
+        // The symbol tree.
         [Fact]
         public void J09_SymbolTree()
         {
@@ -731,7 +731,7 @@ namespace DesktopTests
             Assert.Equal(3, myNode.getChildCount());
         }
 
-        // Issue 7, job 7: sort by a header click, ascending, and descending on a double click.
+        // Sort by a header click, ascending, and descending on a double click.
         [Fact]
         public void J10_SortByHeaderClick()
         {
@@ -748,7 +748,7 @@ namespace DesktopTests
             Assert.Equal(ascending.OrderByDescending(v => v), descending);
         }
 
-        // Issue 8, job 1: the calendar.
+        // The calendar.
         [Fact]
         public void J11_Calendar()
         {
@@ -769,7 +769,7 @@ namespace DesktopTests
             Assert.Equal(day, string.CompareOrdinal(last, day) < 0 ? m.lastField.getText() : m.firstField.getText());
         }
 
-        // Issue 8, job 2: the result table's popup and the query area's popup.
+        // The result table's popup and the query area's popup.
         [Fact]
         public void J12_Popups()
         {
@@ -800,7 +800,7 @@ namespace DesktopTests
             Assert.Equal(size, m.queryTextArea.getFont().getSize2D());
         }
 
-        // Issue 8, job 3: backup, then restore into an emptied database.
+        // Backup, then restore into an emptied database.
         [Fact]
         public void J13_BackupAndRestore()
         {
@@ -821,7 +821,7 @@ namespace DesktopTests
             Assert.Contains("Restored", m.outLabel.getText());
         }
 
-        // Issue 8, job 5: a moved divider rewrites the settings; the bar at 100 gives the controls back.
+        // A moved divider rewrites the settings; the bar at 100 gives the controls back.
         [Fact]
         public void J14_DividerAndProgress()
         {
@@ -834,7 +834,7 @@ namespace DesktopTests
             Assert.True(m.button[2].isEnabled());
         }
 
-        // Issue 6, job 5: with the server stopped, a download fails without ending the program.
+        // With the server stopped, a download fails without ending the program.
         [Fact]
         public void J15_DownloadWithoutTheServer()
         {
@@ -844,7 +844,7 @@ namespace DesktopTests
             Assert.True(m.button[11].isEnabled());
         }
 
-        // Issue 8, job 4: reset, "NO" keeps everything, "YES" drops and recreates the database.
+        // Reset, "NO" keeps everything, "YES" drops and recreates the database.
         [Fact]
         public void J16_Reset()
         {

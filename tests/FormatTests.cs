@@ -1,4 +1,4 @@
-// Tests of the value-format library (issue 2): each job through GARRETRAFormat.getInstance as
+// Tests of the value-format library: each job through GARRETRAFormat.getInstance as
 // the chart engine and the applet call it, then its rules and error paths.
 using com.garretra;
 using com.garretra.text;
@@ -11,7 +11,7 @@ public class FormatTests
 	private static string Num(string name, double v) => Get(name).format(new java.lang.Double(v));
 
 	[Fact]
-	public void Job1_NumbersFormatByNameAndWidth()
+	public void NumbersFormatByNameAndWidth()
 	{
 		Assert.Equal("1234.567", Num("BEST8.", 1234.567));
 		Assert.Equal("      42", Num("BEST8.", 42));
@@ -29,7 +29,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job2_DatesHeldAsDaysSince1960()
+	public void DatesHeldAsDaysSince1960()
 	{
 		// Day 17000 is Tuesday 18 July 2006; day 0 is 1 January 1960.
 		Assert.Equal("18Jul2006", Num("DATE9.", 17000));
@@ -52,7 +52,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job3_DateTimesHeldAsSecondsSince1960_FormatAndParseBack()
+	public void DateTimesHeldAsSecondsSince1960_FormatAndParseBack()
 	{
 		// Day 17000 (18 July 2006) plus 4:43:20.
 		double seconds = 17000.0 * 86400 + 4 * 3600 + 43 * 60 + 20;
@@ -66,7 +66,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job4_CharacterValues()
+	public void CharacterValues()
 	{
 		Assert.Equal("AB      ", Get("$8.").format("AB"));
 		Assert.Equal("AB      ", Get("$CHAR8.").format("AB"));
@@ -76,7 +76,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job5_UserDefinedValueAndPictureFormats()
+	public void UserDefinedValueAndPictureFormats()
 	{
 		ValueEntry value = GARRETRAValueFormat.createValueFormat("agegrp");
 		value.addRangeSegment(new NumericRangeSegment(0, 18, "'Child'"));
@@ -99,7 +99,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job6_MissingValuesPrintByTheirCodes()
+	public void MissingValuesPrintByTheirCodes()
 	{
 		Assert.Equal("       .", Get("BEST8.").format(MissingValues.Dot));
 		Assert.Equal("       A", Get("BEST8.").format(MissingValues.A));
@@ -110,7 +110,7 @@ public class FormatTests
 	}
 
 	[Fact]
-	public void Job7_UnknownNameGivesNull_TwoDotsAreRefused()
+	public void UnknownNameGivesNull_TwoDotsAreRefused()
 	{
 		Assert.Null(Get("NOSUCHFMT8."));
 		var e = Assert.Throws<java.lang.RuntimeException>(() => Get("BEST8.2.1"));

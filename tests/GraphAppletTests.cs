@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The graph applet's jobs (issue 4), each through GraphApplet as a page starts it: the page
+/// The graph applet's jobs, each through GraphApplet as a page starts it: the page
 /// hands the parameters through the applet stub, init and start run, the chart is painted into
 /// an image and its pixels are read back.
 /// </summary>
