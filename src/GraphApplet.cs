@@ -1470,14 +1470,13 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     public override bool SetHoldDisplay(bool b)
     {
-        int i = b ? 1 : 0;
         if (timerOn)
         {
             long ms = GetTimeSinceLastMark();
             string ss = java.lang.Double.toString(ms / 1000.0);
             java.lang.System.@out.println(new java.lang.StringBuffer().append("SetHoldDisplay: ").append(ss).append(" seconds since last mark").toString());
         }
-        base.SetHoldDisplay(i != 0);
+        base.SetHoldDisplay(b);
         if (!holdDisplay)
         {
             // Width and Height must be present and numeric here; they are read only while width
@@ -1584,7 +1583,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     protected internal virtual void BuildMenu()
     {
-        int createMenu = 0;
+        bool createMenu = false;
         Chart c = null;
         GraphApplet thisRef = this;
         java.awt.PopupMenu pm;
@@ -1596,9 +1595,9 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         // make sure there is something to graph
         if (chartObjects == null || chartObjects.size() <= 0)
         {
-            createMenu = 1;
+            createMenu = true;
         }
-        if (createMenu == 0 && currentChartObject >= 0)
+        if (!createMenu && currentChartObject >= 0)
         {
             c = (Chart)chartObjects.elementAt(currentChartObject);
         }
@@ -1606,7 +1605,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         for (i = 0, childrenSize = this.menuLabels.Length; i < childrenSize; ++i)
         {
             // Graph, Options, Tools and Variables need a chart; New appears only without one.
-            if ((!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Graph") || createMenu == 0) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "New") || createMenu != 0) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Options") || createMenu == 0) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Tools") || createMenu == 0) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Variables") || createMenu == 0))
+            if ((!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Graph") || !createMenu) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "New") || createMenu) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Options") || !createMenu) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Tools") || !createMenu) && (!java.lang.String.instancehelper_equalsIgnoreCase(menuLabels[i], "Variables") || !createMenu))
             {
                 java.awt.Menu menu = new java.awt.Menu(menuLabels[i]);
                 if (menu != null)
@@ -2298,8 +2297,8 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     protected internal virtual bool SetStateUsingCookie(string str)
     {
-        int i;
-        i = 0;
+        bool redraw;
+        redraw = false;
         string cck;
         string cookie = str;
         cck = "GARRETRAJavaApplet=";
@@ -2327,12 +2326,12 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         }
         if (java.lang.String.instancehelper_equalsIgnoreCase(ct, "None"))
         {
-            i = 1;
+            redraw = true;
         }
         com.garretra.graphics.util.ods.ISASChart rc;
         // ChangeChart replaces the current chart and copies its variables and options over; the
         // tokens below then override them. A chart type of None asks for a redraw.
-        rc = ChangeChart(ct, i != 0, false);
+        rc = ChangeChart(ct, redraw, false);
         if (rc == null)
         {
             return false;
@@ -2877,19 +2876,18 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     public override bool Set2DView(bool b)
     {
-        int _2d = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
-        base.Set2DView(_2d != 0);
+        base.Set2DView(b);
         if (c != null)
         {
-            if (c.Set2DView(_2d != 0))
+            if (c.Set2DView(b))
             {
-                base.Set2DView(_2d != 0);
+                base.Set2DView(b);
                 return true;
             }
             return false;
         }
-        return base.Set2DView(_2d != 0);
+        return base.Set2DView(b);
     }
 
     /// <summary>
@@ -2926,31 +2924,31 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public override bool SetBackdropColor(string str)
     {
-        int rc = base.SetBackdropColor(str) ? 1 : 0;
+        bool rc = base.SetBackdropColor(str);
         Chart c = GetCurrentChartObject();
-        if (rc != 0 && c != null)
+        if (rc && c != null)
         {
             c.SetBackdropColor(backdropColor);
         }
-        return rc != 0;
+        return rc;
     }
 
     public override bool SetBackColor(string str)
     {
-        int rc = base.SetBackColor(str) ? 1 : 0;
+        bool rc = base.SetBackColor(str);
         Chart c = GetCurrentChartObject();
-        if (rc != 0 && c != null)
+        if (rc && c != null)
         {
             c.SetBackgroundColor(backColor);
         }
-        return rc != 0;
+        return rc;
     }
 
     public override bool SetTextColor(string str)
     {
-        int rc = base.SetTextColor(str) ? 1 : 0;
+        bool rc = base.SetTextColor(str);
         Chart c = GetCurrentChartObject();
-        if (rc != 0 && c != null)
+        if (rc && c != null)
         {
             java.awt.Color t;
             // The string is parsed again here because the chart takes a Color.
@@ -2959,7 +2957,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                 c.SetTextColor(t);
             }
         }
-        return rc != 0;
+        return rc;
     }
 
     /// <summary>
@@ -2970,11 +2968,11 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     public virtual com.garretra.graphics.util.ods.ISASChart ChangeChart(string str, bool b1, bool b2)
     {
-        int redraw = b1 ? 1 : 0;
-        int updateMenu = b2 ? 1 : 0;
-        int hasGrid = gridOnParam ? 1 : 0;
-        int hasLegend = legendOnParam ? 1 : 0;
-        int hasBackdrop = backdropOnParam ? 1 : 0;
+        bool redraw = b1;
+        bool updateMenu = b2;
+        bool hasGrid = gridOnParam;
+        bool hasLegend = legendOnParam;
+        bool hasBackdrop = backdropOnParam;
         com.garretra.graphics.util.ods.ISASChart rc = null;
         string indv, dv, depv, gpv, sgpv, csn, shp, sty, tips;
         java.awt.Color td;
@@ -2992,7 +2990,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             csn = c.GetColorSchemeName();
             shp = c.GetShape();
             sty = c.GetStyle();
-            hasLegend = c.IsLegendVisible() ? 1 : 0;
+            hasLegend = c.IsLegendVisible();
             tips = c.GetTipStyle();
             td = c.GetTextColor();
             // The old chart must be removed before NewChart, which throws while any chart exists.
@@ -3034,7 +3032,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             com.garretra.graphics.util.ods.ISASLegend lgd;
             if ((lgd = c.GetLegend()) != null)
             {
-                lgd.SetVisible((hasLegend != 0));
+                lgd.SetVisible(hasLegend);
             }
             if (shp != null)
             {
@@ -3044,8 +3042,8 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             {
                 c.SetStyle(sty);
             }
-            c.ShowGrid(hasGrid != 0);
-            c.ShowBackdrop(hasBackdrop != 0);
+            c.ShowGrid(hasGrid);
+            c.ShowBackdrop(hasBackdrop);
             if (tips != null)
             {
                 c.SetTipStyle(tips);
@@ -3054,7 +3052,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             {
                 c.SetTextColor(td);
             }
-            if (redraw != 0)
+            if (redraw)
             {
                 java.awt.Cursor ec = null;
                 ec = this.getCursor();
@@ -3063,11 +3061,11 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                 this.setCursor(ec);
             }
         }
-        if (updateMenu != 0)
+        if (updateMenu)
         {
             BuildMenu();
         }
-        if (redraw != 0)
+        if (redraw)
         {
             this.repaint();
         }
@@ -3076,13 +3074,13 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public override bool SetOutlineColor(string str)
     {
-        int rc = base.SetOutlineColor(str) ? 1 : 0;
+        bool rc = base.SetOutlineColor(str);
         Chart c = GetCurrentChartObject();
-        if (rc != 0 && c != null)
+        if (rc && c != null)
         {
             c.SetOutlineColor(outlineColor);
         }
-        return rc != 0;
+        return rc;
     }
 
     /// <summary>
@@ -3125,13 +3123,13 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     public override bool Get2DView()
     {
-        int rc = is2DView ? 1 : 0;
+        bool rc = is2DView;
         Chart c = GetCurrentChartObject();
         if (c != null)
         {
-            rc = c.Get2DView() ? 1 : 0;
+            rc = c.Get2DView();
         }
-        return rc != 0;
+        return rc;
     }
 
     /// <summary>
@@ -3143,7 +3141,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     internal virtual ImageInfo GetImageSettings(java.awt.Image image, int mode, int x, int y)
     {
-        int failed = 1;
+        bool failed = true;
         int ix = x, iy = y;
         int t;
         if (image == null)
@@ -3154,30 +3152,30 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         {
 
             case 2:
-                failed = 0;
+                failed = false;
                 // center the image in the given bounds
                 if ((t = image.getWidth(this)) < 0)
                 {
-                    failed = 1;
+                    failed = true;
                 }
                 int ih;
                 if ((ih = image.getHeight(this)) < 0)
                 {
-                    failed = 1;
+                    failed = true;
                 }
-                if (failed == 0 && t < this.width && ih < this.height)
+                if (!failed && t < this.width && ih < this.height)
                 {
                     ix = (width - t) / 2;
                     iy = (height - ih) / 2;
                 }
                 else
                 {
-                    failed = 1;
+                    failed = true;
                 }
                 break;
 
             case 3:
-                failed = 0;
+                failed = false;
                 // just set the position
                 if (x < 0)
                 {
@@ -3197,7 +3195,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                 }
                 break;
         }
-        return new ImageInfo(failed != 0, ix, iy);
+        return new ImageInfo(failed, ix, iy);
     }
 
     /// <summary>
@@ -3208,7 +3206,6 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
     /// </summary>
     protected internal virtual string ParseDrilldownString(string str, bool b)
     {
-        int before = b ? 1 : 0;
         if (str == null)
         {
             return null;
@@ -3219,13 +3216,13 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         // subset part. In that case b true yields null and b false yields the whole string.
         if (p <= 0 || p == java.lang.String.instancehelper_length(str) - 1)
         {
-            if (before != 0)
+            if (b)
             {
                 return null;
             }
             return str;
         }
-        if (before != 0)
+        if (b)
         {
             return MySubString.substring(str, p + 1, -1);
         }
@@ -3261,7 +3258,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public virtual void mouseReleased(java.awt.@event.MouseEvent me)
     {
-        int checkMax = 1;
+        bool checkMax = true;
         string sdd = null;
         // The right button is handled on press, where it opens the popup.
         if (me.getModifiers() == java.awt.@event.MouseEvent.BUTTON3_MASK)
@@ -3332,17 +3329,17 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                     {
                         return;
                     }
-                    checkMax = 0;
+                    checkMax = false;
                 }
-                if (checkMax != 0 && curDrilldownIndex + 1 == ddlevelStrings.size())
+                if (checkMax && curDrilldownIndex + 1 == ddlevelStrings.size())
                 {
                     if (drilldownMode == 3)
                     {
                         return;
                     }
-                    checkMax = 0;
+                    checkMax = false;
                 }
-                if (checkMax != 0)
+                if (checkMax)
                 {
                     if ((sdd = (string)ddlevelStrings.elementAt(curDrilldownIndex + 1)) == null)
                     {
@@ -3350,10 +3347,10 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                         {
                             return;
                         }
-                        checkMax = 0;
+                        checkMax = false;
                     }
                 }
-                if (checkMax != 0)
+                if (checkMax)
                 {
                     // Order matters here. The current view is saved, the new level's specification
                     // is recorded and its data subset is defined. Only then is the data switched
@@ -3550,57 +3547,52 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     protected internal override object GetG_INDEPV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetIndependentVariableValue(cooked != 0);
+        return c.GetIndependentVariableValue(b);
     }
 
     protected internal override object GetG_DEPTHV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetDepthVariableValue(cooked != 0);
+        return c.GetDepthVariableValue(b);
     }
 
     protected internal override object GetG_DEPV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetDependentVariableValue(cooked != 0);
+        return c.GetDependentVariableValue(b);
     }
 
     protected internal override object GetG_GROUPV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetGroupVariableValue(cooked != 0);
+        return c.GetGroupVariableValue(b);
     }
 
     protected internal override object GetG_SUBGRV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetSubgroupVariableValue(cooked != 0);
+        return c.GetSubgroupVariableValue(b);
     }
 
     public override bool SetState(string str)
@@ -3800,8 +3792,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public virtual void SetPopupErrors(bool b)
     {
-        int _b = b ? 1 : 0;
-        popupErrors = _b != 0;
+        popupErrors = b;
     }
 
     protected internal override string GetG_COLOR()
@@ -3816,16 +3807,15 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public override bool SetChartTips(bool b)
     {
-        int ct = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         // The applet setting changes even when there is no chart, in which case the method returns
         // false.
-        base.SetChartTips(ct != 0);
+        base.SetChartTips(b);
         if (c == null)
         {
             return false;
         }
-        if (ct != 0)
+        if (b)
         {
             c.SetTipStyle("Tracking");
         }
@@ -3842,7 +3832,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     public virtual void mousePressed(java.awt.@event.MouseEvent me)
     {
-        int redoui = stateRedraw ? 1 : 0;
+        bool redoui = stateRedraw;
         // A press with the right button opens the popup, refreshed from the current chart first,
         // and consumes the press.
         if (popupMenu != null && (me.getModifiers() & java.awt.@event.MouseEvent.BUTTON3_MASK) != 0)
@@ -3909,7 +3899,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
             {
                 SetStateUsingCookie(cs);
             }
-            stateRedraw = redoui != 0;
+            stateRedraw = redoui;
             c = GetCurrentChartObject();
             if (c != null && c.IsDrillableLocation(me.getX(), me.getY()) && drilldownEnabled && curDrilldownIndex + 1 < ddlevelStrings.size())
             {
@@ -4026,13 +4016,12 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
 
     protected internal override object GetG_COLORV(bool b)
     {
-        int cooked = b ? 1 : 0;
         Chart c = GetCurrentChartObject();
         if (c == null)
         {
             return null;
         }
-        return c.GetColorVariableValue(cooked != 0);
+        return c.GetColorVariableValue(b);
     }
 
     public virtual string GetRestoreCallback()
