@@ -98,7 +98,6 @@ namespace TWS {
         }
 
         public override string GetDepthVariable(bool b) {
-            var i = (b ? (1) : (0));
             // Depth uses the row variable. A horizontal chart already uses its row for the
             // category, so it has no depth role.
             if ((internalChart == null) || chartHorizontal) {
@@ -114,11 +113,10 @@ namespace TWS {
             if (index <= 0) {
                 return null;
             }
-            return GetVariableName(new Integer(index - 1), i != 0);
+            return GetVariableName(new Integer(index - 1), b);
         }
 
         public override string GetIndependentVariable(bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
@@ -135,11 +133,10 @@ namespace TWS {
             if (num <= 0) {
                 return null;
             }
-            return GetVariableName(new Integer(num - 1), i != 0);
+            return GetVariableName(new Integer(num - 1), b);
         }
 
         public override string GetGroupVariable(bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
@@ -151,11 +148,10 @@ namespace TWS {
             if (num <= 0) {
                 return null;
             }
-            return GetVariableName(new Integer(num - 1), i != 0);
+            return GetVariableName(new Integer(num - 1), b);
         }
 
         public override string GetDependentVariable(bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
@@ -167,17 +163,16 @@ namespace TWS {
             if (num <= 0) {
                 return null;
             }
-            return GetVariableName(new Integer(num - 1), i != 0);
+            return GetVariableName(new Integer(num - 1), b);
         }
 
         public override bool SetDepthVariable(string str, bool b) {
-            var i = (b ? (1) : (0));
             // Horizontal charts refuse a depth variable because the row variable is already their
             // category.
             if ((internalChart == null) || chartHorizontal) {
                 return false;
             }
-            var fullNameIndex = GetFullNameIndex(str, i != 0);
+            var fullNameIndex = GetFullNameIndex(str, b);
             // A name that is not found clears the depth role and still returns true.
             if (fullNameIndex < 0) {
                 ((SegmentedBar)internalChart).setRowVariable(null);
@@ -208,8 +203,7 @@ namespace TWS {
         // The base legend is updated even when there is no internal chart, and false is returned
         // only afterwards.
         public override bool ShowLegend(bool b) {
-            var flag = (b ? (1) : (0));
-            base.ShowLegend(flag != 0);
+            base.ShowLegend(b);
             if (internalChart == null) {
                 return false;
             }
@@ -217,7 +211,7 @@ namespace TWS {
             if (discreteColorLegendStyle == null) {
                 return false;
             }
-            discreteColorLegendStyle.setVisible(flag != 0);
+            discreteColorLegendStyle.setVisible(b);
             return true;
         }
 
@@ -225,14 +219,13 @@ namespace TWS {
         // the category and the vertical chart uses its column variable, and every role method
         // below follows that split.
         public BarChart(Component c, int i, bool b) : base(c, i) {
-            var flag = (b ? (1) : (0));
             chartHorizontal = false;
             barStyles = new[] {"Horizontal", "Vertical"};
             barShapes = ISASBarChart.__Fields.ShapeTable;
             BarShape = 1;
             errorBarFill = new Fill();
             fill = new Fill();
-            chartHorizontal = flag != 0;
+            chartHorizontal = b;
             // styleIndex follows the order of barStyles: 0 is "Horizontal" and 1 is "Vertical".
             // SetStyle keeps the same pairing.
             if (chartHorizontal) {
@@ -254,7 +247,6 @@ namespace TWS {
         }
 
         public override string GetSubgroupVariable(bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
@@ -266,15 +258,14 @@ namespace TWS {
             if (num <= 0) {
                 return null;
             }
-            return GetVariableName(new Integer(num - 1), i != 0);
+            return GetVariableName(new Integer(num - 1), b);
         }
 
         public override bool SetSubgroupVariable(string str, bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
-            var fullNameIndex = GetFullNameIndex(str, i != 0);
+            var fullNameIndex = GetFullNameIndex(str, b);
             if (fullNameIndex < 0) {
                 ((SegmentedBar)internalChart).setSegmentVariable(null);
             } else {
@@ -295,7 +286,6 @@ namespace TWS {
         }
 
         public override void SetReverseAxis(bool b) {
-            var flag = (b ? (1) : (0));
             if (internalChart == null) {
                 return;
             }
@@ -308,23 +298,19 @@ namespace TWS {
             if (independentVariable != null) {
                 // false selects sort 0 and true selects sort 3. The setting goes on whichever
                 // variable is the category for the current orientation.
-                switch (flag) {
-                    case 0:
-                        independentVariable.setSort(0);
-                        return;
-                    default:
-                        independentVariable.setSort(3);
-                        return;
+                if (!b) {
+                    independentVariable.setSort(0);
+                } else {
+                    independentVariable.setSort(3);
                 }
             }
         }
 
         public override bool SetIndependentVariable(string str, bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
-            var fullNameIndex = GetFullNameIndex(str, i != 0);
+            var fullNameIndex = GetFullNameIndex(str, b);
             if (fullNameIndex < 0) {
                 if (chartHorizontal) {
                     ((SegmentedBar)internalChart).setRowVariable(null);
@@ -359,11 +345,10 @@ namespace TWS {
         }
 
         public override bool SetDependentVariable(string str, bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
-            var fullNameIndex = GetFullNameIndex(str, i != 0);
+            var fullNameIndex = GetFullNameIndex(str, b);
             if (fullNameIndex < 0) {
                 ((SegmentedBar)internalChart).setHeightVariable(null);
             } else {
@@ -388,11 +373,10 @@ namespace TWS {
         }
 
         public override bool SetGroupVariable(string str, bool b) {
-            var i = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
-            var fullNameIndex = GetFullNameIndex(str, i != 0);
+            var fullNameIndex = GetFullNameIndex(str, b);
             if (fullNameIndex < 0) {
                 ((SegmentedBar)internalChart).setGroupVariable(null);
             } else if (GetNumberMissingValues(str) >= GetNumberValues(str)) {
@@ -449,7 +433,6 @@ namespace TWS {
 
         // The grid is switched on every axis that has a style: height, column and row.
         public override bool ShowGrid(bool b) {
-            var flag = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
@@ -460,46 +443,44 @@ namespace TWS {
             if (axisStyle != null) {
                 gridStyle = axisStyle.getGrid();
                 if (gridStyle != null) {
-                    gridStyle.setVisible(flag != 0);
+                    gridStyle.setVisible(b);
                 }
             }
             axisStyle = cityscape.getColumnLegendStyle();
             if (axisStyle != null) {
                 gridStyle = axisStyle.getGrid();
                 if (gridStyle != null) {
-                    gridStyle.setVisible(flag != 0);
+                    gridStyle.setVisible(b);
                 }
             }
             axisStyle = cityscape.getRowLegendStyle();
             if (axisStyle != null) {
                 gridStyle = axisStyle.getGrid();
                 if (gridStyle != null) {
-                    gridStyle.setVisible(flag != 0);
+                    gridStyle.setVisible(b);
                 }
             }
             return true;
         }
 
         public override bool ShowBackdrop(bool b) {
-            var flag = (b ? (1) : (0));
             if (internalChart == null) {
                 return false;
             }
-            ((Cityscape)internalChart).setBackplaneVisible(flag != 0);
+            ((Cityscape)internalChart).setBackplaneVisible(b);
             return true;
         }
 
         // Depth values come from the clicked row, so a horizontal chart returns null here instead
         // of the category row.
         public override object GetDepthVariableValue(bool b) {
-            var flag = (b ? (1) : (0));
             if ((internalChart == null) || chartHorizontal) {
                 return null;
             }
             object obj;
             // true asks the chart for the clicked row with the true argument passed on, and false
             // returns the clicked row's value.
-            if (flag != 0) {
+            if (b) {
                 obj = ((SegmentedBar)internalChart).getClickedRow(true);
             } else {
                 obj = ((SegmentedBar)internalChart).getClickedRowValue();
@@ -508,12 +489,11 @@ namespace TWS {
         }
 
         public override object GetDependentVariableValue(bool b) {
-            var flag = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
             object obj;
-            if (flag != 0) {
+            if (b) {
                 obj = ((SegmentedBar)internalChart).getClickedHeight(true);
             } else {
                 obj = ((SegmentedBar)internalChart).getClickedHeightValue();
@@ -522,9 +502,8 @@ namespace TWS {
         }
 
         public override object GetSubgroupVariableValue(bool b) {
-            var flag = (b ? (1) : (0));
             object obj;
-            if (flag != 0) {
+            if (b) {
                 obj = ((SegmentedBar)internalChart).getClickedSegment(true);
             } else {
                 obj = ((SegmentedBar)internalChart).getClickedSegmentValue();
@@ -693,18 +672,17 @@ namespace TWS {
         // The clicked category is the row when horizontal and the column when vertical, matching
         // where the category variable is stored.
         public override object GetIndependentVariableValue(bool b) {
-            var flag = (b ? (1) : (0));
             if (internalChart == null) {
                 return null;
             }
             object obj;
             if (chartHorizontal) {
-                if (flag != 0) {
+                if (b) {
                     obj = ((SegmentedBar)internalChart).getClickedRow(true);
                 } else {
                     obj = ((SegmentedBar)internalChart).getClickedRowValue();
                 }
-            } else if (flag != 0) {
+            } else if (b) {
                 obj = ((SegmentedBar)internalChart).getClickedColumn(true);
             } else {
                 obj = ((SegmentedBar)internalChart).getClickedColumnValue();
@@ -860,9 +838,8 @@ namespace TWS {
         }
 
         public override object GetGroupVariableValue(bool b) {
-            var flag = (b ? (1) : (0));
             object obj;
-            if (flag != 0) {
+            if (b) {
                 obj = ((SegmentedBar)internalChart).getClickedGroup(true);
             } else {
                 obj = ((SegmentedBar)internalChart).getClickedGroupValue();
