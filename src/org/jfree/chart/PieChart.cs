@@ -32,7 +32,7 @@ namespace org.jfree.chart
 		// index plus one.
 		override protected internal bool Setup()
 		{
-			int nOtherMode = 0;
+			bool otherMode = false;
 			
 			base.Setup();
 			
@@ -56,7 +56,7 @@ namespace org.jfree.chart
 				{
 					com.garretra.graphics.util.ods.ISASChartDataRole catRole = cData.GetRole("Category");
 					if (catRole != null)
-						nOtherMode = catRole.GetOtherEnabled() ? 1 : 0;
+						otherMode = catRole.GetOtherEnabled();
 				}
 				
 				System.String varName = garretraData.GetVariableName(indepRoleVariableIndex.intValue());
@@ -66,7 +66,7 @@ namespace org.jfree.chart
 				indepVar.setIndex(indepRoleVariableIndex.intValue() + 1);
 				indepVar.setUserLabel(GetVariableDescription(varName));
 			}
-			((com.garretra.graphics.util.visualize.Pie) internalChart).setOtherMode(nOtherMode != 0);
+			((com.garretra.graphics.util.visualize.Pie) internalChart).setOtherMode(otherMode);
 			
 			Integer depRoleVariableIndex = (Integer) cData.GetVariableByRole("Dependent", 1, true);
 			if (depRoleVariableIndex != null)
@@ -96,16 +96,14 @@ namespace org.jfree.chart
 		// is no internal chart.
 		override public bool ShowLegend(bool b)
 		{
-			int i = b?1:0;
-			
-			base.ShowLegend(i != 0);
+			base.ShowLegend(b);
 			
 			if (internalChart == null)
 				return false;
 			
 			com.garretra.graphics.util.visualize.DiscreteColorLegendStyle dtml = ((com.garretra.graphics.util.visualize.Pie) internalChart).getSectorLegendStyle();
 			// Assumes the sector legend style is not null once the internal chart exists.
-			dtml.setVisible(i != 0);
+			dtml.setVisible(b);
 			return true;
 		}
 		// Stores the colour even when the chart has no legend styles, and applies it to both parts
@@ -213,11 +211,9 @@ namespace org.jfree.chart
 		// True asks for the clicked sector object, and false asks for its value.
 		override public System.Object GetIndependentVariableValue(bool state)
 		{
-			int desired = state?1:0;
-			
 			System.Object retObj;
 			
-			if (desired != 0)
+			if (state)
 				retObj = ((com.garretra.graphics.util.visualize.Pie) internalChart).getClickedSector(true);
 			else
 				retObj = ((com.garretra.graphics.util.visualize.Pie) internalChart).getClickedSectorValue();
@@ -226,8 +222,6 @@ namespace org.jfree.chart
 		}
 		override public System.String GetIndependentVariable(bool state)
 		{
-			int desired = state?1:0;
-			
 			com.garretra.graphics.util.visualize.IndependentVariable v;
 			int i;
 			
@@ -242,18 +236,17 @@ namespace org.jfree.chart
 			// A stored index of zero or less means no sector variable is set.
 			if ((i = v.getIndex()) <= 0)
 				return null;
-			return GetVariableName(new Integer(i - 1), (desired != 0));
+			return GetVariableName(new Integer(i - 1), state);
 		}
 		override public bool SetIndependentVariable(System.String name, bool state)
 		{
-			int desired = state?1:0;
 			int i;
 			
 			if (internalChart == null)
 				return false;
 			
 			// A name that resolves to a negative index removes the sector variable.
-			i = GetFullNameIndex(name, (desired != 0));
+			i = GetFullNameIndex(name, state);
 			
 			if (i < 0)
 			{
@@ -277,7 +270,6 @@ namespace org.jfree.chart
 		}
 		override public System.String GetDependentVariable(bool state)
 		{
-			int desired = state?1:0;
 			com.garretra.graphics.util.visualize.DependentVariable v;
 			int i;
 			
@@ -291,18 +283,17 @@ namespace org.jfree.chart
 			
 			if ((i = v.getIndex()) <= 0)
 				return null;
-			return GetVariableName(new Integer(i - 1), (desired != 0));
+			return GetVariableName(new Integer(i - 1), state);
 		}
 		override public bool SetDependentVariable(System.String name, bool state)
 		{
-			int desired = state?1:0;
 			int i;
 			
 			if (internalChart == null)
 				return false;
 			
 			// A name that resolves to a negative index removes the weight variable.
-			i = GetFullNameIndex(name, (desired != 0));
+			i = GetFullNameIndex(name, state);
 			
 			if (i < 0)
 			{
@@ -332,11 +323,9 @@ namespace org.jfree.chart
 		// True asks for the clicked weight object, and false asks for its value.
 		override public object GetDependentVariableValue(bool state)
 		{
-			int desired = state?1:0;
-			
 			System.Object retObj;
 			
-			if (desired != 0)
+			if (state)
 				retObj = ((com.garretra.graphics.util.visualize.Pie) internalChart).getClickedWeight(true);
 			else
 				retObj = ((com.garretra.graphics.util.visualize.Pie) internalChart).getClickedWeightValue();
@@ -564,15 +553,13 @@ namespace org.jfree.chart
 		
 		public virtual bool SetAcross(short s)
 		{
-			System.Int16 i = s;
-			Across = i;
+			Across = s;
 			return true;
 		}
 
 		public virtual bool SetDown(short s)
 		{
-			System.Int16 i = s;
-			Down = i;
+			Down = s;
 			return true;
 		}
 	}
