@@ -526,7 +526,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
 
     protected internal override bool Setup()
     {
-        int num = 0;
+        bool hasSubgroup = false;
         Scatter scatter = (Scatter)internalChart;
         // The base setup runs before the data check, so it still happens when this method then
         // returns false for missing or non-ChartData data.
@@ -564,13 +564,13 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             independentVariable.setIndex(integer.intValue() + 1);
             independentVariable.setUserLabel(GetVariableDescription(variableName));
         }
-        // num records that a subgroup was assigned. In that case the colour variable is cleared
+        // hasSubgroup records that a subgroup was assigned. In that case the colour variable is cleared
         // below, because subgroup and colour exclude each other.
         if ((integer = (java.lang.Integer)chartData.GetVariableByRole("Subgroup", 1, true)) != null)
         {
             variableName = GetVariableName(new java.lang.Integer(integer.intValue()), true);
             SetSubgroupVariable(variableName, true);
-            num = 1;
+            hasSubgroup = true;
         }
         // The explicit Color role, when present, names the colour variable. Otherwise the colour
         // variable follows the dependent variable, so points are shaded by their own response
@@ -583,7 +583,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             heightVariable.setStatistic(0);
             heightVariable.setIndex(integer.intValue() + 1);
             heightVariable.setUserLabel(GetVariableDescription(variableName));
-            if (num != 0)
+            if (hasSubgroup)
             {
                 scatter.setColorVariable(null);
             }
@@ -699,14 +699,12 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
 
     public virtual bool SetInterpolationStep(string value, bool flag)
     {
-        bool b = flag;
-        return SetInterpolationStep(value, b, false);
+        return SetInterpolationStep(value, flag, false);
     }
 
     public virtual bool SetInterpolationStep(string value1, string value2, bool flag)
     {
-        bool b = flag;
-        return SetInterpolationStepValue(value1, value2, b, false);
+        return SetInterpolationStepValue(value1, value2, flag, false);
     }
 
     // Both the response and category grids follow one flag, which keeps them in step with
@@ -1013,16 +1011,11 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
     // These short overloads forward to the longer ones with false as the final flag.
     public virtual bool SetInterpolationSmooth(short smoothness, bool flag1, bool flag2)
     {
-        int num = (int)smoothness;
-        bool b = flag1;
-        bool b2 = flag2;
-        return SetInterpolationSmooth((short)num, b, b2, false);
+        return SetInterpolationSmooth(smoothness, flag1, flag2, false);
     }
 
     public virtual bool SetInterpolationSmooth(string value, short smoothness, bool flag1, bool flag2)
     {
-        bool flag = flag1;
-        bool flag3 = flag2;
-        return SetInterpolationSmoothValue(value, smoothness, flag, flag3, false);
+        return SetInterpolationSmoothValue(value, smoothness, flag1, flag2, false);
     }
 }
