@@ -102,8 +102,7 @@ public sealed class URLParam : global::java.lang.Object
 
     public void SetURLActive(bool active)
     {
-        int activeValue = active ? 1 : 0;
-        this.isActive = activeValue != 0;
+        this.isActive = active;
     }
 
     /// <summary>

@@ -66,8 +66,7 @@ namespace com.garretra.graphics.util.ods
 
 		public virtual bool SetReverseAxis(bool b)
 		{
-			bool flag = b;
-			this.reverseAxis = flag;
+			this.reverseAxis = b;
 			return true;
 		}
 
@@ -95,8 +94,7 @@ namespace com.garretra.graphics.util.ods
 
 		public virtual bool SetMajorTickCount(short s)
 		{
-			short num = s;
-			this.MajorTickCount = num;
+			this.MajorTickCount = s;
 			return true;
 		}
 
@@ -165,11 +163,9 @@ namespace com.garretra.graphics.util.ods
 			// -1 is the value used when str is not found in the subrole table.
 			this.subrole = Lookup.binarylookup(str, ISASChartData.__Fields.SubroleTable, -1, true);
 			this.reverseAxis = false;
-			int num = 0;
-			int num2 = num;
 			// Both tick counts start at 0 and the range starts at 0 to 1.
-			this.MinorTickCount = (short)num;
-			this.MajorTickCount = (short)num2;
+			this.MinorTickCount = 0;
+			this.MajorTickCount = 0;
 			this.Minimum = 0f;
 			this.Maximum = 1f;
 			this.line = new Line();
@@ -231,8 +227,7 @@ namespace com.garretra.graphics.util.ods
 
 		public virtual bool SetMinorTickCount(short s)
 		{
-			short num = s;
-			this.MinorTickCount = num;
+			this.MinorTickCount = s;
 			return true;
 		}
 

@@ -38,8 +38,7 @@ namespace com.garretra.graphics.util.ods
 		/// </summary>
 		public virtual object GetVariableByRole(string str, int i, bool b)
 		{
-			int returnIndex = b ? 1 : 0;
-			int matchByGroup = 0;
+			bool matchByGroup = false;
 			int matchCount = 0;
 			// Each role table is kept in alphabetical order because it is searched with a binary
 			// lookup. A new entry must keep that order.
@@ -100,7 +99,7 @@ namespace com.garretra.graphics.util.ods
 					{
 						if (java.lang.String.instancehelper_equalsIgnoreCase(str, "Dependent"))
 						{
-							matchByGroup = 1;
+							matchByGroup = true;
 							if (this.zRolePresent)
 							{
 								groupRoles = dependentRolesWithZ;
@@ -113,7 +112,7 @@ namespace com.garretra.graphics.util.ods
 					}
 					else
 					{
-						matchByGroup = 1;
+						matchByGroup = true;
 						if (this.zRolePresent)
 						{
 							groupRoles = independentYRolesWithZ;
@@ -126,13 +125,13 @@ namespace com.garretra.graphics.util.ods
 				}
 				else
 				{
-					matchByGroup = 1;
+					matchByGroup = true;
 					groupRoles = independentXRoles;
 				}
 			}
 			else
 			{
-				matchByGroup = 1;
+				matchByGroup = true;
 				if (this.zRolePresent)
 				{
 					groupRoles = independentRolesWithZ;
@@ -160,7 +159,7 @@ namespace com.garretra.graphics.util.ods
 						{
 							// Group names match any role in groupRoles. Any other str is compared
 							// with the role itself, ignoring case.
-							if (matchByGroup != 0)
+							if (matchByGroup)
 							{
 								if (com.garretra.graphics.util.ods.collections.Lookup.binarylookup(role, groupRoles, -1, true) > -1)
 								{
@@ -183,7 +182,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			if (returnIndex != 0)
+			if (b)
 			{
 				return new global::java.lang.Integer(index);
 			}
@@ -454,8 +453,7 @@ namespace com.garretra.graphics.util.ods
 
 		public virtual void SetDataMunging(bool b)
 		{
-			int enabled = b ? 1 : 0;
-			this.dataMunging = (enabled != 0);
+			this.dataMunging = b;
 		}
 
 		/// <summary>

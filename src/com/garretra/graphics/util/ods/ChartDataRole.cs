@@ -245,8 +245,7 @@ namespace com.garretra.graphics.util.ods
 
 		public virtual bool SetOtherEnabled(bool b)
 		{
-			int enabled = b ? 1 : 0;
-			this.isOtherEnabled = (enabled != 0);
+			this.isOtherEnabled = b;
 			return true;
 		}
 

@@ -296,18 +296,18 @@ namespace com.garretra.graphics.util.ods
 			object prevValObj = v.elementAt(pos);
 			// Missing status is compared before and after the write so that nmiss moves by at most
 			// one, and only when the status changes.
-			int prevValMiss = (prevValObj is global::com.garretra.MissingValues)?1:0;
+			bool prevValMiss = prevValObj is global::com.garretra.MissingValues;
 			v.setElementAt(obj, pos);
-			int newValMiss = (obj is global::com.garretra.MissingValues)?1:0;
+			bool newValMiss = obj is global::com.garretra.MissingValues;
 			// Frequency and error vectors also pass through here, but only writes to data affect
 			// the missing count.
 			if (v == this.data)
 			{
-				if (prevValMiss == 0 && newValMiss == 1)
+				if (!prevValMiss && newValMiss)
 				{
 					this.nmiss++;
 				}
-				else if (prevValMiss == 1 && newValMiss == 0)
+				else if (prevValMiss && !newValMiss)
 				{
 					this.nmiss--;
 				}

@@ -238,7 +238,7 @@ namespace com.garretra.graphics.util.ods
 		// skipped.
 		protected internal virtual string GetUserFormatName(string str)
 		{
-			int num = 1;
+			bool scanning = true;
 			int num2 = 0;
 			string text = java.lang.String.instancehelper_trim(str);
 			if (text == null || java.lang.String.instancehelper_length(text) <= 0)
@@ -248,7 +248,7 @@ namespace com.garretra.graphics.util.ods
 			// The backward scan passes trailing digits and '.' and stops on the last other
 			// character, whose index is num3.
 			int num3 = java.lang.String.instancehelper_length(text) - 1;
-			while (num != 0)
+			while (scanning)
 			{
 				if (num3 < 0)
 				{
@@ -269,10 +269,10 @@ namespace com.garretra.graphics.util.ods
 				case '.':
 					break;
 				default:
-					num = 0;
+					scanning = false;
 					break;
 				}
-				if (num != 0)
+				if (scanning)
 				{
 					num3--;
 				}

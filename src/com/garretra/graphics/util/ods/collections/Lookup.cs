@@ -22,8 +22,6 @@ namespace com.garretra.graphics.util.ods.collections
 		/// </summary>
 		public static int binarylookup(string str, string[] strarr, int i, bool flag)
 		{
-			var flag1 = flag ? true : false;
-
 			var num = i;
 
 			if (num < 0)
@@ -35,7 +33,7 @@ namespace com.garretra.graphics.util.ods.collections
 				return -1;
 			}
 			string s;
-			if (flag1)
+			if (flag)
 			{
 				s = String.instancehelper_toUpperCase(str);
 			}
@@ -53,7 +51,7 @@ namespace com.garretra.graphics.util.ods.collections
 			{
 				num2 = (i1 + num3)/2;
 				string s1;
-				if (flag1)
+				if (flag)
 				{
 					s1 = String.instancehelper_toUpperCase(strarr[num2]);
 				}
@@ -218,8 +216,6 @@ namespace com.garretra.graphics.util.ods.collections
 		/// </summary>
 		public static int binarylookup(object obj, Vector v1, Vector v2, Class c, int i, bool flag)
 		{
-			var flag1 = flag ? true : false;
-
 			var num = i;
 
 			if (num < 0)
@@ -231,7 +227,7 @@ namespace com.garretra.graphics.util.ods.collections
 				return -1;
 			}
 			object _obj;
-			if (flag1 && c == stringClass)
+			if (flag && c == stringClass)
 			{
 				_obj = String.instancehelper_toUpperCase((string) obj);
 			}
@@ -266,7 +262,7 @@ namespace com.garretra.graphics.util.ods.collections
 				}
 				else
 				{
-					if (flag1)
+					if (flag)
 					{
 						obj1 = String.instancehelper_toUpperCase((string) obj1);
 					}
@@ -295,8 +291,6 @@ namespace com.garretra.graphics.util.ods.collections
 
 		public static int binarylookup(object obj, Vector v, int[] iarr, Class c, int i, bool flag)
 		{
-			var flag1 = flag ? true : false;
-
 			var num = i;
 
 			if (num < 0)
@@ -308,7 +302,7 @@ namespace com.garretra.graphics.util.ods.collections
 				return -1;
 			}
 			object _obj;
-			if (flag1 && c == stringClass)
+			if (flag && c == stringClass)
 			{
 				_obj = String.instancehelper_toUpperCase((string) obj);
 			}
@@ -348,7 +342,7 @@ namespace com.garretra.graphics.util.ods.collections
 				}
 				else
 				{
-					if (flag1)
+					if (flag)
 					{
 						obj1 = String.instancehelper_toUpperCase((string) obj1);
 					}
