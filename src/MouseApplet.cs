@@ -56,11 +56,11 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 			Component component = components[index];
 			if (component is JLabel)
 			{
-				l.add((JLabel)(object)component);
+				l.add((JLabel)component);
 			}
 			else if (component is Container)
 			{
-				harvestJLabels((Container)(object)component, l);
+				harvestJLabels((Container)component, l);
 			}
 			index++;
 		}
@@ -101,10 +101,10 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 			MenuContainer menuParent = menuItem.getParent();
 			if (menuParent is PopupMenu)
 			{
-				MenuContainer owner = ((PopupMenu)(object)menuParent).getParent();
+				MenuContainer owner = ((PopupMenu)menuParent).getParent();
 				if (owner is GraphApplet)
 				{
-					GraphApplet graphApplet = (GraphApplet)(object)owner;
+					GraphApplet graphApplet = (GraphApplet)owner;
 					if (String.instancehelper_equals(menuItem.getLabel(), item1.getLabel()))
 					{
 						// Climbs from the graph to its top level. Each Window found refills

@@ -7,8 +7,8 @@ public class TreeRenderer : global::javax.swing.tree.DefaultTreeCellRenderer
 {
     public TreeRenderer() : base()
     {
-        this.homeIcon = global::javax.swing.UIManager.getIcon((object)"FileChooser.homeFolderIcon");
-        this.driveIcon = global::javax.swing.UIManager.getIcon((object)"FileView.hardDriveIcon");
+        this.homeIcon = global::javax.swing.UIManager.getIcon("FileChooser.homeFolderIcon");
+        this.driveIcon = global::javax.swing.UIManager.getIcon("FileView.hardDriveIcon");
     }
 
     /// <summary>
@@ -29,9 +29,9 @@ public class TreeRenderer : global::javax.swing.tree.DefaultTreeCellRenderer
         global::javax.swing.tree.DefaultMutableTreeNode node = (global::javax.swing.tree.DefaultMutableTreeNode)value;
         // The match is on the node's text. While no name has been set nothing matches, and every
         // node gets the drive icon.
-        if (global::java.lang.String.instancehelper_equals(node.toString(), (object)this.name))
+        if (global::java.lang.String.instancehelper_equals(node.toString(), this.name))
         {
-            if (global::java.lang.Object.instancehelper_equals(tree.getModel().getRoot(), (object)node))
+            if (global::java.lang.Object.instancehelper_equals(tree.getModel().getRoot(), node))
             {
                 this.setIcon(this.homeIcon);
             }
@@ -46,7 +46,7 @@ public class TreeRenderer : global::javax.swing.tree.DefaultTreeCellRenderer
                 this.setIcon(this.driveIcon);
             }
         }
-        else if (global::java.lang.Object.instancehelper_equals(tree.getModel().getRoot(), (object)node))
+        else if (global::java.lang.Object.instancehelper_equals(tree.getModel().getRoot(), node))
         {
             // Non-matching nodes get the drive icon whatever their position.
             this.setIcon(this.driveIcon);

@@ -68,7 +68,7 @@ namespace com.garretra.graphics.util.ods
             if (internalChart == null || c == null || !(internalChart is global::com.garretra.graphics.util.visualize.Cityscape)) {
                 return false;
             }
-            ((global::com.garretra.graphics.util.visualize.Cityscape)(object)internalChart).setBackplaneColor(c);
+            ((global::com.garretra.graphics.util.visualize.Cityscape)internalChart).setBackplaneColor(c);
             return true;
         }
 
@@ -606,7 +606,7 @@ namespace com.garretra.graphics.util.ods
             if (internalChart == null || !(internalChart is global::com.garretra.graphics.util.visualize.Cityscape)) {
                 return null;
             }
-            return ((global::com.garretra.graphics.util.visualize.Cityscape)(object)internalChart).getBackplaneColor();
+            return ((global::com.garretra.graphics.util.visualize.Cityscape)internalChart).getBackplaneColor();
         }
 
         public virtual global::com.garretra.graphics.util.ods.ISASLegend GetLegend() {

@@ -374,11 +374,11 @@ namespace com.garretra.graphics.util.ods
 															// instead of dividing by zero.
 															if (((java.lang.Double)frequency).doubleValue() == 0.0)
 															{
-																result = (double)((java.lang.Double)observation).doubleValue();
+																result = ((java.lang.Double)observation).doubleValue();
 															}
 															else
 															{
-																result = (double)(((java.lang.Double)observation).doubleValue() / ((java.lang.Double)frequency).doubleValue());
+																result = ((java.lang.Double)observation).doubleValue() / ((java.lang.Double)frequency).doubleValue();
 															}
 															((NDataVariable)variable).SetValue(j, result);
 														}
@@ -400,7 +400,7 @@ namespace com.garretra.graphics.util.ods
 													object observation;
 													if ((observation = variable.GetValue(j)) != null && !(observation is MissingValues))
 													{
-														total += (double)((java.lang.Double)observation).doubleValue();
+														total += ((java.lang.Double)observation).doubleValue();
 													}
 												}
 												// A zero total leaves every value as it was.
@@ -411,7 +411,7 @@ namespace com.garretra.graphics.util.ods
 														object observation;
 														if ((observation = variable.GetValue(j)) != null && !(observation is MissingValues))
 														{
-															double result = (double)(100.0 * (double)((java.lang.Double)observation).doubleValue() / total);
+															double result = 100.0 * ((java.lang.Double)observation).doubleValue() / total;
 															((NDataVariable)variable).SetValue(j, result);
 														}
 													}

@@ -523,7 +523,7 @@ namespace com.garretra.graphics.util.ods
 		{
 			// Boxed as a Double so the frequency vector holds the same element type that
 			// GetDataVector callers receive.
-			return SetNewValue(this.freqDataTmp, - 1, new global::java.lang.Double((double) d));
+			return SetNewValue(this.freqDataTmp, - 1, new global::java.lang.Double(d));
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual System.String GetExtendedName()
@@ -564,7 +564,7 @@ namespace com.garretra.graphics.util.ods
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool AppendError(double d)
 		{
-			return SetNewValue(this.errDataTmp, - 1, new global::java.lang.Double((double) d));
+			return SetNewValue(this.errDataTmp, - 1, new global::java.lang.Double(d));
 		}
 	}
 }

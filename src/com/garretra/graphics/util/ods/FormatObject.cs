@@ -30,7 +30,7 @@ namespace com.garretra.graphics.util.ods
 				if (obj is MissingValues)
 				{
 					Class class2;
-					if ((object)FormatObject.stringClass != null)
+					if (FormatObject.stringClass != null)
 					{
 						class2 = FormatObject.stringClass;
 					}
@@ -63,7 +63,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				Class class3 = java.lang.Object.instancehelper_getClass(obj);
 				Class class4;
-				if ((object)FormatObject.stringClass != null)
+				if (FormatObject.stringClass != null)
 				{
 					class4 = FormatObject.stringClass;
 				}
@@ -138,7 +138,7 @@ namespace com.garretra.graphics.util.ods
 			}
 			Class class2 = c;
 			Class class3;
-			if ((object)FormatObject.stringClass != null)
+			if (FormatObject.stringClass != null)
 			{
 				class3 = FormatObject.stringClass;
 			}
@@ -150,7 +150,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				FormatObject formatObject2 = formatObject;
 				Class class4;
-				if ((object)FormatObject.stringClass != null)
+				if (FormatObject.stringClass != null)
 				{
 					class4 = FormatObject.stringClass;
 				}
@@ -179,7 +179,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				FormatObject formatObject3 = formatObject;
 				Class class5;
-				if ((object)FormatObject.doubleClass != null)
+				if (FormatObject.doubleClass != null)
 				{
 					class5 = FormatObject.doubleClass;
 				}
@@ -317,7 +317,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				Class class2 = java.lang.Object.instancehelper_getClass(obj2);
 				Class class3;
-				if ((object)FormatObject.stringClass != null)
+				if (FormatObject.stringClass != null)
 				{
 					class3 = FormatObject.stringClass;
 				}

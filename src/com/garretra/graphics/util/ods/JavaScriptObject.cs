@@ -14,7 +14,7 @@ namespace com.garretra.graphics.util.ods
 	{
 		public virtual object CallJavaScriptFunction(System.String str, object[] objarr)
 		{
-			if ((object) global::com.garretra.graphics.util.ods.JavaScriptObject.js == null)
+			if (global::com.garretra.graphics.util.ods.JavaScriptObject.js == null)
 			{
 				return null;
 			}

@@ -769,7 +769,7 @@ namespace com.garretra.graphics.util.ods
 
         public virtual bool SetRotationY(double d)
         {
-            rotationY = (double)(d);
+            rotationY = d;
             return true;
         }
 
@@ -814,7 +814,7 @@ namespace com.garretra.graphics.util.ods
 
         public virtual bool SetRotationX(double d)
         {
-            rotationX = (double)(d);
+            rotationX = d;
             return true;
         }
 
@@ -1013,7 +1013,7 @@ namespace com.garretra.graphics.util.ods
 
         public virtual bool SetRotationZ(double d)
         {
-            rotationZ = (double)(d);
+            rotationZ = d;
             return true;
         }
 
