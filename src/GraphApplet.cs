@@ -99,15 +99,15 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
         switch (c.GetChartType())
         {
 
-            case 1:
+            case Chart.PieType:
                 chartType = "{CHART}{PIE}";
                 break;
 
-            case 2:
+            case Chart.ScatterType:
                 chartType = "{CHART}{SCATTER}";
                 break;
 
-            case 3:
+            case Chart.SegmentedBarType:
                 chartType = "{CHART}{BAR}";
                 break;
 
@@ -1155,7 +1155,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                     {
                         // For bar charts (type 3), the depth variable menu is disabled in the
                         // Horizontal style.
-                        if (c.GetChartType() == 3)
+                        if (c.GetChartType() == Chart.SegmentedBarType)
                         {
                             if (java.lang.String.instancehelper_equalsIgnoreCase(c.GetStyle(), "Horizontal"))
                             {
@@ -1626,11 +1626,11 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                             }
                             // Pie charts (type 1) have no grid or backdrop, so those menus are
                             // left out.
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(graphMenuLabels[i2], "Grid") && c.GetChartType() == 1)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(graphMenuLabels[i2], "Grid") && c.GetChartType() == Chart.PieType)
                             {
                                 continue;
                             }
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(graphMenuLabels[i2], "Backdrop") && c.GetChartType() == 1)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(graphMenuLabels[i2], "Backdrop") && c.GetChartType() == Chart.PieType)
                             {
                                 continue;
                             }
@@ -1646,7 +1646,7 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                                     int i3;
                                     for (i3 = 0; i3 < colorMenuLabels.Length; ++i3)
                                     {
-                                        if (java.lang.String.instancehelper_equalsIgnoreCase(colorMenuLabels[i3], "Backdrop") && c.GetChartType() == 1)
+                                        if (java.lang.String.instancehelper_equalsIgnoreCase(colorMenuLabels[i3], "Backdrop") && c.GetChartType() == Chart.PieType)
                                         {
                                             continue;
                                         }
@@ -1776,19 +1776,19 @@ public class GraphApplet : com.garretra.graphics.util.ods.ODSApplet, com.garretr
                         {
                             // The Color variable is offered for scatter (2) only, Group for bar
                             // (3) only, and Subgroup and Depth for bar and scatter.
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Color") && c.GetChartType() != 2)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Color") && c.GetChartType() != Chart.ScatterType)
                             {
                                 continue;
                             }
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Subgroup") && c.GetChartType() != 3 && c.GetChartType() != 2)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Subgroup") && c.GetChartType() != Chart.SegmentedBarType && c.GetChartType() != Chart.ScatterType)
                             {
                                 continue;
                             }
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Group") && c.GetChartType() != 3)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Group") && c.GetChartType() != Chart.SegmentedBarType)
                             {
                                 continue;
                             }
-                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Depth") && c.GetChartType() != 3 && c.GetChartType() != 2)
+                            if (java.lang.String.instancehelper_equalsIgnoreCase(variableMenuLabels[i2], "Depth") && c.GetChartType() != Chart.SegmentedBarType && c.GetChartType() != Chart.ScatterType)
                             {
                                 continue;
                             }

@@ -123,7 +123,7 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 						// would reject that, so nothing is exported.
 						if (width > 0 && height > 0)
 						{
-							BufferedImage bufferedImage = new BufferedImage(width, height, 2);
+							BufferedImage bufferedImage = new BufferedImage(width, height, BufferedImage.TYPE_INT_ARGB);
 							Graphics2D graphics2D = bufferedImage.createGraphics();
 							graphApplet.paint(graphics2D);
 							graphics2D.dispose();

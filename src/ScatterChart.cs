@@ -32,7 +32,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         : base(component, i)
     {
         internalChart = new Scatter();
-        chartType = 2;
+        chartType = ScatterType;
         shapeTable = scatterShapes;
         styleTable = scatterStyles;
         shapeIndex = 0;

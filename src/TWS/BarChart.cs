@@ -235,7 +235,7 @@ namespace TWS {
                 internalChart = new VerticalSegmentedBar();
                 styleIndex = 1;
             }
-            chartType = 3;
+            chartType = SegmentedBarType;
             chartTypeString = "Bar";
             shapeTable = barShapes;
             styleTable = barStyles;

@@ -45,7 +45,7 @@ namespace tordevo
 			label = null;
 			((java.awt.Component)this).setSize(400, 100);
 			((java.awt.Window)this).addWindowListener((java.awt.@event.WindowListener)this);
-			java.awt.Label label2 = new java.awt.Label(str, 1);
+			java.awt.Label label2 = new java.awt.Label(str, java.awt.Label.CENTER);
 			java.awt.Label label3 = label2;
 			label = label2;
 			// The label is always freshly built, so this branch always runs and the message fills
@@ -53,7 +53,7 @@ namespace tordevo
 			if (label3 != null)
 			{
 				((java.awt.Container)this).add("Center", (java.awt.Component)label);
-				java.awt.Font font = new java.awt.Font("Dialog", 0, 10);
+				java.awt.Font font = new java.awt.Font("Dialog", java.awt.Font.PLAIN, 10);
 				((java.awt.Component)label).setFont(font);
 				((java.awt.Component)label).setSize(380, 20);
 			}

@@ -488,7 +488,7 @@ namespace org.jfree.chart
 
 			internalChart = new com.garretra.graphics.util.visualize.Pie();
 			
-			chartType = 1;
+			chartType = PieType;
 			chartTypeString = "Pie";
 			
 			// This runs before the fields below, which then set clockwise to false again.
