@@ -124,19 +124,19 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         // They differ from the table positions, so shapeIndex cannot be passed straight through.
         if (string.Equals(shape, "Box", StringComparison.OrdinalIgnoreCase))
         {
-            markerType = 1;
+            markerType = Scatter.BOX_MARKER_TYPE;
         }
         else if (string.Equals(shape, "Circle", StringComparison.OrdinalIgnoreCase))
         {
-            markerType = 2;
+            markerType = Scatter.CIRCLE_MARKER_TYPE;
         }
         else if (string.Equals(shape, "Cross", StringComparison.OrdinalIgnoreCase))
         {
-            markerType = 3;
+            markerType = Scatter.CROSS_MARKER_TYPE;
         }
         else if (string.Equals(shape, "None", StringComparison.OrdinalIgnoreCase))
         {
-            markerType = 0;
+            markerType = Scatter.NONE_MARKER_TYPE;
         }
         else
         {
@@ -144,7 +144,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             {
                 return false;
             }
-            markerType = 4;
+            markerType = Scatter.SPHERE_MARKER_TYPE;
         }
         ((Scatter)internalChart).setMarkerType(markerType);
         return true;
@@ -180,7 +180,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         {
             case 0:
             {
-                scatter.setJoinType(0);
+                scatter.setJoinType(Scatter.NONE_JOIN_TYPE);
                 break;
             }
             case 1:
@@ -190,7 +190,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             case 5:
             case 6:
             {
-                scatter.setJoinType(1);
+                scatter.setJoinType(Scatter.LINE_JOIN_TYPE);
                 break;
             }
             default:
@@ -430,7 +430,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         }
         // Statistic 0 is set before the index so the engine plots the raw value of the variable.
         // The group variable is removed because colour and subgroup cannot both drive the legend.
-        colorVariable.setStatistic(0);
+        colorVariable.setStatistic(DependentVariable.NONE_STATISTIC);
         ((Scatter)internalChart).setGroupVariable(null);
         colorVariable.setIndex(fullNameIndex + 1);
         colorVariable.setUserLabel(GetVariableDescription(new java.lang.Integer(fullNameIndex)));
@@ -580,7 +580,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         {
             variableName = dataObject.GetVariableName(integer.intValue());
             DependentVariable heightVariable = scatter.getHeightVariable();
-            heightVariable.setStatistic(0);
+            heightVariable.setStatistic(DependentVariable.NONE_STATISTIC);
             heightVariable.setIndex(integer.intValue() + 1);
             heightVariable.setUserLabel(GetVariableDescription(variableName));
             if (hasSubgroup)
@@ -592,7 +592,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
                 heightVariable = scatter.getColorVariable();
                 if (heightVariable != null)
                 {
-                    heightVariable.setStatistic(0);
+                    heightVariable.setStatistic(DependentVariable.NONE_STATISTIC);
                     if (b != null)
                     {
                         variableName = b;
@@ -653,7 +653,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
             heightVariable = new DependentVariable();
             if (heightVariable != null)
             {
-                heightVariable.setStatistic(0);
+                heightVariable.setStatistic(DependentVariable.NONE_STATISTIC);
                 ((Scatter)internalChart).setHeightVariable(heightVariable);
             }
         }

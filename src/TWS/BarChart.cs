@@ -80,17 +80,17 @@ namespace TWS {
             // branches below match and false is returned.
             shapeIndex = i;
             if (str.equalsIgnoreCase("Block")) {
-                ((SegmentedBar)internalChart).setGeometryType(0);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.BOX_GEOMETRY_TYPE);
             } else if (str.equalsIgnoreCase("Cylinder")) {
-                ((SegmentedBar)internalChart).setGeometryType(1);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.CYLINDER_GEOMETRY_TYPE);
             } else if (str.equalsIgnoreCase("Hexagon")) {
-                ((SegmentedBar)internalChart).setGeometryType(5);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.HEXAGON_GEOMETRY_TYPE);
             } else if (str.equalsIgnoreCase("Pentagon")) {
-                ((SegmentedBar)internalChart).setGeometryType(4);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.PENTAGON_GEOMETRY_TYPE);
             } else if (str.equalsIgnoreCase("Prism")) {
-                ((SegmentedBar)internalChart).setGeometryType(3);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.PRISM_GEOMETRY_TYPE);
             } else if (str.equalsIgnoreCase("Star")) {
-                ((SegmentedBar)internalChart).setGeometryType(7);
+                ((SegmentedBar)internalChart).setGeometryType(Bar.STAR_GEOMETRY_TYPE);
             } else {
                 return false;
             }
@@ -299,9 +299,9 @@ namespace TWS {
                 // false selects sort 0 and true selects sort 3. The setting goes on whichever
                 // variable is the category for the current orientation.
                 if (!b) {
-                    independentVariable.setSort(0);
+                    independentVariable.setSort(IndependentVariable.NONE_SORT);
                 } else {
-                    independentVariable.setSort(3);
+                    independentVariable.setSort(IndependentVariable.REVERSE_SORT);
                 }
             }
         }
@@ -414,19 +414,19 @@ namespace TWS {
             }
             // A null name and "NoStatistic" both select statistic 0.
             if ((str == null) || str.equalsIgnoreCase("NoStatistic")) {
-                dependentVariable.setStatistic(0);
+                dependentVariable.setStatistic(DependentVariable.NONE_STATISTIC);
             } else if (str.equalsIgnoreCase("Sum") || str.equalsIgnoreCase("Frequency") ||
                        str.equalsIgnoreCase("Percentage")) {
                 // Sum, Frequency and Percentage all map to the same statistic, so this call cannot
                 // tell them apart.
-                dependentVariable.setStatistic(7);
+                dependentVariable.setStatistic(DependentVariable.SUM_STATISTIC);
             } else if (str.equalsIgnoreCase("Mean")) {
-                dependentVariable.setStatistic(2);
+                dependentVariable.setStatistic(DependentVariable.MEAN_STATISTIC);
             } else if (str.equalsIgnoreCase("CumulativePercentage") ||
                        str.equalsIgnoreCase("CumulativeFrequency")) {
                 // Any name not listed leaves the current statistic unchanged but still returns
                 // true.
-                dependentVariable.setStatistic(9);
+                dependentVariable.setStatistic(DependentVariable.CUMULATIVE_SUM_STATISTIC);
             }
             return true;
         }
@@ -711,17 +711,17 @@ namespace TWS {
             // Each style mode fills a missing role: mode 0 segments by category, mode 3 by group,
             // and mode 1 defines colours only when a group exists.
             switch (StyleBy) {
-                case 1:
+                case ISASChart.__Fields.StyleByChart:
                     if (groupVariable != null) {
                         DefineColors("blue");
                     }
                     break;
-                case 0:
+                case ISASChart.__Fields.StyleByCategory:
                     if (subgroupVariable == null) {
                         SetSubgroupVariable(independentVariable, true);
                     }
                     break;
-                case 3:
+                case ISASChart.__Fields.StyleByGroup:
                     if (subgroupVariable == null) {
                         SetSubgroupVariable(groupVariable, true);
                     }
@@ -792,7 +792,7 @@ namespace TWS {
                 independentVariable = ((SegmentedBar)internalChart).getSegmentVariable();
                 independentVariable.setIndex(varRaw4.intValue() + 1);
                 independentVariable.setUserLabel(GetVariableDescription(varRaw4));
-            } else if ((StyleBy == 0) && (integer != null)) {
+            } else if ((StyleBy == ISASChart.__Fields.StyleByCategory) && (integer != null)) {
                 independentVariable = ((SegmentedBar)internalChart).getSegmentVariable();
                 independentVariable.setIndex(integer.intValue() + 1);
                 independentVariable.setUserLabel(GetVariableDescription(integer));

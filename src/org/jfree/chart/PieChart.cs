@@ -347,11 +347,11 @@ namespace org.jfree.chart
 				return false;
 			
 			if (stat == null || string.Equals(stat, "NoStatistic", StringComparison.OrdinalIgnoreCase))
-				brko.setStatistic(0);
+				brko.setStatistic(com.garretra.graphics.util.visualize.DependentVariable.NONE_STATISTIC);
 			else if (string.Equals(stat, "Sum", StringComparison.OrdinalIgnoreCase) || string.Equals(stat, "Frequency", StringComparison.OrdinalIgnoreCase) || string.Equals(stat, "Percentage", StringComparison.OrdinalIgnoreCase) || string.Equals(stat, "CumulativePercentage", StringComparison.OrdinalIgnoreCase) || string.Equals(stat, "CumulativeFrequency", StringComparison.OrdinalIgnoreCase))
-				brko.setStatistic(7);
+				brko.setStatistic(com.garretra.graphics.util.visualize.DependentVariable.SUM_STATISTIC);
 			else if (string.Equals(stat, "Mean", StringComparison.OrdinalIgnoreCase))
-				brko.setStatistic(2);
+				brko.setStatistic(com.garretra.graphics.util.visualize.DependentVariable.MEAN_STATISTIC);
 			
 			return true;
 		}
@@ -406,11 +406,11 @@ namespace org.jfree.chart
 			// Position 1 decides here: value labels alone at 1 give type 1, slice labels alone at
 			// 1 give type 0, and any other combination gives type 2.
 			if (sliceLabels != 1 && valueLabels == 1)
-				pie.setWeightLabelType(1);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_SECTOR_ONLY);
 			else if (sliceLabels == 1 && valueLabels != 1)
-				pie.setWeightLabelType(0);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_WEIGHT_ONLY);
 			else
-				pie.setWeightLabelType(2);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_WEIGHT_SECTOR);
 			return true;
 		}
 		override public bool SetLabelPosition(System.String s)
@@ -427,11 +427,11 @@ namespace org.jfree.chart
 			
 			// Position 2 decides here, following the same pattern as the slice label setter.
 			if (sliceLabels != 2 && valueLabels == 2)
-				pie.setWeightLabelType(1);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_SECTOR_ONLY);
 			else if (sliceLabels == 2 && valueLabels != 2)
-				pie.setWeightLabelType(0);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_WEIGHT_ONLY);
 			else
-				pie.setWeightLabelType(2);
+				pie.setWeightLabelType(com.garretra.graphics.util.visualize.Pie.LABEL_WEIGHT_SECTOR);
 			
 			return true;
 		}
@@ -546,7 +546,7 @@ namespace org.jfree.chart
 				com.garretra.graphics.util.visualize.IndependentVariable iv;
 				// Each direction change sets the sector sort to 1.
 				if ((iv = ((com.garretra.graphics.util.visualize.Pie) internalChart).getSectorVariable()) != null)
-					iv.setSort(1);
+					iv.setSort(com.garretra.graphics.util.visualize.IndependentVariable.ASCENDING_SORT);
 			}
 			return true;
 		}

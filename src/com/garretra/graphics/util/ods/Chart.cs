@@ -472,12 +472,12 @@ namespace com.garretra.graphics.util.ods
                 str1 = str;
             }
             if (str1.Equals("None", StringComparison.OrdinalIgnoreCase)) {
-                i = 0;
+                i = global::com.garretra.graphics.util.visualize.Visualization.PICK_NONE;
             } else {
                 if (str1.Equals("Stationary", StringComparison.OrdinalIgnoreCase)) {
-                    i = 1;
+                    i = global::com.garretra.graphics.util.visualize.Visualization.PICK_STATIONARY;
                 } else {
-                    i = 2;
+                    i = global::com.garretra.graphics.util.visualize.Visualization.PICK_TRACKING;
                 }
             }
             this.internalChart.setPickMode(i);
@@ -748,15 +748,15 @@ namespace com.garretra.graphics.util.ods
                 return null;
             }
             switch (internalChart.getPickMode()) {
-                case 0: {
+                case global::com.garretra.graphics.util.visualize.Visualization.PICK_NONE: {
                     str = "None";
                     break;
                 }
-                case 1: {
+                case global::com.garretra.graphics.util.visualize.Visualization.PICK_STATIONARY: {
                     str = "Stationary";
                     break;
                 }
-                case 2: {
+                case global::com.garretra.graphics.util.visualize.Visualization.PICK_TRACKING: {
                     str = "Tracking";
                     break;
                 }

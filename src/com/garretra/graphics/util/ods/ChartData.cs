@@ -348,7 +348,7 @@ namespace com.garretra.graphics.util.ods
 							{
 								int statisticAsInteger;
 								int statistic;
-								if ((statisticAsInteger = ((ChartDataRole)variableRoleObject).GetStatisticAsInteger()) >= 0 && (statistic = statisticAsInteger) != 9)
+								if ((statisticAsInteger = ((ChartDataRole)variableRoleObject).GetStatisticAsInteger()) >= 0 && (statistic = statisticAsInteger) != ISASChartDataRole.__Fields.NoStatistic)
 								{
 									string role;
 									if ((role = variableRoleObject.GetRole()) != null && !java.lang.String.instancehelper_equalsIgnoreCase(role, "Category"))
@@ -359,7 +359,7 @@ namespace com.garretra.graphics.util.ods
 											// frequency in the same row, for example 12 / 4 = 3.
 											// frequencyVariable is the last one split out above,
 											// so without one no division is done.
-											if (statistic != 11 && statistic == 6 && frequencyVariable != null)
+											if (statistic != ISASChartDataRole.__Fields.Sum && statistic == ISASChartDataRole.__Fields.Mean && frequencyVariable != null)
 											{
 												for (int j = 0; j < totalNumberObservations; j++)
 												{
@@ -386,13 +386,13 @@ namespace com.garretra.graphics.util.ods
 												}
 											}
 										}
-										else if (java.lang.String.instancehelper_equalsIgnoreCase(role, "Frequency") && statistic != 3 && statistic != 0)
+										else if (java.lang.String.instancehelper_equalsIgnoreCase(role, "Frequency") && statistic != ISASChartDataRole.__Fields.Frequency && statistic != ISASChartDataRole.__Fields.CumulativeFrequency)
 										{
 											// Statistic indices 10 and 1 turn frequencies into
 											// percentages of their total. For example, 1 and 3
 											// become 25 and 75. Missing values are skipped in both
 											// the sum and the rewrite.
-											if (statistic == 10 || statistic == 1)
+											if (statistic == ISASChartDataRole.__Fields.Percentage || statistic == ISASChartDataRole.__Fields.CumulativePercentage)
 											{
 												double total = 0.0;
 												for (int j = 0; j < totalNumberObservations; j++)
