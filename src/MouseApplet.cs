@@ -129,13 +129,11 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 							graphics2D.dispose();
 							try
 							{
-								BufferedImage im = bufferedImage;
-								string formatName = "png";
 								// Each export overwrites the same file, BelviMex/graph.png, under
 								// the user's default directory. The BelviMex folder is created
 								// first if it is missing.
 								new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex").toString()).mkdirs();
-								ImageIO.write(im, formatName, new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex")
+								ImageIO.write(bufferedImage, "png", new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex")
 									.append(File.separator)
 									.append("graph")
 									.append(".png")

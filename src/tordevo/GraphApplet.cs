@@ -45,12 +45,10 @@ namespace tordevo
 			label = null;
 			((java.awt.Component)this).setSize(400, 100);
 			((java.awt.Window)this).addWindowListener((java.awt.@event.WindowListener)this);
-			java.awt.Label label2 = new java.awt.Label(str, java.awt.Label.CENTER);
-			java.awt.Label label3 = label2;
-			label = label2;
+			label = new java.awt.Label(str, java.awt.Label.CENTER);
 			// The label is always freshly built, so this branch always runs and the message fills
 			// the centre with a small font.
-			if (label3 != null)
+			if (label != null)
 			{
 				((java.awt.Container)this).add("Center", (java.awt.Component)label);
 				java.awt.Font font = new java.awt.Font("Dialog", java.awt.Font.PLAIN, 10);

@@ -709,15 +709,13 @@ namespace com.garretra.graphics.util.ods
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual long GetNumberValues(string str) {
             global::com.garretra.graphics.util.ods.Data data;
-            long l;
             if (this.data == null || str == null) {
                 return -1L;
             }
             if ((data = (global::com.garretra.graphics.util.ods.Data)((global::com.garretra.graphics.util.ods.ChartData)this.data).GetDataObject()) == null) {
                 return -1L;
             }
-            l = data.GetNumberObservations();
-            return l;
+            return data.GetNumberObservations();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -130,8 +130,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			DataVariable result = (DataVariable)this.columns.elementAt(index);
-			return result;
+			return (DataVariable)this.columns.elementAt(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -433,12 +432,10 @@ namespace com.garretra.graphics.util.ods
 		})]
 		public virtual Class[][] getCellClasses(int startRow, int startColumn, int rowCount, int columnCount)
 		{
-			int num = rowCount;
-			int num2 = columnCount;
 			int[] array = new int[]
 			{
-				num,
-				num2
+				rowCount,
+				columnCount
 			};
 			// The array is laid out [row][column], but it is filled column by column.
 			Class[][] array2 = (Class[][])ByteCodeHelper.multianewarray(typeof(Class[][]).TypeHandle, array);
@@ -643,12 +640,10 @@ namespace com.garretra.graphics.util.ods
 			{
 				throw new TableException("Invalid Arguments");
 			}
-			int num = rowCount;
-			int num2 = columnCount;
 			int[] array = new int[]
 			{
-				num,
-				num2
+				rowCount,
+				columnCount
 			};
 			object[][] array2 = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, array);
 			// Any invalid cell throws and drops the values gathered so far.

@@ -192,8 +192,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			object retVal = this.data.elementAt(iVal);
-			return retVal;
+			return this.data.elementAt(iVal);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool SetFormat(System.String str)
