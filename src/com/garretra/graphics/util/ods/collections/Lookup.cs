@@ -22,66 +22,66 @@ namespace com.garretra.graphics.util.ods.collections
 		/// </summary>
 		public static int binarylookup(string str, string[] strarr, int i, bool flag)
 		{
-			var num = i;
+			var count = i;
 
-			if (num < 0)
+			if (count < 0)
 			{
-				num = strarr.Length;
+				count = strarr.Length;
 			}
 			if (str == null)
 			{
 				return -1;
 			}
-			string s;
+			string key;
 			if (flag)
 			{
-				s = String.instancehelper_toUpperCase(str);
+				key = String.instancehelper_toUpperCase(str);
 			}
 			else
 			{
-				s = str;
+				key = str;
 			}
 			// Holds the last comparison result. When the range is empty the loop never runs, and
 			// -1 is normalised to 0 below, so the result is -1.
-			var num1 = -1;
-			int i1;
-			int num2 = i1 = 0;
-			var num3 = num - 1;
-			while (i1 <= num3)
+			var cmp = -1;
+			int low;
+			int mid = low = 0;
+			var high = count - 1;
+			while (low <= high)
 			{
-				num2 = (i1 + num3)/2;
-				string s1;
+				mid = (low + high)/2;
+				string probe;
 				if (flag)
 				{
-					s1 = String.instancehelper_toUpperCase(strarr[num2]);
+					probe = String.instancehelper_toUpperCase(strarr[mid]);
 				}
 				else
 				{
-					s1 = strarr[num2];
+					probe = strarr[mid];
 				}
-				num1 = COMPARE(s, s1);
-				switch (num1)
+				cmp = COMPARE(key, probe);
+				switch (cmp)
 				{
 					case -1:
-						num3 = num2 - 1;
+						high = mid - 1;
 						break;
 
 					case 0:
-						return num2;
+						return mid;
 
 					case 1:
-						i1 = num2 + 1;
+						low = mid + 1;
 						break;
 				}
 			}
-			// The insertion point is num2 + 1 if the key is above the last probe, otherwise num2.
-			// For example, searching 25 in {10, 20, 30} ends at num2 = 2 with -1, which gives -(2
+			// The insertion point is mid + 1 if the key is above the last probe, otherwise mid.
+			// For example, searching 25 in {10, 20, 30} ends at mid = 2 with -1, which gives -(2
 			// + 1) = -3, insertion point 2.
-			if (num1 != 1)
+			if (cmp != 1)
 			{
-				num1 = 0;
+				cmp = 0;
 			}
-			return -(num2 + 1 + num1);
+			return -(mid + 1 + cmp);
 		}
 
 		/// <summary>
@@ -106,12 +106,12 @@ namespace com.garretra.graphics.util.ods.collections
 		/// </summary>
 		internal static int COMPARE(string _a, string _b)
 		{
-			var num = String.instancehelper_compareTo(_a, _b);
-			if (num < 0)
+			var cmp = String.instancehelper_compareTo(_a, _b);
+			if (cmp < 0)
 			{
 				return -1;
 			}
-			if (num > 0)
+			if (cmp > 0)
 			{
 				return 1;
 			}
@@ -173,41 +173,41 @@ namespace com.garretra.graphics.util.ods.collections
 
 		public static int binarylookup(double d, double[] darr, int i)
 		{
-			var num = i;
+			var count = i;
 
-			if (num < 0)
+			if (count < 0)
 			{
-				num = darr.Length;
+				count = darr.Length;
 			}
 
-			var num1 = -1;
+			var cmp = -1;
 
-			int i1;
-			int num2 = i1 = 0;
-			var num3 = num - 1;
-			while (i1 <= num3)
+			int low;
+			int mid = low = 0;
+			var high = count - 1;
+			while (low <= high)
 			{
-				num2 = (i1 + num3)/2;
-				num1 = COMPARE(d, darr[num2]);
-				switch (num1)
+				mid = (low + high)/2;
+				cmp = COMPARE(d, darr[mid]);
+				switch (cmp)
 				{
 					case -1:
-						num3 = num2 - 1;
+						high = mid - 1;
 						break;
 
 					case 0:
-						return num2;
+						return mid;
 
 					case 1:
-						i1 = num2 + 1;
+						low = mid + 1;
 						break;
 				}
 			}
-			if (num1 != 1)
+			if (cmp != 1)
 			{
-				num1 = 0;
+				cmp = 0;
 			}
-			return -(num2 + 1 + num1);
+			return -(mid + 1 + cmp);
 		}
 
 		/// <summary>
@@ -216,157 +216,155 @@ namespace com.garretra.graphics.util.ods.collections
 		/// </summary>
 		public static int binarylookup(object obj, Vector v1, Vector v2, Class c, int i, bool flag)
 		{
-			var num = i;
+			var count = i;
 
-			if (num < 0)
+			if (count < 0)
 			{
-				num = v1.size();
+				count = v1.size();
 			}
 			if (obj == null)
 			{
 				return -1;
 			}
-			object _obj;
+			object key;
 			if (flag && c == stringClass)
 			{
-				_obj = String.instancehelper_toUpperCase((string) obj);
+				key = String.instancehelper_toUpperCase((string) obj);
 			}
 			else
 			{
-				_obj = obj;
+				key = obj;
 			}
-			int num3;
-			var num1 = num3 = -1;
-			int i1;
-			int num2 = i1 = 0;
-			var num4 = num - 1;
-			while (i1 <= num4)
+			var cmp = -1;
+			int low;
+			int mid = low = 0;
+			var high = count - 1;
+			while (low <= high)
 			{
-				num2 = (i1 + num4)/2;
-				object obj1;
+				mid = (low + high)/2;
+				object probe;
 				if (v2 == null)
 				{
-					obj1 = v1.elementAt(num2);
+					probe = v1.elementAt(mid);
 				}
 				else
 				{
-					obj1 = v1.elementAt(((Integer) v2.elementAt(num2)).intValue());
+					probe = v1.elementAt(((Integer) v2.elementAt(mid)).intValue());
 				}
 				if (c == integerClass)
 				{
-					num3 = COMPARE((Integer) _obj, (Integer) obj1);
+					cmp = COMPARE((Integer) key, (Integer) probe);
 				}
 				else if (c == doubleClass)
 				{
-					num3 = COMPARE((Double) _obj, (Double) obj1);
+					cmp = COMPARE((Double) key, (Double) probe);
 				}
 				else
 				{
 					if (flag)
 					{
-						obj1 = String.instancehelper_toUpperCase((string) obj1);
+						probe = String.instancehelper_toUpperCase((string) probe);
 					}
-					num3 = COMPARE((string) _obj, (string) obj1);
+					cmp = COMPARE((string) key, (string) probe);
 				}
-				switch (num3)
+				switch (cmp)
 				{
 					case -1:
-						num4 = num2 - 1;
+						high = mid - 1;
 						break;
 
 					case 0:
-						return num2;
+						return mid;
 
 					case 1:
-						i1 = num2 + 1;
+						low = mid + 1;
 						break;
 				}
 			}
-			if (num3 != 1)
+			if (cmp != 1)
 			{
-				num3 = 0;
+				cmp = 0;
 			}
-			return -(num2 + 1 + num3);
+			return -(mid + 1 + cmp);
 		}
 
 		public static int binarylookup(object obj, Vector v, int[] iarr, Class c, int i, bool flag)
 		{
-			var num = i;
+			var count = i;
 
-			if (num < 0)
+			if (count < 0)
 			{
-				num = v.size();
+				count = v.size();
 			}
 			if (obj == null)
 			{
 				return -1;
 			}
-			object _obj;
+			object key;
 			if (flag && c == stringClass)
 			{
-				_obj = String.instancehelper_toUpperCase((string) obj);
+				key = String.instancehelper_toUpperCase((string) obj);
 			}
 			else
 			{
-				_obj = obj;
+				key = obj;
 			}
-			int num3;
-			var num1 = num3 = -1;
-			int i1;
-			int num2 = i1 = 0;
+			var cmp = -1;
+			int low;
+			int mid = low = 0;
 
-			var num4 = num - 1;
+			var high = count - 1;
 
-			while (i1 <= num4)
+			while (low <= high)
 			{
-				num2 = (i1 + num4)/2;
+				mid = (low + high)/2;
 
-				object obj1;
+				object probe;
 
 				if (iarr == null)
 				{
-					obj1 = v.elementAt(num2);
+					probe = v.elementAt(mid);
 				}
 				else
 				{
-					obj1 = v.elementAt(iarr[num2]);
+					probe = v.elementAt(iarr[mid]);
 				}
 
 				if (c == integerClass)
 				{
-					num3 = COMPARE((Integer) _obj, (Integer) obj1);
+					cmp = COMPARE((Integer) key, (Integer) probe);
 				}
 				else if (c == doubleClass)
 				{
-					num3 = COMPARE((Double) _obj, (Double) obj1);
+					cmp = COMPARE((Double) key, (Double) probe);
 				}
 				else
 				{
 					if (flag)
 					{
-						obj1 = String.instancehelper_toUpperCase((string) obj1);
+						probe = String.instancehelper_toUpperCase((string) probe);
 					}
-					num3 = COMPARE((string) _obj, (string) obj1);
+					cmp = COMPARE((string) key, (string) probe);
 				}
-				switch (num3)
+				switch (cmp)
 				{
 					case -1:
-						num4 = num2 - 1;
+						high = mid - 1;
 						break;
 
 					case 0:
-						return num2;
+						return mid;
 
 					case 1:
-						i1 = num2 + 1;
+						low = mid + 1;
 						break;
 				}
 			}
-			if (num3 != 1)
+			if (cmp != 1)
 			{
-				num3 = 0;
+				cmp = 0;
 			}
-			return -(num2 + 1 + num3);
+			return -(mid + 1 + cmp);
 		}
 	}
 }
