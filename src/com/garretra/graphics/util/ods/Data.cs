@@ -51,9 +51,9 @@ namespace com.garretra.graphics.util.ods
 			{
 				return null;
 			}
-			int num = 0;
+			int index = 0;
 			DataVariable dataVariable;
-			while ((dataVariable = (DataVariable)GetVariableByIndex(num)) != null)
+			while ((dataVariable = (DataVariable)GetVariableByIndex(index)) != null)
 			{
 				// The first column with this name wins, so a duplicate name is never reachable
 				// here.
@@ -61,7 +61,7 @@ namespace com.garretra.graphics.util.ods
 				{
 					break;
 				}
-				num++;
+				index++;
 			}
 			return dataVariable;
 		}
@@ -102,10 +102,10 @@ namespace com.garretra.graphics.util.ods
 		{
 			// Index 0 of the type table makes a numeric column and 1 a text column; any other
 			// result, including a failed lookup, adds nothing and returns null.
-			int num = Lookup.binarylookup(type, ISASData.__Fields.DataTypeTable, -1, true);
-			if (num != 1)
+			int typeIndex = Lookup.binarylookup(type, ISASData.__Fields.DataTypeTable, -1, true);
+			if (typeIndex != 1)
 			{
-				if (num != 0)
+				if (typeIndex != 0)
 				{
 					return null;
 				}
@@ -327,22 +327,22 @@ namespace com.garretra.graphics.util.ods
 		public virtual int GetLongestDataValue()
 		{
 			// Returns -1 when there are no columns.
-			int num = -1;
+			int longest = -1;
 			for (int i = 0; i < this.GetNumberOfVariables(); i++)
 			{
 				DataVariable dataVariable = (DataVariable)GetVariableByIndex(i);
-				if (dataVariable != null && dataVariable.GetLongestValue() > num)
+				if (dataVariable != null && dataVariable.GetLongestValue() > longest)
 				{
-					num = dataVariable.GetLongestValue();
+					longest = dataVariable.GetLongestValue();
 				}
 			}
-			return num;
+			return longest;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool IsDuplicateName(string name)
 		{
-			int num = 0;
+			int matches = 0;
 			if (name == null)
 			{
 				return false;
@@ -352,11 +352,11 @@ namespace com.garretra.graphics.util.ods
 				DataVariable dataVariable = (DataVariable)GetVariableByIndex(i);
 				if (dataVariable != null && name.Equals(dataVariable.GetName()))
 				{
-					num++;
+					matches++;
 				}
 			}
 			// True only when two or more columns share the name; a single match does not count.
-			return num > 1;
+			return matches > 1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -372,12 +372,12 @@ namespace com.garretra.graphics.util.ods
 			{
 				throw new TableException("Invalid Arguments");
 			}
-			object[] array = new object[count];
+			object[] labels = new object[count];
 			for (int i = 0; i < count; i++)
 			{
-				array[i] = this.getColumnLabel(i + startColumn);
+				labels[i] = this.getColumnLabel(i + startColumn);
 			}
-			return array;
+			return labels;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -389,8 +389,8 @@ namespace com.garretra.graphics.util.ods
 			{
 				return false;
 			}
-			Vector vector = (Vector)this.subsetLists.elementAt(sourceLevel);
-			if (vector == null)
+			Vector source = (Vector)this.subsetLists.elementAt(sourceLevel);
+			if (source == null)
 			{
 				this.subsetLists.setElementAt(null, targetLevel);
 				if (targetLevel == this.currentSubsetListIndex)
@@ -399,28 +399,27 @@ namespace com.garretra.graphics.util.ods
 				}
 				return true;
 			}
-			int num = vector.size();
-			Vector vector2 = new Vector(num);
-			for (int i = 0; i < num; i++)
+			int count = source.size();
+			Vector copy = new Vector(count);
+			for (int i = 0; i < count; i++)
 			{
-				Integer integer;
-				if ((integer = (Integer)vector.elementAt(i)) == null)
+				Integer index;
+				if ((index = (Integer)source.elementAt(i)) == null)
 				{
 					return false;
 				}
 				// Each index is copied into a new Integer, so the two levels share no list.
-				Integer integer2 = new Integer(integer.intValue());
-				vector2.addElement(integer2);
+				copy.addElement(new Integer(index.intValue()));
 			}
-			if (vector2.size() != num)
+			if (copy.size() != count)
 			{
 				return false;
 			}
-			this.subsetLists.setElementAt(vector2, targetLevel);
+			this.subsetLists.setElementAt(copy, targetLevel);
 			// Only the current level's change is pushed to the columns right away.
 			if (targetLevel == this.currentSubsetListIndex)
 			{
-				this.SetVariableSubsets(vector2);
+				this.SetVariableSubsets(copy);
 			}
 			return true;
 		}
@@ -432,21 +431,21 @@ namespace com.garretra.graphics.util.ods
 		})]
 		public virtual Class[][] getCellClasses(int startRow, int startColumn, int rowCount, int columnCount)
 		{
-			int[] array = new int[]
+			int[] dimensions = new int[]
 			{
 				rowCount,
 				columnCount
 			};
 			// The array is laid out [row][column], but it is filled column by column.
-			Class[][] array2 = (Class[][])ByteCodeHelper.multianewarray(typeof(Class[][]).TypeHandle, array);
+			Class[][] classes = (Class[][])ByteCodeHelper.multianewarray(typeof(Class[][]).TypeHandle, dimensions);
 			for (int i = 0; i < columnCount; i++)
 			{
 				for (int j = 0; j < rowCount; j++)
 				{
-					array2[j][i] = this.getCellClass(j + startRow, i + startColumn);
+					classes[j][i] = this.getCellClass(j + startRow, i + startColumn);
 				}
 			}
-			return array2;
+			return classes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -469,22 +468,22 @@ namespace com.garretra.graphics.util.ods
 		public virtual int DefineSubset(int level, string name, object[] values, bool useFormattedValues, bool makeCurrent, bool allowFullMatch)
 		{
 			bool foundUnmatched = false;
-			Vector vector = new Vector();
+			Vector matches = new Vector();
 			DataVariable dataVariable;
 			if ((dataVariable = (DataVariable)GetVariable(name)) == null || values == null || (values.Length <= 0 || !this.CreateNewSubsetLevel(level)))
 			{
 				return -1;
 			}
-			int num;
-			Vector vector2;
-			if ((vector2 = (Vector)this.subsetLists.elementAt(level)) != null)
+			int count;
+			Vector levelRows;
+			if ((levelRows = (Vector)this.subsetLists.elementAt(level)) != null)
 			{
-				num = vector2.size();
+				count = levelRows.size();
 			}
 			else
 			{
 				// Without a subset, every stored value is scanned, not only the visible rows.
-				num = dataVariable.GetActualNumberValues();
+				count = dataVariable.GetActualNumberValues();
 			}
 			if (this.currentSubsetListIndex >= 0)
 			{
@@ -492,12 +491,12 @@ namespace com.garretra.graphics.util.ods
 				// not subset positions.
 				this.SetVariableSubsets(null);
 			}
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				int rowIndex;
-				if (vector2 != null)
+				if (levelRows != null)
 				{
-					rowIndex = ((Integer)vector2.elementAt(i)).intValue();
+					rowIndex = ((Integer)levelRows.elementAt(i)).intValue();
 				}
 				else
 				{
@@ -534,7 +533,7 @@ namespace com.garretra.graphics.util.ods
 						}
 						if (value.Equals(values[j]))
 						{
-							vector.addElement(new Integer(rowIndex));
+							matches.addElement(new Integer(rowIndex));
 							matched = true;
 							break;
 						}
@@ -555,7 +554,7 @@ namespace com.garretra.graphics.util.ods
 				}
 				return -1;
 			}
-			this.subsetLists.setElementAt(vector, level);
+			this.subsetLists.setElementAt(matches, level);
 			if (makeCurrent)
 			{
 				this.currentSubsetListIndex = level;
@@ -568,9 +567,9 @@ namespace com.garretra.graphics.util.ods
 			{
 				// The negative sign tells the caller that every row matched. Zero matches give 0,
 				// which can't be told apart from this case.
-				return -vector.size();
+				return -matches.size();
 			}
-			return vector.size();
+			return matches.size();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -614,7 +613,7 @@ namespace com.garretra.graphics.util.ods
 			{
 				throw new TableException("Bad input parameters");
 			}
-			string[] array = new string[values.Length];
+			string[] formatted = new string[values.Length];
 			DataVariable dataVariable;
 			if ((dataVariable = (DataVariable)GetVariableByIndex(column - 1)) == null)
 			{
@@ -624,9 +623,9 @@ namespace com.garretra.graphics.util.ods
 			{
 				// Values are formatted by the column's own formatter, whether or not they belong
 				// to it.
-				array[i] = dataVariable.GetFormattedValue(values[i]);
+				formatted[i] = dataVariable.GetFormattedValue(values[i]);
 			}
-			return array;
+			return formatted;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -640,21 +639,21 @@ namespace com.garretra.graphics.util.ods
 			{
 				throw new TableException("Invalid Arguments");
 			}
-			int[] array = new int[]
+			int[] dimensions = new int[]
 			{
 				rowCount,
 				columnCount
 			};
-			object[][] array2 = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, array);
+			object[][] cells = (object[][])ByteCodeHelper.multianewarray(typeof(object[][]).TypeHandle, dimensions);
 			// Any invalid cell throws and drops the values gathered so far.
 			for (int i = 0; i < columnCount; i++)
 			{
 				for (int j = 0; j < rowCount; j++)
 				{
-					array2[j][i] = this.getCell(j + startRow, i + startColumn);
+					cells[j][i] = this.getCell(j + startRow, i + startColumn);
 				}
 			}
-			return array2;
+			return cells;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -698,12 +697,12 @@ namespace com.garretra.graphics.util.ods
 			{
 				throw new TableException("Invalid Arguments");
 			}
-			Class[] array = new Class[count];
+			Class[] classes = new Class[count];
 			for (int i = 0; i < count; i++)
 			{
-				array[i] = this.getColumnClass(i + startColumn);
+				classes[i] = this.getColumnClass(i + startColumn);
 			}
-			return array;
+			return classes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -713,18 +712,18 @@ namespace com.garretra.graphics.util.ods
 		})]
 		public virtual object[] getRow(int row)
 		{
-			int num;
-			if ((num = this.getColumnCount()) <= 0)
+			int count;
+			if ((count = this.getColumnCount()) <= 0)
 			{
 				// With no columns, it returns null instead of an empty array.
 				return null;
 			}
-			object[] array = new object[num];
-			for (int i = 0; i < num; i++)
+			object[] cells = new object[count];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = this.getCell(row, i + 1);
+				cells[i] = this.getCell(row, i + 1);
 			}
-			return array;
+			return cells;
 		}
 
 		[ThrowsAttribute(new string[]
@@ -752,18 +751,18 @@ namespace com.garretra.graphics.util.ods
 		})]
 		public virtual object[] getColumn(int column)
 		{
-			int num;
+			int count;
 			// getRowCount throws when there are no columns; with zero rows it returns null.
-			if ((num = this.getRowCount()) <= 0)
+			if ((count = this.getRowCount()) <= 0)
 			{
 				return null;
 			}
-			object[] array = new object[num];
-			for (int i = 0; i < num; i++)
+			object[] cells = new object[count];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = this.getCell(i + 1, column);
+				cells[i] = this.getCell(i + 1, column);
 			}
-			return array;
+			return cells;
 		}
 
 		protected internal bool reverseOrder;
