@@ -109,7 +109,6 @@ namespace com.garretra.graphics.util.ods
 		// function. For non-string classes the fallback is BEST.
 		public FormatObject(java.applet.Applet a, string str, Class c)
 		{
-			FormatObject formatObject = this;
 			isUserFormat = false;
 			applet = null;
 			name = null;
@@ -117,7 +116,6 @@ namespace com.garretra.graphics.util.ods
 			objClass = null;
 			javaObj = null;
 			string text = null;
-			string text2 = str;
 			string text3 = null;
 			if (a is ISASScriptableApplet)
 			{
@@ -126,17 +124,16 @@ namespace com.garretra.graphics.util.ods
 			}
 			// A null str skips both lookups, so string classes end with no name and other classes
 			// with BEST.
-			if (text2 != null)
+			if (str != null)
 			{
-				@object = com.garretra.text.GARRETRAFormat.getInstance(text2);
+				@object = com.garretra.text.GARRETRAFormat.getInstance(str);
 			}
 			if (@object != null)
 			{
-				name = java.lang.String.newhelper(text2);
+				name = java.lang.String.newhelper(str);
 				isUserFormat = false;
 				return;
 			}
-			Class class2 = c;
 			Class class3;
 			if (FormatObject.stringClass != null)
 			{
@@ -146,9 +143,8 @@ namespace com.garretra.graphics.util.ods
 			{
 				class3 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 			}
-			if (class2 == class3)
+			if (c == class3)
 			{
-				FormatObject formatObject2 = formatObject;
 				Class class4;
 				if (FormatObject.stringClass != null)
 				{
@@ -158,8 +154,8 @@ namespace com.garretra.graphics.util.ods
 				{
 					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 				}
-				formatObject2.objClass = class4;
-				if (text2 != null && (text3 = GetUserFormatName(text2)) != null)
+				objClass = class4;
+				if (str != null && (text3 = GetUserFormatName(str)) != null)
 				{
 					// The probe value only tests whether the function exists. A null or
 					// "undefined" reply means it does not.
@@ -177,7 +173,6 @@ namespace com.garretra.graphics.util.ods
 			}
 			else
 			{
-				FormatObject formatObject3 = formatObject;
 				Class class5;
 				if (FormatObject.doubleClass != null)
 				{
@@ -187,8 +182,8 @@ namespace com.garretra.graphics.util.ods
 				{
 					class5 = (FormatObject.doubleClass = FormatObject.LoadClass("java.lang.Double"));
 				}
-				formatObject3.objClass = class5;
-				if (text2 != null && (text3 = GetUserFormatName(text2)) != null)
+				objClass = class5;
+				if (str != null && (text3 = GetUserFormatName(str)) != null)
 				{
 					text = CallExternalFormatFunction(text3, new java.lang.Double(0.0));
 				}
