@@ -26,54 +26,54 @@ namespace com.garretra.graphics.util.ods
 			}
 			if (isUserFormat)
 			{
-				object obj2;
+				object argument;
 				if (obj is MissingValues)
 				{
-					Class class2;
+					Class textClass;
 					if (FormatObject.stringClass != null)
 					{
-						class2 = FormatObject.stringClass;
+						textClass = FormatObject.stringClass;
 					}
 					else
 					{
-						class2 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+						textClass = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 					}
-					if (objClass == class2)
+					if (objClass == textClass)
 					{
-						obj2 = java.lang.String.newhelper(" ");
+						argument = java.lang.String.newhelper(" ");
 					}
 					else
 					{
-						obj2 = new java.lang.Double(double.NaN);
+						argument = new java.lang.Double(double.NaN);
 					}
 				}
 				else
 				{
-					obj2 = obj;
+					argument = obj;
 				}
-				string text;
+				string reply;
 				// A null reply from the script gives an empty string, never null.
-				if ((text = CallExternalFormatFunction(name, obj2)) == null)
+				if ((reply = CallExternalFormatFunction(name, argument)) == null)
 				{
 					return java.lang.String.newhelper("");
 				}
-				return java.lang.String.newhelper(text);
+				return java.lang.String.newhelper(reply);
 			}
 			else
 			{
-				Class class3 = java.lang.Object.instancehelper_getClass(obj);
-				Class class4;
+				Class valueClass = java.lang.Object.instancehelper_getClass(obj);
+				Class textClass;
 				if (FormatObject.stringClass != null)
 				{
-					class4 = FormatObject.stringClass;
+					textClass = FormatObject.stringClass;
 				}
 				else
 				{
-					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+					textClass = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 				}
 				// This is an exact class match, not an instance test; a missing value also takes
 				// this branch for a text column or a character format. Anything else is numeric.
-				if (class3 == class4 || (obj is MissingValues && (objClass == class4 || @object is com.garretra.text.GARRETRACharacterFormat)))
+				if (valueClass == textClass || (obj is MissingValues && (objClass == textClass || @object is com.garretra.text.GARRETRACharacterFormat)))
 				{
 					if (obj is MissingValues)
 					{
@@ -115,8 +115,8 @@ namespace com.garretra.graphics.util.ods
 			this.@object = null;
 			objClass = null;
 			javaObj = null;
-			string text = null;
-			string text3 = null;
+			string reply = null;
+			string userName = null;
 			if (a is ISASScriptableApplet)
 			{
 				applet = a;
@@ -134,37 +134,37 @@ namespace com.garretra.graphics.util.ods
 				isUserFormat = false;
 				return;
 			}
-			Class class3;
+			Class textClass;
 			if (FormatObject.stringClass != null)
 			{
-				class3 = FormatObject.stringClass;
+				textClass = FormatObject.stringClass;
 			}
 			else
 			{
-				class3 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+				textClass = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 			}
-			if (c == class3)
+			if (c == textClass)
 			{
-				Class class4;
+				Class valueClass;
 				if (FormatObject.stringClass != null)
 				{
-					class4 = FormatObject.stringClass;
+					valueClass = FormatObject.stringClass;
 				}
 				else
 				{
-					class4 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+					valueClass = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 				}
-				objClass = class4;
-				if (str != null && (text3 = GetUserFormatName(str)) != null)
+				objClass = valueClass;
+				if (str != null && (userName = GetUserFormatName(str)) != null)
 				{
 					// The probe value only tests whether the function exists. A null or
 					// "undefined" reply means it does not.
-					text = CallExternalFormatFunction(text3, java.lang.String.newhelper("XX"));
+					reply = CallExternalFormatFunction(userName, java.lang.String.newhelper("XX"));
 				}
-				if (text != null && !java.lang.String.instancehelper_equals(text, "undefined"))
+				if (reply != null && !java.lang.String.instancehelper_equals(reply, "undefined"))
 				{
 					isUserFormat = true;
-					name = java.lang.String.newhelper(text3);
+					name = java.lang.String.newhelper(userName);
 					return;
 				}
 				isUserFormat = false;
@@ -173,28 +173,28 @@ namespace com.garretra.graphics.util.ods
 			}
 			else
 			{
-				Class class5;
+				Class valueClass;
 				if (FormatObject.doubleClass != null)
 				{
-					class5 = FormatObject.doubleClass;
+					valueClass = FormatObject.doubleClass;
 				}
 				else
 				{
-					class5 = (FormatObject.doubleClass = FormatObject.LoadClass("java.lang.Double"));
+					valueClass = (FormatObject.doubleClass = FormatObject.LoadClass("java.lang.Double"));
 				}
-				objClass = class5;
-				if (str != null && (text3 = GetUserFormatName(str)) != null)
+				objClass = valueClass;
+				if (str != null && (userName = GetUserFormatName(str)) != null)
 				{
-					text = CallExternalFormatFunction(text3, new java.lang.Double(0.0));
+					reply = CallExternalFormatFunction(userName, new java.lang.Double(0.0));
 				}
-				if (text == null || java.lang.String.instancehelper_equals(text, "undefined"))
+				if (reply == null || java.lang.String.instancehelper_equals(reply, "undefined"))
 				{
 					@object = com.garretra.text.GARRETRAFormat.getInstance("BEST");
 					name = java.lang.String.newhelper("BEST");
 					isUserFormat = false;
 					return;
 				}
-				name = java.lang.String.newhelper(text3);
+				name = java.lang.String.newhelper(userName);
 				isUserFormat = true;
 				return;
 			}
@@ -234,22 +234,22 @@ namespace com.garretra.graphics.util.ods
 		protected internal virtual string GetUserFormatName(string str)
 		{
 			bool scanning = true;
-			int num2 = 0;
-			string text = java.lang.String.instancehelper_trim(str);
-			if (text == null || java.lang.String.instancehelper_length(text) <= 0)
+			int start = 0;
+			string trimmed = java.lang.String.instancehelper_trim(str);
+			if (trimmed == null || java.lang.String.instancehelper_length(trimmed) <= 0)
 			{
 				return null;
 			}
 			// The backward scan passes trailing digits and '.' and stops on the last other
-			// character, whose index is num3.
-			int num3 = java.lang.String.instancehelper_length(text) - 1;
+			// character, whose index is end.
+			int end = java.lang.String.instancehelper_length(trimmed) - 1;
 			while (scanning)
 			{
-				if (num3 < 0)
+				if (end < 0)
 				{
 					break;
 				}
-				switch (java.lang.String.instancehelper_charAt(text, num3))
+				switch (java.lang.String.instancehelper_charAt(trimmed, end))
 				{
 				case '0':
 				case '1':
@@ -269,34 +269,34 @@ namespace com.garretra.graphics.util.ods
 				}
 				if (scanning)
 				{
-					num3--;
+					end--;
 				}
 			}
-			if (num3 < 0)
+			if (end < 0)
 			{
 				return null;
 			}
-			if (java.lang.String.instancehelper_charAt(text, 0) == '$')
+			if (java.lang.String.instancehelper_charAt(trimmed, 0) == '$')
 			{
-				num2 = 1;
+				start = 1;
 			}
-			return MySubString.substring(text, num2, num3);
+			return MySubString.substring(trimmed, start, end);
 		}
 		// Arguments go to the script in the order value, applet. The result is null with no script
 		// object, no name, a Java exception, or a non-string reply.
 		protected internal virtual string CallExternalFormatFunction(string str, object obj)
 		{
-			object[] array = new object[2];
-			array[0] = obj;
-			array[1] = applet;
+			object[] args = new object[2];
+			args[0] = obj;
+			args[1] = applet;
 			if (javaObj == null || str == null)
 			{
 				return null;
 			}
-			object obj2;
+			object reply;
 			try
 			{
-				obj2 = javaObj.CallJavaScriptFunction(str, array);
+				reply = javaObj.CallJavaScriptFunction(str, args);
 			}
 			catch (System.Exception ex)
 			{
@@ -308,24 +308,24 @@ namespace com.garretra.graphics.util.ods
 				}
 				return null;
 			}
-			if (obj2 != null)
+			if (reply != null)
 			{
-				Class class2 = java.lang.Object.instancehelper_getClass(obj2);
-				Class class3;
+				Class replyClass = java.lang.Object.instancehelper_getClass(reply);
+				Class textClass;
 				if (FormatObject.stringClass != null)
 				{
-					class3 = FormatObject.stringClass;
+					textClass = FormatObject.stringClass;
 				}
 				else
 				{
-					class3 = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
+					textClass = (FormatObject.stringClass = FormatObject.LoadClass("java.lang.String"));
 				}
-				if (class2 != class3)
+				if (replyClass != textClass)
 				{
 					return null;
 				}
 			}
-			return (string)obj2;
+			return (string)reply;
 		}
 		private static CallerID GetCallerId()
 		{
