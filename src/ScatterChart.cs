@@ -113,12 +113,12 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         // The binary lookup only checks that the name is in the table; the marker type is then
         // picked by name below. A table entry with no branch below reaches the final else and
         // returns false after shapeIndex has already changed.
-        int num = Lookup.binarylookup(shape, scatterShapes, -1, true);
-        if (num < 0)
+        int index = Lookup.binarylookup(shape, scatterShapes, -1, true);
+        if (index < 0)
         {
             return false;
         }
-        shapeIndex = num;
+        shapeIndex = index;
         int markerType;
         // Marker type codes sent to the engine are None 0, Box 1, Circle 2, Cross 3 and Sphere 4.
         // They differ from the table positions, so shapeIndex cannot be passed straight through.
@@ -157,21 +157,21 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
     public override bool SetStyle(string style)
     {
         Scatter scatter = (Scatter)internalChart;
-        int num;
-        for (num = 0; num < scatterStyles.Length; num++)
+        int index;
+        for (index = 0; index < scatterStyles.Length; index++)
         {
-            if (string.Equals(style, scatterStyles[num], StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(style, scatterStyles[index], StringComparison.OrdinalIgnoreCase))
             {
                 break;
             }
         }
-        if (num >= scatterStyles.Length)
+        if (index >= scatterStyles.Length)
         {
             return false;
         }
         // styleIndex is stored before the engine checks, so GetInterpolation reports the requested
         // name even when this method returns false.
-        styleIndex = num;
+        styleIndex = index;
         if (internalChart == null)
         {
             return false;
@@ -575,7 +575,7 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
         // The explicit Color role, when present, names the colour variable. Otherwise the colour
         // variable follows the dependent variable, so points are shaded by their own response
         // value.
-        string b = (string)chartData.GetVariableByRole("Color", 1, false);
+        string colorName = (string)chartData.GetVariableByRole("Color", 1, false);
         if ((integer = (java.lang.Integer)chartData.GetVariableByRole("Dependent", 1, true)) != null)
         {
             variableName = dataObject.GetVariableName(integer.intValue());
@@ -593,9 +593,9 @@ public class ScatterChart : Chart, ISASScatterChart, ISASChart
                 if (heightVariable != null)
                 {
                     heightVariable.setStatistic(DependentVariable.NONE_STATISTIC);
-                    if (b != null)
+                    if (colorName != null)
                     {
-                        variableName = b;
+                        variableName = colorName;
                     }
                     // The colour index is looked up by name here, unlike the role lookups above,
                     // because the name may come from the Color role rather than a resolved index.

@@ -237,22 +237,22 @@ namespace com.garretra.graphics.util.ods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual string GetVariableName(object obj, bool b) {
-            string str = "";
+            string prefix = "";
             global::com.garretra.graphics.util.ods.ISASDataVariable variableObject;
-            string str1 = null;
+            string name = null;
             if ((variableObject = GetVariableObject(obj)) == null) {
                 return null;
             }
-            if ((str1 = variableObject.GetName()) == null) {
+            if ((name = variableObject.GetName()) == null) {
                 return null;
             }
             if (!b) {
-                return str1;
+                return name;
             }
             if (obj is global::java.lang.Integer) {
-                str = ((global::java.lang.Integer)obj).toString();
+                prefix = ((global::java.lang.Integer)obj).toString();
             }
-            return str + ":" + str1;
+            return prefix + ":" + name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,26 +373,26 @@ namespace com.garretra.graphics.util.ods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual int GetFullNameIndex(string str, bool b) {
-            int i1 = 0;
-            string str1 = null;
-            int i2 = 0;
+            int colon = 0;
+            string prefix = null;
+            int index = 0;
             if (str == null) {
                 return -1;
             }
             if (b) {
-                if ((i1 = str.IndexOf(':')) < 0) {
+                if ((colon = str.IndexOf(':')) < 0) {
                     return -1;
                 }
-                if ((str1 = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, 0, i1 - 1)) == null) {
+                if ((prefix = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, 0, colon - 1)) == null) {
                     return -1;
                 }
                 // A prefix that is not a number makes Integer.parseInt throw instead of returning
                 // -1.
-                i2 = global::java.lang.Integer.parseInt(str1);
+                index = global::java.lang.Integer.parseInt(prefix);
             } else {
-                i2 = GetVariableIndex(str);
+                index = GetVariableIndex(str);
             }
-            return i2;
+            return index;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -461,26 +461,26 @@ namespace com.garretra.graphics.util.ods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool SetTipStyle(string str) {
-            string str1 = null;
-            int i = 0;
+            string style = null;
+            int mode = 0;
             if (internalChart == null) {
                 return false;
             }
             if (str == null) {
-                str1 = "NONE";
+                style = "NONE";
             } else {
-                str1 = str;
+                style = str;
             }
-            if (str1.Equals("None", StringComparison.OrdinalIgnoreCase)) {
-                i = global::com.garretra.graphics.util.visualize.Visualization.PICK_NONE;
+            if (style.Equals("None", StringComparison.OrdinalIgnoreCase)) {
+                mode = global::com.garretra.graphics.util.visualize.Visualization.PICK_NONE;
             } else {
-                if (str1.Equals("Stationary", StringComparison.OrdinalIgnoreCase)) {
-                    i = global::com.garretra.graphics.util.visualize.Visualization.PICK_STATIONARY;
+                if (style.Equals("Stationary", StringComparison.OrdinalIgnoreCase)) {
+                    mode = global::com.garretra.graphics.util.visualize.Visualization.PICK_STATIONARY;
                 } else {
-                    i = global::com.garretra.graphics.util.visualize.Visualization.PICK_TRACKING;
+                    mode = global::com.garretra.graphics.util.visualize.Visualization.PICK_TRACKING;
                 }
             }
-            this.internalChart.setPickMode(i);
+            this.internalChart.setPickMode(mode);
             return true;
         }
 
@@ -803,32 +803,32 @@ namespace com.garretra.graphics.util.ods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool DefineColors(string str) {
-            int i = 1;
-            int i1 = 0;
-            int i2 = 0;
-            string[] strArray = null;
-            int i3 = 0;
+            int count = 1;
+            int pos = 0;
+            int piece = 0;
+            string[] names = null;
+            int start = 0;
             if (str == null || str.Length <= 0) {
                 return false;
             }
-            for (i1 = 0; i1 < str.Length; i1 += 1) {
-                if (str[i1] == '|' || str[i1] == ' ' || str[i1] == ',') {
-                    i += 1;
+            for (pos = 0; pos < str.Length; pos += 1) {
+                if (str[pos] == '|' || str[pos] == ' ' || str[pos] == ',') {
+                    count += 1;
                 }
             }
-            strArray = new string[i];
-            i3 = 0;
-            i2 = 0;
-            for (i1 = 0; i1 < str.Length; i1 += 1) {
-                if (str[i1] == '|' || str[i1] == ' ' || str[i1] == ',') {
-                    strArray[i2] = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, i3, i1 - 1);
-                    i2 += 1;
-                    i3 = i1 + 1;
+            names = new string[count];
+            start = 0;
+            piece = 0;
+            for (pos = 0; pos < str.Length; pos += 1) {
+                if (str[pos] == '|' || str[pos] == ' ' || str[pos] == ',') {
+                    names[piece] = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, start, pos - 1);
+                    piece += 1;
+                    start = pos + 1;
                 }
             }
             // The last piece runs from after the final separator to the end of the text.
-            strArray[i2] = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, i3, -1);
-            return DefineColors(strArray);
+            names[piece] = global::com.garretra.graphics.util.ods.collections.MySubString.substring(str, start, -1);
+            return DefineColors(names);
         }
 
         public virtual bool IsLegendVisible() {
