@@ -213,23 +213,23 @@ namespace com.garretra.graphics.util.ods
 			app = new GraphApplet[componentCount - 1];
 			for (int i = 1; i < componentCount; i++)
 			{
-				int num = i - 1;
+				int slot = i - 1;
 				java.awt.Component component = ((java.awt.Container)container).getComponent(i);
 				if (component is javax.swing.JPanel)
 				{
-					pan[num] = (javax.swing.JPanel)component;
-					if (pan[num].getComponentCount() > 0)
+					pan[slot] = (javax.swing.JPanel)component;
+					if (pan[slot].getComponentCount() > 0)
 					{
-						pan[num].remove(0);
+						pan[slot].remove(0);
 					}
-					app[num] = new GraphApplet();
-					app[num].asApplication = true;
-					pan[num].add(app[num]);
-					pan[num].setLayout(this);
-					pan[num].invalidate();
-					pan[num].validate();
-					pan[num].repaint();
-					LoadFromFile(app[num], num, columns, headers[num][1]);
+					app[slot] = new GraphApplet();
+					app[slot].asApplication = true;
+					pan[slot].add(app[slot]);
+					pan[slot].setLayout(this);
+					pan[slot].invalidate();
+					pan[slot].validate();
+					pan[slot].repaint();
+					LoadFromFile(app[slot], slot, columns, headers[slot][1]);
 				}
 			}
 		}
