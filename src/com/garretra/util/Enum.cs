@@ -13,9 +13,8 @@ namespace com.garretra.util
 		[LineNumberTable(new byte[] { 159, 124, 130, 99, 159, 25 })]
 		public string toString(bool b)
 		{
-			int num = b ? 1 : 0;
 			string result;
-			if (num != 0)
+			if (b)
 			{
 				result = new java.lang.StringBuffer().append(this.getClass().getName()).append(".").append(this._name).toString();
 			}

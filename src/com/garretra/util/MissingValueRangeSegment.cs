@@ -8,13 +8,11 @@ namespace com.garretra.util
 		[LineNumberTable(new byte[] { 58, 111, 100, 103, 104, 137, 103, 103 })]
 		public MissingValueRangeSegment(MissingValues mv1, MissingValues mv2, bool b1, bool b2, object obj)
 		{
-			int num = b1 ? 1 : 0;
-			int num2 = b2 ? 1 : 0;
 			this.min = mv1;
 			this.max = mv2;
 			this.setValue(obj);
-			this.setMinExclude(num != 0);
-			this.setMaxExclude(num2 != 0);
+			this.setMinExclude(b1);
+			this.setMaxExclude(b2);
 		}
 
 		[LineNumberTable(new byte[] { 59, 144, 133, 97, 104, 139, 225, 110, 103, 103, 106 })]

@@ -20,13 +20,11 @@ namespace com.garretra.util
 		[LineNumberTable(new byte[] { 58, 114, 99, 103, 104, 108, 137, 103, 103 })]
 		public NumericRangeSegment(double d1, double d2, bool b1, bool b2, object obj)
 		{
-			int num = b1 ? 1 : 0;
-			int num2 = b2 ? 1 : 0;
 			this.min = d1;
 			this.max = d2;
 			this.setValue(obj);
-			this.setMinExclude(num != 0);
-			this.setMaxExclude(num2 != 0);
+			this.setMinExclude(b1);
+			this.setMaxExclude(b2);
 		}
 
 		[LineNumberTable(new byte[] { 59, 160, 133, 99, 104, 139, 225, 98, 103, 103, 106 })]

@@ -15,8 +15,7 @@ namespace com.garretra.util
 		
 		public virtual void setMinExclude(bool b)
 		{
-			int num = b ? 1 : 0;
-			this.minExclude = (num != 0);
+			this.minExclude = b;
 		}
 		
 		public virtual void setValue(object obj)
@@ -39,8 +38,7 @@ namespace com.garretra.util
 		
 		public virtual void setMaxExclude(bool b)
 		{
-			int num = b ? 1 : 0;
-			this.maxExclude = (num != 0);
+			this.maxExclude = b;
 		}
 		
 		public virtual bool getMaxExclude()

@@ -19,13 +19,11 @@ namespace com.garretra.util
 		[LineNumberTable(new byte[] { 58, 114, 99, 103, 104, 105, 137, 103, 103 })]
 		public StringRangeSegment(string str1, string str2, bool b1, bool b2, object obj)
 		{
-			int num = b1 ? 1 : 0;
-			int num2 = b2 ? 1 : 0;
 			this.min = str1;
 			this.max = str2;
 			this.setValue(obj);
-			this.setMinExclude(num != 0);
-			this.setMaxExclude(num2 != 0);
+			this.setMinExclude(b1);
+			this.setMaxExclude(b2);
 		}
 
 		[LineNumberTable(new byte[]
