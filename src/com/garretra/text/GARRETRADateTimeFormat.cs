@@ -120,13 +120,12 @@ namespace com.garretra.text
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual StringBuffer formatValue(long l, bool b)
 		{
-			int insertBlanks = (b ? 1 : 0);
 			date.setTime(l);
 			valueBuffer.setLength(0);
 			if (dateTimeInfo.isPattern())
 			{
 				formatter.format((object) date, (StringBuffer) valueBuffer, position);
-				if (insertBlanks != 0)
+				if (b)
 				{
 					insertLeadingBlanks(valueBuffer);
 				}

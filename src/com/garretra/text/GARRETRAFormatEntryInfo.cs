@@ -51,13 +51,13 @@ namespace com.garretra.text
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool setdValue(int i)
 		{
-			int result = 0;
+			bool result = false;
 			if (sfe.isdValue())
 			{
 				dValue = i;
-				result = 1;
+				result = true;
 			}
-			return result != 0;
+			return result;
 		}
 
 		/// <summary>
@@ -88,21 +88,12 @@ namespace com.garretra.text
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool isdValue()
 		{
-			int result = 0;
+			bool result = false;
 			if (sfe.isdValue() && !global::java.lang.String.instancehelper_equals(baseFormat, (object)"BEST"))
 			{
-				int hasValue;
-				if (dValue == 0)
-				{
-					hasValue = 0;
-				}
-				else
-				{
-					hasValue = 1;
-				}
-				result = hasValue;
+				result = dValue != 0;
 			}
-			return result != 0;
+			return result;
 		}
 
 		public virtual string getPattern()

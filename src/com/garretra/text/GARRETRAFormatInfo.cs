@@ -49,21 +49,12 @@ namespace com.garretra.text
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool isdValue()
 		{
-			int result = 0;
+			bool result = false;
 			if (sfe.isdValue() && !global::java.lang.String.instancehelper_equals(baseFormat, (object)"BEST"))
 			{
-				int hasValue;
-				if (dValue == 0)
-				{
-					hasValue = 0;
-				}
-				else
-				{
-					hasValue = 1;
-				}
-				result = hasValue;
+				result = dValue != 0;
 			}
-			return result != 0;
+			return result;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -101,13 +92,13 @@ namespace com.garretra.text
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool setdValue(int value)
 		{
-			int result = 0;
+			bool result = false;
 			if (sfe.isdValue())
 			{
 				dValue = value;
-				result = 1;
+				result = true;
 			}
-			return result != 0;
+			return result;
 		}
 	}
 }

@@ -59,7 +59,7 @@ namespace com.garretra.text
         public override bool addRangeSegment(RangeSegment rs)
         {
             PictureEntry pictureEntry = this;
-            int expr_05 = 1;
+            bool added = true;
             // Missing-value segments are kept apart from ordinary ranges; plain numeric segments
             // are wrapped so that every stored range segment has PictureOptions.
             if (rs is MissingValueRangeSegment)
@@ -77,9 +77,9 @@ namespace com.garretra.text
             else
             {
                 // Any other segment type is rejected and reported by returning false.
-                expr_05 = 0;
+                added = false;
             }
-            return expr_05 != 0;
+            return added;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

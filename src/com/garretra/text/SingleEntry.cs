@@ -42,7 +42,6 @@ namespace com.garretra.text
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void addPattern(int minWidth, int maxWidth, string pattern, bool primary)
 		{
-			int num = primary ? 1 : 0;
 			SingleEntry.Entry entry = new SingleEntry.Entry(this);
 			entry.min = minWidth;
 			entry.max = maxWidth;
@@ -50,7 +49,7 @@ namespace com.garretra.text
 
 			// Inserting at 0 makes the newest primary pattern win over any earlier primary and all
 			// others, for both width lookup and the no-width lookup.
-			if (num != 0)
+			if (primary)
 				patterns.insertElementAt((object)entry, 0);
 			else
 				patterns.addElement((object)entry);

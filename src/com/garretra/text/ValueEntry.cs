@@ -16,10 +16,8 @@ namespace com.garretra.text
 			com.garretra.util.RangeSegment result = null;
 			java.util.Vector vector = (obj is MissingValues) ? this.missingRangeSegments : this.rangeSegments;
 			int num = vector.size();
-            int num2 = 0;
             int num3 = 0;
-            int num4 = num;
-			while (num3 < num4 && num2 == 0)
+			while (num3 < num)
 			{
 				com.garretra.util.RangeSegment rangeSegment = (com.garretra.util.RangeSegment)vector.elementAt(num3);
 				if (rangeSegment.inRange(obj) == 0)
@@ -155,8 +153,7 @@ namespace com.garretra.text
 		[LineNumberTable(new byte[] { 37, 110 })]
 		public virtual void setNotSort(bool b)
 		{
-			int num = b ? 1 : 0;
-			this.notSort = (num != 0);
+			this.notSort = b;
 		}
 		
 		public virtual bool isCharacterEntry()
@@ -180,7 +177,7 @@ namespace com.garretra.text
 		})]
 		public virtual bool addRangeSegment(com.garretra.util.RangeSegment rs)
 		{
-			int num = 1;
+			bool added = true;
 			if (rs is com.garretra.util.MissingValueRangeSegment)
 			{
 				this.missingRangeSegments.addElement(rs);
@@ -195,9 +192,9 @@ namespace com.garretra.text
 			}
 			else
 			{
-				num = 0;
+				added = false;
 			}
-			return num != 0;
+			return added;
 		}
 		
 		public override int getMaxdValue()
@@ -293,9 +290,9 @@ namespace com.garretra.text
 				this.dWidth = java.lang.Math.max(this.dWidth, num);
 				if (!this.notSort)
 				{
-					int num2 = 0;
+					bool inserted = false;
 					int num3 = vector.size() - 1;
-					while (num3 >= 0 && num2 == 0)
+					while (num3 >= 0 && !inserted)
 					{
 						if (!this.characterEntry)
 						{
@@ -312,7 +309,7 @@ namespace com.garretra.text
 								{
 									numericRangeSegment2.setMinExclude(true);
 								}
-								num2 = 1;
+								inserted = true;
 								vector.insertElementAt(rangeSegment, num3 + 1);
 							}
 						}
@@ -333,13 +330,13 @@ namespace com.garretra.text
 								{
 									stringRangeSegment2.setMinExclude(true);
 								}
-								num2 = 1;
+								inserted = true;
 								vector.insertElementAt(rangeSegment, num3 + 1);
 							}
 						}
 						num3--;
 					}
-					if (num2 == 0)
+					if (!inserted)
 					{
 						vector.insertElementAt(rangeSegment, 0);
 					}
@@ -390,8 +387,7 @@ namespace com.garretra.text
 		
 		public virtual void setCharacterEntry(bool b)
 		{
-			int num = b ? 1 : 0;
-			this.characterEntry = (num != 0);
+			this.characterEntry = b;
 		}
 
 		private bool notSort;
