@@ -42,17 +42,17 @@ namespace com.garretra.graphics.util.jxd
 		public virtual bool isClipped()
 		{
 			// Starts at 1 so an empty list counts as clipped; any single visible item clears it.
-			int clipped = 1;
+			bool clipped = true;
 			for (int count = this.list.size(), i = 0 ; i < count ; i++)
 			{
 				Drawable item;
 				item = ((Drawable)((object) this.list.elementAt(i)));
 				// Each item's isClipped runs even after the result is already 0, since &= does not
 				// short-circuit.
-				clipped &= (item.isClipped() ? 1 : 0);
+				clipped &= item.isClipped();
 			}
 
-			return clipped != 0;
+			return clipped;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

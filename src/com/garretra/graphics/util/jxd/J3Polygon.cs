@@ -19,7 +19,6 @@ namespace com.garretra.graphics.util.jxd
 		// this shape.
 		internal J3Polygon(bool b)
 		{
-			int nbflag = b?1:0;
 			model = new java.util.Vector();
 			// wc collects the sum of all vertices; end() divides it by the vertex count to get the
 			// centroid.
@@ -28,7 +27,7 @@ namespace com.garretra.graphics.util.jxd
 			nv = new Point4();
 			center = new Point4();
 			bbox = new java.awt.Rectangle();
-			normalFlag = nbflag != 0;
+			normalFlag = b;
 		}
 		
 		// Each vertex is stored in model coordinates with t = 1 and also added to the running
@@ -49,7 +48,6 @@ namespace com.garretra.graphics.util.jxd
 		// vertices by the world matrices, and sizes the screen arrays.
 		internal virtual void  end(ChannelLite context, bool lighting, bool cull)
 		{
-			int cullflag = cull?1:0;
 			ul = model.size();
 			Vector list = model;
 			StateLite state = context.getState();
@@ -81,7 +79,7 @@ namespace com.garretra.graphics.util.jxd
 			int[] xarry = new int[ul];
 			int[] yarry = new int[ul];
 			screen = new java.awt.Polygon(xarry, yarry, ul);
-			this.cull = cullflag != 0;
+			this.cull = cull;
 			
 			// Vertices are transformed in place, so calling end() twice would apply W2m twice.
 			for (int i = 0; i < ul; i++)
@@ -159,9 +157,8 @@ namespace com.garretra.graphics.util.jxd
 		// fall back to the area sum.
 		protected internal Point4 computeNormal(bool screen)
 		{
-			int swch = screen?1:0;
 			
-			int numv = (swch == 0)?model.size():dscr.Length;
+			int numv = (!screen)?model.size():dscr.Length;
 			switch (numv)
 			{
 				
@@ -172,9 +169,9 @@ namespace com.garretra.graphics.util.jxd
 				
 				case 3: 
 				{
-					Point4 p0 = new Point4((swch == 0)?(Point4) model.elementAt(0):dscr[0]);
-					Point4 p1 = new Point4((swch == 0)?(Point4) model.elementAt(1):dscr[1]);
-					Point4 p2 = new Point4((swch == 0)?(Point4) model.elementAt(2):dscr[2]);
+					Point4 p0 = new Point4((!screen)?(Point4) model.elementAt(0):dscr[0]);
+					Point4 p1 = new Point4((!screen)?(Point4) model.elementAt(1):dscr[1]);
+					Point4 p2 = new Point4((!screen)?(Point4) model.elementAt(2):dscr[2]);
 					Point4 v1 = new Point4(p1);
 					Point4 v2 = v1.sub(p0);
 					Point4 v3 = p2.sub(p1);
@@ -183,10 +180,10 @@ namespace com.garretra.graphics.util.jxd
 				
 				case 4: 
 				{
-					Point4 p0 = new Point4((swch == 0)?(Point4) model.elementAt(0):dscr[0]);
-					Point4 p1 = new Point4((swch == 0)?(Point4) model.elementAt(1):dscr[1]);
-					Point4 p2 = new Point4((swch == 0)?(Point4) model.elementAt(2):dscr[2]);
-					Point4 p3 = new Point4((swch == 0)?(Point4) model.elementAt(3):dscr[3]);
+					Point4 p0 = new Point4((!screen)?(Point4) model.elementAt(0):dscr[0]);
+					Point4 p1 = new Point4((!screen)?(Point4) model.elementAt(1):dscr[1]);
+					Point4 p2 = new Point4((!screen)?(Point4) model.elementAt(2):dscr[2]);
+					Point4 p3 = new Point4((!screen)?(Point4) model.elementAt(3):dscr[3]);
 					Point4 v1 = p2.sub(p0);
 					Point4 v2 = p3.sub(p1);
 					return v1.cross(v2);
@@ -194,7 +191,7 @@ namespace com.garretra.graphics.util.jxd
 				
 				default: 
 				{
-					return computeArea(swch != 0);
+					return computeArea(screen);
 				}
 				
 			}
@@ -204,15 +201,14 @@ namespace com.garretra.graphics.util.jxd
 		// match the other normal paths.
 		protected internal Point4 computeArea(bool screen)
 		{
-			int swch = screen?1:0;
 			Point4 vn = new Point4(0.0f, 0.0f, 0.0f, 0.0f);
-			int numv = (swch == 0)?model.size():dscr.Length;
+			int numv = (!screen)?model.size():dscr.Length;
 			
 			for (int i = 0; i < numv; i++)
 			{
 				int k = (i != ul - 1)?i + 1:0;
-				Point4 a1 = new Point4((swch == 0)?(Point4) model.elementAt(i):dscr[i]);
-				Point4 a2 = new Point4((swch == 0)?(Point4) model.elementAt(k):dscr[k]);
+				Point4 a1 = new Point4((!screen)?(Point4) model.elementAt(i):dscr[i]);
+				Point4 a2 = new Point4((!screen)?(Point4) model.elementAt(k):dscr[k]);
 				vn.x += (a2.z - a1.z) / 2 * (a1.y + a2.y);
 				vn.y += (a2.x - a1.x) / 2 * (a1.z + a2.z);
 				vn.z += (a2.x - a1.x) / 2 * (a1.y + a2.y);

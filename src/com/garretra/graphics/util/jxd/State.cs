@@ -462,22 +462,13 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override void NewList(long id, bool compile)
 		{
-			int mode;
-			if (compile)
-			{
-				mode = 1;
-			}
-			else
-			{
-				mode = 0;
-			}
 			// Render modes 10 and 11 mark list recording; a second NewList while recording only
 			// prints a warning but still looks up and clears the list below.
 			if (this.render_mode >= 10)
 			{
 				global::java.lang.System.@out.println("Nested Display lists not allowed. glNewList() ignored.");
 			}
-			else if (mode != 0)
+			else if (compile)
 			{
 				this.render_mode = 10;
 			}
@@ -512,28 +503,27 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override void Begin(int mode)
 		{
-			int compiling;
+			bool fullPolygon;
 			if (this.render_mode == 11)
 			{
-				compiling = 0;
+				fullPolygon = false;
 			}
 			else
 			{
-				compiling = 1;
+				fullPolygon = true;
 			}
-			int flag = compiling;
 			switch (mode)
 			{
 			case 0:
 				// Render mode 0 makes direct primitives; any other mode makes the Sort variants
 				// that are depth sorted on Finish.
-				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.J3Point(flag != 0) : new global::com.garretra.graphics.util.jxd.PointSort(flag != 0));
+				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.J3Point(fullPolygon) : new global::com.garretra.graphics.util.jxd.PointSort(fullPolygon));
 				break;
 			case 1:
-				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.J3Line(flag != 0) : new global::com.garretra.graphics.util.jxd.LineSort(flag != 0));
+				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.J3Line(fullPolygon) : new global::com.garretra.graphics.util.jxd.LineSort(fullPolygon));
 				break;
 			case 2:
-				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.Solid(flag != 0) : new global::com.garretra.graphics.util.jxd.SolidSort(flag != 0));
+				this.pbuffer = ((this.render_mode == 0) ? new global::com.garretra.graphics.util.jxd.Solid(fullPolygon) : new global::com.garretra.graphics.util.jxd.SolidSort(fullPolygon));
 				this.namelist_used = true;
 				break;
 			}
@@ -649,8 +639,7 @@ namespace com.garretra.graphics.util.jxd
 						global::com.garretra.graphics.util.jxd.Pickable pickable = (global::com.garretra.graphics.util.jxd.Pickable)obj;
 						if (!pickable.isClipped())
 						{
-							int picked = pickable.pick(g, this.pickmatrix, this.phit) ? 1 : 0;
-							if (picked != 0)
+							if (pickable.pick(g, this.pickmatrix, this.phit))
 							{
 								hitList.addElement(pickable);
 								this.hit = true;

@@ -95,7 +95,6 @@ namespace com.garretra.graphics.util.jxd
 		{
 			// With b true the list gets mode 10, otherwise mode 11. Any mode of 10 or above counts
 			// as "recording a display list" elsewhere in this class.
-			int ia = (b == true?1:0);
 			// When a list is already open, the mode is left unchanged, but the code below still
 			// switches recording to the list with this id.
 			if (render_mode >= 10)
@@ -104,7 +103,7 @@ namespace com.garretra.graphics.util.jxd
 			}
 			else
 			{
-			  render_mode = ia == 0 ? 11 : 10;
+			  render_mode = b ? 10 : 11;
 			}
 			int n = list.size();
 			DisplayList l = null;
@@ -151,17 +150,17 @@ namespace com.garretra.graphics.util.jxd
 		{
 			// The flag passed to the primitive is false only in mode 11 and true in every other
 			// mode, including normal immediate drawing.
-			int i = (render_mode == 11?0:1);
+			bool fullPolygon = render_mode != 11;
 			switch (a)
 			{
 			case 0 :
-				pbuffer = new J3Point(i != 0);
+				pbuffer = new J3Point(fullPolygon);
 				break;
 			case 1 :
-				pbuffer = new J3Line(i != 0);
+				pbuffer = new J3Line(fullPolygon);
 				break;
 			case 2 :
-				pbuffer = new Solid(i != 0);
+				pbuffer = new Solid(fullPolygon);
 				// A Solid shares the current name stack, so later name changes must clone it
 				// first.
 				namelist_used = true;
@@ -312,8 +311,7 @@ namespace com.garretra.graphics.util.jxd
 
 		internal virtual void TextDirection(bool a)
 		{
-		    int ia = (a == true?1:0);
-			horizontal_text = ia != 0;
+			horizontal_text = a;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -504,14 +502,12 @@ namespace com.garretra.graphics.util.jxd
 
 		internal virtual void setUseGlobalRenderMode(bool a)
 		{
-			int ia = (a == true?1:0);
-			useGlobalRenderMode = ia != 0;
+			useGlobalRenderMode = a;
 		}
 
 		internal virtual void setUseGlobalLightingMode(bool a)
 		{
-		    int ia = (a == true?1:0);
-			useGlobalLightingMode = ia != 0;
+			useGlobalLightingMode = a;
 		}
 
 		internal virtual void Disable(int a)
@@ -575,8 +571,7 @@ namespace com.garretra.graphics.util.jxd
 							Pickable p = (Pickable) ob;
 							if (p.isClipped() == false)
 							{
-								int ib = (p.pick(a, pickmatrix) == true?1:0);
-								if (ib != 0)
+								if (p.pick(a, pickmatrix))
 								{
 									phit = p;
 									break;
@@ -612,8 +607,7 @@ namespace com.garretra.graphics.util.jxd
 							Pickable p = (Pickable) ob;
 							if (p.isClipped() == false)
 							{
-								int ib = (p.pick(a, pickmatrix) == true?1:0);
-								if ((ib != 0) && (p != null))
+								if (p.pick(a, pickmatrix) && (p != null))
 								{
 									hit = true;
 									Stack namelist = p.getNameList();
