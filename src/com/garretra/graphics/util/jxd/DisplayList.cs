@@ -32,7 +32,7 @@ namespace com.garretra.graphics.util.jxd
 			for (int count = this.list.size(), i = 0 ; i < count ; i++)
 			{
 				Drawable item;
-				item = ((Drawable)((object) this.list.elementAt(i)));
+				item = ((Drawable)this.list.elementAt(i));
 				item.computeScreen(channel);
 			}
 
@@ -46,7 +46,7 @@ namespace com.garretra.graphics.util.jxd
 			for (int count = this.list.size(), i = 0 ; i < count ; i++)
 			{
 				Drawable item;
-				item = ((Drawable)((object) this.list.elementAt(i)));
+				item = ((Drawable)this.list.elementAt(i));
 				// Each item's isClipped runs even after the result is already 0, since &= does not
 				// short-circuit.
 				clipped &= item.isClipped();
@@ -62,7 +62,7 @@ namespace com.garretra.graphics.util.jxd
 			for (int count = this.list.size(), i = 0 ; i < count ; i++)
 			{
 				Drawable item;
-				item = ((Drawable)((object) this.list.elementAt(i)));
+				item = ((Drawable)this.list.elementAt(i));
 				item.render(state, graphics);
 			}
 

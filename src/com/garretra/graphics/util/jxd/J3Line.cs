@@ -19,11 +19,11 @@ namespace com.garretra.graphics.util.jxd
 				this.render(state, graphics);
 			}
 			J3Polygon polygon;
-			polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+			polygon = ((J3Polygon)this.polygons.elementAt(0));
 			TransInfo trans;
 			trans = state.ch.trans;
 			Point4 previous;
-			previous = ((Point4)((object) polygon.model.elementAt(0)));
+			previous = ((Point4)polygon.model.elementAt(0));
 			// World2Screen works in place, so the stored model points are overwritten with screen
 			// coordinates.
 			trans.World2Screen(previous);
@@ -34,7 +34,7 @@ namespace com.garretra.graphics.util.jxd
 			for (int i = 1 ; i < count ; i++)
 			{
 				Point4 current;
-				current = ((Point4)((object) polygon.model.elementAt(i)));
+				current = ((Point4)polygon.model.elementAt(i));
 				trans.World2Screen(current);
 				graphics.drawLine(IKVM.Runtime.ByteCodeHelper.d2i(previous.x), IKVM.Runtime.ByteCodeHelper.d2i(previous.y), IKVM.Runtime.ByteCodeHelper.d2i(current.x), IKVM.Runtime.ByteCodeHelper.d2i(current.y));
 				previous = current;
@@ -82,11 +82,11 @@ namespace com.garretra.graphics.util.jxd
 			}
 			if (state.render_mode == 0)
 			{
-				polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+				polygon = ((J3Polygon)this.polygons.elementAt(0));
 				polygon.vertex(channel, x, y, z);
 				return;
 			}
-			polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+			polygon = ((J3Polygon)this.polygons.elementAt(0));
 			// In retained modes each new vertex makes a two-point segment from the previous point
 			// to this one.
 			J3Polygon copy = polygon.newcopy();
@@ -94,7 +94,7 @@ namespace com.garretra.graphics.util.jxd
 			line = !(this is LineSort) ? new J3Line(copy) : new LineSort(copy);
 			line.color = state.color;
 			Point4 first;
-			first = ((Point4)((object) polygon.model.elementAt(0)));
+			first = ((Point4)polygon.model.elementAt(0));
 			copy.vertex(channel, first.x, first.y, first.z);
 			copy.vertex(channel, x, y, z);
 			copy.end(channel, false, false);

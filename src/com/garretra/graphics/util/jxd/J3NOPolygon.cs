@@ -105,7 +105,7 @@ namespace com.garretra.graphics.util.jxd
 			int index = 0;
 			for (; index < this.ul ; index++)
 			{
-				this.dscr[index].copy((Point4) ((object) points.elementAt(index)));
+				this.dscr[index].copy((Point4) points.elementAt(index));
 				this.tr.World2Screen(this.dscr[index]);
 				// d2i truncates toward zero and saturates like a Java cast, so NaN becomes 0.
 				poly.xpoints[index] = IKVM.Runtime.ByteCodeHelper.d2i(this.dscr[index].x);

@@ -17,14 +17,14 @@ namespace com.garretra.graphics.util.jxd
 				this.render(state, graphics);
 			}
 			J3Polygon polygon;
-			polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+			polygon = ((J3Polygon)this.polygons.elementAt(0));
 			TransInfo trans;
 			trans = state.ch.trans;
 			graphics.setColor(state.color);
 			for (int count = polygon.size(), i = 0 ; i < count ; i++)
 			{
 				Point4 point;
-				point = ((Point4)((object) polygon.model.elementAt(i)));
+				point = ((Point4)polygon.model.elementAt(i));
 				trans.World2Screen(point);
 				// Each point is drawn as a 2x2 oval whose top-left corner is at the projected
 				// position.
@@ -72,11 +72,11 @@ namespace com.garretra.graphics.util.jxd
 			J3Polygon polygon;
 			if (state.render_mode == 0)
 			{
-				polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+				polygon = ((J3Polygon)this.polygons.elementAt(0));
 				polygon.vertex(channel, x, y, z);
 				return;
 			}
-			polygon = ((J3Polygon)((object) this.polygons.elementAt(0)));
+			polygon = ((J3Polygon)this.polygons.elementAt(0));
 			// Each vertex makes its own one-point polygon, so points are sorted and drawn
 			// separately.
 			polygon = polygon.newcopy();

@@ -31,9 +31,9 @@ namespace com.garretra.graphics.util.jxd {
             }
             java.util.Vector otherPolygons = other.getPolygonList();
             int count = otherPolygons.size();
-            com.garretra.graphics.util.jxd.J3Polygon first = ((com.garretra.graphics.util.jxd.J3Polygon)(object)this.polygons.elementAt(0));
+            com.garretra.graphics.util.jxd.J3Polygon first = ((com.garretra.graphics.util.jxd.J3Polygon)this.polygons.elementAt(0));
             for (int index = 0; (index < count); index = (index + 1)) {
-                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)(object)otherPolygons.elementAt(index));
+                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)otherPolygons.elementAt(index));
                 if ((!polygon.clip && polygon.bbox.contains(ByteCodeHelper.d2i(first.dscr[0].x), ByteCodeHelper.d2i(first.dscr[0].y)))) {
                     // A covering polygon that lies wholly deeper than the point settles the result
                     // as 1 without a finer test.
@@ -74,7 +74,7 @@ namespace com.garretra.graphics.util.jxd {
             // zmin and zmax are refreshed only when capabilities 5 and 8 are both set. Otherwise
             // they keep their old values, which start at 0.
             if ((state.capabilities[5] && state.capabilities[8])) {
-                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)(object)this.polygons.elementAt(0));
+                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)this.polygons.elementAt(0));
                 // Against Double.MaxValue and MinValue these min and max leave the polygon's
                 // values unchanged. Note that Double.MinValue is the most negative double.
                 this.zmin = java.lang.Math.min(((global::System.Double.MaxValue)), polygon.getZmin());

@@ -31,7 +31,7 @@ namespace com.garretra.graphics.util.jxd {
             }
             int count = this.polygons.size();
             for (int index = 0; (index < count); index = (index + 1)) {
-                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)(object)this.polygons.elementAt(index));
+                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)this.polygons.elementAt(index));
                 this.clip = (this.clip & polygon.computeScreen(channel));
             }
         }
@@ -47,7 +47,7 @@ namespace com.garretra.graphics.util.jxd {
             }
             int count = this.polygons.size();
             for (int index = 0; (index < count); index = (index + 1)) {
-                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)(object)this.polygons.elementAt(index));
+                com.garretra.graphics.util.jxd.J3Polygon polygon = ((com.garretra.graphics.util.jxd.J3Polygon)this.polygons.elementAt(index));
                 polygon.render(state, this.color, graphics);
             }
         }

@@ -119,7 +119,7 @@ namespace com.garretra.graphics.util.jxd
 						double siblingZ = (double)siblingInfo.getZmin();
 						// Equal Zmin values are ordered by hash code, so items at the same depth
 						// still compare one way rather than as equal.
-						if (childZ < siblingZ || (childZ == siblingZ && global::java.lang.Object.instancehelper_hashCode((object)childInfo) < global::java.lang.Object.instancehelper_hashCode((object)siblingInfo)))
+						if (childZ < siblingZ || (childZ == siblingZ && global::java.lang.Object.instancehelper_hashCode(childInfo) < global::java.lang.Object.instancehelper_hashCode(siblingInfo)))
 						{
 							child++;
 							childZ = siblingZ;
@@ -128,7 +128,7 @@ namespace com.garretra.graphics.util.jxd
 					}
 					// Sift-down: move the larger child up while current sorts before it; setting
 					// child past right ends the loop.
-					if (currentZ < childZ || (currentZ == childZ && global::java.lang.Object.instancehelper_hashCode((object)currentInfo) < global::java.lang.Object.instancehelper_hashCode((object)childInfo)))
+					if (currentZ < childZ || (currentZ == childZ && global::java.lang.Object.instancehelper_hashCode(currentInfo) < global::java.lang.Object.instancehelper_hashCode(childInfo)))
 					{
 						index[parent - 1] = index[child - 1];
 						parent = child;
