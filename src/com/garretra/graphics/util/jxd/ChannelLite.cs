@@ -206,7 +206,7 @@ namespace com.garretra.graphics.util.jxd
 		virtual public double glGetTextHeight()
 		{
 			global::java.awt.Graphics g = backbuffer[0].getGraphics();
-			double v = (double) RasterText.getHeight(state, g);
+			double v = RasterText.getHeight(state, g);
 			g.dispose();
 			return v;
 		}
@@ -217,7 +217,7 @@ namespace com.garretra.graphics.util.jxd
 		virtual public double glGetTextAscent()
 		{
 			global::java.awt.Graphics g = backbuffer[0].getGraphics();
-			double v = (double) RasterText.getAscent(state, g);
+			double v = RasterText.getAscent(state, g);
 			g.dispose();
 			return v;
 		}
@@ -232,7 +232,7 @@ namespace com.garretra.graphics.util.jxd
 		virtual public double glGetTextDescent()
 		{
 			global::java.awt.Graphics g = backbuffer[0].getGraphics();
-			double v = (double) RasterText.getDescent(state, g);
+			double v = RasterText.getDescent(state, g);
 			g.dispose();
 			return v;
 		}
@@ -390,7 +390,7 @@ namespace com.garretra.graphics.util.jxd
 		virtual public double glGetTextWidth(string str)
 		{
 			global::java.awt.Graphics g = backbuffer[0].getGraphics();
-			double v = (double) RasterText.getWidth(state, g, str);
+			double v = RasterText.getWidth(state, g, str);
 			g.dispose();
 			return v;
 		}

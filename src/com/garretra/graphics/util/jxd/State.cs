@@ -106,17 +106,17 @@ namespace com.garretra.graphics.util.jxd
 					}
 				}
 				global::com.garretra.graphics.util.jxd.DepthInfo currentInfo = (global::com.garretra.graphics.util.jxd.DepthInfo)list.elementAt(current);
-				double currentZ = (double)currentInfo.getZmin();
+				double currentZ = currentInfo.getZmin();
 				int parent = left;
 				int child = 2 * left;
 				while (child <= right)
 				{
 					global::com.garretra.graphics.util.jxd.DepthInfo childInfo = (global::com.garretra.graphics.util.jxd.DepthInfo)list.elementAt(index[child - 1]);
-					double childZ = (double)childInfo.getZmin();
+					double childZ = childInfo.getZmin();
 					if (child < right)
 					{
 						global::com.garretra.graphics.util.jxd.DepthInfo siblingInfo = (global::com.garretra.graphics.util.jxd.DepthInfo)list.elementAt(index[child]);
-						double siblingZ = (double)siblingInfo.getZmin();
+						double siblingZ = siblingInfo.getZmin();
 						// Equal Zmin values are ordered by hash code, so items at the same depth
 						// still compare one way rather than as equal.
 						if (childZ < siblingZ || (childZ == siblingZ && global::java.lang.Object.instancehelper_hashCode(childInfo) < global::java.lang.Object.instancehelper_hashCode(siblingInfo)))
@@ -152,7 +152,7 @@ namespace com.garretra.graphics.util.jxd
 			if (secondCount > 0)
 			{
 				next = (global::com.garretra.graphics.util.jxd.Sortable)secondList.elementAt(secondIndex[second]);
-				nextZ = (double)next.getZmin();
+				nextZ = next.getZmin();
 			}
 			else
 			{
@@ -162,7 +162,7 @@ namespace com.garretra.graphics.util.jxd
 			for (int first = 0; first < firstCount; first++)
 			{
 				global::com.garretra.graphics.util.jxd.Sortable item = (global::com.garretra.graphics.util.jxd.Sortable)firstList.elementAt(firstIndex[first]);
-				double itemZ = (double)item.getZmin();
+				double itemZ = item.getZmin();
 				if (second < secondCount)
 				{
 					// Both inputs must already be sorted by ascending Zmin; an item from the
@@ -177,7 +177,7 @@ namespace com.garretra.graphics.util.jxd
 							break;
 						}
 						next = (global::com.garretra.graphics.util.jxd.Sortable)secondList.elementAt(secondIndex[second]);
-						nextZ = (double)next.getZmin();
+						nextZ = next.getZmin();
 					}
 				}
 				this.displaylist.addElement(item);

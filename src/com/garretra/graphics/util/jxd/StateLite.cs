@@ -192,7 +192,7 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void Vertex(double a, double b, double c)
 		{
-			pbuffer.vertex(ch, (double) a, (double) b, (double) c);
+			pbuffer.vertex(ch, a, b, c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,7 +203,7 @@ namespace com.garretra.graphics.util.jxd
 			// points (100,40) and (100,64) give a 24-point font. The result is truncated toward
 			// zero. p1 and p2 are shared static scratch points.
 			Point4 point = RasterText.p1;
-			point.set(0.0f, (double) a, 0.0f, 1.0f);
+			point.set(0.0f, a, 0.0f, 1.0f);
 			Point4 point2 = RasterText.p2;
 			point2.set(0.0f, 0.0f, 0.0f, 1.0f);
 			ch.trans.World2Screen(point);
@@ -222,19 +222,19 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void Text2D(string a, double b, double c, double d)
 		{
-			text = new RasterText(this, a, (double) b, (double) c, (double) d);
+			text = new RasterText(this, a, b, c, d);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void Text2D(string a, double b, double c, double d, int e)
 		{
-			text = new RotatableRasterText(this, a, (double) b, (double) c, (double) d, e);
+			text = new RotatableRasterText(this, a, b, c, d, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void PickableText2D(string a, double b, double c, double d)
 		{
-			text = new PickableRasterText(this, a, (double) b, (double) c, (double) d);
+			text = new PickableRasterText(this, a, b, c, d);
 			// Pickable text keeps a reference to the current name stack, as a Solid does.
 			namelist_used = true;
 		}
@@ -317,19 +317,19 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void HeadLight(double a)
 		{
-			light.headLight((double) a);
+			light.headLight(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void HeadLight(double a, double b, double c, double d, double e)
 		{
-			light.headLight((double) a, (double) b, (double) c, (double) d, (double) e);
+			light.headLight(a, b, c, d, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual int DirectionalLight(TransInfo a, double b, double c, double d, double e, double f, double g, double h, double i)
 		{
-			return light.addSource(a, (double) b, (double) c, (double) d, (double) e, (double) f, (double) g, (double) h, (double) i);
+			return light.addSource(a, b, c, d, e, f, g, h, i);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,9 +341,9 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void Normal(double a, double b, double c)
 		{
-			normal.x = (double) a;
-			normal.y = (double) b;
-			normal.z = (double) c;
+			normal.x = a;
+			normal.y = b;
+			normal.z = c;
 			// Capability 2 turns on normalisation of normals.
 			if (capabilities[2])
 			{
@@ -354,7 +354,7 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void SetLightDirection(int a, TransInfo b, double c, double d, double e)
 		{
-			light.setDirection(a, b, (double) c, (double) d, (double) e);
+			light.setDirection(a, b, c, d, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -489,7 +489,7 @@ namespace com.garretra.graphics.util.jxd
 			namelist_used = false;
 			light = new Light();
 			ambient = 0.2;
-			light.headLight((double) 0.3);
+			light.headLight(0.3);
 			useGlobalRenderMode = false;
 			useGlobalLightingMode = false;
 		}
@@ -497,7 +497,7 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void SetLightColor(int a, double b, double c, double d)
 		{
-			light.setColor(a, (double) b, (double) c, (double) d);
+			light.setColor(a, b, c, d);
 		}
 
 		internal virtual void setUseGlobalRenderMode(bool a)
@@ -522,13 +522,13 @@ namespace com.garretra.graphics.util.jxd
 
 		internal virtual void AmbientIntensity(double a)
 		{
-			ambient = (double) a;
+			ambient = a;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void SetLightIntensity(int a, double b, double c)
 		{
-			light.setIntensity(a, (double) b, (double) c);
+			light.setIntensity(a, b, c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -240,7 +240,7 @@ namespace com.garretra.graphics.util.jxd
 				this.invert = this.w2s.inverse();
 				this.inverted = true;
 			}
-			double num = (double)p.x - this.viewport.xo;
+			double num = p.x - this.viewport.xo;
 			// Uses height minus the offset from yo, which is the inverse of the flip in Project
 			// only when yo is 0.
 			double num2 = (double)this.viewport.height - (p.y - this.viewport.yo);
@@ -758,7 +758,7 @@ namespace com.garretra.graphics.util.jxd
 				this.invert = this.w2s.inverse();
 				this.inverted = true;
 			}
-			double num = (double)p.x - this.viewport.xo;
+			double num = p.x - this.viewport.xo;
 			double num2 = (double)this.viewport.height - (p.y - this.viewport.yo);
 			double z = 1f - p.z;
 			num = num / this.viewport.wby2 - 1f;
