@@ -31,7 +31,7 @@ namespace com.garretra.graphics.util.jxd
 		{
 			if (component != null)
 			{
-				backbuffer = new global::java.awt.Image[4];
+				backbuffer = new global::java.awt.Image[NUMBER_OF_BUFFERS];
 				backbuffer[0] = component.createImage(maxwidth, maxheight);
 				currentBuffer = 0;
 			}
@@ -50,7 +50,7 @@ namespace com.garretra.graphics.util.jxd
 				// setBackbuffer.
 				if (backbuffer == null || maxwidth < i3 + i1 || maxheight < i4 + i2)
 				{
-					backbuffer = new global::java.awt.Image[4];
+					backbuffer = new global::java.awt.Image[NUMBER_OF_BUFFERS];
 					backbuffer[0] = component.createImage(i3 + i1, i4 + i2);
 					currentBuffer = 0;
 					maxwidth = i3 + i1;
@@ -557,9 +557,9 @@ namespace com.garretra.graphics.util.jxd
 		{
 			if (component != null)
 			{
-				if (i >= 4)
+				if (i >= NUMBER_OF_BUFFERS)
 				{
-					global::java.lang.System.@out.println(new global::java.lang.StringBuffer().append("WARNING: Maximum number of allowed buffers is ").append(new global::java.lang.Integer(4)).append(".").toString());
+					global::java.lang.System.@out.println(new global::java.lang.StringBuffer().append("WARNING: Maximum number of allowed buffers is ").append(new global::java.lang.Integer(NUMBER_OF_BUFFERS)).append(".").toString());
 					global::java.lang.System.@out.println("ChannelLite: setBackbuffer() call ignored.");
 					return ;
 				}
@@ -593,7 +593,7 @@ namespace com.garretra.graphics.util.jxd
 			{
 				if (backbuffer == null || maxwidth < i1 || maxheight < i2)
 				{
-					backbuffer = new global::java.awt.Image[4];
+					backbuffer = new global::java.awt.Image[NUMBER_OF_BUFFERS];
 					backbuffer[0] = component.createImage(i1, i2);
 					currentBuffer = 0;
 					maxwidth = i1;
