@@ -58,21 +58,20 @@ namespace com.garretra.text
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override bool addRangeSegment(RangeSegment rs)
         {
-            PictureEntry pictureEntry = this;
             bool added = true;
             // Missing-value segments are kept apart from ordinary ranges; plain numeric segments
             // are wrapped so that every stored range segment has PictureOptions.
             if (rs is MissingValueRangeSegment)
             {
-                pictureEntry.missingRangeSegments.addElement(rs);
+                missingRangeSegments.addElement(rs);
             }
             else if (rs is PictureRangeSegment)
             {
-                pictureEntry.rangeSegments.addElement(rs);
+                rangeSegments.addElement(rs);
             }
             else if (rs is NumericRangeSegment)
             {
-                pictureEntry.rangeSegments.addElement(new PictureRangeSegment((NumericRangeSegment)rs));
+                rangeSegments.addElement(new PictureRangeSegment((NumericRangeSegment)rs));
             }
             else
             {
@@ -85,21 +84,18 @@ namespace com.garretra.text
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void init()
         {
-            PictureEntry pictureEntry = this;
             base.init();
             // The entry-level multiplier is multiplied rather than assigned, so calling init more
             // than once compounds the scaling.
-            if (!pictureEntry.fmt)
+            if (!fmt)
             {
-                PictureOptions expr_19 = pictureEntry.options;
-                expr_19.mult *= pictureEntry.calMult(pictureEntry.otherLabel);
+                options.mult *= calMult(otherLabel);
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override int parseValue(RangeSegment rs)
         {
-            PictureEntry pictureEntry = this;
             int result = 0;
             // The cast assumes addRangeSegment stored only PictureRangeSegment instances in
             // rangeSegments.
@@ -110,10 +106,9 @@ namespace com.garretra.text
                 // Returns the trimmed template length; a non-string value yields 0 and leaves the
                 // multiplier unchanged.
                 result = str.Length;
-                PictureOptions expr_3D = pictureRangeSegment.getPictureOptions();
                 // Multiplies the segment's multiplier, so parsing the same segment twice scales it
                 // twice.
-                expr_3D.mult *= pictureEntry.calMult(str);
+                pictureRangeSegment.getPictureOptions().mult *= calMult(str);
             }
             return result;
         }

@@ -23,47 +23,40 @@ namespace com.garretra.text
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PictureOptions()
         {
-            PictureOptions pictureOptions = this;
-            pictureOptions.fill = ' ';
-            pictureOptions.prefix = "";
-            pictureOptions.mult = 1.0;
-            pictureOptions.noEdit = false;
+            fill = ' ';
+            prefix = "";
+            mult = 1.0;
+            noEdit = false;
         }
 
         public virtual void setNoEdit(bool b)
         {
-            PictureOptions pictureOptions = this;
-            pictureOptions.noEdit = b;
+            noEdit = b;
         }
 
         public virtual bool getNoEdit()
         {
-            PictureOptions pictureOptions = this;
-            return pictureOptions.noEdit;
+            return noEdit;
         }
 
         public virtual void setPrefix(string str)
         {
-            PictureOptions pictureOptions = this;
-            pictureOptions.prefix = str;
+            prefix = str;
         }
 
         public virtual void setFill(char ch)
         {
-            PictureOptions pictureOptions = this;
-            pictureOptions.fill = ch;
+            fill = ch;
         }
 
         public virtual string getPrefix()
         {
-            PictureOptions pictureOptions = this;
-            return pictureOptions.prefix;
+            return prefix;
         }
 
         public virtual char getFill()
         {
-            PictureOptions pictureOptions = this;
-            return pictureOptions.fill;
+            return fill;
         }
 
         /// <summary>
@@ -71,14 +64,12 @@ namespace com.garretra.text
         /// </summary>
         public virtual void setMult(double d)
         {
-            PictureOptions pictureOptions = this;
-            pictureOptions.mult = d;
+            mult = d;
         }
 
         public virtual double getMult()
         {
-            PictureOptions pictureOptions = this;
-            return pictureOptions.mult;
+            return mult;
         }
     }
 }

@@ -24,14 +24,12 @@ namespace com.garretra.text
 
         public virtual PictureOptions getPictureOptions()
         {
-            PictureRangeSegment pictureRangeSegment = this;
-            return pictureRangeSegment.options;
+            return options;
         }
 
         public virtual void setPictureOptions(PictureOptions po)
         {
-            PictureRangeSegment pictureRangeSegment = this;
-            pictureRangeSegment.options = po;
+            options = po;
         }
 
         /// <summary>
