@@ -107,13 +107,11 @@ namespace com.garretra
         public static global::com.garretra.MissingValues getEnum(int i)
         {
 
-            global::com.garretra.MissingValues result;
 
             // Searches the list by value, starting from first. The null check in read shows that
             // the result can be null.
-            result = (global::com.garretra.MissingValues)global::com.garretra.util.Enum.getEnum(i, global::com.garretra.MissingValues.first);
+            return (global::com.garretra.MissingValues)global::com.garretra.util.Enum.getEnum(i, global::com.garretra.MissingValues.first);
 
-            return result;
         }
 
         public static global::com.garretra.MissingValues getFirst()
@@ -236,11 +234,9 @@ namespace com.garretra
         public global::com.garretra.MissingValues getNext()
         {
            
-            global::com.garretra.MissingValues result;
 
-            result =(global::com.garretra.MissingValues)next;
+            return (global::com.garretra.MissingValues)next;
 
-            return result;
         }
 
         // Returns the constant 29, not a count of the list, so it must be kept in step with the

@@ -373,15 +373,13 @@ namespace com.garretra.graphics.util.jxd
 		/// </summary>
 		virtual public void  glCallList(long l)
 		{
-			StateLite ___state = state;
 			global::java.awt.Graphics g = backbuffer[currentBuffer].getGraphics();
-			___state.CallList(this, g, l);
+			state.CallList(this, g, l);
 			g.dispose();
 		}
 		virtual public void  glCallList(global::java.awt.Graphics g, long l)
 		{
-			StateLite ___state = state;
-			___state.CallList(this, g, l);
+			state.CallList(this, g, l);
 		}
 		virtual public void  glOblique(double d1, double d2, double d3, double d4, double d5, double d6, double d7, double d8)
 		{

@@ -210,19 +210,18 @@ namespace com.garretra.graphics.util.jxd
 			p.t = 1f;
 			p.postMultiply(this.w2s);
 			double t = p.t;
-			double num;
+			double factor;
 			// A near-zero w is replaced by about ±2^31 instead of dividing, so points on the eye
 			// plane map far off screen without producing infinity.
 			if (java.lang.Math.abs(t) <= 1.401298464324817E-45)
 			{
-				num = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
+				factor = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
 			}
 			else
 			{
-				num = 1f / t;
+				factor = 1f / t;
 			}
-			double s = num;
-			p.scale(s);
+			p.scale(factor);
 			// Maps NDC -1..1 to pixels; for example x = 0 with width 640 and xo 0 gives 320. Y is
 			// flipped so screen y grows downward.
 			p.x = this.viewport.xo + (1f + p.x) * this.viewport.wby2;
@@ -264,17 +263,16 @@ namespace com.garretra.graphics.util.jxd
 			p.t = 1f;
 			p.postMultiply(this.w2s);
 			double t = p.t;
-			double num;
+			double factor;
 			if (java.lang.Math.abs(t) <= 1.401298464324817E-45)
 			{
-				num = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
+				factor = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
 			}
 			else
 			{
-				num = 1f / t;
+				factor = 1f / t;
 			}
-			double s = num;
-			p.scale(s);
+			p.scale(factor);
 			p.x = this.viewport.xo + (1f + p.x) * this.viewport.wby2;
 			p.y = this.viewport.yo + (1f - p.y) * this.viewport.hby2;
 			p.z = (1f - p.z) * 0.5;
@@ -656,18 +654,17 @@ namespace com.garretra.graphics.util.jxd
 			{
 				return p;
 			}
-			double num;
+			double factor;
 			if (java.lang.Math.abs(t) <= 1.401298464324817E-45)
 			{
 				java.lang.System.@out.println("Bad t value in Model2View");
-				num = ((t <= 0f) ? -2.147483647E+09 : 2.147483647E+09);
+				factor = ((t <= 0f) ? -2.147483647E+09 : 2.147483647E+09);
 			}
 			else
 			{
-				num = 1f / t;
+				factor = 1f / t;
 			}
-			double s = num;
-			p.scale(s);
+			p.scale(factor);
 			return p;
 		}
 
@@ -677,17 +674,16 @@ namespace com.garretra.graphics.util.jxd
 			p.t = 1f;
 			p.postMultiply(this.m2s);
 			double t = p.t;
-			double num;
+			double factor;
 			if (java.lang.Math.abs(t) <= 1.401298464324817E-45)
 			{
-				num = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
+				factor = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
 			}
 			else
 			{
-				num = 1f / t;
+				factor = 1f / t;
 			}
-			double s = num;
-			p.scale(s);
+			p.scale(factor);
 			p.x = this.viewport.xo + (1f + p.x) * this.viewport.wby2;
 			p.y = this.viewport.yo + (1f - p.y) * this.viewport.hby2;
 			p.z = (1f - p.z) * 0.5;
@@ -726,18 +722,17 @@ namespace com.garretra.graphics.util.jxd
 		{
 			p.postMultiply(this.w2v);
 			double t = p.t;
-			double num;
+			double factor;
 			if (java.lang.Math.abs(t) <= 1.401298464324817E-45)
 			{
 				java.lang.System.@out.println("Bad t value in World2View");
-				num = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
+				factor = ((t >= 0f) ? 2.147483647E+09 : -2.147483647E+09);
 			}
 			else
 			{
-				num = 1f / t;
+				factor = 1f / t;
 			}
-			double s = num;
-			p.scale(s);
+			p.scale(factor);
 		}
 
 		internal double getNear()
