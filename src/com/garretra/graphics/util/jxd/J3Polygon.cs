@@ -544,8 +544,8 @@ namespace com.garretra.graphics.util.jxd
 		{
 			if (clip || (ul == 0))
 				return ;
-			bool swch = (o_st.useGlobalLightingMode)?o_st.capabilities[3]:solid.light;
-			Color c = (swch)?o_st.light.computeColor(nv, solid.color, solid.emissivecolor, solid.ambient):solid.color;
+			bool lighting = (o_st.useGlobalLightingMode)?o_st.capabilities[3]:solid.light;
+			Color c = (lighting)?o_st.light.computeColor(nv, solid.color, solid.emissivecolor, solid.ambient):solid.color;
 			g.setColor(c);
 			// Fill modes: 1 vertex dots, 2 outline, 3 filled, 4 filled with an outline in the edge
 			// colour.

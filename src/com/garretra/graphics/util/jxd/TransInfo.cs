@@ -239,15 +239,15 @@ namespace com.garretra.graphics.util.jxd
 				this.invert = this.w2s.inverse();
 				this.inverted = true;
 			}
-			double num = p.x - this.viewport.xo;
+			double x = p.x - this.viewport.xo;
 			// Uses height minus the offset from yo, which is the inverse of the flip in Project
 			// only when yo is 0.
-			double num2 = (double)this.viewport.height - (p.y - this.viewport.yo);
+			double y = (double)this.viewport.height - (p.y - this.viewport.yo);
 			double z = p.z;
-			num = num / this.viewport.wby2 - 1f;
-			num2 = num2 / this.viewport.hby2 - 1f;
+			x = x / this.viewport.wby2 - 1f;
+			y = y / this.viewport.hby2 - 1f;
 			z = z / 0.5 - 1f;
-			p.set(num, num2, z, 1f);
+			p.set(x, y, z, 1f);
 			p.postMultiply(this.invert);
 			if (java.lang.Math.abs(p.t) <= 1.401298464324817E-45)
 			{
@@ -407,14 +407,14 @@ namespace com.garretra.graphics.util.jxd
 				java.lang.System.@out.println("Matrix should have 16 elements.");
 				return;
 			}
-			int num = 0;
+			int i = 0;
 			do
 			{
 				// Reads e column by column into the flat array.
-				matrix[num] = this.w2m.e[num % 4][num / 4];
-				num++;
+				matrix[i] = this.w2m.e[i % 4][i / 4];
+				i++;
 			}
-			while (num < 16);
+			while (i < 16);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -450,9 +450,9 @@ namespace com.garretra.graphics.util.jxd
 			try
 			{
 				// For example fovy 45 gives a cotangent of about 2.414 for the y scale.
-				double num = 1f / java.lang.Math.tan(fovy * 0.5 * TransInfo.DEG2RAD);
-				this.proj.set(0, 0, num / aspect);
-				this.proj.set(1, 1, num);
+				double cotangent = 1f / java.lang.Math.tan(fovy * 0.5 * TransInfo.DEG2RAD);
+				this.proj.set(0, 0, cotangent / aspect);
+				this.proj.set(1, 1, cotangent);
 				this.proj.set(2, 2, -(far + near) / (far - near));
 				this.proj.set(2, 3, -1.0);
 				this.proj.set(3, 2, -2f * far * near / (far - near));
@@ -503,20 +503,20 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void Frustum(double left, double right, double bottom, double top, double near, double far)
 		{
-			double num = right - left;
-			double num2 = top - bottom;
-			double num3 = far - near;
+			double width = right - left;
+			double height = top - bottom;
+			double depth = far - near;
 			TransInfo.temp.copy(this.proj);
 			this.proj.setIdentity();
 			try
 			{
-				this.proj.set(0, 0, 2f * near / num);
-				this.proj.set(1, 1, 2f * near / num2);
-				this.proj.set(2, 2, -(far + near) / num3);
+				this.proj.set(0, 0, 2f * near / width);
+				this.proj.set(1, 1, 2f * near / height);
+				this.proj.set(2, 2, -(far + near) / depth);
 				this.proj.set(3, 3, 0f);
-				this.proj.set(2, 0, (right + left) / num);
-				this.proj.set(2, 1, (bottom + top) / num2);
-				this.proj.set(3, 2, -2f * near * far / num3);
+				this.proj.set(2, 0, (right + left) / width);
+				this.proj.set(2, 1, (bottom + top) / height);
+				this.proj.set(3, 2, -2f * near * far / depth);
 				this.proj.set(2, 3, -1.0);
 				this.make_w2s();
 				this.viewport.setDepth(near, far);
@@ -614,19 +614,19 @@ namespace com.garretra.graphics.util.jxd
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void Ortho(double left, double right, double bottom, double top, double near, double far)
 		{
-			double num = right - left;
-			double num2 = top - bottom;
-			double num3 = far - near;
+			double width = right - left;
+			double height = top - bottom;
+			double depth = far - near;
 			TransInfo.temp.copy(this.proj);
 			this.proj.setIdentity();
 			try
 			{
-				this.proj.set(0, 0, 2f / num);
-				this.proj.set(1, 1, 2f / num2);
-				this.proj.set(2, 2, -2f / num3);
-				this.proj.set(3, 0, -(right + left) / num);
-				this.proj.set(3, 1, -(top + bottom) / num2);
-				this.proj.set(3, 2, -(far + near) / num3);
+				this.proj.set(0, 0, 2f / width);
+				this.proj.set(1, 1, 2f / height);
+				this.proj.set(2, 2, -2f / depth);
+				this.proj.set(3, 0, -(right + left) / width);
+				this.proj.set(3, 1, -(top + bottom) / height);
+				this.proj.set(3, 2, -(far + near) / depth);
 				this.make_w2s();
 				this.viewport.setDepth(near, far);
 				this.proj_mode = 0;
@@ -753,13 +753,13 @@ namespace com.garretra.graphics.util.jxd
 				this.invert = this.w2s.inverse();
 				this.inverted = true;
 			}
-			double num = p.x - this.viewport.xo;
-			double num2 = (double)this.viewport.height - (p.y - this.viewport.yo);
+			double x = p.x - this.viewport.xo;
+			double y = (double)this.viewport.height - (p.y - this.viewport.yo);
 			double z = 1f - p.z;
-			num = num / this.viewport.wby2 - 1f;
-			num2 = num2 / this.viewport.hby2 - 1f;
+			x = x / this.viewport.wby2 - 1f;
+			y = y / this.viewport.hby2 - 1f;
 			z = z / 0.5 - 1f;
-			p.set(num, num2, z, 1f);
+			p.set(x, y, z, 1f);
 			p.postMultiply(this.invert);
 			if (java.lang.Math.abs(p.t) <= 1.401298464324817E-45)
 			{
