@@ -32,32 +32,32 @@ namespace com.garretra.text
 		/// </summary>
 		static GARRETRAFormat()
 		{
-			object[] supportedFormats = GARRETRANumericFormat.getSupportedFormats();
-			object[] supportedFormats2 = GARRETRADateTimeFormat.getSupportedFormats();
-			object[] supportedFormats3 = GARRETRACharacterFormat.getSupportedFormats();
+			object[] numericFormats = GARRETRANumericFormat.getSupportedFormats();
+			object[] dateTimeFormats = GARRETRADateTimeFormat.getSupportedFormats();
+			object[] characterFormats = GARRETRACharacterFormat.getSupportedFormats();
 			lookUpTable = new java.util.Hashtable(55);
-			for (int i = 0; i < supportedFormats.Length; i++)
+			for (int i = 0; i < numericFormats.Length; i++)
 			{
-				string[] baseFormatNames = ((TableEntry) supportedFormats[i]).getBaseFormatNames();
+				string[] baseFormatNames = ((TableEntry) numericFormats[i]).getBaseFormatNames();
 				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key, supportedFormats[i]);
+					lookUpTable.put((object) key, numericFormats[i]);
 				}
 			}
-			for (int j = 0; j < supportedFormats2.Length; j++)
+			for (int j = 0; j < dateTimeFormats.Length; j++)
 			{
-				string[] baseFormatNames2 = ((TableEntry) supportedFormats2[j]).getBaseFormatNames();
-				foreach (string key2 in baseFormatNames2)
+				string[] baseFormatNames = ((TableEntry) dateTimeFormats[j]).getBaseFormatNames();
+				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key2, supportedFormats2[j]);
+					lookUpTable.put((object) key, dateTimeFormats[j]);
 				}
 			}
-			for (int k = 0; k < supportedFormats3.Length; k++)
+			for (int k = 0; k < characterFormats.Length; k++)
 			{
-				string[] baseFormatNames3 = ((TableEntry) supportedFormats3[k]).getBaseFormatNames();
-				foreach (string key3 in baseFormatNames3)
+				string[] baseFormatNames = ((TableEntry) characterFormats[k]).getBaseFormatNames();
+				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key3, supportedFormats3[k]);
+					lookUpTable.put((object) key, characterFormats[k]);
 				}
 			}
 		}

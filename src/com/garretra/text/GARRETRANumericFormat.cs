@@ -84,13 +84,13 @@ namespace com.garretra.text
 		{
 			if (numericFormats == null)
 			{
-				object[] definedFormats = Pattern.getDefinedFormats();
-				object[] definedFormats2 = exp.getDefinedFormats();
-				object[] definedFormats3 = Conversion.getDefinedFormats();
-				numericFormats = new object[definedFormats.Length + definedFormats2.Length + definedFormats3.Length];
-				definedFormats.CopyTo(numericFormats, 0);
-				definedFormats2.CopyTo(numericFormats, definedFormats.Length);
-				definedFormats3.CopyTo(numericFormats, definedFormats2.Length + definedFormats.Length);
+				object[] patternFormats = Pattern.getDefinedFormats();
+				object[] expFormats = exp.getDefinedFormats();
+				object[] conversionFormats = Conversion.getDefinedFormats();
+				numericFormats = new object[patternFormats.Length + expFormats.Length + conversionFormats.Length];
+				patternFormats.CopyTo(numericFormats, 0);
+				expFormats.CopyTo(numericFormats, patternFormats.Length);
+				conversionFormats.CopyTo(numericFormats, expFormats.Length + patternFormats.Length);
 			}
 			return numericFormats;
 		}

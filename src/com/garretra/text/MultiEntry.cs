@@ -20,40 +20,40 @@ namespace com.garretra.text
 		{
 			char[] array = java.lang.String.instancehelper_toCharArray(oldPattern);
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(java.lang.String.instancehelper_length(oldPattern));
-			int num = 0;
+			int i = 0;
 			// A format equal in length to baseFormat has no suffix, so the pattern is returned
 			// unchanged.
 			if (java.lang.String.instancehelper_length(baseFormat) != java.lang.String.instancehelper_length(format))
 			{
-				int num2 = delim;
+				int separator = delim;
 				// The character just past baseFormat picks the replacement separator; an
-				// unrecognised suffix leaves num2 as delim, so the pattern is copied unchanged.
-				int num3 = java.lang.String.instancehelper_charAt(format, java.lang.String.instancehelper_length(baseFormat));
-				switch (num3)
+				// unrecognised suffix leaves separator as delim, so the pattern is copied unchanged.
+				int suffix = java.lang.String.instancehelper_charAt(format, java.lang.String.instancehelper_length(baseFormat));
+				switch (suffix)
 				{
 					case 'B':
 					case 'b':
-						num2 = ' ';
+						separator = ' ';
 						break;
 					case 'C':
 					case 'c':
-						num2 = ':';
+						separator = ':';
 						break;
 					case 'D':
 					case 'd':
-						num2 = '-';
+						separator = '-';
 						break;
 					case 'N':
 					case 'n':
-						num2 = 'N';
+						separator = 'N';
 						break;
 					case 'P':
 					case 'p':
-						num2 = '.';
+						separator = '.';
 						break;
 					case 'S':
 					case 's':
-						num2 = '/';
+						separator = '/';
 						break;
 				}
 				// A letter delimiter can only appear quoted in a pattern, so only the three-char
@@ -61,46 +61,46 @@ namespace com.garretra.text
 				// and must stay.
 				if ((delim >= 'a' && delim <= 'z') || (delim >= 'A' && delim <= 'Z'))
 				{
-					while (num < array.Length)
+					while (i < array.Length)
 					{
-						if (array[num] != '\'')
+						if (array[i] != '\'')
 						{
-							stringBuffer.append(array[num]);
+							stringBuffer.append(array[i]);
 						}
-						else if (num + 2 < array.Length && array[num + 1] == delim && array[num + 2] == '\'')
+						else if (i + 2 < array.Length && array[i + 1] == delim && array[i + 2] == '\'')
 						{
 							// 'N' marks "drop the separator", so nothing is appended in its place.
-							if (num2 != 'N')
+							if (separator != 'N')
 							{
-								stringBuffer.append((char)num2);
+								stringBuffer.append((char)separator);
 							}
 							// Skips the delimiter and closing quote; with the loop increment the
 							// whole quoted run is consumed.
-							num += 2;
+							i += 2;
 						}
 						else
 						{
-							stringBuffer.append(array[num]);
+							stringBuffer.append(array[i]);
 						}
-						num++;
+						i++;
 					}
 				}
 				else
 				{
-					while (num < array.Length)
+					while (i < array.Length)
 					{
-						if (array[num] == delim)
+						if (array[i] == delim)
 						{
-							if (num2 != 'N')
+							if (separator != 'N')
 							{
-								stringBuffer.append((char)num2);
+								stringBuffer.append((char)separator);
 							}
 						}
 						else
 						{
-							stringBuffer.append(array[num]);
+							stringBuffer.append(array[i]);
 						}
-						num++;
+						i++;
 					}
 				}
 			}

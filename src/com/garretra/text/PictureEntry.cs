@@ -17,21 +17,21 @@ namespace com.garretra.text
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private double calMult(string str)
         {
-            double num = 1.0;
-            int num2 = str.IndexOf(".");
-            if (num2 != -1)
+            double mult = 1.0;
+            int dot = str.IndexOf(".");
+            if (dot != -1)
             {
-                for (int i = num2 + 1; i < str.Length; i++)
+                for (int i = dot + 1; i < str.Length; i++)
                 {
-                    int num3 = (int)(char)str[i];
-                    if (!global::java.lang.Character.isDigit((char)num3))
+                    int ch = (int)(char)str[i];
+                    if (!global::java.lang.Character.isDigit((char)ch))
                     {
                         break;
                     }
-                    num = num * 10.0;
+                    mult = mult * 10.0;
                 }
             }
-            return num;
+            return mult;
         }
 
         public virtual void setPictureOptions(PictureOptions po)

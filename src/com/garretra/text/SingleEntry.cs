@@ -68,20 +68,20 @@ namespace com.garretra.text
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string getPattern(string name, int width)
 		{
-			int num = patterns.size();
+			int count = patterns.size();
 
-			int num2 = 0;
-			while (num2 < num)
+			int i = 0;
+			while (i < count)
 			{
 				SingleEntry.Entry entry =
-					(SingleEntry.Entry)patterns.elementAt(num2);
+					(SingleEntry.Entry)patterns.elementAt(i);
 
 				// A width matches when it equals min or lies in (min, max], so 10 matches 10..20
 				// and 20 matches too, and the first match in list order wins; null means no
 				// pattern fits.
 				if (width == entry.min || (width > entry.min && width <= entry.max))
 					return entry.pattern;
-				num2++;
+				i++;
 			}
 
 			return null;

@@ -15,17 +15,17 @@ namespace com.garretra.text
 		{
 			com.garretra.util.RangeSegment result = null;
 			java.util.Vector vector = (obj is MissingValues) ? this.missingRangeSegments : this.rangeSegments;
-			int num = vector.size();
-            int num3 = 0;
-			while (num3 < num)
+			int count = vector.size();
+            int i = 0;
+			while (i < count)
 			{
-				com.garretra.util.RangeSegment rangeSegment = (com.garretra.util.RangeSegment)vector.elementAt(num3);
+				com.garretra.util.RangeSegment rangeSegment = (com.garretra.util.RangeSegment)vector.elementAt(i);
 				if (rangeSegment.inRange(obj) == 0)
 				{
 					result = rangeSegment;
 					break;
 				}
-				num3++;
+				i++;
 			}
 			return result;
 		}
@@ -51,35 +51,35 @@ namespace com.garretra.text
 		[LineNumberTable(new byte[] { 66, 172, 112, 238, 61, 229, 73, 230, 73, 132, 66, 103, 148, 183, 118, 151, 190, 236, 69, 151, 149, 183, 73, 106, 0, 19, 183, 71, 103, 96, 27, 202, 72, 149, 162, 73, 104, 233, 90, 68, 143, 43, 199, 121, 19, 71, 73, 167, 138, 134, 73, 104, 233, 90, 68, 73, 72, 135, 138, 134, 73, 104, 233, 102, 101, 12, 12, 71, 73, 167, 138 })]
 		protected internal virtual int parseValue(com.garretra.util.RangeSegment rs)
 		{
-			int num = 0;
+			int valueWidth = 0;
 			if (rs.getValue(null) is string)
 			{
 				string text = ((string)rs.getValue(null)).Trim();
-				num = text.Length;
-				if (num >= 1)
+				valueWidth = text.Length;
+				if (valueWidth >= 1)
 				{
-					int num2 = (int)text[0];
-					if (num2 != 91)
+					int first = (int)text[0];
+					if (first != 91)
 					{
-						if (num2 == 39)
+						if (first == 39)
 						{
-							if (text[num - 1] == '\'')
+							if (text[valueWidth - 1] == '\'')
 							{
-								string text2 = text.Substring(1, num - 1 - 1);
-								num = text2.Length;
-								rs.setValue(text2);
+								string unquoted = text.Substring(1, valueWidth - 1 - 1);
+								valueWidth = unquoted.Length;
+								rs.setValue(unquoted);
 							}
 						}
 					}
-					else if (text[num - 1] == ']')
+					else if (text[valueWidth - 1] == ']')
 					{
-						com.garretra.text.GARRETRAFormat garreTraFormat = com.garretra.text.GARRETRAFormat.getInstance(text.Substring(1, num - 1 - 1));
-						num = garreTraFormat.baseInfo.getWidth();
+						com.garretra.text.GARRETRAFormat garreTraFormat = com.garretra.text.GARRETRAFormat.getInstance(text.Substring(1, valueWidth - 1 - 1));
+						valueWidth = garreTraFormat.baseInfo.getWidth();
 						rs.setValue(garreTraFormat);
 					}
 				}
 			}
-			return num;
+			return valueWidth;
 		}
 
 		[LineNumberTable(new byte[]
@@ -95,7 +95,7 @@ namespace com.garretra.text
 		public virtual string getValue(object obj)
 		{
 			com.garretra.util.RangeSegment rangeSegment = this.getRangeSegment(obj);
-			string text2;
+			string result;
 			if (rangeSegment != null)
 			{
 				object value = rangeSegment.getValue(obj);
@@ -108,13 +108,13 @@ namespace com.garretra.text
 				{
 					text = value.ToString();
 				}
-				text2 = text;
+				result = text;
 			}
 			else
 			{
-				text2 = this.getOtherValue(obj);
+				result = this.getOtherValue(obj);
 			}
-			return text2;
+			return result;
 		}
 		
 		public override int getMindValue()
@@ -222,21 +222,21 @@ namespace com.garretra.text
 			if (str != null)
 			{
 				str = str.Trim();
-				int num = str.Length;
-				if (num >= 1)
+				int length = str.Length;
+				if (length >= 1)
 				{
 					this.fmt = false;
-					int num2 = (int)str[0];
-					if (num2 != 91)
+					int first = (int)str[0];
+					if (first != 91)
 					{
-						if (num2 != 39)
+						if (first != 39)
 						{
 							this.otherLabel = str;
 							return;
 						}
-						if (str[num - 1] == '\'')
+						if (str[length - 1] == '\'')
 						{
-							this.otherLabel = str.Substring(1, num - 1 - 1);
+							this.otherLabel = str.Substring(1, length - 1 - 1);
 							return;
 						}
 						this.otherLabel = str;
@@ -244,9 +244,9 @@ namespace com.garretra.text
 					}
 					else
 					{
-						if (str[num - 1] == ']')
+						if (str[length - 1] == ']')
 						{
-							this.otherLabel = str.Substring(1, num - 1 - 1);
+							this.otherLabel = str.Substring(1, length - 1 - 1);
 							this.fmt = true;
 							return;
 						}
@@ -286,17 +286,17 @@ namespace com.garretra.text
 			while (enumeration.hasMoreElements())
 			{
 				com.garretra.util.RangeSegment rangeSegment = (com.garretra.util.RangeSegment)enumeration.nextElement();
-				int num = this.parseValue(rangeSegment);
-				this.dWidth = java.lang.Math.max(this.dWidth, num);
+				int valueWidth = this.parseValue(rangeSegment);
+				this.dWidth = java.lang.Math.max(this.dWidth, valueWidth);
 				if (!this.notSort)
 				{
 					bool inserted = false;
-					int num3 = vector.size() - 1;
-					while (num3 >= 0 && !inserted)
+					int i = vector.size() - 1;
+					while (i >= 0 && !inserted)
 					{
 						if (!this.characterEntry)
 						{
-							com.garretra.util.NumericRangeSegment numericRangeSegment = (com.garretra.util.NumericRangeSegment)vector.elementAt(num3);
+							com.garretra.util.NumericRangeSegment numericRangeSegment = (com.garretra.util.NumericRangeSegment)vector.elementAt(i);
 							com.garretra.util.NumericRangeSegment numericRangeSegment2 = (com.garretra.util.NumericRangeSegment)rangeSegment;
 							if (numericRangeSegment2.getMin() > numericRangeSegment.getMin())
 							{
@@ -310,31 +310,31 @@ namespace com.garretra.text
 									numericRangeSegment2.setMinExclude(true);
 								}
 								inserted = true;
-								vector.insertElementAt(rangeSegment, num3 + 1);
+								vector.insertElementAt(rangeSegment, i + 1);
 							}
 						}
 						else
 						{
-							com.garretra.util.StringRangeSegment stringRangeSegment = (com.garretra.util.StringRangeSegment)vector.elementAt(num3);
+							com.garretra.util.StringRangeSegment stringRangeSegment = (com.garretra.util.StringRangeSegment)vector.elementAt(i);
 							com.garretra.util.StringRangeSegment stringRangeSegment2 = (com.garretra.util.StringRangeSegment)rangeSegment;
-							int num4 = string.CompareOrdinal(stringRangeSegment2.getMin(), stringRangeSegment.getMin());
-							int num5 = string.CompareOrdinal(stringRangeSegment2.getMax(), stringRangeSegment.getMax());
-							if (num4 > 0)
+							int minOrder = string.CompareOrdinal(stringRangeSegment2.getMin(), stringRangeSegment.getMin());
+							int maxOrder = string.CompareOrdinal(stringRangeSegment2.getMax(), stringRangeSegment.getMax());
+							if (minOrder > 0)
 							{
-								if (num5 < 0)
+								if (maxOrder < 0)
 								{
 									string message2 = "ERROR: These two ranges overlap:";
 									throw new java.lang.RuntimeException(message2);
 								}
-								if (num5 == 0)
+								if (maxOrder == 0)
 								{
 									stringRangeSegment2.setMinExclude(true);
 								}
 								inserted = true;
-								vector.insertElementAt(rangeSegment, num3 + 1);
+								vector.insertElementAt(rangeSegment, i + 1);
 							}
 						}
-						num3--;
+						i--;
 					}
 					if (!inserted)
 					{
@@ -358,14 +358,14 @@ namespace com.garretra.text
 			else
 			{
 				this.fmt = true;
-				int num6 = (this.width == -1) ? ((this.getDefaultWidth() == -1) ? this.dWidth : this.getDefaultWidth()) : this.width;
+				int formatWidth = (this.width == -1) ? ((this.getDefaultWidth() == -1) ? this.dWidth : this.getDefaultWidth()) : this.width;
 				if (this.characterEntry)
 				{
-                    this.oFormat = GARRETRAFormat.getInstance("$" + num6);
+                    this.oFormat = GARRETRAFormat.getInstance("$" + formatWidth);
                 }
                 else
 				{
-                    this.oFormat = GARRETRAFormat.getInstance("BEST" + num6);
+                    this.oFormat = GARRETRAFormat.getInstance("BEST" + formatWidth);
                 }
 			}
 			if (this.getDefaultWidth() == -1)

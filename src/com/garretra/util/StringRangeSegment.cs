@@ -36,13 +36,13 @@ namespace com.garretra.util
 			int result = 0;
 			if (str != null)
 			{
-				int num = (this.min != null) ? string.CompareOrdinal(str, this.min) : 1;
-				int num2 = (this.max != null) ? string.CompareOrdinal(str, this.max) : -1;
-				if (num < 0 || (this.minExclude && num == 0))
+				int minOrder = (this.min != null) ? string.CompareOrdinal(str, this.min) : 1;
+				int maxOrder = (this.max != null) ? string.CompareOrdinal(str, this.max) : -1;
+				if (minOrder < 0 || (this.minExclude && minOrder == 0))
 				{
 					result = -1;
 				}
-				else if (num2 > 0 || (this.maxExclude && num2 == 0))
+				else if (maxOrder > 0 || (this.maxExclude && maxOrder == 0))
 				{
 					result = 1;
 				}
