@@ -152,10 +152,7 @@ namespace com.garretra.util
 			enum2 = e;
 			while (enum2 != null)
 			{
-				com.garretra.util.Enum[] array2 = array;
-				int num2 = num;
-				num = num2 + 1;
-				array2[num2] = enum2;
+				array[num++] = enum2;
 				enum2 = enum2.getNextEnum();
 			}
 			return array;
