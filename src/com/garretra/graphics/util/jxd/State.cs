@@ -663,7 +663,7 @@ namespace com.garretra.graphics.util.jxd
 						int nameCount = nameList.size();
 						for (int j = 1; j <= nameCount; j++)
 						{
-							this.selectbuffer.push(((global::java.util.Vector)nameList).elementAt(nameCount - j));
+							this.selectbuffer.push(nameList.elementAt(nameCount - j));
 						}
 					}
 					return;
@@ -688,7 +688,7 @@ namespace com.garretra.graphics.util.jxd
 				count = closestNames.size();
 				for (int i = 1; i <= count; i++)
 				{
-					this.selectbuffer.push(((global::java.util.Vector)closestNames).elementAt(count - i));
+					this.selectbuffer.push(closestNames.elementAt(count - i));
 				}
 				return;
 			}

@@ -63,7 +63,7 @@ namespace com.garretra.graphics.util.jxd
 			}
 			else if (namelist_used)
 			{
-				namelist = (Stack) ((Vector) namelist).clone();
+				namelist = (Stack) namelist.clone();
 			}
 			namelist.push(a);
 			namelist_used = false;
@@ -74,7 +74,7 @@ namespace com.garretra.graphics.util.jxd
 		{
 			if (namelist_used)
 			{
-				namelist = (Stack) ((Vector) namelist).clone();
+				namelist = (Stack) namelist.clone();
 			}
             // If the stack is empty, the pop fails and is only reported. The new name is still
             // pushed, so LoadName on an empty stack acts like PushName.
@@ -368,7 +368,7 @@ namespace com.garretra.graphics.util.jxd
 			}
 			else
 			{
-				((Vector) namelist).removeAllElements();
+				namelist.removeAllElements();
 			}
 			namelist_used = false;
 		}
@@ -581,12 +581,12 @@ namespace com.garretra.graphics.util.jxd
 					}
 					if (phit != null)
 					{
-						((Vector) selectbuffer).removeAllElements();
+						selectbuffer.removeAllElements();
 						Stack namelist = phit.getNameList();
-						int nl = ((Vector) namelist).size();
+						int nl = namelist.size();
 						for (int j = 1; j <= nl; j++)
 						{
-							selectbuffer.push(((Vector) namelist).elementAt(nl - j));
+							selectbuffer.push(namelist.elementAt(nl - j));
 						}
 						hit = true;
 					}
@@ -596,7 +596,7 @@ namespace com.garretra.graphics.util.jxd
 					}
 					return;
 				}
-				((Vector) selectbuffer).removeAllElements();
+				selectbuffer.removeAllElements();
 				hit = false;
 				{
 					for (int i = n - 1; i >= 0; i--)
@@ -611,10 +611,10 @@ namespace com.garretra.graphics.util.jxd
 								{
 									hit = true;
 									Stack namelist = p.getNameList();
-									int nl = ((Vector) namelist).size();
+									int nl = namelist.size();
 									for (int j = 1; j <= nl; j++)
 									{
-										selectbuffer.push(((Vector) namelist).elementAt(nl - j));
+										selectbuffer.push(namelist.elementAt(nl - j));
 									}
 								}
 							}
@@ -644,7 +644,7 @@ namespace com.garretra.graphics.util.jxd
 		{
 			if (namelist_used)
 			{
-				namelist = (Stack) ((Vector) namelist).clone();
+				namelist = (Stack) namelist.clone();
 			}
             try
             {
