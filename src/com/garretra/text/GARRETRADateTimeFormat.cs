@@ -96,7 +96,7 @@ namespace com.garretra.text
 			{
 				formatter = new java.text.SimpleDateFormat(s, new java.text.DateFormatSymbols(locale));
 			}
-			setTimeZone((java.util.TimeZone) new java.util.SimpleTimeZone(0, "GMT"));
+			setTimeZone(new java.util.SimpleTimeZone(0, "GMT"));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace com.garretra.text
 			valueBuffer.setLength(0);
 			if (dateTimeInfo.isPattern())
 			{
-				formatter.format((object) date, (StringBuffer) valueBuffer, position);
+				formatter.format((object) date, valueBuffer, position);
 				if (b)
 				{
 					insertLeadingBlanks(valueBuffer);

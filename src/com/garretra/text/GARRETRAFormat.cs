@@ -41,7 +41,7 @@ namespace com.garretra.text
 				string[] baseFormatNames = ((TableEntry) numericFormats[i]).getBaseFormatNames();
 				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key, numericFormats[i]);
+					lookUpTable.put(key, numericFormats[i]);
 				}
 			}
 			for (int j = 0; j < dateTimeFormats.Length; j++)
@@ -49,7 +49,7 @@ namespace com.garretra.text
 				string[] baseFormatNames = ((TableEntry) dateTimeFormats[j]).getBaseFormatNames();
 				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key, dateTimeFormats[j]);
+					lookUpTable.put(key, dateTimeFormats[j]);
 				}
 			}
 			for (int k = 0; k < characterFormats.Length; k++)
@@ -57,7 +57,7 @@ namespace com.garretra.text
 				string[] baseFormatNames = ((TableEntry) characterFormats[k]).getBaseFormatNames();
 				foreach (string key in baseFormatNames)
 				{
-					lookUpTable.put((object) key, characterFormats[k]);
+					lookUpTable.put(key, characterFormats[k]);
 				}
 			}
 		}
@@ -70,7 +70,7 @@ namespace com.garretra.text
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static GARRETRAFormat getInstance(string str, int i1, int i2, java.util.Locale l)
 		{
-			TableEntry tableEntry = (TableEntry) lookUpTable.get((object) str);
+			TableEntry tableEntry = (TableEntry) lookUpTable.get(str);
 			if (tableEntry != null)
 			{
 				GARRETRAFormat result;

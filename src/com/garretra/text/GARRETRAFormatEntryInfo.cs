@@ -32,7 +32,7 @@ namespace com.garretra.text
 			int result = 0;
 			if (sfe.isdValue())
 			{
-				if (global::java.lang.String.instancehelper_equals(baseFormat, (object)"BEST"))
+				if (global::java.lang.String.instancehelper_equals(baseFormat, "BEST"))
 				{
 					result = width - 1;
 				}
@@ -89,7 +89,7 @@ namespace com.garretra.text
 		public virtual bool isdValue()
 		{
 			bool result = false;
-			if (sfe.isdValue() && !global::java.lang.String.instancehelper_equals(baseFormat, (object)"BEST"))
+			if (sfe.isdValue() && !global::java.lang.String.instancehelper_equals(baseFormat, "BEST"))
 			{
 				result = dValue != 0;
 			}

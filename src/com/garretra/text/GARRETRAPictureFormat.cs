@@ -25,7 +25,7 @@ namespace com.garretra.text
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private java.lang.StringBuffer loadPicture(PictureRangeSegment segment, double value)
 		{
-			return loadPicture(segment.getValue((object)null).ToString(), segment.getPictureOptions(), value);
+			return loadPicture(segment.getValue(null).ToString(), segment.getPictureOptions(), value);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -193,7 +193,7 @@ namespace com.garretra.text
 			string[] baseFormats = entry.getBaseFormatNames();
 			if ( ! com.garretra.text.GARRETRAFormat.lookUpTable.containsKey(baseFormats[0]))
 			{
-				com.garretra.text.GARRETRAFormat.lookUpTable.put(baseFormats[0], (object) entry);
+				com.garretra.text.GARRETRAFormat.lookUpTable.put(baseFormats[0], entry);
 			}
 			else
 			{

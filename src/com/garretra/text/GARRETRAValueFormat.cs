@@ -104,7 +104,7 @@ namespace com.garretra.text
 			string[] baseNames = value.getBaseFormatNames();
 			if ( ! com.garretra.text.GARRETRAFormat.lookUpTable.containsKey(baseNames[0]))
 			{
-				com.garretra.text.GARRETRAFormat.lookUpTable.put(baseNames[0], (object) value);
+				com.garretra.text.GARRETRAFormat.lookUpTable.put(baseNames[0], value);
 			}
 			else
 			{

@@ -29,15 +29,15 @@ namespace com.garretra.text
 				SingleEntry entry = new SingleEntry("COMMAXw.d", className);
 				entry.addPattern(6, 32, "#,##0.##;-#,##0.##", true);
 				entry.addPattern(2, 5, "#,##0.##;-#,##0.##");
-				formatsVector.addElement((object) entry);
+				formatsVector.addElement(entry);
 				entry = new SingleEntry("DOLLARXw.d", className);
 				entry.addPattern(6, 32, "$#,##0.##;$-#,##0.##", true);
 				entry.addPattern(2, 5, "$#,##0.##;$-#,##0.##");
-				formatsVector.addElement((object) entry);
+				formatsVector.addElement(entry);
 				entry = new SingleEntry("NUMXw.d", className);
 				entry.addPattern(12, 32, "#0.##;-#0.##", true);
 				entry.addPattern(1, 11, "#0.##;-#0.##");
-				formatsVector.addElement((object) entry);
+				formatsVector.addElement(entry);
 				SwapSeparators.separatorFormats = new object[formatsVector.size()];
 				formatsVector.copyInto(SwapSeparators.separatorFormats);
 			}
