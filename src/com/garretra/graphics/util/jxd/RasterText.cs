@@ -383,9 +383,9 @@ namespace com.garretra.graphics.util.jxd
 			// background. So it serves as the background key.
 			int test = pixels[0];
 			
-			// k is 0 when the grabbed pixels match the background colour exactly. Only then are
-			// foreground pixels passed through untouched. Otherwise they are repacked.
-			int k = (backgroundColor.getRGB() == test) ? 0 : 1;
+			// sameBackground is true when the grabbed pixels match the background colour exactly.
+			// Only then are foreground pixels passed through untouched. Otherwise they are repacked.
+			bool sameBackground = backgroundColor.getRGB() == test;
 			int length = width * height;
 			
 			switch (angle)
@@ -394,7 +394,7 @@ namespace com.garretra.graphics.util.jxd
 				default: 
 					
 					// (p,q) -> (p,q)
-					if (k == 0)
+					if (sameBackground)
 					{
 						for (int i = 0; i < length; i++)
 						{
@@ -433,7 +433,7 @@ namespace com.garretra.graphics.util.jxd
 
                 case 3:
 
-                    if (k == 0)
+                    if (sameBackground)
                     {
                         for (int i = 0; i < height; i++)
                         {
@@ -484,7 +484,7 @@ namespace com.garretra.graphics.util.jxd
 
                     int ii = 0;
 
-                    if (k == 0)
+                    if (sameBackground)
                     {
                         for (int i = 0; i < width; i++)
                         {
@@ -530,7 +530,7 @@ namespace com.garretra.graphics.util.jxd
 
                     ii = 0;
 
-                    if (k == 0)
+                    if (sameBackground)
                     {
                         // Angle 2 walks source columns from right to left, top to bottom. That is
                         // the opposite turn from angle 4, with the same transposed size.
