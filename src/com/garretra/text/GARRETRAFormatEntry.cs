@@ -47,7 +47,8 @@ namespace com.garretra.text
 			setMaxWidth(-2147483648);
 			// Scans from the end until the first character that is not a lowercase marker;
 			// everything up to it is the base name.
-			for (int found = 0, index = global::java.lang.String.instancehelper_length(formatName) - 1; index >= 0 && found == 0; index += -1)
+			bool found = false;
+			for (int index = global::java.lang.String.instancehelper_length(formatName) - 1; index >= 0 && !found; index += -1)
 			{
 				int ch = global::java.lang.String.instancehelper_charAt(formatName, index);
 				if (global::java.lang.Character.isLowerCase((char)ch) && ch != '$')
@@ -67,7 +68,7 @@ namespace com.garretra.text
 				else
 				{
 					baseFormat = global::java.lang.String.instancehelper_substring(formatName, 0, index + 1);
-					found = 1;
+					found = true;
 				}
 			}
 			// A name made only of lowercase markers has no base, so a single space stands in for
