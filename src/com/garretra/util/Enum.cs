@@ -34,16 +34,16 @@ namespace com.garretra.util
 		[LineNumberTable(new byte[] { 33, 98, 100, 100, 2, 174 })]
 		protected internal int getIndex(com.garretra.util.Enum e1, com.garretra.util.Enum e2)
 		{
-			int num = 0;
+			int index = 0;
 			com.garretra.util.Enum nextEnum = e2;
 			while (nextEnum != null)
 			{
 				if (nextEnum == e1)
 				{
-					return num;
+					return index;
 				}
 				nextEnum = nextEnum.getNextEnum();
-				num++;
+				index++;
 			}
 			return -1;
 		}
@@ -52,12 +52,12 @@ namespace com.garretra.util
 		[Modifiers(Modifiers.Protected | Modifiers.Static | Modifiers.Final)]
 		protected internal static com.garretra.util.Enum getEnum(int i, com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2;
-			for (enum2 = e; enum2 != null; enum2 = enum2.getNextEnum())
+			com.garretra.util.Enum current;
+			for (current = e; current != null; current = current.getNextEnum())
 			{
-				if (enum2._value == i)
+				if (current._value == i)
 				{
-					return enum2;
+					return current;
 				}
 			}
 			return null;
@@ -67,12 +67,12 @@ namespace com.garretra.util
 		[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final)]
 		public static com.garretra.util.Enum get(string str, com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2;
-			for (enum2 = e; enum2 != null; enum2 = enum2.getNextEnum())
+			com.garretra.util.Enum current;
+			for (current = e; current != null; current = current.getNextEnum())
 			{
-				if (enum2._name.Equals(str))
+				if (current._name.Equals(str))
 				{
-					return enum2;
+					return current;
 				}
 			}
 			return null;
@@ -82,13 +82,13 @@ namespace com.garretra.util
 		[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final)]
 		public static com.garretra.util.Enum get(int i, com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2 = e;
-			while (i > 0 && enum2 != null)
+			com.garretra.util.Enum current = e;
+			while (i > 0 && current != null)
 			{
-				enum2 = enum2.getNextEnum();
+				current = current.getNextEnum();
 				i--;
 			}
-			return enum2;
+			return current;
 		}
 
 		[LineNumberTable(new byte[] { 103, 132, 110, 226, 127, 69, 132, 105, 226, 61, 231, 69 })]
@@ -96,12 +96,12 @@ namespace com.garretra.util
 		[System.Obsolete]
 		public static com.garretra.util.Enum getAt(string str, com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2;
-			for (enum2 = e; enum2 != null; enum2 = enum2.getNextEnum())
+			com.garretra.util.Enum current;
+			for (current = e; current != null; current = current.getNextEnum())
 			{
-				if (enum2._name.Equals(str))
+				if (current._name.Equals(str))
 				{
-					return enum2;
+					return current;
 				}
 			}
 			return null;
@@ -112,13 +112,13 @@ namespace com.garretra.util
 		[System.Obsolete]
 		public static com.garretra.util.Enum getAt(int i, com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2 = e;
-			while (i > 0 && enum2 != null)
+			com.garretra.util.Enum current = e;
+			while (i > 0 && current != null)
 			{
-				enum2 = enum2.getNextEnum();
+				current = current.getNextEnum();
 				i--;
 			}
-			return enum2;
+			return current;
 		}
 
 		public virtual int getValue()
@@ -140,20 +140,20 @@ namespace com.garretra.util
 		})]
 		public static com.garretra.util.Enum[] getEnums(com.garretra.util.Enum e)
 		{
-			com.garretra.util.Enum enum2 = e;
-			int num = 0;
-			while (enum2 != null)
+			com.garretra.util.Enum current = e;
+			int count = 0;
+			while (current != null)
 			{
-				num++;
-				enum2 = enum2.getNextEnum();
+				count++;
+				current = current.getNextEnum();
 			}
-			com.garretra.util.Enum[] array = new com.garretra.util.Enum[num];
-			num = 0;
-			enum2 = e;
-			while (enum2 != null)
+			com.garretra.util.Enum[] array = new com.garretra.util.Enum[count];
+			count = 0;
+			current = e;
+			while (current != null)
 			{
-				array[num++] = enum2;
-				enum2 = enum2.getNextEnum();
+				array[count++] = current;
+				current = current.getNextEnum();
 			}
 			return array;
 		}
