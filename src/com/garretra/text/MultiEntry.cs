@@ -128,7 +128,7 @@ namespace com.garretra.text
 		{
 			// Lists the base name plus one name per suffix handled in replace; keep both in step
 			// when adding a suffix.
-			string[] result = new string[7]
+			return new string[7]
 			{
 				baseFormat,
 				new java.lang.StringBuffer().append(baseFormat).append("B")
@@ -144,7 +144,6 @@ namespace com.garretra.text
 				new java.lang.StringBuffer().append(baseFormat).append("S")
 					.toString()
 			};
-			return result;
 		}
 
 		internal char delim;

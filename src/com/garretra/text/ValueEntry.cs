@@ -99,16 +99,14 @@ namespace com.garretra.text
 			if (rangeSegment != null)
 			{
 				object value = rangeSegment.getValue(obj);
-				string text;
 				if (value is java.text.Format)
 				{
-                    text = (value as java.text.Format).format(obj).ToString();
+                    result = (value as java.text.Format).format(obj).ToString();
                 }
 				else
 				{
-					text = value.ToString();
+					result = value.ToString();
 				}
-				result = text;
 			}
 			else
 			{
@@ -203,11 +201,10 @@ namespace com.garretra.text
 		}
 		public override string[] getBaseFormatNames()
 		{
-			string[] result = new string[]
+			return new string[]
 			{
 				this.format
 			};
-			return result;
 		}
 
 		[LineNumberTable(new byte[]
