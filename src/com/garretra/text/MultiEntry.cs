@@ -18,7 +18,7 @@ namespace com.garretra.text
 
 		private string replace(string format, string oldPattern)
 		{
-			char[] array = java.lang.String.instancehelper_toCharArray(oldPattern);
+			char[] chars = java.lang.String.instancehelper_toCharArray(oldPattern);
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(java.lang.String.instancehelper_length(oldPattern));
 			int i = 0;
 			// A format equal in length to baseFormat has no suffix, so the pattern is returned
@@ -61,13 +61,13 @@ namespace com.garretra.text
 				// and must stay.
 				if ((delim >= 'a' && delim <= 'z') || (delim >= 'A' && delim <= 'Z'))
 				{
-					while (i < array.Length)
+					while (i < chars.Length)
 					{
-						if (array[i] != '\'')
+						if (chars[i] != '\'')
 						{
-							stringBuffer.append(array[i]);
+							stringBuffer.append(chars[i]);
 						}
-						else if (i + 2 < array.Length && array[i + 1] == delim && array[i + 2] == '\'')
+						else if (i + 2 < chars.Length && chars[i + 1] == delim && chars[i + 2] == '\'')
 						{
 							// 'N' marks "drop the separator", so nothing is appended in its place.
 							if (separator != 'N')
@@ -80,16 +80,16 @@ namespace com.garretra.text
 						}
 						else
 						{
-							stringBuffer.append(array[i]);
+							stringBuffer.append(chars[i]);
 						}
 						i++;
 					}
 				}
 				else
 				{
-					while (i < array.Length)
+					while (i < chars.Length)
 					{
-						if (array[i] == delim)
+						if (chars[i] == delim)
 						{
 							if (separator != 'N')
 							{
@@ -98,7 +98,7 @@ namespace com.garretra.text
 						}
 						else
 						{
-							stringBuffer.append(array[i]);
+							stringBuffer.append(chars[i]);
 						}
 						i++;
 					}

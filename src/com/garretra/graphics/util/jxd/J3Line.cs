@@ -60,7 +60,7 @@ namespace com.garretra.graphics.util.jxd
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal J3Line(bool flag)
+		internal J3Line(bool fullPolygon)
 		{
 			this.polygons = new java.util.Vector();
 		}

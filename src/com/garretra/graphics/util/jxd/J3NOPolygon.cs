@@ -15,7 +15,7 @@ namespace com.garretra.graphics.util.jxd
 		{
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal override void end(ChannelLite channel, bool flag, bool cullBack)
+		internal override void end(ChannelLite channel, bool lighting, bool cullBack)
 		{
 			// Vertex count fixes the sizes of dscr and the screen polygon; computeScreen indexes
 			// both up to this count.
