@@ -59,23 +59,16 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             if (grid.Length == 0)
                 return;
-            JProgressBar jprogressBar = progressDownload;
-            int num2 = 0;
-            jprogressBar.setValue(num2);
-            javax.swing.text.JTextComponent textcomponent = queryTextArea;
-            string text = "";
-            textcomponent.setText(text);
-            JProgressBar jprogressBar2 = progressDownload;
-            int num3 = 100;
-            jprogressBar2.setValue(num3);
+            progressDownload.setValue(0);
+            queryTextArea.setText("");
+            progressDownload.setValue(100);
             return;
         }
         if (obj == button[1])
         {
             if (grid.Length == 0)
                 return;
-            int num4 = 0;
-            allConnection(num4);
+            allConnection(0);
             return;
         }
         if (obj == button[2])
@@ -93,24 +86,17 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             if (grid.Length == 0)
                 return;
-            object[] array2 = new object[] { "YES", "NO" };
-            array = array2;
+            array = new object[] { "YES", "NO" };
             // Confirming this dialog resets using driverString, which drops the named database as
             // well as the configuration. Only an explicit "YES" proceeds; closing the dialog
             // leaves value not equal to it.
             string message = "Delete configuration and drop database " + driverString + "?";
-            int messageType = 3;
-            int optionType = 0;
-            JOptionPane jOptionPane2 = new JOptionPane(message, messageType, optionType);
-            jOptionPane2.setOptions(array);
-            Component frame = this.frame;
-            string title = "Select an Option";
-            JDialog jdialog2 = jOptionPane2.createDialog(frame, title);
-            JDialog jdialog3 = jdialog2;
-            Image iconImage = imageIcon;
-            jdialog3.setIconImage(iconImage);
-            jdialog2.setVisible(true);
-            value = jOptionPane2.getValue();
+            jOptionPane = new JOptionPane(message, 3, 0);
+            jOptionPane.setOptions(array);
+            jdialog = jOptionPane.createDialog(frame, "Select an Option");
+            jdialog.setIconImage(imageIcon);
+            jdialog.setVisible(true);
+            value = jOptionPane.getValue();
             // instancehelper_equals compares the chosen option with "YES". A closed dialog returns
             // a value that does not equal it, so nothing is done.
             if (java.lang.Object.instancehelper_equals(array[0], value))
@@ -149,49 +135,40 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             if (grid.Length == 0)
                 return;
-            int num4 = 1;
-            allConnection(num4);
+            allConnection(1);
             return;
         }
         if (obj == button[7])
         {
             if (grid.Length == 0)
                 return;
-            int num4 = 3;
-            allConnection(num4);
+            allConnection(3);
             return;
         }
         if (obj == button[8])
         {
             if (grid.Length == 0)
                 return;
-            int num4 = 2;
-            allConnection(num4);
+            allConnection(2);
             return;
         }
         if (obj == button[9])
         {
             if (grid.Length == 0)
                 return;
-            JProgressBar jprogressBar = progressDownload;
-            int num5 = 0;
-            jprogressBar.setValue(num5);
-            bool flag = false;
-            updateComponent(flag);
-            bool state = false;
-            removeDivider(state);
-            bool row = false;
+            progressDownload.setValue(0);
+            updateComponent(false);
+            removeDivider(false);
             // Clears progress and the layout before comparing over the start and end dates from
             // the two fields.
-            fetchCompare(grid, row, isDate(firstField), isDate(lastField));
+            fetchCompare(grid, false, isDate(firstField), isDate(lastField));
             return;
         }
         if (obj == button[10])
         {
             if (grid.Length == 0)
                 return;
-            int num4 = 4;
-            allConnection(num4);
+            allConnection(4);
             return;
         }
         if (obj == button[11])
@@ -202,21 +179,15 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         }
         if (obj == btn1)
         {
-            Calendar calendar = cal;
             // Calendar field 2 is MONTH, so these buttons step the shown calendar back or forward
             // one month.
-            int field = 2;
-            int num4 = -1;
-            calendar.add(field, num4);
+            cal.add(2, -1);
             updateMonth();
             return;
         }
         if (obj == btn2)
         {
-            Calendar calendar = cal;
-            int field = 2;
-            int num4 = 1;
-            calendar.add(field, num4);
+            cal.add(2, 1);
             updateMonth();
             return;
         }
@@ -230,9 +201,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             if (invoker is JTable)
             {
                 JTable data = (JTable)invoker;
-                int selectedRow;
-                selectedRow = ((javax.swing.JTable)data).getSelectedRow();
-                int row = selectedRow;
+                int row = data.getSelectedRow();
                 // Removes the selected row from dataBase. With no selection the row index is -1.
                 dataBase.removeRow(row);
             }
@@ -246,14 +215,12 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             if (invoker2 is JTable)
             {
                 JTable data2 = (JTable)invoker2;
-                int selectedRow;
-                selectedRow = ((javax.swing.JTable)data2).getSelectedColumn();
-                int col = selectedRow;
+                int col = data2.getSelectedColumn();
                 // The column comes from the table's column model, so this removes it from view
                 // only; the data model keeps the column. With no column selected, the index is -1
                 // and getColumn throws.
-                TableColumn column = ((javax.swing.JTable)data2).getColumnModel().getColumn(col);
-                ((javax.swing.JTable)data2).getColumnModel().removeColumn(column);
+                TableColumn column = data2.getColumnModel().getColumn(col);
+                data2.getColumnModel().removeColumn(column);
             }
             return;
         }
@@ -357,11 +324,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 // between 16 and 32. The text-area font sizes below stay between 8 and 32.
                 if (rowHeight > 16)
                 {
-                    JTable jtable2 = jtable;
-                    Font font2 = font;
-                    float num5 = size - (float)1;
-                    ((javax.swing.JComponent)jtable2).setFont(font2.deriveFont(num5));
-                    ((javax.swing.JTable)jtable).setRowHeight(rowHeight - 1);
+                    jtable.setFont(font.deriveFont(size - (float)1));
+                    jtable.setRowHeight(rowHeight - 1);
                 }
             }
             return;
@@ -381,11 +345,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 int rowHeight = ((javax.swing.JTable)jtable).getRowHeight();
                 if (rowHeight < 32)
                 {
-                    JTable jtable2 = jtable;
-                    Font font2 = font;
-                    float num5 = size + (float)1;
-                    ((javax.swing.JComponent)jtable2).setFont(font2.deriveFont(num5));
-                    ((javax.swing.JTable)jtable).setRowHeight(rowHeight + 1);
+                    jtable.setFont(font.deriveFont(size + (float)1));
+                    jtable.setRowHeight(rowHeight + 1);
                 }
             }
             return;
@@ -404,10 +365,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 float size2 = font3.getSize2D();
                 if ((double)size2 > 8.0)
                 {
-                    JTextArea jtextArea2 = jtextArea;
-                    Font font4 = font3;
-                    float num5 = size2 - (float)1;
-                    ((javax.swing.JComponent)jtextArea2).setFont(font4.deriveFont(num5));
+                    jtextArea.setFont(font3.deriveFont(size2 - (float)1));
                 }
             }
             return;
@@ -426,10 +384,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 float size2 = font3.getSize2D();
                 if ((double)size2 < 32.0)
                 {
-                    JTextArea jtextArea2 = jtextArea;
-                    Font font4 = font3;
-                    float num5 = size2 + (float)1;
-                    ((javax.swing.JComponent)jtextArea2).setFont(font4.deriveFont(num5));
+                    jtextArea.setFont(font3.deriveFont(size2 + (float)1));
                 }
             }
         }
@@ -440,30 +395,22 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         object obj = e.getSource();
         if (obj == tableHeader)
         {
-            TableColumnModel columnModel;
-            columnModel = ((javax.swing.JTable)tableView).getColumnModel();
+            TableColumnModel columnModel = tableView.getColumnModel();
             // The header x position is converted from view to model index so sorting follows the
             // data column even after columns are moved or removed.
             int view = columnModel.getColumnIndexAtX(e.getX());
-            int columnIndexAtX = view;
-            int col = tableView.convertColumnIndexToModel(columnIndexAtX);
+            int col = tableView.convertColumnIndexToModel(view);
             if (col != -1)
             {
                 // A single click sorts the column ascending (true) and a double click sorts it
                 // descending.
                 if (e.getClickCount() == 1)
                 {
-                    TableSortingModel tableSortingModel = sorter;
-                    int num = col;
-                    int num2 = 1;
-                    tableSortingModel.sortByColumn(num, num2 != 0);
+                    sorter.sortByColumn(col, true);
                 }
                 else if (e.getClickCount() == 2)
                 {
-                    TableSortingModel tableSortingModel = sorter;
-                    int num = col;
-                    int num2 = 0;
-                    tableSortingModel.sortByColumn(num, num2 != 0);
+                    sorter.sortByColumn(col, false);
                 }
             }
         }
@@ -482,21 +429,16 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         object obj = e.getSource();
         if (obj == jtree)
         {
-            TreePath pathForLocation;
-            MutableTreeNode mutableTreeNode;
-            mutableTreeNode = (MutableTreeNode)((javax.swing.JTree)jtree).getLastSelectedPathComponent();
-            int rowForLocation;
-            rowForLocation = ((javax.swing.JTree)jtree).getRowForLocation(e.getX(), e.getY());
-            int num = rowForLocation;
-            pathForLocation = ((javax.swing.JTree)jtree).getPathForLocation(e.getX(), e.getY());
+            MutableTreeNode mutableTreeNode = (MutableTreeNode)jtree.getLastSelectedPathComponent();
+            int rowForLocation = jtree.getRowForLocation(e.getX(), e.getY());
+            TreePath pathForLocation = jtree.getPathForLocation(e.getX(), e.getY());
             // Runs only on a double-click on a real row over a leaf. The leaf must not be myNode
             // itself, and the second element of its path must not be myNode, so leaves under that
             // branch are ignored. The second path element assumes the clicked leaf is at least one
             // level below the root.
-            if (num != -1 && e.getClickCount() == 2 && ((javax.swing.tree.TreeNode)mutableTreeNode).isLeaf() && !string.Equals(mutableTreeNode.ToString(), myNode.ToString()) && !string.Equals(((javax.swing.tree.TreePath)pathForLocation).getPathComponent(1).ToString(), myNode.ToString()))
+            if (rowForLocation != -1 && e.getClickCount() == 2 && ((javax.swing.tree.TreeNode)mutableTreeNode).isLeaf() && !string.Equals(mutableTreeNode.ToString(), myNode.ToString()) && !string.Equals(pathForLocation.getPathComponent(1).ToString(), myNode.ToString()))
             {
-                string lastPathComponent;
-                lastPathComponent = ((javax.swing.tree.TreePath)pathForLocation).getLastPathComponent().ToString();
+                string lastPathComponent = pathForLocation.getLastPathComponent().ToString();
                 // The leaf text is split at its first space: the left part becomes an upper-case
                 // symbol with underscores turned into dots, and the rest is passed as is. A leaf
                 // text with no space makes IndexOf return -1 and Substring throw.
@@ -514,15 +456,10 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             if (e.getClickCount() == 1)
             {
-                JTable jtable;
-                jtable = ((javax.swing.JTable)((EventObject)e).getSource());
-                int selectedRow;
-                selectedRow = ((javax.swing.JTable)jtable).getSelectedRow();
-                int row = selectedRow;
-                int selectedColumn;
-                selectedColumn = ((javax.swing.JTable)jtable).getSelectedColumn();
-                int column = selectedColumn;
-                string text = (string)((javax.swing.JTable)table).getModel().getValueAt(row, column);
+                JTable jtable = (JTable)e.getSource();
+                int row = jtable.getSelectedRow();
+                int column = jtable.getSelectedColumn();
+                string text = (string)table.getModel().getValueAt(row, column);
                 if (text != null)
                 {
                     string text2 = cal.get(1).ToString();
@@ -547,8 +484,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         array[array.Length - 1],
                         (array.Length == 1) ? array[array.Length - 1] : array[array.Length - 2]
                     };
-                    java.text.SimpleDateFormat simpleDateFormat;
-                    simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
+                    java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
                     try
                     {
                         java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(array2[0]);
@@ -590,24 +526,20 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             if (e.isPopupTrigger())
             {
-                int num2 = tableView.rowAtPoint(e.getPoint());
-                int column;
-                column = ((javax.swing.JTable)tableView).columnAtPoint(e.getPoint());
-                int item = column;
+                int row = tableView.rowAtPoint(e.getPoint());
+                int column = tableView.columnAtPoint(e.getPoint());
                 // A popup trigger selects exactly the one cell under the pointer before the menu
                 // opens, so the row and column delete items act on that cell. An ordinary release
                 // turns column selection back off.
-                bool columnSelectionAllowed = true;
-                tableView.setColumnSelectionAllowed(columnSelectionAllowed);
+                tableView.setColumnSelectionAllowed(true);
                 tableView.clearSelection();
-                tableView.addColumnSelectionInterval(item, item);
-                tableView.addRowSelectionInterval(num2, num2);
-                ((javax.swing.JPopupMenu)popupMenu).show(((ComponentEvent)e).getComponent(), e.getX(), e.getY());
+                tableView.addColumnSelectionInterval(column, column);
+                tableView.addRowSelectionInterval(row, row);
+                popupMenu.show(e.getComponent(), e.getX(), e.getY());
             }
             else
             {
-                bool columnSelectionAllowed2 = false;
-                tableView.setColumnSelectionAllowed(columnSelectionAllowed2);
+                tableView.setColumnSelectionAllowed(false);
             }
         }
         else if (obj != jtree)
@@ -643,18 +575,16 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         string text = mutableTreeNode.ToString();
         if (string.Equals(text, driverField.getText().Trim()))
         {
-            int childCount;
-            childCount = ((javax.swing.tree.DefaultTreeModel)treeModel).getChildCount(mutableTreeNode);
-            int num = childCount;
+            int childCount = treeModel.getChildCount(mutableTreeNode);
             string[] tables = getTables();
-            // Tables are inserted from the end at the fixed index num, so they finish in the same
-            // order as getTables returns them. Only names beyond the current child count are
-            // added; the first num table names are taken to be on the tree already, so expanding
-            // the node again adds nothing new.
-            for (int i = tables.Length - 1; i >= num; i--)
+            // Tables are inserted from the end at the fixed index childCount, so they finish in the
+            // same order as getTables returns them. Only names beyond the current child count are
+            // added; the first childCount table names are taken to be on the tree already, so
+            // expanding the node again adds nothing new.
+            for (int i = tables.Length - 1; i >= childCount; i--)
             {
                 DefaultMutableTreeNode child = new DefaultMutableTreeNode(tables[i]);
-                treeModel.insertNodeInto(child, (MutableTreeNode)mutableTreeNode, num);
+                treeModel.insertNodeInto(child, mutableTreeNode, childCount);
             }
         } 
         else if (string.Equals(((javax.swing.tree.TreeNode)mutableTreeNode).getParent().ToString(), driverField.getText().Trim()))
@@ -691,18 +621,14 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         {
                             java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
                             java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(lastString);
-                            java.util.Calendar instance;
-                            instance = java.util.Calendar.getInstance(java.util.Locale.US);
-                            instance.setTime(date);
-                            Calendar calendar = instance;
+                            Calendar calendar = java.util.Calendar.getInstance(java.util.Locale.US);
+                            calendar.setTime(date);
                             // The start of the range lies the spinner's number of years before
                             // lastString (Calendar field 1 is YEAR). For example, 2 years before
                             // 2024-05-10 gives 2022-05-10. If lastString does not parse, the whole
                             // stored range firstString to lastString is used.
-                            int num = ((java.lang.Integer)spinnerPanel2.getValue()).intValue();
-                            int field = 1;
-                            int num2 = num * -1;
-                            calendar.add(field, num2);
+                            int years = ((java.lang.Integer)spinnerPanel2.getValue()).intValue();
+                            calendar.add(1, years * -1);
                             fromDate = ((java.text.DateFormat)simpleDateFormat).format(((java.util.Calendar)calendar).getTime());
                             toDate = lastString;
                         }
@@ -725,8 +651,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                             // the `~ti` timestamps. These days are kept in spinnerDate for later
                             // use.
                             text2 = "select date_format(timestamp,'%Y-%m-%d') from `~ti` where symbol='" + symbol + "' group by year(timestamp),month(timestamp),dayofmonth(timestamp);";
-                            string[] array2 = dataBase.executeSelect(text2, true);
-                            spinnerDate = array2;
+                            spinnerDate = dataBase.executeSelect(text2, true);
                             text3 = fetchIday(text, fromDate, toDate);
                         }
                         // The result table reports back to this object through the Observer
