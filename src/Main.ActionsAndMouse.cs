@@ -113,8 +113,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             jOptionPane = new JOptionPane("OK to Restore?", 3, 0);
             jOptionPane.setOptions(array);
             jdialog = jOptionPane.createDialog(frame, "Select an Option");
-            ((java.awt.Window)jdialog).setIconImage(imageIcon);
-            ((java.awt.Dialog)jdialog).setVisible(true);
+            jdialog.setIconImage(imageIcon);
+            jdialog.setVisible(true);
             value = jOptionPane.getValue();
             // num is reset to 0 before the restore starts; passing dataBase means restore, while
             // passing null below means backup.
@@ -196,7 +196,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == deleteItemRow)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker = parent.getInvoker();
             if (invoker is JTable)
             {
@@ -210,7 +210,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == deleteItemCol)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker2 = parent.getInvoker();
             if (invoker2 is JTable)
             {
@@ -227,7 +227,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == saveTable)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker3 = parent.getInvoker();
             if (invoker3 is JTable)
             {
@@ -256,8 +256,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     // view column can make the two widths differ.
                     writer.write(string.Concat("  <Table ss:ExpandedColumnCount=\"", columnCount, "\" ss:ExpandedRowCount=\"", rowCount + 1, "\" x:FullColumns=\"1\" x:FullRows=\"1\">\n"));
                     writer.write("   <Row>\n");
-                    for (int index = 0; index < ((javax.swing.JTable)data3).getColumnCount(); index++)
-                        writer.write("    <Cell><Data>" + this.xmlEscapeText(((javax.swing.JTable)data3).getColumnName(index)) + "</Data></Cell>\n");
+                    for (int index = 0; index < data3.getColumnCount(); index++)
+                        writer.write("    <Cell><Data>" + this.xmlEscapeText(data3.getColumnName(index)) + "</Data></Cell>\n");
                     writer.write("   </Row>\n");
                     Vector rows = dataBase.getRows();
                     for (int index2 = 0; index2 < rows.size(); index2++)
@@ -308,18 +308,18 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == decreaseRows)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker4 = parent.getInvoker();
             // These items sit in a submenu, so the real target is the invoker of the parent popup,
             // two levels up.
-            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker4).getParent();
+            JPopupMenu jpopupMenu = (JPopupMenu)invoker4.getParent();
             Component invoker5 = jpopupMenu.getInvoker();
             if (invoker5 is JTable)
             {
                 JTable jtable = (JTable)invoker5;
-                Font font = ((java.awt.Component)jtable).getFont();
+                Font font = jtable.getFont();
                 float size = font.getSize2D();
-                int rowHeight = ((javax.swing.JTable)jtable).getRowHeight();
+                int rowHeight = jtable.getRowHeight();
                 // Font size and row height change together by one step, and row height stays
                 // between 16 and 32. The text-area font sizes below stay between 8 and 32.
                 if (rowHeight > 16)
@@ -333,16 +333,16 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == increaseRows)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker6 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker6).getParent();
+            JPopupMenu jpopupMenu = (JPopupMenu)invoker6.getParent();
             Component invoker7 = jpopupMenu.getInvoker();
             if (invoker7 is JTable)
             {
                 JTable jtable = (JTable)invoker7;
-                Font font = ((java.awt.Component)jtable).getFont();
+                Font font = jtable.getFont();
                 float size = font.getSize2D();
-                int rowHeight = ((javax.swing.JTable)jtable).getRowHeight();
+                int rowHeight = jtable.getRowHeight();
                 if (rowHeight < 32)
                 {
                     jtable.setFont(font.deriveFont(size + (float)1));
@@ -354,14 +354,14 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == minFont)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker8 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker8).getParent();
+            JPopupMenu jpopupMenu = (JPopupMenu)invoker8.getParent();
             Component invoker9 = jpopupMenu.getInvoker();
             if (invoker9 is JTextArea)
             {
                 JTextArea jtextArea = (JTextArea)invoker9;
-                Font font3 = ((java.awt.Component)jtextArea).getFont();
+                Font font3 = jtextArea.getFont();
                 float size2 = font3.getSize2D();
                 if ((double)size2 > 8.0)
                 {
@@ -373,14 +373,14 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         if (obj == maxFont)
         {
             component = (java.awt.Component)obj;
-            parent = (JPopupMenu)((java.awt.Component)component).getParent();
+            parent = (JPopupMenu)component.getParent();
             Component invoker10 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)((java.awt.Component)invoker10).getParent();
+            JPopupMenu jpopupMenu = (JPopupMenu)invoker10.getParent();
             Component invoker11 = jpopupMenu.getInvoker();
             if (invoker11 is JTextArea)
             {
                 JTextArea jtextArea = (JTextArea)invoker11;
-                Font font3 = ((java.awt.Component)jtextArea).getFont();
+                Font font3 = jtextArea.getFont();
                 float size2 = font3.getSize2D();
                 if ((double)size2 < 32.0)
                 {
@@ -436,7 +436,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             // itself, and the second element of its path must not be myNode, so leaves under that
             // branch are ignored. The second path element assumes the clicked leaf is at least one
             // level below the root.
-            if (rowForLocation != -1 && e.getClickCount() == 2 && ((javax.swing.tree.TreeNode)mutableTreeNode).isLeaf() && !string.Equals(mutableTreeNode.ToString(), myNode.ToString()) && !string.Equals(pathForLocation.getPathComponent(1).ToString(), myNode.ToString()))
+            if (rowForLocation != -1 && e.getClickCount() == 2 && mutableTreeNode.isLeaf() && !string.Equals(mutableTreeNode.ToString(), myNode.ToString()) && !string.Equals(pathForLocation.getPathComponent(1).ToString(), myNode.ToString()))
             {
                 string lastPathComponent = pathForLocation.getLastPathComponent().ToString();
                 // The leaf text is split at its first space: the left part becomes an upper-case
@@ -475,8 +475,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     st.push(text4);
                     st.push(text4);
                     st.pop();
-                    string[] array = new string[((Vector)st).size()];
-                    ((Vector)st).toArray(array);
+                    string[] array = new string[st.size()];
+                    st.toArray(array);
                     // Element 0 is the newest click and element 1 the previous one. On the very
                     // first click both are the same date, so it is treated like a repeated click.
                     string[] array2 = new string[]
@@ -487,10 +487,10 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
                     try
                     {
-                        java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(array2[0]);
-                        java.util.Date date2 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(array2[1]);
-                        java.util.Date date3 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(((javax.swing.text.JTextComponent)firstField).getText().Trim());
-                        java.util.Date date4 = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(((javax.swing.text.JTextComponent)lastField).getText().Trim());
+                        java.util.Date date = simpleDateFormat.parse(array2[0]);
+                        java.util.Date date2 = simpleDateFormat.parse(array2[1]);
+                        java.util.Date date3 = simpleDateFormat.parse(firstField.getText().Trim());
+                        java.util.Date date4 = simpleDateFormat.parse(lastField.getText().Trim());
                         // The same day clicked twice moves the end of the range back when the end
                         // lies before it, and otherwise moves the start, unless it already equals
                         // the end. A later click than the last one sets the start, and an earlier
@@ -500,20 +500,20 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         {
                             if (date4.before(date))
                             {
-                                ((javax.swing.text.JTextComponent)lastField).setText(array2[0]);
+                                lastField.setText(array2[0]);
                             }
                             else if (!date4.equals(date))
                             {
-                                ((javax.swing.text.JTextComponent)firstField).setText(array2[0]);
+                                firstField.setText(array2[0]);
                             }
                         }
                         else if (date.before(date2))
                         {
-                            ((javax.swing.text.JTextComponent)firstField).setText(array2[0]);
+                            firstField.setText(array2[0]);
                         }
                         else if (!date3.equals(date))
                         {
-                            ((javax.swing.text.JTextComponent)lastField).setText(array2[0]);
+                            lastField.setText(array2[0]);
                         }
                     }
                     catch (java.text.ParseException)
@@ -570,8 +570,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
     {  
         if (grid.Length == 0)
             return;
-        JTree jtree = (JTree)((EventObject)se).getSource();
-        MutableTreeNode mutableTreeNode = (MutableTreeNode)((javax.swing.JTree)jtree).getLastSelectedPathComponent();
+        JTree jtree = (JTree)se.getSource();
+        MutableTreeNode mutableTreeNode = (MutableTreeNode)jtree.getLastSelectedPathComponent();
         string text = mutableTreeNode.ToString();
         if (string.Equals(text, driverField.getText().Trim()))
         {
@@ -587,7 +587,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 treeModel.insertNodeInto(child, mutableTreeNode, childCount);
             }
         } 
-        else if (string.Equals(((javax.swing.tree.TreeNode)mutableTreeNode).getParent().ToString(), driverField.getText().Trim()))
+        else if (string.Equals(mutableTreeNode.getParent().ToString(), driverField.getText().Trim()))
         {
             // Backticks are doubled so a table name holding a backtick stays inside the quoted
             // identifier.
@@ -604,7 +604,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     text3 = ", ";
                 }
                 string text4 = "select " + stringBuilder.ToString() + " from `" + quotedTable + "`;";
-                ((javax.swing.text.JTextComponent)queryTextArea).setText(text4);
+                queryTextArea.setText(text4);
                 // Only a table whose columns are exactly these seven, in this order, goes through
                 // the price-history path. Any other table, and a price table for which getCount is
                 // not above zero, runs the plain SHOW COLUMNS select instead.
@@ -620,7 +620,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         try
                         {
                             java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
-                            java.util.Date date = (java.util.Date)((java.text.DateFormat)simpleDateFormat).parse(lastString);
+                            java.util.Date date = simpleDateFormat.parse(lastString);
                             Calendar calendar = java.util.Calendar.getInstance(java.util.Locale.US);
                             calendar.setTime(date);
                             // The start of the range lies the spinner's number of years before
@@ -629,7 +629,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                             // stored range firstString to lastString is used.
                             int years = ((java.lang.Integer)spinnerPanel2.getValue()).intValue();
                             calendar.add(1, years * -1);
-                            fromDate = ((java.text.DateFormat)simpleDateFormat).format(((java.util.Calendar)calendar).getTime());
+                            fromDate = simpleDateFormat.format(calendar.getTime());
                             toDate = lastString;
                         }
                         catch (java.text.ParseException)
@@ -657,7 +657,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         // The result table reports back to this object through the Observer
                         // interface, which is why it registers before returning.
                         BaseTable observer = new BaseTable(text3, dataBase, false, true, true);
-                        ((java.util.Observable)observer).addObserver(this);
+                        observer.addObserver(this);
                     }
                     else
                     {
