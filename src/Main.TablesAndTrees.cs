@@ -86,8 +86,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void removeApplet(bool flag)
         {
-            int num = flag ? 1 : 0;
-            if (num != 0 && checkBox.isSelected())
+            if (flag && checkBox.isSelected())
             {
                 // Each chart sits as the first child of a JPanel inside appletPanel; it is sized
                 // and placed to fill that panel's current bounds.
@@ -111,8 +110,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void removeDivider(bool flag)
         {
-            int num = flag ? 1 : 0;
-            if (num != 0)
+            if (flag)
             {
                 if (checkBox.isSelected())
                 {
@@ -138,15 +136,14 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void updateComponent(bool flag)
         {
-            int num = flag ? 1 : 0;
             // The index box, all buttons and the tree are enabled or disabled together, so that no
             // new request starts while one is running.
-            indexBox.setEnabled(num != 0);
+            indexBox.setEnabled(flag);
             for (int i = 0; i < button.Length; i++)
             {
-                button[i].setEnabled(num != 0);
+                button[i].setEnabled(flag);
             }
-            tree.setEnabled(num != 0);
+            tree.setEnabled(flag);
         }
 
 
@@ -202,7 +199,6 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void fetchCompare(string[][] args, bool flag, string first, string last)
         {
-            int mode = flag ? 1 : 0;
             if (num > 0)
             {
 
@@ -318,7 +314,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
                 // The fill relies on this ordering; without it, a value could be carried backward
                 // in time.
                 queryString += "order by date;\n";
-                if (mode != 0)
+                if (flag)
                 {
                     queryString += "select ";
                     for (int i = 0; i < args.Length; i++)
@@ -341,7 +337,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
                 queryString += "select `~tx`.date,";
                 for (int i = 0; i < args.Length; i++)
                 {
-                    if (mode != 0)
+                    if (flag)
                     {
 
                         // '%' is the change from the previous row, '#' the rise above the minimum
@@ -365,7 +361,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
                 // The script is passed on as one line; newlines become spaces so every statement
                 // keeps its separating semicolon.
                 string query = queryString.Replace('\n', ' ');
-                BaseTable baseTable = new BaseTable(query, dataBase, true, true, mode != 0);
+                BaseTable baseTable = new BaseTable(query, dataBase, true, true, flag);
                 baseTable.addObserver(this);
             }
             else
@@ -380,8 +376,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void removeAll(bool flag)
         {
-            int num = flag ? 1 : 0;
-            if (num != 0)
+            if (flag)
             {
                 if (checkBox.isSelected())
                 {
@@ -511,13 +506,12 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
 
         public virtual void flipTree(int by, bool flag)
         {
-            int num = flag ? 1 : 0;
             try
             {
                 int num2;
                 // With flag set, by == 1 jumps to the first match and any other value to the last;
                 // otherwise by is a step from the current match.
-                if (num != 0)
+                if (flag)
                 {
                     if (by == 1)
                     {

@@ -115,13 +115,11 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public virtual void  flipPage(int by, bool flag)
 	{
-		int i = flag?1:0;
-		
 		try
 		{
 			// With flag set, by == 1 jumps to the first page and any other value to the last;
 			// otherwise by is a relative step. Targets outside 0..numPages-1 are ignored.
-			int p = (i != 0)?((by == 1)?0:numPages - 1):currentPage + by;
+			int p = flag?((by == 1)?0:numPages - 1):currentPage + by;
 			if (p >= 0 && p < numPages)
 			{
 				currentPage = p;

@@ -424,17 +424,17 @@ using jcontroller.application;
 							// Stores index+1 so that slot 0 also becomes non-zero. Row 0 stores 1
 							// and row 5 stores 6.
 							this.timeDownload[(int)time] = time + 1L;
-							int num2 = 0;
+							bool pending = false;
 							for (int i = 0; i < this.timeDownload.Length; i++)
 							{
 								if (this.timeDownload[i] == 0L)
 								{
-									num2 = 1;
+									pending = true;
 								}
 							}
 							// The combined intraday table is built only once every slot is filled
 							// and this download reported a positive stamp.
-							if (num2 == 0 && obs.getStamp() > 0)
+							if (!pending && obs.getStamp() > 0)
 							{
 								string str = this.fetchIntraDay();
 								BaseTable baseTable = new BaseTable(str, this.dataBase, false, false, false);
@@ -448,15 +448,15 @@ using jcontroller.application;
 						// slot holds a non-zero start time.
 						this.num += obs.getStamp();
 						this.timeDownload[index] = time;
-						int num3 = 0;
+						bool pending = false;
 						for (int i = 0; i < this.timeDownload.Length; i++)
 						{
 							if (this.timeDownload[i] == 0L)
 							{
-								num3 = 1;
+								pending = true;
 							}
 						}
-						if (num3 == 0)
+						if (!pending)
 						{
 							this.setField();
 						}
