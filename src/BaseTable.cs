@@ -7,8 +7,7 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void download()
     {
-		var thread = new java.lang.Thread(this);
-		thread.start();
+		new java.lang.Thread(this).start();
     }
 
     public const int DOWNLOADING = 0;
@@ -58,14 +57,11 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BaseTable(string queries, JDBCAdapter adapter, bool procValue, bool compValue, bool flagValue)
     {
-	bool  procFlag = procValue;
-	bool  compFlag = compValue;
-	bool  otherFlag = flagValue;
         text = queries;
         dataBase = adapter;
-        proc = procFlag;
-        comp = compFlag;
-        flag = otherFlag;
+        proc = procValue;
+        comp = compValue;
+        flag = flagValue;
         size = 0;
         downloaded = 0;
         status = DOWNLOADING;
@@ -107,8 +103,7 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
     {
         float num = downloaded;
         float num2 = size;
-        float num3 = num / num2 * 100;
-        return num3;
+        return num / num2 * 100;
     }
 
     public int getStatus()

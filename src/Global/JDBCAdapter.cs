@@ -325,10 +325,9 @@ namespace Global
 			{
 				global::java.lang.System.err.println("Cannot connect to this database.");
 				global::java.lang.System.err.println(ex2);
-				string str = ex2.toString();
 				// The caller's msg is appended after the exception text in the warning dialog, and
 				// the process exits once the dialog closes.
-				string message = new StringBuilder().append(str).append(msg).toString();
+				string message = new StringBuilder().append(ex2.toString()).append(msg).toString();
 				JOptionPane dialog = new JOptionPane(message, JOptionPane.WARNING_MESSAGE);
 				JDialog jDialog = dialog.createDialog(null, "Warning");
 				TableIcon tableIcon = new TableIcon();
@@ -460,9 +459,8 @@ namespace Global
 				// Later reads reformat the already formatted BigDecimal.
 				if (columnClass == ClassLiteral<BigDecimal>.Value)
 				{
-					NumberFormat numberFormat = this.nf;
 					double dbl = Double.parseDouble(String.valueOf(element.get(aColumn)));
-					string fractionStr = numberFormat.format(dbl);
+					string fractionStr = this.nf.format(dbl);
 					element.set(aColumn, new BigDecimal(fractionStr));
 				}
 				return element.get(aColumn);

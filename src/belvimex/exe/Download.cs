@@ -47,8 +47,7 @@ namespace belvimex.exe
 
 		private void download()
 		{
-			Thread thread;
-			(thread = new Thread(this)).start();
+			new Thread(this).start();
 		}
 
 		private void stateChanged()
@@ -103,13 +102,12 @@ namespace belvimex.exe
 		})]
 		public Download(URL url, JDBCAdapter dataBase, int index, string file, int size, long time)
 		{
-			Download download = this;
-			download.url = url;
-			download.dataBase = dataBase;
-			download.index = index;
-			download.file = file;
-			download.size = size;
-			download.time = time;
+			this.url = url;
+			this.dataBase = dataBase;
+			this.index = index;
+			this.file = file;
+			this.size = size;
+			this.time = time;
 			stamp = 0;
 			downloaded = 0;
 			status = 0;

@@ -18,9 +18,7 @@ namespace jcontroller.application {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 10, 103, 104 })]
         private void download() {
-            global::java.lang.Thread thread;
-            thread = new global::java.lang.Thread(this);
-            thread.start();
+            new global::java.lang.Thread(this).start();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,9 +32,7 @@ namespace jcontroller.application {
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 4, 103, 114, 104 })]
         private void error() {
             status = 4;
-            int one;
-            one = size = 1;
-            downloaded = one;
+            downloaded = size = 1;
             stateChanged();
         }
 
@@ -100,9 +96,7 @@ namespace jcontroller.application {
                     global::java.util.zip.ZipOutputStream __filesCompressor = new global::java.util.zip.ZipOutputStream(__stream);
                     size = grid.Length;
                     long num3 = 0L;
-                    int i;
-                    i = 0;
-                    for (; i < grid.Length; i++) {
+                    for (int i = 0; i < grid.Length; i++) {
                         global::java.io.File __current = new global::java.io.File((dir) + (grid[i][0]));
                         long __length = __current.length();
                         num3 += __length;
@@ -158,9 +152,7 @@ namespace jcontroller.application {
                     __stream.close();
                     size = grid.Length;
                     long num3 = 0L;
-                    int i;
-                    i = 0;
-                    for (; i < grid.Length; i++) {
+                    for (int i = 0; i < grid.Length; i++) {
                         global::java.io.File __current2 = new global::java.io.File((dir) + (grid[i][0]));
                         long __length2 = __current2.length();
                         num3 += __length2;

@@ -26,8 +26,7 @@ namespace alrevio.kp.swing {
         setHorizontalAlignment(global::javax.swing.SwingConstants.__Fields.RIGHT);
         // Any Number is widened to double for the sign test, so -0.5 as a Float and -3 as an
         // Integer both render purple, while 0 and -0.0 stay dark blue.
-        object val = global::java.lang.Double.valueOf(((global::java.lang.Number)value).doubleValue());
-        if (((global::java.lang.Double)val).doubleValue() < 0) {
+        if (((global::java.lang.Number)value).doubleValue() < 0) {
           component.setForeground(new global::java.awt.Color(128, 0, 128));
         } else {
           component.setForeground(new global::java.awt.Color(0, 0, 139));
