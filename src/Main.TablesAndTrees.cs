@@ -41,12 +41,11 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
             for (int i = 1; i <= actualMaximum; i++)
             {
 
-                TableModel model = this.dtm;
                 string aValue = String.format("%02d", Integer.valueOf(i));
                 // Cells fill row by row; for example, index 9 lands in row 1, column 2.
                 int row = index / 7;
                 int col = index % 7;
-                model.setValueAt(aValue, row, col);
+                dtm.setValueAt(aValue, row, col);
                 index++;
             }
         }
@@ -79,8 +78,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
             increaseRows.addActionListener(this);
             decreaseRows.addActionListener(this);
             popupMenu.add(jMenu);
-            JScrollPane jScrollPane = new JScrollPane(tableView);
-            return jScrollPane;
+            return new JScrollPane(tableView);
         }
 
 

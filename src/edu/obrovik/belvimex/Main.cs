@@ -487,8 +487,7 @@ using jcontroller.application;
 		public virtual void updateDatafile(Datafile obs)
 		{
 			int status = obs.getStatus();
-			int num = java.lang.Math.round(obs.getProgress());
-			this.progressDownload.setValue(num);
+			this.progressDownload.setValue(java.lang.Math.round(obs.getProgress()));
 			if (status == 2)
 			{
 				this.num += obs.getNum();
@@ -511,8 +510,7 @@ using jcontroller.application;
 			int status = obs.getStatus();
 			if (obs.isProc())
 			{
-				int num = java.lang.Math.round(obs.getProgress());
-				this.progressDownload.setValue(num);
+				this.progressDownload.setValue(java.lang.Math.round(obs.getProgress()));
 			}
 			if (status == 2)
 			{
