@@ -15,14 +15,14 @@ internal sealed class CalendarTable : javax.swing.JTable
         : base(model)
     {
         // Turns off Swing's own auto-resize so the widths set in doLayout stand as given.
-        setAutoResizeMode(0);
+        setAutoResizeMode(AUTO_RESIZE_OFF);
     }
 
     [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 154, 104, 105 })]
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public CalendarTable()
     {
-        setAutoResizeMode(0);
+        setAutoResizeMode(AUTO_RESIZE_OFF);
     }
 
     [global::IKVM.Attributes.LineNumberTable(new byte[]

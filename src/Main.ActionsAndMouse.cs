@@ -91,7 +91,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             // well as the configuration. Only an explicit "YES" proceeds; closing the dialog
             // leaves value not equal to it.
             string message = "Delete configuration and drop database " + driverString + "?";
-            jOptionPane = new JOptionPane(message, 3, 0);
+            jOptionPane = new JOptionPane(message, JOptionPane.QUESTION_MESSAGE, JOptionPane.YES_NO_OPTION);
             jOptionPane.setOptions(array);
             jdialog = jOptionPane.createDialog(frame, "Select an Option");
             jdialog.setIconImage(imageIcon);
@@ -110,7 +110,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             if (grid.Length == 0)
                 return;
             array = new object[] { "YES", "NO" };
-            jOptionPane = new JOptionPane("OK to Restore?", 3, 0);
+            jOptionPane = new JOptionPane("OK to Restore?", JOptionPane.QUESTION_MESSAGE, JOptionPane.YES_NO_OPTION);
             jOptionPane.setOptions(array);
             jdialog = jOptionPane.createDialog(frame, "Select an Option");
             jdialog.setIconImage(imageIcon);
@@ -179,15 +179,14 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         }
         if (obj == btn1)
         {
-            // Calendar field 2 is MONTH, so these buttons step the shown calendar back or forward
-            // one month.
-            cal.add(2, -1);
+            // These buttons step the shown calendar back or forward one month.
+            cal.add(Calendar.MONTH, -1);
             updateMonth();
             return;
         }
         if (obj == btn2)
         {
-            cal.add(2, 1);
+            cal.add(Calendar.MONTH, 1);
             updateMonth();
             return;
         }
@@ -462,8 +461,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 string text = (string)table.getModel().getValueAt(row, column);
                 if (text != null)
                 {
-                    string text2 = cal.get(1).ToString();
-                    string text3 = (cal.get(2) + 1).ToString("00");
+                    string text2 = cal.get(Calendar.YEAR).ToString();
+                    string text3 = (cal.get(Calendar.MONTH) + 1).ToString("00");
                     // Builds a yyyy-MM-dd string from the calendar's shown year and month (month
                     // is zero-based, hence +1) and the clicked cell text, which is taken to be the
                     // day. For example, a click on "07" while March 2024 is shown gives
@@ -624,11 +623,11 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                             Calendar calendar = java.util.Calendar.getInstance(java.util.Locale.US);
                             calendar.setTime(date);
                             // The start of the range lies the spinner's number of years before
-                            // lastString (Calendar field 1 is YEAR). For example, 2 years before
+                            // lastString. For example, 2 years before
                             // 2024-05-10 gives 2022-05-10. If lastString does not parse, the whole
                             // stored range firstString to lastString is used.
                             int years = ((java.lang.Integer)spinnerPanel2.getValue()).intValue();
-                            calendar.add(1, years * -1);
+                            calendar.add(Calendar.YEAR, years * -1);
                             fromDate = simpleDateFormat.format(calendar.getTime());
                             toDate = lastString;
                         }

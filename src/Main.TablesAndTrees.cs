@@ -19,17 +19,16 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
     {
         public virtual void updateMonth()
         {
-            // Calendar field 5 is DAY_OF_MONTH; moving to day 1 makes the DAY_OF_WEEK read below
-            // that of the month's first day.
-            cal.set(5, 1);
-            string displayName = cal.getDisplayName(2, 2, Locale.US);
-            int num = cal.get(1);
+            // Moving to day 1 makes the DAY_OF_WEEK read below that of the month's first day.
+            cal.set(Calendar.DAY_OF_MONTH, 1);
+            string displayName = cal.getDisplayName(Calendar.MONTH, Calendar.LONG, Locale.US);
+            int num = cal.get(Calendar.YEAR);
             label.setText(new java.lang.StringBuilder(String.valueOf(displayName)).append(" ").append(num).toString());
-            // Field 7 is DAY_OF_WEEK, where Sunday is 1, so subtracting 1 gives the column of day
-            // 1 with Sunday in column 0.
-            int firstDayOfWeek = cal.get(7);
-            int actualMaximum = cal.getActualMaximum(5);
-            cal.getActualMaximum(4);
+            // Sunday is DAY_OF_WEEK 1, so subtracting 1 gives the column of day 1 with Sunday in
+            // column 0.
+            int firstDayOfWeek = cal.get(Calendar.DAY_OF_WEEK);
+            int actualMaximum = cal.getActualMaximum(Calendar.DAY_OF_MONTH);
+            cal.getActualMaximum(Calendar.WEEK_OF_MONTH);
             // Six rows always fit a month: the worst case, 31 days starting on Saturday, puts day
             // 31 at index 6+30=36, which is row 5.
             int newRowsDisplayed = 6;
@@ -55,7 +54,7 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
         {
             sorter = new TableSorter();
             tableView = new JTable(sorter);
-            tableView.setAutoResizeMode(0);
+            tableView.setAutoResizeMode(JTable.AUTO_RESIZE_OFF);
             tableView.addMouseListener(this);
             tableHeader = new TableHeader(tableView.getColumnModel(), vs.getTags2());
             tableHeader.addMouseListener(this);

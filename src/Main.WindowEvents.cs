@@ -88,7 +88,7 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 		sel = list.getSelectedIndices();
 		if (sel.Length < 1)
 		{
-			JOptionPane jOptionPane4 = new JOptionPane("Please select or insert at least one symbol from list!", 1);
+			JOptionPane jOptionPane4 = new JOptionPane("Please select or insert at least one symbol from list!", JOptionPane.INFORMATION_MESSAGE);
 			JDialog jDialog3 = jOptionPane4.createDialog(frame, "Information");
 			jDialog3.setIconImage(imageIcon);
 			jDialog3.setVisible(true);
@@ -156,7 +156,7 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 		// The warning is modal, but the process exits afterwards in either case.
 		if (flagDownload)
 		{
-			JOptionPane jOptionPane4 = new JOptionPane("Wait a moment!", 2);
+			JOptionPane jOptionPane4 = new JOptionPane("Wait a moment!", JOptionPane.WARNING_MESSAGE);
 			JDialog jDialog3 = jOptionPane4.createDialog(frame, "Warning");
 			jDialog3.setIconImage(imageIcon);
 			jDialog3.setVisible(true);
@@ -189,7 +189,7 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 		int newState = windowEvent1.getNewState();
 		// 6 is MAXIMIZED_BOTH (horizontal 2 plus vertical 4), and 0 is NORMAL. Only maximising or
 		// restoring triggers a re-layout.
-		if ((6 & newState) != 0 || newState == 0)
+		if ((6 & newState) != 0 || newState == Frame.NORMAL)
 		{
 			removeApplet(true);
 			frame.invalidate();
@@ -230,8 +230,7 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 			{
 				// Entry 0 of indexBox is not a symbol, so the grid row is offset - 1.
 				offset = indexBox.getSelectedIndex();
-				// State change 2 is DESELECTED.
-				if (offset > 0 && e.getStateChange() == 2)
+				if (offset > 0 && e.getStateChange() == ItemEvent.DESELECTED)
 				{
 					object item = e.getItem();
 					offset2 = ((ComboItem)item).getKey();

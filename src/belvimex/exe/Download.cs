@@ -110,7 +110,7 @@ namespace belvimex.exe
 			this.time = time;
 			stamp = 0;
 			downloaded = 0;
-			status = 0;
+			status = DOWNLOADING;
 			this.download();
 		}
 

@@ -31,7 +31,7 @@ namespace jcontroller.application {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 4, 103, 114, 104 })]
         private void error() {
-            status = 4;
+            status = ERROR;
             downloaded = size = 1;
             stateChanged();
         }
@@ -42,7 +42,7 @@ namespace jcontroller.application {
             num = 0;
             size = 0;
             downloaded = 0;
-            status = 0;
+            status = DOWNLOADING;
             this.dataBase = __dataBase;
             this.grid = __grid;
             this.dir = __dir;
@@ -184,8 +184,8 @@ namespace jcontroller.application {
                         return;
                     }
                 }
-                if (status == 0) {
-                    status = 2;
+                if (status == DOWNLOADING) {
+                    status = COMPLETE;
                     downloaded = size;
                     stateChanged();
                 }

@@ -222,7 +222,7 @@ using jcontroller.application;
 					// An empty table starts at 1 January of the configured Year.
 					if (array[0] == null)
 					{
-						instance2.set(java.lang.Integer.parseInt(this.props.getProperty("Year")), 0, 1);
+						instance2.set(java.lang.Integer.parseInt(this.props.getProperty("Year")), java.util.Calendar.JANUARY, 1);
 						instance2.set(java.util.Calendar.MILLISECOND, 0);
 						instance2.set(java.util.Calendar.SECOND, 0);
 						instance2.set(java.util.Calendar.MINUTE, 0);
@@ -405,12 +405,12 @@ using jcontroller.application;
 		public virtual void updateDownload(Download obs)
 		{
 			int status = obs.getStatus();
-			if (status == 0 || status == 2)
+			if (status == Download.DOWNLOADING || status == Download.COMPLETE)
 			{
 				int index = obs.getIndex();
 				long time = obs.getTime();
 				double num = (double)obs.getProgress();
-				if (status == 2)
+				if (status == Download.COMPLETE)
 				{
 					if (obs.getFile() == null)
 					{
@@ -488,7 +488,7 @@ using jcontroller.application;
 		{
 			int status = obs.getStatus();
 			this.progressDownload.setValue(java.lang.Math.round(obs.getProgress()));
-			if (status == 2)
+			if (status == Datafile.COMPLETE)
 			{
 				this.num += obs.getNum();
 				// Nothing is reported if no rows were handled in total.
@@ -512,7 +512,7 @@ using jcontroller.application;
 			{
 				this.progressDownload.setValue(java.lang.Math.round(obs.getProgress()));
 			}
-			if (status == 2)
+			if (status == BaseTable.COMPLETE)
 			{
 				this.actionView(this.tableView);
 				// Compiled queries that carry the flag reload rows and rebuild every view. Other
