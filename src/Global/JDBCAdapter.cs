@@ -88,7 +88,7 @@ namespace Global
 							{
 								// Values of this type code are kept as strings; all other columns
 								// keep the driver's object.
-								if (this.metaData.getColumnType(j) == -3)
+								if (this.metaData.getColumnType(j) == Types.VARBINARY)
 								{
 									vector.add(this.resultSet.getString(j));
 								}
@@ -184,7 +184,7 @@ namespace Global
 					int j = 1;
 					while (j <= this.getColumnCount())
 					{
-						if (this.metaData.getColumnType(j) == -3)
+						if (this.metaData.getColumnType(j) == Types.VARBINARY)
 						{
 							vector.add(this.resultSet.getString(j));
 						}
@@ -258,22 +258,22 @@ namespace Global
 			// codes fall back to Object.
 			switch (columnType)
 			{
-			case -7:
+			case Types.BIT:
 				return ClassLiteral<Boolean>.Value;
-			case -1:
-			case 1:
-			case 12:
+			case Types.LONGVARCHAR:
+			case Types.CHAR:
+			case Types.VARCHAR:
 				return ClassLiteral<String>.Value;
-			case -6:
-			case 4:
-			case 5:
+			case Types.TINYINT:
+			case Types.INTEGER:
+			case Types.SMALLINT:
 				return ClassLiteral<Integer>.Value;
-			case -5:
+			case Types.BIGINT:
 				return ClassLiteral<Long>.Value;
-			case 6:
-			case 8:
+			case Types.FLOAT:
+			case Types.DOUBLE:
 				return ClassLiteral<BigDecimal>.Value;
-			case 91:
+			case Types.DATE:
 				return ClassLiteral<global::java.sql.Date>.Value;
 			default:
 				return ClassLiteral<Object>.Value;
@@ -504,12 +504,12 @@ namespace Global
 			}
 			switch (columnType)
 			{
-			case -7:
+			case Types.BIT:
 				return ((Boolean)value).booleanValue() ? "1" : "0";
-			case 4:
-			case 6:
-			case 8:
-			case 91:
+			case Types.INTEGER:
+			case Types.FLOAT:
+			case Types.DOUBLE:
+			case Types.DATE:
 				return Object.instancehelper_toString(value);
 			default:
 				return new StringBuilder().append("\"").append(Object.instancehelper_toString(value)).append("\"").toString();
