@@ -85,7 +85,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 		// these types gets every matching handler.
 		if (o is Download)
 		{
-			Download download = (Download)(object)o;
+			Download download = (Download)o;
 			if (download != null)
 			{
 				updateDownload(download);
@@ -93,7 +93,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 		}
 		if (o is Datafile)
 		{
-			Datafile datafile = (Datafile)(object)o;
+			Datafile datafile = (Datafile)o;
 			if (datafile != null)
 			{
 				updateDatafile(datafile);
@@ -101,7 +101,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 		}
 		if (o is BaseTable)
 		{
-			BaseTable baseTable = (BaseTable)(object)o;
+			BaseTable baseTable = (BaseTable)o;
 			if (baseTable != null)
 			{
 				updateBaseTable(baseTable);
@@ -240,19 +240,19 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 				{
 					if (java.lang.String.instancehelper_endsWith(value, search))
 					{
-						vectorList.addElement((object)new java.lang.Integer(i));
+						vectorList.addElement(new java.lang.Integer(i));
 					}
 				}
 				else if (mode == 1)
 				{
 					if (java.lang.String.instancehelper_startsWith(value, search))
 					{
-						vectorList.addElement((object)new java.lang.Integer(i));
+						vectorList.addElement(new java.lang.Integer(i));
 					}
 				}
 				else if (mode == 2)
 				{
-					vectorList.addElement((object)new java.lang.Integer(i));
+					vectorList.addElement(new java.lang.Integer(i));
 				}
 				else if (mode == 3)
 				{
@@ -263,12 +263,12 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 						// match, not an exact one.
 						if (java.lang.String.instancehelper_equals(value, search) || java.lang.String.instancehelper_equals(value, new java.lang.StringBuilder().append("^").append(search).toString()))
 						{
-							vectorList.addElement((object)new java.lang.Integer(i));
+							vectorList.addElement(new java.lang.Integer(i));
 						}
 					}
 					else if (column == 1)
 					{
-						vectorList.addElement((object)new java.lang.Integer(i));
+						vectorList.addElement(new java.lang.Integer(i));
 					}
 				}
 			}

@@ -409,7 +409,7 @@ using jcontroller.application;
 			{
 				int index = obs.getIndex();
 				long time = obs.getTime();
-				double num = (double)obs.getProgress();
+				double num = obs.getProgress();
 				if (status == Download.COMPLETE)
 				{
 					if (obs.getFile() == null)
