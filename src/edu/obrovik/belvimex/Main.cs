@@ -35,53 +35,53 @@ using jcontroller.application;
 			this.flagDownload = true;
 			try
 			{
-				string text = "";
+				string symbols = "";
 				java.net.URL url = null;
 				int num;
 				if (n < 4)
 				{
 					int num2;
-					string[] array;
+					string[] entry;
 					if (n == 0)
 					{
 						num = 0;
 						while (num < this.grid.Length)
 						{
-							text = new java.lang.StringBuilder(text).append(java.lang.String.instancehelper_replace(this.grid[num][0], '_', '.')).toString();
+							symbols = new java.lang.StringBuilder(symbols).append(java.lang.String.instancehelper_replace(this.grid[num][0], '_', '.')).toString();
 							if (num < this.grid.Length - 1)
 							{
-								text = new java.lang.StringBuilder(text).append(",").toString();
+								symbols = new java.lang.StringBuilder(symbols).append(",").toString();
 							}
 							num++;
 						}
-						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(text).append("&f=").append(this.vs.getStr()).toString());
+						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(symbols).append("&f=").append(this.vs.getStr()).toString());
 					}
 					else if (n == 1)
 					{
 						num = java.lang.Integer.parseInt(this.properties.getProperty("props", "1"));
 						for (num2 = 0; num2 < num; num2++)
 						{
-							array = java.lang.String.instancehelper_split(this.properties.getProperty(new java.lang.StringBuilder("prop").append(java.lang.String.format("%03d", new object[]
+							entry = java.lang.String.instancehelper_split(this.properties.getProperty(new java.lang.StringBuilder("prop").append(java.lang.String.format("%03d", new object[]
 							{
 								java.lang.Integer.valueOf(num2)
 							})).toString()), ",");
-							text = new java.lang.StringBuilder(text).append(array[1]).toString();
+							symbols = new java.lang.StringBuilder(symbols).append(entry[1]).toString();
 							if (num2 < num - 1)
 							{
-								text = new java.lang.StringBuilder(text).append(",").toString();
+								symbols = new java.lang.StringBuilder(symbols).append(",").toString();
 							}
 						}
-						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(text).append("&f=").append(this.vs.getStr()).toString());
+						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(symbols).append("&f=").append(this.vs.getStr()).toString());
 					}
 					else if (n == 2)
 					{
-						text = this.properties.getProperty("prop100");
-						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(text).append("&f=").append(this.vs.getStr()).toString());
+						symbols = this.properties.getProperty("prop100");
+						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(symbols).append("&f=").append(this.vs.getStr()).toString());
 					}
 					else if (n == 3)
 					{
-						text = this.properties.getProperty("prop200");
-						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(text).append("&f=").append(this.vs.getStr()).toString());
+						symbols = this.properties.getProperty("prop200");
+						url = new java.net.URL(new java.lang.StringBuilder("http://finance.yahoo.com/d/quotes.csv?s=").append(symbols).append("&f=").append(this.vs.getStr()).toString());
 					}
 					// Index n tells updateDownload which view this result belongs to.
 					Download download = new Download(url, this.dataBase, n, null, 1, 0L);
@@ -101,8 +101,8 @@ using jcontroller.application;
 					num = 0;
 					while (num < this.grid.Length)
 					{
-						string text2 = java.lang.String.instancehelper_replace(this.grid[num][0], '_', '.');
-						url = new java.net.URL(new java.lang.StringBuilder("http://chartapi.finance.yahoo.com/instrument/1.0/").append(text2).append("/chartdata;type=quote;range=1d/csv").toString());
+						string symbol = java.lang.String.instancehelper_replace(this.grid[num][0], '_', '.');
+						url = new java.net.URL(new java.lang.StringBuilder("http://chartapi.finance.yahoo.com/instrument/1.0/").append(symbol).append("/chartdata;type=quote;range=1d/csv").toString());
 						this.vectorDownload[num] = new java.util.Vector();
 						// The row number goes in as the long argument. updateDownload reads it
 						// back through getTime as the slot index.
@@ -141,12 +141,12 @@ using jcontroller.application;
 		/// Drops and recreates the named database, then clears the cached CSV files, the grid, the
 		/// properties files and every view.
 		/// </summary>
-		public virtual void fetchReset(string @string)
+		public virtual void fetchReset(string databaseName)
 		{
 			this.dataBase.dataQuery("use mysql");
-			this.dataBase.dataQuery(new java.lang.StringBuilder("drop database `").append(escapeName(@string)).append("`").toString());
-			this.dataBase.dataQuery(new java.lang.StringBuilder("create database `").append(escapeName(@string)).append("`").toString());
-			this.dataBase.dataQuery(new java.lang.StringBuilder("use `").append(escapeName(@string)).append("`").toString());
+			this.dataBase.dataQuery(new java.lang.StringBuilder("drop database `").append(escapeName(databaseName)).append("`").toString());
+			this.dataBase.dataQuery(new java.lang.StringBuilder("create database `").append(escapeName(databaseName)).append("`").toString());
+			this.dataBase.dataQuery(new java.lang.StringBuilder("use `").append(escapeName(databaseName)).append("`").toString());
 			java.io.File file = new java.io.File(this.fileTemp);
 			string[] array = file.list();
 			if (array != null)
@@ -187,9 +187,9 @@ using jcontroller.application;
 			this.progressDownload.setValue(0);
 			this.flagDownload = true;
 			this.updateComponent(false);
-			string text = new java.lang.StringBuilder(java.lang.System.getProperty("user.home")).append(java.io.File.separator).append(".belvimex").append(java.io.File.separator).append(this.serverString).append(java.io.File.separator).append(this.props.getProperty("DataBase")).append(java.io.File.separator).toString();
-			string text2 = new java.lang.StringBuilder(javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory().getPath()).append(java.io.File.separator).append("BelviMex").append(java.io.File.separator).append(this.props.getProperty("DataBase")).append(".zip").toString();
-			Datafile datafile = new Datafile(adapter, this.grid, text, text2);
+			string dir = new java.lang.StringBuilder(java.lang.System.getProperty("user.home")).append(java.io.File.separator).append(".belvimex").append(java.io.File.separator).append(this.serverString).append(java.io.File.separator).append(this.props.getProperty("DataBase")).append(java.io.File.separator).toString();
+			string zipPath = new java.lang.StringBuilder(javax.swing.filechooser.FileSystemView.getFileSystemView().getDefaultDirectory().getPath()).append(java.io.File.separator).append("BelviMex").append(java.io.File.separator).append(this.props.getProperty("DataBase")).append(".zip").toString();
+			Datafile datafile = new Datafile(adapter, this.grid, dir, zipPath);
 			datafile.addObserver(this);
 		}
 
@@ -202,14 +202,14 @@ using jcontroller.application;
 			this.progressDownload.setValue(0);
 			this.flagDownload = true;
 			this.updateComponent(false);
-			java.util.Calendar instance = java.util.Calendar.getInstance(java.util.Locale.US);
-			instance.add(java.util.Calendar.DATE, -1);
+			java.util.Calendar yesterday = java.util.Calendar.getInstance(java.util.Locale.US);
+			yesterday.add(java.util.Calendar.DATE, -1);
 			// Calendar.MONTH is zero-based and is sent as is, so January goes out as 0. The start
 			// month below follows the same rule.
-			string text = java.lang.String.valueOf(instance.get(java.util.Calendar.MONTH));
-			string text2 = java.lang.String.valueOf(instance.get(java.util.Calendar.DATE));
-			string text3 = java.lang.String.valueOf(instance.get(java.util.Calendar.YEAR));
-			string text4 = "http://chart.finance.yahoo.com/";
+			string endMonth = java.lang.String.valueOf(yesterday.get(java.util.Calendar.MONTH));
+			string endDay = java.lang.String.valueOf(yesterday.get(java.util.Calendar.DATE));
+			string endYear = java.lang.String.valueOf(yesterday.get(java.util.Calendar.YEAR));
+			string host = "http://chart.finance.yahoo.com/";
 			this.selectedDownload = new Download[this.grid.Length];
 			this.vectorDownload = new java.util.Vector[this.grid.Length];
 			this.timeDownload = new long[this.grid.Length];
@@ -217,48 +217,48 @@ using jcontroller.application;
 			{
 				try
 				{
-					string[] array = this.dataBase.executeSelect(new java.lang.StringBuilder("select max(date) from `").append(escapeName(this.grid[i][0])).append("`").toString(), false);
-					java.util.Calendar instance2 = java.util.Calendar.getInstance(java.util.Locale.US);
+					string[] newest = this.dataBase.executeSelect(new java.lang.StringBuilder("select max(date) from `").append(escapeName(this.grid[i][0])).append("`").toString(), false);
+					java.util.Calendar startDate = java.util.Calendar.getInstance(java.util.Locale.US);
 					// An empty table starts at 1 January of the configured Year.
-					if (array[0] == null)
+					if (newest[0] == null)
 					{
-						instance2.set(java.lang.Integer.parseInt(this.props.getProperty("Year")), java.util.Calendar.JANUARY, 1);
-						instance2.set(java.util.Calendar.MILLISECOND, 0);
-						instance2.set(java.util.Calendar.SECOND, 0);
-						instance2.set(java.util.Calendar.MINUTE, 0);
-						instance2.set(java.util.Calendar.HOUR, 0);
+						startDate.set(java.lang.Integer.parseInt(this.props.getProperty("Year")), java.util.Calendar.JANUARY, 1);
+						startDate.set(java.util.Calendar.MILLISECOND, 0);
+						startDate.set(java.util.Calendar.SECOND, 0);
+						startDate.set(java.util.Calendar.MINUTE, 0);
+						startDate.set(java.util.Calendar.HOUR, 0);
 					}
 					else
 					{
 						java.text.SimpleDateFormat dateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd", java.util.Locale.US);
-						java.util.Date date = dateFormat.parse(array[0]);
-						instance2.setTime(date);
-						instance2.add(java.util.Calendar.DATE, 1);
+						java.util.Date date = dateFormat.parse(newest[0]);
+						startDate.setTime(date);
+						startDate.add(java.util.Calendar.DATE, 1);
 					}
-					string text5 = java.lang.String.valueOf(instance2.get(java.util.Calendar.MONTH));
-					string text6 = java.lang.String.valueOf(instance2.get(java.util.Calendar.DATE));
-					string text7 = java.lang.String.valueOf(instance2.get(java.util.Calendar.YEAR));
-					long timeInMillis = instance2.getTimeInMillis();
+					string startMonth = java.lang.String.valueOf(startDate.get(java.util.Calendar.MONTH));
+					string startDay = java.lang.String.valueOf(startDate.get(java.util.Calendar.DATE));
+					string startYear = java.lang.String.valueOf(startDate.get(java.util.Calendar.YEAR));
+					long timeInMillis = startDate.getTimeInMillis();
 					// Counts weekdays from the start date to yesterday as the expected row count.
 					// For example, Friday to the following Tuesday gives 3: Friday, Monday and the
 					// start of Tuesday is excluded because the loop stops before yesterday.
-					int num = 0;
-					while (instance2.before(instance))
+					int weekdays = 0;
+					while (startDate.before(yesterday))
 					{
-						if (java.util.Calendar.SATURDAY != instance2.get(java.util.Calendar.DAY_OF_WEEK) && java.util.Calendar.SUNDAY != instance2.get(java.util.Calendar.DAY_OF_WEEK))
+						if (java.util.Calendar.SATURDAY != startDate.get(java.util.Calendar.DAY_OF_WEEK) && java.util.Calendar.SUNDAY != startDate.get(java.util.Calendar.DAY_OF_WEEK))
 						{
-							num++;
+							weekdays++;
 						}
-						instance2.add(java.util.Calendar.DATE, 1);
+						startDate.add(java.util.Calendar.DATE, 1);
 					}
-					java.lang.System.@out.println(new java.lang.StringBuilder(java.lang.String.valueOf(i)).append(" - ").append(num).toString());
-					string text8 = java.lang.String.instancehelper_replace(this.grid[i][0], '_', '.');
-					string query = new java.lang.StringBuilder("table.csv?s=").append(text8).append("&a=").append(text5).append("&b=").append(text6).append("&c=").append(text7).append("&d=").append(text).append("&e=").append(text2).append("&f=").append(text3).append("&g=d&ignore=.csv").toString();
-					java.net.URL url = new java.net.URL(new java.lang.StringBuilder(text4).append(query).toString());
+					java.lang.System.@out.println(new java.lang.StringBuilder(java.lang.String.valueOf(i)).append(" - ").append(weekdays).toString());
+					string symbol = java.lang.String.instancehelper_replace(this.grid[i][0], '_', '.');
+					string query = new java.lang.StringBuilder("table.csv?s=").append(symbol).append("&a=").append(startMonth).append("&b=").append(startDay).append("&c=").append(startYear).append("&d=").append(endMonth).append("&e=").append(endDay).append("&f=").append(endYear).append("&g=d&ignore=.csv").toString();
+					java.net.URL url = new java.net.URL(new java.lang.StringBuilder(host).append(query).toString());
 					this.vectorDownload[i] = new java.util.Vector();
 					// Unlike the intraday case, index is the row and time is the start instant.
 					// updateDownload stores that instant in timeDownload to mark the row done.
-					this.selectedDownload[i] = new Download(url, this.dataBase, i, new java.lang.StringBuilder(this.fileTemp).append(this.grid[i][0]).toString(), num, timeInMillis);
+					this.selectedDownload[i] = new Download(url, this.dataBase, i, new java.lang.StringBuilder(this.fileTemp).append(this.grid[i][0]).toString(), weekdays, timeInMillis);
 					this.selectedDownload[i].addObserver(this);
 				}
 				catch (java.net.MalformedURLException)
@@ -325,9 +325,9 @@ using jcontroller.application;
 				while (enumeration.hasMoreElements())
 				{
 					javax.swing.tree.TreeNode treeNode = (javax.swing.tree.TreeNode)enumeration.nextElement();
-					string text2 = java.lang.Object.instancehelper_toString(treeNode);
-					text2 = java.lang.String.instancehelper_trim(java.lang.String.instancehelper_toUpperCase(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_substring(text2, 0, java.lang.String.instancehelper_indexOf(text2, 32)), '_', '.')));
-					if (java.lang.String.instancehelper_equals(text2, code))
+					string nodeCode = java.lang.Object.instancehelper_toString(treeNode);
+					nodeCode = java.lang.String.instancehelper_trim(java.lang.String.instancehelper_toUpperCase(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_substring(nodeCode, 0, java.lang.String.instancehelper_indexOf(nodeCode, 32)), '_', '.')));
+					if (java.lang.String.instancehelper_equals(nodeCode, code))
 					{
 						return;
 					}
@@ -341,14 +341,14 @@ using jcontroller.application;
 		{
 			// Tables whose names start with ~t are scratch tables and are hidden. Tables without a
 			// create_time are listed last.
-			string str = new java.lang.StringBuilder("select table_name from information_schema.tables where table_schema='").append(escapeText(java.lang.String.instancehelper_trim(this.driverField.getText()))).append("' and table_name not like '~t%' order by isnull(create_time),table_name;").toString();
-			return this.dataBase.executeSelect(str, false);
+			string query = new java.lang.StringBuilder("select table_name from information_schema.tables where table_schema='").append(escapeText(java.lang.String.instancehelper_trim(this.driverField.getText()))).append("' and table_name not like '~t%' order by isnull(create_time),table_name;").toString();
+			return this.dataBase.executeSelect(query, false);
 		}
 
-		public virtual int getCount(string str)
+		public virtual int getCount(string tableName)
 		{
-			string[] array = this.dataBase.executeSelect(new java.lang.StringBuilder("select count(*) from `").append(escapeName(str)).append("`").toString(), false);
-			return java.lang.Integer.parseInt(array[0]);
+			string[] result = this.dataBase.executeSelect(new java.lang.StringBuilder("select count(*) from `").append(escapeName(tableName)).append("`").toString(), false);
+			return java.lang.Integer.parseInt(result[0]);
 		}
 
 		/// <summary>
@@ -409,7 +409,7 @@ using jcontroller.application;
 			{
 				int index = obs.getIndex();
 				long time = obs.getTime();
-				double num = obs.getProgress();
+				double progress = obs.getProgress();
 				if (status == Download.COMPLETE)
 				{
 					if (obs.getFile() == null)
@@ -466,16 +466,16 @@ using jcontroller.application;
 				{
 					if (index < 4)
 					{
-						this.progressDownload.setValue(java.lang.Math.round((float)(int)num));
+						this.progressDownload.setValue(java.lang.Math.round((float)(int)progress));
 					}
 					else if (index == 4)
 					{
-						this.updateProgress(this.progressDownload, (int)time, num);
+						this.updateProgress(this.progressDownload, (int)time, progress);
 					}
 				}
 				else
 				{
-					this.updateProgress(this.progressDownload, index, num);
+					this.updateProgress(this.progressDownload, index, progress);
 				}
 			}
 		}
