@@ -210,16 +210,16 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker2 = parent.getInvoker();
-            if (invoker2 is JTable)
+            Component invoker = parent.getInvoker();
+            if (invoker is JTable)
             {
-                JTable data2 = (JTable)invoker2;
-                int col = data2.getSelectedColumn();
+                JTable data = (JTable)invoker;
+                int col = data.getSelectedColumn();
                 // The column comes from the table's column model, so this removes it from view
                 // only; the data model keeps the column. With no column selected, the index is -1
                 // and getColumn throws.
-                TableColumn column = data2.getColumnModel().getColumn(col);
-                data2.getColumnModel().removeColumn(column);
+                TableColumn column = data.getColumnModel().getColumn(col);
+                data.getColumnModel().removeColumn(column);
             }
             return;
         }
@@ -227,10 +227,10 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker3 = parent.getInvoker();
-            if (invoker3 is JTable)
+            Component invoker = parent.getInvoker();
+            if (invoker is JTable)
             {
-                JTable data3 = (JTable)invoker3;
+                JTable data = (JTable)invoker;
                 BufferedWriter writer = null;
                 try
                 {
@@ -255,8 +255,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     // view column can make the two widths differ.
                     writer.write(string.Concat("  <Table ss:ExpandedColumnCount=\"", columnCount, "\" ss:ExpandedRowCount=\"", rowCount + 1, "\" x:FullColumns=\"1\" x:FullRows=\"1\">\n"));
                     writer.write("   <Row>\n");
-                    for (int index = 0; index < data3.getColumnCount(); index++)
-                        writer.write("    <Cell><Data>" + this.xmlEscapeText(data3.getColumnName(index)) + "</Data></Cell>\n");
+                    for (int index = 0; index < data.getColumnCount(); index++)
+                        writer.write("    <Cell><Data>" + this.xmlEscapeText(data.getColumnName(index)) + "</Data></Cell>\n");
                     writer.write("   </Row>\n");
                     Vector rows = dataBase.getRows();
                     for (int index2 = 0; index2 < rows.size(); index2++)
@@ -308,14 +308,14 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker4 = parent.getInvoker();
+            Component submenu = parent.getInvoker();
             // These items sit in a submenu, so the real target is the invoker of the parent popup,
             // two levels up.
-            JPopupMenu jpopupMenu = (JPopupMenu)invoker4.getParent();
-            Component invoker5 = jpopupMenu.getInvoker();
-            if (invoker5 is JTable)
+            JPopupMenu jpopupMenu = (JPopupMenu)submenu.getParent();
+            Component invoker = jpopupMenu.getInvoker();
+            if (invoker is JTable)
             {
-                JTable jtable = (JTable)invoker5;
+                JTable jtable = (JTable)invoker;
                 Font font = jtable.getFont();
                 float size = font.getSize2D();
                 int rowHeight = jtable.getRowHeight();
@@ -333,12 +333,12 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker6 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)invoker6.getParent();
-            Component invoker7 = jpopupMenu.getInvoker();
-            if (invoker7 is JTable)
+            Component submenu = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)submenu.getParent();
+            Component invoker = jpopupMenu.getInvoker();
+            if (invoker is JTable)
             {
-                JTable jtable = (JTable)invoker7;
+                JTable jtable = (JTable)invoker;
                 Font font = jtable.getFont();
                 float size = font.getSize2D();
                 int rowHeight = jtable.getRowHeight();
@@ -354,17 +354,17 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker8 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)invoker8.getParent();
-            Component invoker9 = jpopupMenu.getInvoker();
-            if (invoker9 is JTextArea)
+            Component submenu = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)submenu.getParent();
+            Component invoker = jpopupMenu.getInvoker();
+            if (invoker is JTextArea)
             {
-                JTextArea jtextArea = (JTextArea)invoker9;
-                Font font3 = jtextArea.getFont();
-                float size2 = font3.getSize2D();
-                if ((double)size2 > 8.0)
+                JTextArea jtextArea = (JTextArea)invoker;
+                Font font = jtextArea.getFont();
+                float size = font.getSize2D();
+                if ((double)size > 8.0)
                 {
-                    jtextArea.setFont(font3.deriveFont(size2 - (float)1));
+                    jtextArea.setFont(font.deriveFont(size - (float)1));
                 }
             }
             return;
@@ -373,17 +373,17 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             component = (java.awt.Component)obj;
             parent = (JPopupMenu)component.getParent();
-            Component invoker10 = parent.getInvoker();
-            JPopupMenu jpopupMenu = (JPopupMenu)invoker10.getParent();
-            Component invoker11 = jpopupMenu.getInvoker();
-            if (invoker11 is JTextArea)
+            Component submenu = parent.getInvoker();
+            JPopupMenu jpopupMenu = (JPopupMenu)submenu.getParent();
+            Component invoker = jpopupMenu.getInvoker();
+            if (invoker is JTextArea)
             {
-                JTextArea jtextArea = (JTextArea)invoker11;
-                Font font3 = jtextArea.getFont();
-                float size2 = font3.getSize2D();
-                if ((double)size2 < 32.0)
+                JTextArea jtextArea = (JTextArea)invoker;
+                Font font = jtextArea.getFont();
+                float size = font.getSize2D();
+                if ((double)size < 32.0)
                 {
-                    jtextArea.setFont(font3.deriveFont(size2 + (float)1));
+                    jtextArea.setFont(font.deriveFont(size + (float)1));
                 }
             }
         }
@@ -458,61 +458,61 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                 JTable jtable = (JTable)e.getSource();
                 int row = jtable.getSelectedRow();
                 int column = jtable.getSelectedColumn();
-                string text = (string)table.getModel().getValueAt(row, column);
-                if (text != null)
+                string day = (string)table.getModel().getValueAt(row, column);
+                if (day != null)
                 {
-                    string text2 = cal.get(Calendar.YEAR).ToString();
-                    string text3 = (cal.get(Calendar.MONTH) + 1).ToString("00");
+                    string year = cal.get(Calendar.YEAR).ToString();
+                    string month = (cal.get(Calendar.MONTH) + 1).ToString("00");
                     // Builds a yyyy-MM-dd string from the calendar's shown year and month (month
                     // is zero-based, hence +1) and the clicked cell text, which is taken to be the
                     // day. For example, a click on "07" while March 2024 is shown gives
                     // "2024-03-07".
-                    string text4 = text2 + (object)('-') + text3 + (object)('-') + text;
+                    string clicked = year + (object)('-') + month + (object)('-') + day;
                     // Pushing the same date twice and popping once leaves one new copy on the
                     // stack. So the stack grows by one entry per click, and the top two entries
                     // are this click and the one before.
-                    st.push(text4);
-                    st.push(text4);
+                    st.push(clicked);
+                    st.push(clicked);
                     st.pop();
-                    string[] array = new string[st.size()];
-                    st.toArray(array);
+                    string[] clicks = new string[st.size()];
+                    st.toArray(clicks);
                     // Element 0 is the newest click and element 1 the previous one. On the very
                     // first click both are the same date, so it is treated like a repeated click.
-                    string[] array2 = new string[]
+                    string[] pair = new string[]
                     {
-                        array[array.Length - 1],
-                        (array.Length == 1) ? array[array.Length - 1] : array[array.Length - 2]
+                        clicks[clicks.Length - 1],
+                        (clicks.Length == 1) ? clicks[clicks.Length - 1] : clicks[clicks.Length - 2]
                     };
                     java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyy-MM-dd");
                     try
                     {
-                        java.util.Date date = simpleDateFormat.parse(array2[0]);
-                        java.util.Date date2 = simpleDateFormat.parse(array2[1]);
-                        java.util.Date date3 = simpleDateFormat.parse(firstField.getText().Trim());
-                        java.util.Date date4 = simpleDateFormat.parse(lastField.getText().Trim());
+                        java.util.Date clickedDate = simpleDateFormat.parse(pair[0]);
+                        java.util.Date previousDate = simpleDateFormat.parse(pair[1]);
+                        java.util.Date firstDate = simpleDateFormat.parse(firstField.getText().Trim());
+                        java.util.Date lastDate = simpleDateFormat.parse(lastField.getText().Trim());
                         // The same day clicked twice moves the end of the range back when the end
                         // lies before it, and otherwise moves the start, unless it already equals
                         // the end. A later click than the last one sets the start, and an earlier
                         // click sets the end, unless the start already equals it. Any field that
                         // fails to parse as yyyy-MM-dd leaves both fields unchanged.
-                        if (date.equals(date2))
+                        if (clickedDate.equals(previousDate))
                         {
-                            if (date4.before(date))
+                            if (lastDate.before(clickedDate))
                             {
-                                lastField.setText(array2[0]);
+                                lastField.setText(pair[0]);
                             }
-                            else if (!date4.equals(date))
+                            else if (!lastDate.equals(clickedDate))
                             {
-                                firstField.setText(array2[0]);
+                                firstField.setText(pair[0]);
                             }
                         }
-                        else if (date.before(date2))
+                        else if (clickedDate.before(previousDate))
                         {
-                            firstField.setText(array2[0]);
+                            firstField.setText(pair[0]);
                         }
-                        else if (!date3.equals(date))
+                        else if (!firstDate.equals(clickedDate))
                         {
-                            lastField.setText(array2[0]);
+                            lastField.setText(pair[0]);
                         }
                     }
                     catch (java.text.ParseException)
@@ -571,8 +571,8 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
             return;
         JTree jtree = (JTree)se.getSource();
         MutableTreeNode mutableTreeNode = (MutableTreeNode)jtree.getLastSelectedPathComponent();
-        string text = mutableTreeNode.ToString();
-        if (string.Equals(text, driverField.getText().Trim()))
+        string tableName = mutableTreeNode.ToString();
+        if (string.Equals(tableName, driverField.getText().Trim()))
         {
             int childCount = treeModel.getChildCount(mutableTreeNode);
             string[] tables = getTables();
@@ -590,9 +590,9 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
         {
             // Backticks are doubled so a table name holding a backtick stays inside the quoted
             // identifier.
-            string quotedTable = text.Replace("`", "``");
-            string text2 = "SHOW COLUMNS FROM `" + quotedTable + "`;";
-            string[] columns = dataBase.executeSelect(text2, false);
+            string quotedTable = tableName.Replace("`", "``");
+            string query = "SHOW COLUMNS FROM `" + quotedTable + "`;";
+            string[] columns = dataBase.executeSelect(query, false);
             if (columns.Length > 0)
             {
                 StringBuilder stringBuilder = new StringBuilder();
@@ -602,18 +602,18 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     stringBuilder.Append(text3).Append(columns[i]);
                     text3 = ", ";
                 }
-                string text4 = "select " + stringBuilder.ToString() + " from `" + quotedTable + "`;";
-                queryTextArea.setText(text4);
+                string selectAll = "select " + stringBuilder.ToString() + " from `" + quotedTable + "`;";
+                queryTextArea.setText(selectAll);
                 // Only a table whose columns are exactly these seven, in this order, goes through
                 // the price-history path. Any other table, and a price table for which getCount is
                 // not above zero, runs the plain SHOW COLUMNS select instead.
                 if (string.Equals(stringBuilder.ToString(), "id, date, open, high, low, close, volume"))
                 {
-                    if (getCount(text) > 0)
+                    if (getCount(tableName) > 0)
                     {
                         // The table name becomes the symbol form: underscores turn into dots and
                         // letters are upper-cased, matching the symbol built on a tree click.
-                        spinnerStr = text.Replace('_', '.').ToUpper();
+                        spinnerStr = tableName.Replace('_', '.').ToUpper();
                         string fromDate;
                         string toDate;
                         try
@@ -639,7 +639,7 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                         if (avg.isSelected())
                         {
                             spinnerPos = ((java.lang.Integer)spinnerPanel.getValue()).intValue();
-                            text3 = fetchAnalysis(text, fromDate, toDate, spinnerPos);
+                            text3 = fetchAnalysis(tableName, fromDate, toDate, spinnerPos);
                         }
                         else
                         {
@@ -649,9 +649,9 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                             // Collects each distinct trading day for the symbol as yyyy-MM-dd from
                             // the `~ti` timestamps. These days are kept in spinnerDate for later
                             // use.
-                            text2 = "select date_format(timestamp,'%Y-%m-%d') from `~ti` where symbol='" + symbol + "' group by year(timestamp),month(timestamp),dayofmonth(timestamp);";
-                            spinnerDate = dataBase.executeSelect(text2, true);
-                            text3 = fetchIday(text, fromDate, toDate);
+                            query = "select date_format(timestamp,'%Y-%m-%d') from `~ti` where symbol='" + symbol + "' group by year(timestamp),month(timestamp),dayofmonth(timestamp);";
+                            spinnerDate = dataBase.executeSelect(query, true);
+                            text3 = fetchIday(tableName, fromDate, toDate);
                         }
                         // The result table reports back to this object through the Observer
                         // interface, which is why it registers before returning.
@@ -661,13 +661,13 @@ public partial class Main : java.lang.Object, WindowListener, WindowStateListene
                     else
                     {
                         removeDivider(false);
-                        fetchSelect(text2);
+                        fetchSelect(query);
                     }
                 }
                 else
                 {
                     removeDivider(false);
-                    fetchSelect(text2);
+                    fetchSelect(query);
                 }
             }
         }

@@ -139,22 +139,22 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 			list.setSelectedIndices(selected);
 			int size = list.getModel().getSize();
 			list.addSelectionInterval(size - 1, size - 1);
-			string property = props.getProperty("List", "");
-			string property2 = props.getProperty("Index", "");
+			string codes = props.getProperty("List", "");
+			string names = props.getProperty("Index", "");
 			// "List" and "Index" are parallel comma-joined lists in the same order, so entry n of
 			// one pairs with entry n of the other. An index name holding a comma would shift that
 			// pairing.
-			if (property == "")
+			if (codes == "")
 			{
 				props.put("List", code);
 				props.put("Index", text);
 			}
 			else
 			{
-				props.put("List", new java.lang.StringBuilder().append(property).append(",")
+				props.put("List", new java.lang.StringBuilder().append(codes).append(",")
 					.append(code)
 					.toString());
-				props.put("Index", new java.lang.StringBuilder().append(property2).append(",")
+				props.put("Index", new java.lang.StringBuilder().append(names).append(",")
 					.append(text)
 					.toString());
 			}

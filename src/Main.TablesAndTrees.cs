@@ -22,8 +22,8 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
             // Moving to day 1 makes the DAY_OF_WEEK read below that of the month's first day.
             cal.set(Calendar.DAY_OF_MONTH, 1);
             string displayName = cal.getDisplayName(Calendar.MONTH, Calendar.LONG, Locale.US);
-            int num = cal.get(Calendar.YEAR);
-            label.setText(new java.lang.StringBuilder(String.valueOf(displayName)).append(" ").append(num).toString());
+            int year = cal.get(Calendar.YEAR);
+            label.setText(new java.lang.StringBuilder(String.valueOf(displayName)).append(" ").append(year).toString());
             // Sunday is DAY_OF_WEEK 1, so subtracting 1 gives the column of day 1 with Sunday in
             // column 0.
             int firstDayOfWeek = cal.get(Calendar.DAY_OF_WEEK);
@@ -505,29 +505,29 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
         {
             try
             {
-                int num2;
+                int target;
                 // With flag set, by == 1 jumps to the first match and any other value to the last;
                 // otherwise by is a step from the current match.
                 if (flag)
                 {
                     if (by == 1)
                     {
-                        num2 = 0;
+                        target = 0;
                     }
                     else
                     {
-                        num2 = numTrees - 1;
+                        target = numTrees - 1;
                     }
                 }
                 else
                 {
-                    num2 = currentTree + by;
+                    target = currentTree + by;
                 }
                 // Steps that would leave the range of matches are ignored, so the selection stops
                 // at either end.
-                if (num2 >= 0 && num2 < numTrees)
+                if (target >= 0 && target < numTrees)
                 {
-                    currentTree = num2;
+                    currentTree = target;
                     TreePath treePath = (TreePath)vectorTree.elementAt(currentTree);
                     jtree.setSelectionPath(treePath);
                     jtree.scrollPathToVisible(treePath);
@@ -543,15 +543,15 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
         {
             // Codes are matched in upper case with '_' read as '.'; both fields must be non-empty
             // before the tree is searched.
-            string text = java.lang.String.instancehelper_trim(java.lang.String.instancehelper_toUpperCase(codeList.getText().Replace('_', '.')));
-            string text2 = java.lang.String.instancehelper_trim(textList.getText());
-            if (text.Length > 0 && text2.Length > 0)
+            string code = java.lang.String.instancehelper_trim(java.lang.String.instancehelper_toUpperCase(codeList.getText().Replace('_', '.')));
+            string name = java.lang.String.instancehelper_trim(textList.getText());
+            if (code.Length > 0 && name.Length > 0)
             {
                 codeList.setText("");
                 textList.setText("");
-                indexList.setText(text);
-                stringList.setText(text2);
-                clickTree(text, text2);
+                indexList.setText(code);
+                stringList.setText(name);
+                clickTree(code, name);
             }
         }
 
@@ -562,15 +562,15 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
         /// </summary>
         public virtual void oldTree()
         {
-            string[] array = new string[0];
-            string[] array2 = new string[0];
+            string[] codes = new string[0];
+            string[] names = new string[0];
             if (props.getProperty("List") != null)
             {
-                array = java.lang.String.instancehelper_split(props.getProperty("List"), ",");
+                codes = java.lang.String.instancehelper_split(props.getProperty("List"), ",");
             }
             if (props.getProperty("Index") != null)
             {
-                array2 = java.lang.String.instancehelper_split(props.getProperty("Index"), ",");
+                names = java.lang.String.instancehelper_split(props.getProperty("Index"), ",");
             }
             TreeNode[] pathToRoot = jtreeModel.getPathToRoot(myNode);
             TreePath tp = new TreePath(pathToRoot);
@@ -579,25 +579,25 @@ public partial class Main : Object, WindowListener, WindowStateListener, Compone
             jtree.collapsePath(tp);
             ((DefaultMutableTreeNode)myNode).removeAllChildren();
             jtreeModel.reload();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < codes.Length; i++)
             {
-                jtreeModel.insertNodeInto(new DefaultMutableTreeNode(new java.lang.StringBuilder(String.valueOf(array[i])).append(" ").append(array2[i]).toString()), myNode, i);
+                jtreeModel.insertNodeInto(new DefaultMutableTreeNode(new java.lang.StringBuilder(String.valueOf(codes[i])).append(" ").append(names[i]).toString()), myNode, i);
             }
         }
 
 
         public virtual void selectTree()
         {
-            string text = java.lang.String.instancehelper_trim(this.codeList.getText().Replace("^", ""));
-            string text2 = java.lang.String.instancehelper_trim(this.textList.getText().Replace("^", ""));
+            string code = java.lang.String.instancehelper_trim(this.codeList.getText().Replace("^", ""));
+            string name = java.lang.String.instancehelper_trim(this.textList.getText().Replace("^", ""));
             // A search needs at least 1 code character or 3 name characters after '^' is removed;
             // shorter input only reloads the tree.
-            if (text.Length >= 1 || text2.Length >= 3)
+            if (code.Length >= 1 || name.Length >= 3)
             {
-                text = java.lang.String.instancehelper_toLowerCase(text);
-                text = (text.Replace('_', '.'));
-                text2 = java.lang.String.instancehelper_toLowerCase(text2);
-                this.findTree((DefaultMutableTreeNode)this.jtreeNode, text, text2);
+                code = java.lang.String.instancehelper_toLowerCase(code);
+                code = (code.Replace('_', '.'));
+                name = java.lang.String.instancehelper_toLowerCase(name);
+                this.findTree((DefaultMutableTreeNode)this.jtreeNode, code, name);
                 if (this.vectorTree.size() > 0)
                 {
                     this.currentTree = 0;

@@ -137,7 +137,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public virtual void  findTree(DefaultMutableTreeNode root, string str1, string str2)
+	public virtual void  findTree(DefaultMutableTreeNode root, string code, string name)
 	{
 		vectorTree = new java.util.Vector();
 		
@@ -153,7 +153,7 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 			{
 				string aux = node.toString();
 				
-				if (java.lang.String.instancehelper_length(str1) > 0 && java.lang.String.instancehelper_length(str2) == 0)
+				if (java.lang.String.instancehelper_length(code) > 0 && java.lang.String.instancehelper_length(name) == 0)
 				{
 					// The table part is the leaf text before the first space, with '_' turned into
 					// '.', lowercased and stripped of '^'. If the text has no space, indexOf gives
@@ -162,13 +162,13 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 					tableName = tableName.Replace("^", "");
 					// A name without a dot is compared to the table part only up to its first dot,
 					// so "abc" matches a leaf read as "abc.def".
-					if (java.lang.String.instancehelper_indexOf(str1, '.') == - 1)
+					if (java.lang.String.instancehelper_indexOf(code, '.') == - 1)
 					{
 						int end = (java.lang.String.instancehelper_indexOf(tableName, '.') <= - 1)?java.lang.String.instancehelper_length(tableName):java.lang.String.instancehelper_indexOf(tableName, '.');
 						tableName = java.lang.String.instancehelper_substring(tableName, 0, end);
 					}
 					
-					if (java.lang.String.instancehelper_equals(tableName, str1))
+					if (java.lang.String.instancehelper_equals(tableName, code))
 					{
 						vectorTree.add(path);
 					}
@@ -177,10 +177,10 @@ public partial class Main : java.lang.Object, java.awt.@event.WindowListener, ja
 				{
 					// The field part is everything after the first space. With no space it is the
 					// whole text, since indexOf gives -1 and the start becomes 0. The match is a
-					// substring test, and an empty str2 matches every leaf.
+					// substring test, and an empty name matches every leaf.
 					string field = java.lang.String.instancehelper_toLowerCase(java.lang.String.instancehelper_substring(aux, java.lang.String.instancehelper_indexOf(aux, ' ') + 1));
 					field = field.Replace("^", "");
-					if (java.lang.String.instancehelper_indexOf(field, str2) > - 1)
+					if (java.lang.String.instancehelper_indexOf(field, name) > - 1)
 					{
 						vectorTree.add(path);
 					}
