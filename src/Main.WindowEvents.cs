@@ -88,16 +88,16 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 		sel = list.getSelectedIndices();
 		if (sel.Length < 1)
 		{
-			JOptionPane jOptionPane4 = new JOptionPane("Please select or insert at least one symbol from list!", JOptionPane.INFORMATION_MESSAGE);
-			JDialog jDialog3 = jOptionPane4.createDialog(frame, "Information");
-			jDialog3.setIconImage(imageIcon);
-			jDialog3.setVisible(true);
+			JOptionPane pane = new JOptionPane("Please select or insert at least one symbol from list!", JOptionPane.INFORMATION_MESSAGE);
+			JDialog dialog = pane.createDialog(frame, "Information");
+			dialog.setIconImage(imageIcon);
+			dialog.setVisible(true);
 			java.lang.System.exit(0);
 		}
-		string text = "";
-		Hashtable hashtable = new Hashtable();
-		Hashtable hashtable2 = new Hashtable();
-		Hashtable hashtable3 = new Hashtable();
+		string titles = "";
+		Hashtable labelBySymbol = new Hashtable();
+		Hashtable rowBySymbol = new Hashtable();
+		Hashtable symbolByRow = new Hashtable();
 		// The maps are keyed by symbol, so duplicate symbols collapse to one entry that keeps the
 		// last matching row index.
 		for (int i = 0; i < vector.size(); i++)
@@ -108,43 +108,43 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 				{
 					continue;
 				}
-				text = text + i + ",";
+				titles = titles + i + ",";
 				Vector vector = (Vector)this.vector.elementAt(i);
 				// Underscores in the symbol are shown as dots.
-				hashtable.put(Object.instancehelper_toString(vector.elementAt(0)), "" + String.instancehelper_replace(Object.instancehelper_toString(vector.elementAt(0)), '_', '.') + " " + Object.instancehelper_toString(vector.elementAt(1)));
-				hashtable2.put(Object.instancehelper_toString(vector.elementAt(0)), "" + i);
+				labelBySymbol.put(Object.instancehelper_toString(vector.elementAt(0)), "" + String.instancehelper_replace(Object.instancehelper_toString(vector.elementAt(0)), '_', '.') + " " + Object.instancehelper_toString(vector.elementAt(1)));
+				rowBySymbol.put(Object.instancehelper_toString(vector.elementAt(0)), "" + i);
 			}
 		}
-		int[] array = new int[hashtable.size()];
-		int num = -1;
-		Enumeration enumeration = hashtable.keys();
+		int[] indexes = new int[labelBySymbol.size()];
+		int last = -1;
+		Enumeration enumeration = labelBySymbol.keys();
 		while (enumeration.hasMoreElements())
 		{
-			object obj = enumeration.nextElement();
-			array[++num] = new Integer(Object.instancehelper_toString(hashtable2.get(obj))).intValue();
-			hashtable3.put(hashtable2.get(obj), obj);
+			object key = enumeration.nextElement();
+			indexes[++last] = new Integer(Object.instancehelper_toString(rowBySymbol.get(key))).intValue();
+			symbolByRow.put(rowBySymbol.get(key), key);
 		}
 		// Sorting ascending lets the next loop keep only the 30 highest row indices. For example,
 		// with 45 indices, k runs from 15 to 44.
-		bubbleSort(array);
-		int num2 = 30;
-		grid = new string[array.Length <= num2 ? array.Length : num2][];
+		bubbleSort(indexes);
+		int maxRows = 30;
+		grid = new string[indexes.Length <= maxRows ? indexes.Length : maxRows][];
 		for (int row = 0; row < grid.Length; row++)
 		{
 			grid[row] = new string[2];
 		}
-		int num3 = -1;
-		for (int k = ((array.Length > num2) ? (array.Length - num2) : 0); k < array.Length; k++)
+		int filled = -1;
+		for (int k = ((indexes.Length > maxRows) ? (indexes.Length - maxRows) : 0); k < indexes.Length; k++)
 		{
-			string text2 = Object.instancehelper_toString(hashtable3.get(array[k] + ""));
-			string text3 = Object.instancehelper_toString(hashtable.get(text2));
-			grid[++num3][0] = text2;
-			grid[num3][1] = text3;
+			string symbol = Object.instancehelper_toString(symbolByRow.get(indexes[k] + ""));
+			string display = Object.instancehelper_toString(labelBySymbol.get(symbol));
+			grid[++filled][0] = symbol;
+			grid[filled][1] = display;
 		}
 		gs = new string[][] { new string[2], new string[2] };
-		// Saves every selected index, not just the 30 kept. sel is never empty here, so text
+		// Saves every selected index, not just the 30 kept. sel is never empty here, so titles
 		// always ends in a comma, and dropping the last character is safe.
-		props.put("Titles", String.instancehelper_substring(text, 0, String.instancehelper_length(text) - 1));
+		props.put("Titles", String.instancehelper_substring(titles, 0, String.instancehelper_length(titles) - 1));
 	}
 
 	public virtual void windowOpened(WindowEvent windowEvent1)
@@ -156,10 +156,10 @@ public partial class Main : Object, ActionListener, ChangeListener, ComponentLis
 		// The warning is modal, but the process exits afterwards in either case.
 		if (flagDownload)
 		{
-			JOptionPane jOptionPane4 = new JOptionPane("Wait a moment!", JOptionPane.WARNING_MESSAGE);
-			JDialog jDialog3 = jOptionPane4.createDialog(frame, "Warning");
-			jDialog3.setIconImage(imageIcon);
-			jDialog3.setVisible(true);
+			JOptionPane pane = new JOptionPane("Wait a moment!", JOptionPane.WARNING_MESSAGE);
+			JDialog dialog = pane.createDialog(frame, "Warning");
+			dialog.setIconImage(imageIcon);
+			dialog.setVisible(true);
 		}
 		java.lang.System.exit(0);
 	}
