@@ -101,9 +101,9 @@ public sealed class BaseTable : java.util.Observable, java.lang.Runnable
     // statements done gives 75.
     public float getProgress()
     {
-        float num = downloaded;
-        float num2 = size;
-        return num / num2 * 100;
+        float done = downloaded;
+        float total = size;
+        return done / total * 100;
     }
 
     public int getStatus()

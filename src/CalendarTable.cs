@@ -39,12 +39,12 @@ internal sealed class CalendarTable : javax.swing.JTable
         {
 		// Integer division leaves the remainder unassigned: 500 pixels over 7 columns gives 71
 		// each, 3 pixels spare.
-		int i = width / columnCount;
+		int columnWidth = width / columnCount;
             for (int idx = 0; idx < columnCount; idx++)
             {
                 javax.swing.table.TableColumn column = this.getColumnModel().getColumn(idx);
                 column.setResizable(false);
-                column.setPreferredWidth(i);
+                column.setPreferredWidth(columnWidth);
             }
         }
         // Runs after the widths are set so the base layout uses them.

@@ -5,10 +5,10 @@ using IKVM.Attributes;
 internal sealed class ComboItem : java.lang.Object
 {
 	[LineNumberTable(new byte[] { 159, 177, 136, 103, 103 })]
-	public ComboItem(int a, string b)
+	public ComboItem(int key, string value)
 	{
-		this.key = a;
-		this.value = b;
+		this.key = key;
+		this.value = value;
 	}
 	public override string toString()
 	{

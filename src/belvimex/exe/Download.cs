@@ -738,7 +738,7 @@ namespace belvimex.exe
 										if (isNumberList(values))
 										{
 											int end = str.IndexOf("/chartdata;type=quote;range=1d/csv", StringComparison.Ordinal);
-											string str2 = new StringBuilder().append("insert into `~ti` (symbol,timestamp,close,high,low,open,volume)").append(" values ('")
+											string insert = new StringBuilder().append("insert into `~ti` (symbol,timestamp,close,high,low,open,volume)").append(" values ('")
 												.append(str.Substring(16, end - 16))
 												.append("',from_unixtime(")
 												.append(@long)
@@ -746,7 +746,7 @@ namespace belvimex.exe
 												.append(values)
 												.append(")")
 												.toString();
-											dataBase.dataQuery(str2);
+											dataBase.dataQuery(insert);
 											stamp++;
 										}
 									}
@@ -783,17 +783,17 @@ namespace belvimex.exe
 						while (enumeration.hasMoreElements())
 						{
 							string text = (string)stack.pop();
-							int num = text.IndexOf(',');
-							int num2 = text.LastIndexOf(',');
-							string text2 = text.Substring(0, num);
+							int firstComma = text.IndexOf(',');
+							int lastComma = text.LastIndexOf(',');
+							string day = text.Substring(0, firstComma);
 							if (stack.size() < 1)
 							{
 								SimpleDateFormat simpleDateFormat = new SimpleDateFormat("yyyy-MM-dd");
-								time = simpleDateFormat.parse(text2).getTime();
+								time = simpleDateFormat.parse(day).getTime();
 							}
-							string values = text.Substring(num, num2 - num);
-							bool valid = text2.IndexOf('\'') == -1 && text2.IndexOf('\\') == -1 && isNumberList(values);
-							text = new StringBuilder().append("'").append(text2).append("'").append(values)
+							string values = text.Substring(firstComma, lastComma - firstComma);
+							bool valid = day.IndexOf('\'') == -1 && day.IndexOf('\\') == -1 && isNumberList(values);
+							text = new StringBuilder().append("'").append(day).append("'").append(values)
 								.toString();
 							if (valid)
 							{

@@ -38,15 +38,15 @@ namespace jcontroller.application {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 167, 104, 103, 103, 103, 104, 103, 103, 103, 103, 104 })]
-        public Datafile(global::Global.JDBCAdapter __dataBase, string[][] __grid, string __dir, string __out) {
+        public Datafile(global::Global.JDBCAdapter dataBase, string[][] grid, string dir, string @out) {
             num = 0;
             size = 0;
             downloaded = 0;
             status = DOWNLOADING;
-            this.dataBase = __dataBase;
-            this.grid = __grid;
-            this.dir = __dir;
-            this.@out = __out;
+            this.dataBase = dataBase;
+            this.grid = grid;
+            this.dir = dir;
+            this.@out = @out;
             download();
         }
 
@@ -95,11 +95,11 @@ namespace jcontroller.application {
                     global::java.io.FileOutputStream __stream = new global::java.io.FileOutputStream(__o2);
                     global::java.util.zip.ZipOutputStream __filesCompressor = new global::java.util.zip.ZipOutputStream(__stream);
                     size = grid.Length;
-                    long num3 = 0L;
+                    long totalLength = 0L;
                     for (int i = 0; i < grid.Length; i++) {
                         global::java.io.File __current = new global::java.io.File((dir) + (grid[i][0]));
                         long __length = __current.length();
-                        num3 += __length;
+                        totalLength += __length;
                         if (__length > 0L) {
                             global::java.util.zip.ZipEntry __entry = new global::java.util.zip.ZipEntry((grid[i][0]) + (".csv"));
                             __filesCompressor.putNextEntry(__entry);
@@ -115,7 +115,7 @@ namespace jcontroller.application {
                         stateChanged();
                     }
                     __filesCompressor.close();
-                    if (num3 == 0L) {
+                    if (totalLength == 0L) {
                         __o2.delete();
                     } else {
                         __o1.delete();
@@ -151,11 +151,11 @@ namespace jcontroller.application {
                     __filesCompressor.close();
                     __stream.close();
                     size = grid.Length;
-                    long num3 = 0L;
+                    long totalLength = 0L;
                     for (int i = 0; i < grid.Length; i++) {
                         global::java.io.File __current2 = new global::java.io.File((dir) + (grid[i][0]));
                         long __length2 = __current2.length();
-                        num3 += __length2;
+                        totalLength += __length2;
                         if (__length2 > 0L) {
                             dataBase.dataQuery("drop table `" + (grid[i][0]) + "`");
                             dataBase.dataQuery("create table `" + (grid[i][0]) + "` (" + "id"
@@ -179,7 +179,7 @@ namespace jcontroller.application {
                         downloaded++;
                         stateChanged();
                     }
-                    if (num3 == 0L) {
+                    if (totalLength == 0L) {
                         error();
                         return;
                     }

@@ -44,8 +44,8 @@ namespace alrevio.kp.swing {
     }
 
     [global::IKVM.Attributes.HideFromJava]
-    protected ColorRenderer(global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
-      : base(p0, p1) {
+    protected ColorRenderer(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
+      : base(info, context) {
     }
   }
 }
