@@ -203,29 +203,16 @@ public class ETFVector : Vector
         string text = "";
         for (int i = 0; i < ETFVector2.argz.Length; i++)
         {
-            ETFVector ETFVector3 = ETFVector2;
-            string text2 = ETFVector3.res;
-            // These self-assignments do nothing.
-            text2 = text2;
-            ETFVector3.res = new java.lang.StringBuilder(java.lang.String.valueOf(text2)).append(text).append(ETFVector2.argz[i][0]).toString();
-            ETFVector ETFVector4 = ETFVector2;
-            text2 = ETFVector4.data;
-            text2 = text2;
-            ETFVector4.data = new java.lang.StringBuilder(java.lang.String.valueOf(text2)).append(text).append(ETFVector2.argz[i][0]).append(" ").append(ETFVector2.argz[i][2]).toString();
-            ETFVector ETFVector5 = ETFVector2;
-            text2 = ETFVector5.str;
-            text2 = text2;
+            ETFVector2.res = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.res)).append(text).append(ETFVector2.argz[i][0]).toString();
+            ETFVector2.data = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.data)).append(text).append(ETFVector2.argz[i][0]).append(" ").append(ETFVector2.argz[i][2]).toString();
             // str gets no separator, so codes cannot be split back out of it. Two-character codes
             // run into their neighbours, as in "b2b3b4".
-            ETFVector5.str = new java.lang.StringBuilder(java.lang.String.valueOf(text2)).append(ETFVector2.argz[i][0]).toString();
+            ETFVector2.str = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.str)).append(ETFVector2.argz[i][0]).toString();
             // The alias and the tags key share this trailing-space form. Changing it here also
             // changes every lookup made through tags.
             string key = "" + ETFVector2.argz[i][0] + " ";
-            ETFVector ETFVector6 = ETFVector2;
-            text2 = ETFVector6.ser;
-            text2 = text2;
             // Example of one appended entry, for row 1: ",a2 as 'a2 '".
-            ETFVector6.ser = new java.lang.StringBuilder(java.lang.String.valueOf(text2)).append(text).append(ETFVector2.argz[i][0]).append(" as '").append(key).append("'").toString();
+            ETFVector2.ser = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.ser)).append(text).append(ETFVector2.argz[i][0]).append(" as '").append(key).append("'").toString();
             // Later rows with the same code would overwrite earlier ones. Every code in argz is
             // distinct, so each map ends with 89 entries.
             ETFVector2.tags.put(key, ETFVector2.argz[i][1]);
