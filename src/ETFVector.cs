@@ -200,11 +200,11 @@ public class ETFVector : Vector
         ETFVector2.tags2 = new java.util.HashMap();
         // Separator is empty for the first row and "," afterwards, so no string starts with a
         // comma. For example, after three rows res is "a,a2,a5".
-        string text = "";
+        string separator = "";
         for (int i = 0; i < ETFVector2.argz.Length; i++)
         {
-            ETFVector2.res = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.res)).append(text).append(ETFVector2.argz[i][0]).toString();
-            ETFVector2.data = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.data)).append(text).append(ETFVector2.argz[i][0]).append(" ").append(ETFVector2.argz[i][2]).toString();
+            ETFVector2.res = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.res)).append(separator).append(ETFVector2.argz[i][0]).toString();
+            ETFVector2.data = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.data)).append(separator).append(ETFVector2.argz[i][0]).append(" ").append(ETFVector2.argz[i][2]).toString();
             // str gets no separator, so codes cannot be split back out of it. Two-character codes
             // run into their neighbours, as in "b2b3b4".
             ETFVector2.str = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.str)).append(ETFVector2.argz[i][0]).toString();
@@ -212,12 +212,12 @@ public class ETFVector : Vector
             // changes every lookup made through tags.
             string key = "" + ETFVector2.argz[i][0] + " ";
             // Example of one appended entry, for row 1: ",a2 as 'a2 '".
-            ETFVector2.ser = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.ser)).append(text).append(ETFVector2.argz[i][0]).append(" as '").append(key).append("'").toString();
+            ETFVector2.ser = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.ser)).append(separator).append(ETFVector2.argz[i][0]).append(" as '").append(key).append("'").toString();
             // Later rows with the same code would overwrite earlier ones. Every code in argz is
             // distinct, so each map ends with 89 entries.
             ETFVector2.tags.put(key, ETFVector2.argz[i][1]);
             ETFVector2.tags2.put(ETFVector2.argz[i][0], ETFVector2.argz[i][1]);
-            text = ",";
+            separator = ",";
         }
         // Field set for stocks, given as comma-separated codes in request order. Each code must
         // match a code in argz, or tags2 has no label for it.
