@@ -98,138 +98,137 @@ public class ETFVector : Vector
     [IKVM.Attributes.LineNumberTable(new byte[] { 14, 127, 13, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 127, 11, 107, 107, 107, 107, 107, 107, 102, 104, 127, 26, 127, 52, 127, 20, 127, 7, 127, 53, 121, 127, 3, 230, 56, 244, 74, 107, 107, 107, 108 })]
     public virtual void process()
     {
-        ETFVector ETFVector2 = this;
         // The size must equal the number of rows assigned below. Any unassigned slot stays null,
         // and the loop would then fail on it.
-        ETFVector2.argz = new string[89][];
-        ETFVector2.argz[0] = new string[]{"a","Ask","double",null};
-        ETFVector2.argz[1] = new string[]{"a2","Average Daily Volume","bigint",null};
-        ETFVector2.argz[2] = new string[]{"a5","Ask Size","bigint",null};
-        ETFVector2.argz[3] = new string[]{"b","Bid","double",null};
-        ETFVector2.argz[4] = new string[]{"b2","Ask (Real-time)","double",null};
-        ETFVector2.argz[5] = new string[]{"b3","Bid (Real-time)","double",null};
-        ETFVector2.argz[6] = new string[]{"b4","Book Value","double",null};
-        ETFVector2.argz[7] = new string[]{"b6","Bid Size","bigint",null};
-        ETFVector2.argz[8] = new string[]{"c","Change & Percent Change","char(255)",null};
-        ETFVector2.argz[9] = new string[]{"c1","Change","double",null};
-        ETFVector2.argz[10] = new string[]{"c3","Commission","double",null};
-        ETFVector2.argz[11] = new string[]{"c4","Currency","char(255)",null};
-        ETFVector2.argz[12] = new string[]{"c6","Change (Real-time)","double",null};
-        ETFVector2.argz[13] = new string[]{"c8","After Hours Change (Real-time)","double",null};
-        ETFVector2.argz[14] = new string[]{"d","Dividend/Share","double",null};
-        ETFVector2.argz[15] = new string[]{"d1","Last Trade Date","date",null};
-        ETFVector2.argz[16] = new string[]{"d2","Trade Date","date",null};
-        ETFVector2.argz[17] = new string[]{"e","Earnings/Share","double",null};
-        ETFVector2.argz[18] = new string[]{"e1","Error Indication (returned for symbol changed / invalid)","double",null};
-        ETFVector2.argz[19] = new string[]{"e7","EPS Estimate Current Year","double",null};
-        ETFVector2.argz[20] = new string[]{"e8","EPS Estimate Next Year","double",null};
-        ETFVector2.argz[21] = new string[]{"e9","EPS Estimate Next Quarter","double",null};
-        ETFVector2.argz[22] = new string[]{"f0","Trade Links Additional","double",null};
-        ETFVector2.argz[23] = new string[]{"f6","Float Shares","bigint",null};
-        ETFVector2.argz[24] = new string[]{"g","Days Low","double",null};
-        ETFVector2.argz[25] = new string[]{"g1","Holdings Gain Percent","double",null};
-        ETFVector2.argz[26] = new string[]{"g3","Annualized Gain","double",null};
-        ETFVector2.argz[27] = new string[]{"g4","Holdings Gain","double",null};
-        ETFVector2.argz[28] = new string[]{"g5","Holdings Gain Percent (Real-time)","double",null};
-        ETFVector2.argz[29] = new string[]{"g6","Holdings Gain (Real-time)","double",null};
-        ETFVector2.argz[30] = new string[]{"h","Days High","double",null};
-        ETFVector2.argz[31] = new string[]{"i","More Info","char(255)",null};
-        ETFVector2.argz[32] = new string[]{"i5","Order Book (Real-time)","double",null};
-        ETFVector2.argz[33] = new string[]{"j","52-week Low","double",null};
-        ETFVector2.argz[34] = new string[]{"j1","Market Capitalization","bigint",null};
-        ETFVector2.argz[35] = new string[]{"j2","Shares Outstanding","bigint",null};
-        ETFVector2.argz[36] = new string[]{"j3","Market Cap (Real-time)","bigint",null};
-        ETFVector2.argz[37] = new string[]{"j4","EBITDA","bigint",null};
-        ETFVector2.argz[38] = new string[]{"j5","Change From 52-week Low","double",null};
-        ETFVector2.argz[39] = new string[]{"j6","Percent Change From 52-week Low","double",null};
-        ETFVector2.argz[40] = new string[]{"k","52-week High","double",null};
-        ETFVector2.argz[41] = new string[]{"k1","Last Trade (Real-time) With Time","char(255)",null};
-        ETFVector2.argz[42] = new string[]{"k2","Change Percent (Real-time)","double",null};
-        ETFVector2.argz[43] = new string[]{"k3","Last Trade Size","bigint",null};
-        ETFVector2.argz[44] = new string[]{"k4","Change From 52-week High","double",null};
-        ETFVector2.argz[45] = new string[]{"k5","Percent Change From 52-week High","double",null};
-        ETFVector2.argz[46] = new string[]{"l","Last Trade (With Time)","char(255)",null};
-        ETFVector2.argz[47] = new string[]{"l1","Last Trade (Price Only)","double",null};
-        ETFVector2.argz[48] = new string[]{"l2","High Limit","double",null};
-        ETFVector2.argz[49] = new string[]{"l3","Low Limit","double",null};
-        ETFVector2.argz[50] = new string[]{"m","Days Range","char(255)",null};
-        ETFVector2.argz[51] = new string[]{"m2","Days Range (Real-time)","double",null};
-        ETFVector2.argz[52] = new string[]{"m3","50-day Moving Average","double",null};
-        ETFVector2.argz[53] = new string[]{"m4","200-day Moving Average","double",null};
-        ETFVector2.argz[54] = new string[]{"m5","Change From 200-day Moving Average","double",null};
-        ETFVector2.argz[55] = new string[]{"m6","Percent Change From 200-day Moving Average","double",null};
-        ETFVector2.argz[56] = new string[]{"m7","Change From 50-day Moving Average","double",null};
-        ETFVector2.argz[57] = new string[]{"m8","Percent Change From 50-day Moving Average","double",null};
-        ETFVector2.argz[58] = new string[]{"n","Name","char(255)",null};
-        ETFVector2.argz[59] = new string[]{"n4","Notes","char(255)",null};
-        ETFVector2.argz[60] = new string[]{"o","Open","double",null};
-        ETFVector2.argz[61] = new string[]{"p","Previous Close","double",null};
-        ETFVector2.argz[62] = new string[]{"p1","Price Paid","double",null};
-        ETFVector2.argz[63] = new string[]{"p2","Change in Percent","double",null};
-        ETFVector2.argz[64] = new string[]{"p5","Price/Sales","double",null};
-        ETFVector2.argz[65] = new string[]{"p6","Price/Book","double",null};
-        ETFVector2.argz[66] = new string[]{"q","Ex-Dividend Date","date",null};
-        ETFVector2.argz[67] = new string[]{"r","P/E Ratio","double",null};
-        ETFVector2.argz[68] = new string[]{"r1","Dividend Pay Date","date",null};
-        ETFVector2.argz[69] = new string[]{"r2","P/E Ratio (Real-time)","double",null};
-        ETFVector2.argz[70] = new string[]{"r5","PEG Ratio","double",null};
-        ETFVector2.argz[71] = new string[]{"r6","Price/EPS Estimate Current Year","double",null};
-        ETFVector2.argz[72] = new string[]{"r7","Price/EPS Estimate Next Year","double",null};
-        ETFVector2.argz[73] = new string[]{"s","Symbol","char(255)",null};
-        ETFVector2.argz[74] = new string[]{"s1","Shares Owned","char(255)",null};
-        ETFVector2.argz[75] = new string[]{"s6","Revenue","bigint",null};
-        ETFVector2.argz[76] = new string[]{"s7","Short Ratio","double",null};
-        ETFVector2.argz[77] = new string[]{"t1","Last Trade Time","time",null};
-        ETFVector2.argz[78] = new string[]{"t6","Trade Links","char(255)",null};
-        ETFVector2.argz[79] = new string[]{"t7","Ticker Trend","double",null};
-        ETFVector2.argz[80] = new string[]{"t8","1 yr Target Price","double",null};
-        ETFVector2.argz[81] = new string[]{"v","Volume","bigint",null};
-        ETFVector2.argz[82] = new string[]{"v1","Holdings Value","double",null};
-        ETFVector2.argz[83] = new string[]{"v7","Holdings Value (Real-time)","double",null};
-        ETFVector2.argz[84] = new string[]{"w","52-week Range","char(255)",null};
-        ETFVector2.argz[85] = new string[]{"w1","Days Value Change","double",null};
-        ETFVector2.argz[86] = new string[]{"w4","Days Value Change (Real-time)","double",null};
-        ETFVector2.argz[87] = new string[]{"x","Stock Exchange","char(255)",null};
-        ETFVector2.argz[88] = new string[]{"y","Dividend Yield","double",null};
+        this.argz = new string[89][];
+        this.argz[0] = new string[]{"a","Ask","double",null};
+        this.argz[1] = new string[]{"a2","Average Daily Volume","bigint",null};
+        this.argz[2] = new string[]{"a5","Ask Size","bigint",null};
+        this.argz[3] = new string[]{"b","Bid","double",null};
+        this.argz[4] = new string[]{"b2","Ask (Real-time)","double",null};
+        this.argz[5] = new string[]{"b3","Bid (Real-time)","double",null};
+        this.argz[6] = new string[]{"b4","Book Value","double",null};
+        this.argz[7] = new string[]{"b6","Bid Size","bigint",null};
+        this.argz[8] = new string[]{"c","Change & Percent Change","char(255)",null};
+        this.argz[9] = new string[]{"c1","Change","double",null};
+        this.argz[10] = new string[]{"c3","Commission","double",null};
+        this.argz[11] = new string[]{"c4","Currency","char(255)",null};
+        this.argz[12] = new string[]{"c6","Change (Real-time)","double",null};
+        this.argz[13] = new string[]{"c8","After Hours Change (Real-time)","double",null};
+        this.argz[14] = new string[]{"d","Dividend/Share","double",null};
+        this.argz[15] = new string[]{"d1","Last Trade Date","date",null};
+        this.argz[16] = new string[]{"d2","Trade Date","date",null};
+        this.argz[17] = new string[]{"e","Earnings/Share","double",null};
+        this.argz[18] = new string[]{"e1","Error Indication (returned for symbol changed / invalid)","double",null};
+        this.argz[19] = new string[]{"e7","EPS Estimate Current Year","double",null};
+        this.argz[20] = new string[]{"e8","EPS Estimate Next Year","double",null};
+        this.argz[21] = new string[]{"e9","EPS Estimate Next Quarter","double",null};
+        this.argz[22] = new string[]{"f0","Trade Links Additional","double",null};
+        this.argz[23] = new string[]{"f6","Float Shares","bigint",null};
+        this.argz[24] = new string[]{"g","Days Low","double",null};
+        this.argz[25] = new string[]{"g1","Holdings Gain Percent","double",null};
+        this.argz[26] = new string[]{"g3","Annualized Gain","double",null};
+        this.argz[27] = new string[]{"g4","Holdings Gain","double",null};
+        this.argz[28] = new string[]{"g5","Holdings Gain Percent (Real-time)","double",null};
+        this.argz[29] = new string[]{"g6","Holdings Gain (Real-time)","double",null};
+        this.argz[30] = new string[]{"h","Days High","double",null};
+        this.argz[31] = new string[]{"i","More Info","char(255)",null};
+        this.argz[32] = new string[]{"i5","Order Book (Real-time)","double",null};
+        this.argz[33] = new string[]{"j","52-week Low","double",null};
+        this.argz[34] = new string[]{"j1","Market Capitalization","bigint",null};
+        this.argz[35] = new string[]{"j2","Shares Outstanding","bigint",null};
+        this.argz[36] = new string[]{"j3","Market Cap (Real-time)","bigint",null};
+        this.argz[37] = new string[]{"j4","EBITDA","bigint",null};
+        this.argz[38] = new string[]{"j5","Change From 52-week Low","double",null};
+        this.argz[39] = new string[]{"j6","Percent Change From 52-week Low","double",null};
+        this.argz[40] = new string[]{"k","52-week High","double",null};
+        this.argz[41] = new string[]{"k1","Last Trade (Real-time) With Time","char(255)",null};
+        this.argz[42] = new string[]{"k2","Change Percent (Real-time)","double",null};
+        this.argz[43] = new string[]{"k3","Last Trade Size","bigint",null};
+        this.argz[44] = new string[]{"k4","Change From 52-week High","double",null};
+        this.argz[45] = new string[]{"k5","Percent Change From 52-week High","double",null};
+        this.argz[46] = new string[]{"l","Last Trade (With Time)","char(255)",null};
+        this.argz[47] = new string[]{"l1","Last Trade (Price Only)","double",null};
+        this.argz[48] = new string[]{"l2","High Limit","double",null};
+        this.argz[49] = new string[]{"l3","Low Limit","double",null};
+        this.argz[50] = new string[]{"m","Days Range","char(255)",null};
+        this.argz[51] = new string[]{"m2","Days Range (Real-time)","double",null};
+        this.argz[52] = new string[]{"m3","50-day Moving Average","double",null};
+        this.argz[53] = new string[]{"m4","200-day Moving Average","double",null};
+        this.argz[54] = new string[]{"m5","Change From 200-day Moving Average","double",null};
+        this.argz[55] = new string[]{"m6","Percent Change From 200-day Moving Average","double",null};
+        this.argz[56] = new string[]{"m7","Change From 50-day Moving Average","double",null};
+        this.argz[57] = new string[]{"m8","Percent Change From 50-day Moving Average","double",null};
+        this.argz[58] = new string[]{"n","Name","char(255)",null};
+        this.argz[59] = new string[]{"n4","Notes","char(255)",null};
+        this.argz[60] = new string[]{"o","Open","double",null};
+        this.argz[61] = new string[]{"p","Previous Close","double",null};
+        this.argz[62] = new string[]{"p1","Price Paid","double",null};
+        this.argz[63] = new string[]{"p2","Change in Percent","double",null};
+        this.argz[64] = new string[]{"p5","Price/Sales","double",null};
+        this.argz[65] = new string[]{"p6","Price/Book","double",null};
+        this.argz[66] = new string[]{"q","Ex-Dividend Date","date",null};
+        this.argz[67] = new string[]{"r","P/E Ratio","double",null};
+        this.argz[68] = new string[]{"r1","Dividend Pay Date","date",null};
+        this.argz[69] = new string[]{"r2","P/E Ratio (Real-time)","double",null};
+        this.argz[70] = new string[]{"r5","PEG Ratio","double",null};
+        this.argz[71] = new string[]{"r6","Price/EPS Estimate Current Year","double",null};
+        this.argz[72] = new string[]{"r7","Price/EPS Estimate Next Year","double",null};
+        this.argz[73] = new string[]{"s","Symbol","char(255)",null};
+        this.argz[74] = new string[]{"s1","Shares Owned","char(255)",null};
+        this.argz[75] = new string[]{"s6","Revenue","bigint",null};
+        this.argz[76] = new string[]{"s7","Short Ratio","double",null};
+        this.argz[77] = new string[]{"t1","Last Trade Time","time",null};
+        this.argz[78] = new string[]{"t6","Trade Links","char(255)",null};
+        this.argz[79] = new string[]{"t7","Ticker Trend","double",null};
+        this.argz[80] = new string[]{"t8","1 yr Target Price","double",null};
+        this.argz[81] = new string[]{"v","Volume","bigint",null};
+        this.argz[82] = new string[]{"v1","Holdings Value","double",null};
+        this.argz[83] = new string[]{"v7","Holdings Value (Real-time)","double",null};
+        this.argz[84] = new string[]{"w","52-week Range","char(255)",null};
+        this.argz[85] = new string[]{"w1","Days Value Change","double",null};
+        this.argz[86] = new string[]{"w4","Days Value Change (Real-time)","double",null};
+        this.argz[87] = new string[]{"x","Stock Exchange","char(255)",null};
+        this.argz[88] = new string[]{"y","Dividend Yield","double",null};
         // All four strings start empty, so the loop output depends only on argz and its order.
-        ETFVector2.res = "";
-        ETFVector2.data = "";
-        ETFVector2.str = "";
-        ETFVector2.ser = "";
-        ETFVector2.tags = new java.util.HashMap();
-        ETFVector2.tags2 = new java.util.HashMap();
+        this.res = "";
+        this.data = "";
+        this.str = "";
+        this.ser = "";
+        this.tags = new java.util.HashMap();
+        this.tags2 = new java.util.HashMap();
         // Separator is empty for the first row and "," afterwards, so no string starts with a
         // comma. For example, after three rows res is "a,a2,a5".
         string separator = "";
-        for (int i = 0; i < ETFVector2.argz.Length; i++)
+        for (int i = 0; i < this.argz.Length; i++)
         {
-            ETFVector2.res = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.res)).append(separator).append(ETFVector2.argz[i][0]).toString();
-            ETFVector2.data = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.data)).append(separator).append(ETFVector2.argz[i][0]).append(" ").append(ETFVector2.argz[i][2]).toString();
+            this.res = new java.lang.StringBuilder(java.lang.String.valueOf(this.res)).append(separator).append(this.argz[i][0]).toString();
+            this.data = new java.lang.StringBuilder(java.lang.String.valueOf(this.data)).append(separator).append(this.argz[i][0]).append(" ").append(this.argz[i][2]).toString();
             // str gets no separator, so codes cannot be split back out of it. Two-character codes
             // run into their neighbours, as in "b2b3b4".
-            ETFVector2.str = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.str)).append(ETFVector2.argz[i][0]).toString();
+            this.str = new java.lang.StringBuilder(java.lang.String.valueOf(this.str)).append(this.argz[i][0]).toString();
             // The alias and the tags key share this trailing-space form. Changing it here also
             // changes every lookup made through tags.
-            string key = "" + ETFVector2.argz[i][0] + " ";
+            string key = "" + this.argz[i][0] + " ";
             // Example of one appended entry, for row 1: ",a2 as 'a2 '".
-            ETFVector2.ser = new java.lang.StringBuilder(java.lang.String.valueOf(ETFVector2.ser)).append(separator).append(ETFVector2.argz[i][0]).append(" as '").append(key).append("'").toString();
+            this.ser = new java.lang.StringBuilder(java.lang.String.valueOf(this.ser)).append(separator).append(this.argz[i][0]).append(" as '").append(key).append("'").toString();
             // Later rows with the same code would overwrite earlier ones. Every code in argz is
             // distinct, so each map ends with 89 entries.
-            ETFVector2.tags.put(key, ETFVector2.argz[i][1]);
-            ETFVector2.tags2.put(ETFVector2.argz[i][0], ETFVector2.argz[i][1]);
+            this.tags.put(key, this.argz[i][1]);
+            this.tags2.put(this.argz[i][0], this.argz[i][1]);
             separator = ",";
         }
         // Field set for stocks, given as comma-separated codes in request order. Each code must
         // match a code in argz, or tags2 has no label for it.
-        ETFVector2.stk = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,y,d,r1,q,j,j5,j6,k,k4,k5,t8,m3,m7,m8,m4,m5,m6,v,a5,b6,k3,a2,e,e7,e8,e9,b4,j4,p5,p6,r,r5,r6,r7,s7,j1,f6,j2,s6";
+        this.stk = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,y,d,r1,q,j,j5,j6,k,k4,k5,t8,m3,m7,m8,m4,m5,m6,v,a5,b6,k3,a2,e,e7,e8,e9,b4,j4,p5,p6,r,r5,r6,r7,s7,j1,f6,j2,s6";
         // Index field set: the shared quote, range and 52-week fields plus volume (v), without the
         // stock-only dividend, estimate and valuation fields.
-        ETFVector2.ind = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,j,j5,j6,k,k4,k5,v";
+        this.ind = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,j,j5,j6,k,k4,k5,v";
         // Currency field set: the same as the index set but without volume (v).
-        ETFVector2.cur = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,j,j5,j6,k,k4,k5";
+        this.cur = "s,x,n,d1,t1,l1,p,c1,p2,o,g,h,a,b,j,j5,j6,k,k4,k5";
         // Commodities reuse the index field set. This is the same string value, not a separate
         // copy.
-        this.com = ETFVector2.ind;
+        this.com = this.ind;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
