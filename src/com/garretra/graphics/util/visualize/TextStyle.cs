@@ -22,7 +22,7 @@ namespace com.garretra.graphics.util.visualize
 		public virtual global::java.awt.Color getColor() { return (global::java.awt.Color)this.color; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextStyle(int fontSize, int maxCharCount) : this() { this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)this.size; this.maxChars = maxCharCount; }
-		public virtual void setBold(bool value) { int flag = value ? 1 : 0; this.bold = flag != 0; }
+		public virtual void setBold(bool value) { this.bold = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextStyle(com.garretra.graphics.util.visualize.TextStyle ts) : base() { this.fontFamily = (string)ts.fontFamily; this.bold = (bool)ts.bold; this.italic = (bool)ts.italic; this.color = (global::java.awt.Color)ts.color; this.size = (double)ts.size; this.sizeRange = (double)ts.sizeRange; this.curSize = (double)ts.curSize; this.scalable = (bool)ts.scalable; this.maxChars = (int)ts.maxChars; this.minChars = (int)ts.minChars; this.majorJustify = (string)ts.majorJustify; this.minorJustify = (string)ts.minorJustify; this.font = (global::java.awt.Font)ts.createFont(); }
 		public virtual bool isScalable() { return (bool)this.scalable; }
@@ -45,17 +45,17 @@ namespace com.garretra.graphics.util.visualize
 		// italic 3.
 		private int getStyle() { int style; if (this.bold) { if (this.italic) { style = 3; } else { style = 1; } } else if (this.italic) { style = 2; } else { style = 0; } return (int)style; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { int boldFlag = isBold ? 1 : 0; int italicFlag = isItalic ? 1 : 0; this.fontFamily = (string)family; this.bold = boldFlag != 0; this.italic = italicFlag != 0; this.color = (global::java.awt.Color)textColor; this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)(double)fontSize; this.scalable = true; this.maxChars = (int)maxCharCount; string justify = (string)"CENTER"; this.minorJustify = (string)justify; this.majorJustify = (string)justify; this.font = null; }
+		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { this.fontFamily = (string)family; this.bold = isBold; this.italic = isItalic; this.color = (global::java.awt.Color)textColor; this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)(double)fontSize; this.scalable = true; this.maxChars = (int)maxCharCount; string justify = (string)"CENTER"; this.minorJustify = (string)justify; this.majorJustify = (string)justify; this.font = null; }
 		public virtual string getFontFamily() { return (string)this.fontFamily; }
 		public virtual void setFontFamily(string family) { this.fontFamily = (string)family; }
 		public virtual bool getBold() { return (bool)this.bold; }
-		public virtual void setScalable(bool value) { int flag = value ? 1 : 0; this.scalable = flag != 0; }
+		public virtual void setScalable(bool value) { this.scalable = value; }
 		static TextStyle() {
 			colorDefault = (global::java.awt.Color)global::java.awt.SystemColor.windowText;
 		}
 
 		public virtual bool getItalic() { return (bool)this.italic; }
-		public virtual void setItalic(bool value) { int flag = value ? 1 : 0; this.italic = flag != 0; }
+		public virtual void setItalic(bool value) { this.italic = value; }
 		public virtual int getMinChars() { return (int)this.minChars; }
 		public virtual void setMinChars(int count) { this.minChars = count; }
 		[global::IKVM.Attributes.HideFromJava, global::System.Security.SecurityCritical]
