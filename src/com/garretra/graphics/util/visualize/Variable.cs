@@ -23,13 +23,13 @@ namespace com.garretra.graphics.util.visualize
 		// Only switching automatic on resets anything. It clears name, label and userLabel and
 		// sets both indices to AUTO_VARIABLE. Switching it off leaves the current selection
 		// untouched.
-		public virtual void setAutomatic(bool value) { int flag = value ? 1 : 0; this.automatic = flag != 0; if (this.automatic) { this.name = null; this.label = null; this.userLabel = null; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; } }
+		public virtual void setAutomatic(bool value) { this.automatic = value; if (this.automatic) { this.name = null; this.label = null; this.userLabel = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; } }
 		public virtual bool isAutomatic() { return (bool)this.automatic; }
 		public virtual string getName() { return (string)this.name; }
 		// A new Variable starts automatic with no index. The given name is stored without going
 		// through setName, so automatic stays true even when a name is supplied.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Variable(string variableName, string variableUserLabel) : base() { this.name = (string)variableName; this.label = null; this.userLabel = (string)variableUserLabel; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; this.automatic = true; this.hideLabel = false; }
+		public Variable(string variableName, string variableUserLabel) : base() { this.name = (string)variableName; this.label = null; this.userLabel = (string)variableUserLabel; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = true; this.hideLabel = false; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Variable() : this((string)null, (string)null) {  }
 		public virtual string getUserLabel() { return (string)this.userLabel; }
@@ -37,12 +37,12 @@ namespace com.garretra.graphics.util.visualize
 		// A null name reverts to automatic selection and also drops the user label. A non-null
 		// name selects the column by name: label is cleared, the indices become AUTO_VARIABLE and
 		// automatic is turned off.
-		public virtual void setName(string newName) { if (newName == null) { this.name = null; this.label = null; this.userLabel = null; int autoIndex = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.indexIn = autoIndex; this.index = autoIndex; this.automatic = true; } else { this.name = (string)newName; this.label = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = false; } }
+		public virtual void setName(string newName) { if (newName == null) { this.name = null; this.label = null; this.userLabel = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = true; } else { this.name = (string)newName; this.label = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = false; } }
 		// Selecting by label clears the name. Name, label and index are mutually exclusive ways to
 		// pick a column.
 		public virtual void setLabel(string newLabel) { this.label = (string)newLabel; this.name = null; this.indexIn = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.index = global::com.garretra.graphics.util.visualize.Variable.AUTO_VARIABLE; this.automatic = false; }
 		public virtual string getLabel() { return (string)this.label; }
-		public virtual void setHideLabel(bool value) { int flag = value ? 1 : 0; this.hideLabel = flag != 0; }
+		public virtual void setHideLabel(bool value) { this.hideLabel = value; }
 		[global::IKVM.Attributes.HideFromJava, global::System.Security.SecurityCritical]
 		protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
