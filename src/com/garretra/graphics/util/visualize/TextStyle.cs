@@ -13,50 +13,50 @@ namespace com.garretra.graphics.util.visualize
 	{
 		public virtual void setColor(global::java.awt.Color newColor) { this.color = newColor; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal virtual global::java.awt.Font createFont() { if (this.isSameFont()) { return this.font; } int style = this.getStyle(); this.font = (global::java.awt.Font)new global::java.awt.Font((string)this.fontFamily, (int)style, (int)global::IKVM.Runtime.ByteCodeHelper.d2i(this.curSize)); return (global::java.awt.Font)this.font; }
+		protected internal virtual global::java.awt.Font createFont() { if (this.isSameFont()) { return this.font; } int style = this.getStyle(); this.font = new global::java.awt.Font(this.fontFamily, style, global::IKVM.Runtime.ByteCodeHelper.d2i(this.curSize)); return this.font; }
 		public virtual int getMaxChars() { return this.maxChars; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle() : base() { this.fontFamily = (string)"SansSerif"; this.bold = false; this.italic = false; this.color = (global::java.awt.Color)global::com.garretra.graphics.util.visualize.TextStyle.colorDefault; this.size = (double)16.0; this.curSize = (double)this.size; this.sizeRange = (double)16.0; this.minChars = 4; this.maxChars = 8; string justify = (string)"CENTER"; this.minorJustify = justify; this.majorJustify = justify; this.scalable = true; this.font = null; }
-		protected internal virtual string getMajorJustify() { return (string)this.majorJustify; }
-		protected internal virtual string getMinorJustify() { return (string)this.minorJustify; }
-		public virtual global::java.awt.Color getColor() { return (global::java.awt.Color)this.color; }
+		public TextStyle() : base() { this.fontFamily = "SansSerif"; this.bold = false; this.italic = false; this.color = global::com.garretra.graphics.util.visualize.TextStyle.colorDefault; this.size = 16.0; this.curSize = this.size; this.sizeRange = 16.0; this.minChars = 4; this.maxChars = 8; string justify = "CENTER"; this.minorJustify = justify; this.majorJustify = justify; this.scalable = true; this.font = null; }
+		protected internal virtual string getMajorJustify() { return this.majorJustify; }
+		protected internal virtual string getMinorJustify() { return this.minorJustify; }
+		public virtual global::java.awt.Color getColor() { return this.color; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(int fontSize, int maxCharCount) : this() { this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)this.size; this.maxChars = maxCharCount; }
+		public TextStyle(int fontSize, int maxCharCount) : this() { this.size = (double)fontSize; this.sizeRange = this.size; this.curSize = this.size; this.maxChars = maxCharCount; }
 		public virtual void setBold(bool value) { this.bold = value; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(com.garretra.graphics.util.visualize.TextStyle ts) : base() { this.fontFamily = (string)ts.fontFamily; this.bold = (bool)ts.bold; this.italic = (bool)ts.italic; this.color = (global::java.awt.Color)ts.color; this.size = (double)ts.size; this.sizeRange = (double)ts.sizeRange; this.curSize = (double)ts.curSize; this.scalable = (bool)ts.scalable; this.maxChars = (int)ts.maxChars; this.minChars = (int)ts.minChars; this.majorJustify = (string)ts.majorJustify; this.minorJustify = (string)ts.minorJustify; this.font = (global::java.awt.Font)ts.createFont(); }
-		public virtual bool isScalable() { return (bool)this.scalable; }
-		public virtual double getSize() { return (double)this.size; }
-		public virtual double getSizeRange() { return (double)this.sizeRange; }
+		public TextStyle(com.garretra.graphics.util.visualize.TextStyle ts) : base() { this.fontFamily = ts.fontFamily; this.bold = ts.bold; this.italic = ts.italic; this.color = ts.color; this.size = ts.size; this.sizeRange = ts.sizeRange; this.curSize = ts.curSize; this.scalable = ts.scalable; this.maxChars = ts.maxChars; this.minChars = ts.minChars; this.majorJustify = ts.majorJustify; this.minorJustify = ts.minorJustify; this.font = ts.createFont(); }
+		public virtual bool isScalable() { return this.scalable; }
+		public virtual double getSize() { return this.size; }
+		public virtual double getSizeRange() { return this.sizeRange; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(int fontSize) : this() { this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)this.size; }
+		public TextStyle(int fontSize) : this() { this.size = (double)fontSize; this.sizeRange = this.size; this.curSize = this.size; }
 		public virtual void setMaxChars(int count) { this.maxChars = count; }
-		public virtual void setSizeRange(double range) { this.sizeRange = (double)(double)range; }
+		public virtual void setSizeRange(double range) { this.sizeRange = range; }
 		// Changing the size also resets the current size. setSizeRange leaves curSize alone.
-		public virtual void setSize(double newSize) { this.size = (double)(double)newSize; this.curSize = (double)this.size; }
-		protected internal virtual void setJustify(string major, string minor) { this.majorJustify = (string)major; this.minorJustify = (string)minor; }
+		public virtual void setSize(double newSize) { this.size = newSize; this.curSize = this.size; }
+		protected internal virtual void setJustify(string major, string minor) { this.majorJustify = major; this.minorJustify = minor; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(int fontSize, int minCharCount, int maxCharCount) : this() { this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)this.size; this.minChars = minCharCount; this.maxChars = maxCharCount; }
+		public TextStyle(int fontSize, int minCharCount, int maxCharCount) : this() { this.size = (double)fontSize; this.sizeRange = this.size; this.curSize = this.size; this.minChars = minCharCount; this.maxChars = maxCharCount; }
 		// Font sizes are ints. If curSize has a fraction, such as 12.5, this never matches and
 		// createFont builds a new Font on every call.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool isSameFont() { if (this.font == null) { return false; } if (global::java.lang.String.instancehelper_equals(this.font.getFamily(), (object)this.fontFamily) && this.font.isBold() == this.bold && this.font.isItalic() == this.italic && (double)this.font.getSize() == this.curSize) { return true; } return false; }
+		private bool isSameFont() { if (this.font == null) { return false; } if (global::java.lang.String.instancehelper_equals(this.font.getFamily(), this.fontFamily) && this.font.isBold() == this.bold && this.font.isItalic() == this.italic && (double)this.font.getSize() == this.curSize) { return true; } return false; }
 		// The values follow the AWT Font style bits: PLAIN 0, BOLD 1, ITALIC 2, and bold plus
 		// italic 3.
-		private int getStyle() { int style; if (this.bold) { if (this.italic) { style = 3; } else { style = 1; } } else if (this.italic) { style = 2; } else { style = 0; } return (int)style; }
+		private int getStyle() { int style; if (this.bold) { if (this.italic) { style = 3; } else { style = 1; } } else if (this.italic) { style = 2; } else { style = 0; } return style; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { this.fontFamily = (string)family; this.bold = isBold; this.italic = isItalic; this.color = (global::java.awt.Color)textColor; this.size = (double)(double)fontSize; this.sizeRange = (double)this.size; this.curSize = (double)(double)fontSize; this.scalable = true; this.maxChars = (int)maxCharCount; string justify = (string)"CENTER"; this.minorJustify = (string)justify; this.majorJustify = (string)justify; this.font = null; }
-		public virtual string getFontFamily() { return (string)this.fontFamily; }
-		public virtual void setFontFamily(string family) { this.fontFamily = (string)family; }
-		public virtual bool getBold() { return (bool)this.bold; }
+		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { this.fontFamily = family; this.bold = isBold; this.italic = isItalic; this.color = textColor; this.size = fontSize; this.sizeRange = this.size; this.curSize = fontSize; this.scalable = true; this.maxChars = maxCharCount; string justify = "CENTER"; this.minorJustify = justify; this.majorJustify = justify; this.font = null; }
+		public virtual string getFontFamily() { return this.fontFamily; }
+		public virtual void setFontFamily(string family) { this.fontFamily = family; }
+		public virtual bool getBold() { return this.bold; }
 		public virtual void setScalable(bool value) { this.scalable = value; }
 		static TextStyle() {
-			colorDefault = (global::java.awt.Color)global::java.awt.SystemColor.windowText;
+			colorDefault = global::java.awt.SystemColor.windowText;
 		}
 
-		public virtual bool getItalic() { return (bool)this.italic; }
+		public virtual bool getItalic() { return this.italic; }
 		public virtual void setItalic(bool value) { this.italic = value; }
-		public virtual int getMinChars() { return (int)this.minChars; }
+		public virtual int getMinChars() { return this.minChars; }
 		public virtual void setMinChars(int count) { this.minChars = count; }
 		[global::IKVM.Attributes.HideFromJava, global::System.Security.SecurityCritical]
 		protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
@@ -76,8 +76,8 @@ namespace com.garretra.graphics.util.visualize
 		}
 
 		internal const long serialVersionUID = 3634975981179804527L;
-		private const string justifyDefault = (string)"CENTER";
-		private const string familyDefault = (string)"SansSerif";
+		private const string justifyDefault = "CENTER";
+		private const string familyDefault = "SansSerif";
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		private static global::java.awt.Color colorDefault;
 		private const int sizeDefault = 16;
