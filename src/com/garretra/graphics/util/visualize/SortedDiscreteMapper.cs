@@ -9,19 +9,19 @@ namespace com.garretra.graphics.util.visualize
 	internal class SortedDiscreteMapper : global::com.garretra.graphics.util.visualize.Mapper
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal SortedDiscreteMapper(float start) : this((float)start, 1.0f) {  }
+		protected internal SortedDiscreteMapper(float start) : this(start, 1.0f) {  }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal virtual int binarySearch(string value) { int count = this.values.size(); int position; if (count == 0) { this.values.addElement((object)value); position = 0; } else { int low = 0; int high = count - 1; int mid; int cmp; do { mid = (low + high) / 2; cmp = global::java.lang.String.instancehelper_compareTo(value, (string)(object)this.values.elementAt(mid)); if (cmp < 0) { high = mid - 1; } else { low = mid + 1; } } while (cmp != 0 && low <= high); if (cmp == 0) { position = mid; } else { position = global::java.lang.Math.max(low, high); this.values.insertElementAt((object)value, position); } } return position; }
+		protected internal virtual int binarySearch(string value) { int count = this.values.size(); int position; if (count == 0) { this.values.addElement(value); position = 0; } else { int low = 0; int high = count - 1; int mid; int cmp; do { mid = (low + high) / 2; cmp = global::java.lang.String.instancehelper_compareTo(value, (string)this.values.elementAt(mid)); if (cmp < 0) { high = mid - 1; } else { low = mid + 1; } } while (cmp != 0 && low <= high); if (cmp == 0) { position = mid; } else { position = global::java.lang.Math.max(low, high); this.values.insertElementAt(value, position); } } return position; }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal SortedDiscreteMapper(float start, float increment) { this.mappedValueStart = (float)start; this.mappedValueIncrement = (float)increment; this.values = (global::java.util.Vector)new global::java.util.Vector(); }
+		protected internal SortedDiscreteMapper(float start, float increment) { this.mappedValueStart = start; this.mappedValueIncrement = increment; this.values = new global::java.util.Vector(); }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override float getMappedValue(string value) { int position = this.binarySearch(value); float mapped = (float)((float)this.mappedValueStart + (float)((float)position * (float)this.mappedValueIncrement)); return (float)mapped; }
+		protected internal override float getMappedValue(string value) { int position = this.binarySearch(value); float mapped = (float)(this.mappedValueStart + (float)((float)position * this.mappedValueIncrement)); return mapped; }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal SortedDiscreteMapper() : this(0.0f, 1.0f) {  }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void addValue(string value) { this.binarySearch(value); }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override string[] getValueLabels() { int count = this.values.size(); string[] labels = (string[])new string[count]; for (int i = 0; i < count; i++) { labels[(int)i] = (string)(object)this.values.elementAt(i); } return (string[])labels; }
+		protected internal override string[] getValueLabels() { int count = this.values.size(); string[] labels = new string[count]; for (int i = 0; i < count; i++) { labels[i] = (string)this.values.elementAt(i); } return labels; }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override int getIntervalCount() { return this.values.size(); }
 		protected internal global::java.util.Vector values;
