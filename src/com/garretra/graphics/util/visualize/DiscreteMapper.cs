@@ -25,8 +25,7 @@ namespace com.garretra.graphics.util.visualize
 		protected internal override float getMappedValue(string a) 
 		{
 			// An unadded string gives null here, and unboxing it throws.
-			java.lang.Float @float = (java.lang.Float)values.get(a);
-			return @float.floatValue();
+			return ((java.lang.Float)values.get(a)).floatValue();
 		}
 
 		protected internal DiscreteMapper() : this(0f, 1f)

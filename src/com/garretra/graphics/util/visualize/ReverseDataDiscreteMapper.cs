@@ -36,8 +36,7 @@ namespace com.garretra.graphics.util.visualize
 			int i = values.indexOf(str);
 			// A value never added has index -1 and maps to start - increment; with start 0 and
 			// step 1, the third added of three maps to 0.
-			float num = mappedValueStart + (float)(i * mappedValueIncrement);
-			return num;
+			return mappedValueStart + (float)(i * mappedValueIncrement);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,8 +25,7 @@ namespace com.garretra.graphics.util.visualize
 			int nInt = values.size();
 			// Reverses the sorted index: with three values, index 0 maps to start + 2 * increment
 			// and index 2 to start.
-			float num = mappedValueStart + (float)((nInt - 1 - i) * mappedValueIncrement);
-			return num;
+			return mappedValueStart + (float)((nInt - 1 - i) * mappedValueIncrement);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -15,7 +15,7 @@ namespace com.garretra.graphics.util.visualize
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal SortedDiscreteMapper(float start, float increment) { this.mappedValueStart = start; this.mappedValueIncrement = increment; this.values = new global::java.util.Vector(); }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal override float getMappedValue(string value) { int position = this.binarySearch(value); float mapped = (float)(this.mappedValueStart + (float)((float)position * this.mappedValueIncrement)); return mapped; }
+		protected internal override float getMappedValue(string value) { int position = this.binarySearch(value); return (float)(this.mappedValueStart + (float)((float)position * this.mappedValueIncrement)); }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal SortedDiscreteMapper() : this(0.0f, 1.0f) {  }
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
