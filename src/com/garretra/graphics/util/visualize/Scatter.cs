@@ -80,15 +80,15 @@ namespace com.garretra.graphics.util.visualize {
     /// caller's polygon mode and edge colour afterwards.
     /// </summary>
     protected internal override void addObservations(Channel c) {
-      int columnContinuous = data.isContinuous(columnVariable) ? 1 : 0;
-      int rowContinuous = data.isContinuous(rowVariable) ? 1 : 0;
+      bool columnContinuous = data.isContinuous(columnVariable);
+      bool rowContinuous = data.isContinuous(rowVariable);
       // Min and max are adjusted here so the interval counts read below reflect the adjusted
       // range.
       if (rowMapper is TidyContinuousMapper) {
         ((TidyContinuousMapper) rowMapper).adjustMinMax();
       }
       xSize = numColumns = (float) columnMapper.getIntervalCount();
-      ySize = columnContinuous == 0 ? (float) (xSize * aspect) : (float) (columnMapper.getIntervalCount() * aspect);
+      ySize = !columnContinuous ? (float) (xSize * aspect) : (float) (columnMapper.getIntervalCount() * aspect);
       zSize = numRows = (float) rowMapper.getIntervalCount();
       double heightScale;
       if (heightMapper is TidyContinuousMapper) {
@@ -103,13 +103,13 @@ namespace com.garretra.graphics.util.visualize {
       double size = (double) (markerSize * sizeScale);
       // Both axes categorical gives 0, only column continuous gives 2, only row continuous gives
       // 3, both continuous gives 1.
-      joinDirection = rowContinuous == 0 ? columnContinuous == 0 ? 0 : 2 : columnContinuous == 0 ? 3 : 1;
+      joinDirection = !rowContinuous ? !columnContinuous ? 0 : 2 : !columnContinuous ? 3 : 1;
       int rowCount = data.getRowCount();
-      int groupIsColumn = 0;
+      bool groupIsColumn = false;
       // A group variable identical to the column variable does not get the per-group line layout
       // of the next branch.
       if (!isNoneVariable(groupVariable) && groupVariable.getName().Equals(columnVariable.getName())) {
-        groupIsColumn = 1;
+        groupIsColumn = true;
       }
       int observationCount;
       int[] lineCounts;
@@ -117,7 +117,7 @@ namespace com.garretra.graphics.util.visualize {
       java.awt.Color[] lineColors;
       int lineIndex;
       // One line per group interval, each sized to the unique column/group observation count.
-      if (!isNoneVariable(groupVariable) && groupIsColumn == 0) {
+      if (!isNoneVariable(groupVariable) && !groupIsColumn) {
         int lineCount = groupMapper.getIntervalCount();
         observationCount = data.getUniqueObservations(columnVariable, groupVariable);
         lineCounts = new int[lineCount];
@@ -127,7 +127,7 @@ namespace com.garretra.graphics.util.visualize {
           lines[index] = new Vec3f[observationCount];
         }
 
-      } else if (is3DScatterPlot() && (!isNoneVariable(groupVariable) || rowContinuous == 0)) {
+      } else if (is3DScatterPlot() && (!isNoneVariable(groupVariable) || !rowContinuous)) {
         int lineCount;
         if (!isNoneVariable(groupVariable)) {
           lineCount = groupMapper.getIntervalCount();
@@ -286,12 +286,12 @@ namespace com.garretra.graphics.util.visualize {
             break;
 
           case 1:
-            if ((!isNoneVariable(groupVariable)) && (groupIsColumn == 0)) {
+            if ((!isNoneVariable(groupVariable)) && (!groupIsColumn)) {
               // The mapped group value is used directly as the line index, so it must fall in
               // 0..lineCount-1.
               lineIndex = (int) groupMapper.getMappedValue(data.getString(groupVariable));
               lineColors[lineIndex] = color;
-            } else if (is3DScatterPlot() && (!isNoneVariable(groupVariable) || rowContinuous == 0)) {
+            } else if (is3DScatterPlot() && (!isNoneVariable(groupVariable) || !rowContinuous)) {
               if (!isNoneVariable(groupVariable)) {
                 lineIndex = (int) groupMapper.getMappedValue(data.getString(groupVariable));
               } else {
