@@ -71,7 +71,6 @@ public abstract class AxisLegend : Legend
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected internal virtual void addLabel(Channel c, Vec3f v, string str1, string str2, bool b)
 	{
-		int flip = (b ? 1 : 0);
 		if (label != null)
 		{
 			c.glSelect2DFont(labelStyle.createFont());
@@ -87,7 +86,7 @@ public abstract class AxisLegend : Legend
 				Vec3f.clinit();
 				v3 = new Vec3f(endVector);
 				v3.normalize();
-				if (flip != 0)
+				if (b)
 				{
 					// Flipping sends the offset the opposite way along the axis normal.
 					v3.scale(-1f);
@@ -147,10 +146,9 @@ public abstract class AxisLegend : Legend
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override void addLegend(Channel c, bool b)
 	{
-		int flag = (b ? 1 : 0);
 		// Values are laid out first so vLegendOffset already covers them before the title is
 		// placed.
-		base.addLegend(c, flag != 0);
+		base.addLegend(c, b);
 		c.glSelect2DFont(labelStyle.createFont());
 		// labelHeight must be measured with the title font before addLabel uses it for the offset.
 		labelHeight = (float)c.glGetTextHeight();

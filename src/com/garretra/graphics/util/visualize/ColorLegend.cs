@@ -105,8 +105,7 @@ namespace com.garretra.graphics.util.visualize
 		
 		protected internal virtual void  addLabel(com.garretra.graphics.util.jxd.Channel c, Vec3f origin, System.String majorJustify, System.String minorJustify, bool horizontal)
 		{
-			// Only used to flip the outward offset direction in middle alignment.
-			int h = horizontal ? 1 : 0;
+			// horizontal only flips the outward offset direction in middle alignment.
 			if (!(this.label == null))
 			{
 				Vec3f textOrigin = new Vec3f(origin);
@@ -121,7 +120,7 @@ namespace com.garretra.graphics.util.visualize
 					
 					// scale vLegendOffset to point outwards
 					offset = new Vec3f(this.endVector); offset.normalize();
-					if (h != 0)
+					if (horizontal)
 					{
 						offset.scale(- 1);
 					}

@@ -80,8 +80,7 @@ namespace com.garretra.graphics.util.visualize
 
 		public virtual void setDefaultSize(bool b)
 		{
-			int num = (b ? 1 : 0);
-			defaultSize = (num != 0);
+			defaultSize = b;
 		}
 
 		public virtual double getWidth()

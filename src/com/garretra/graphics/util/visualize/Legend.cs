@@ -41,7 +41,6 @@ namespace com.garretra.graphics.util.visualize
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void addLegend(Channel c, bool b)
         {
-            var i = b ? 1 : 0;
             vLegendOffset = 0f;
             hLegendOffset = 0f;
             c.glSelect2DFont(valueStyle.createFont());
@@ -56,7 +55,7 @@ namespace com.garretra.graphics.util.visualize
                 // ticks take no space.
                 tickSize = (float) (valueHeight/2.0);
             }
-            if (i != 0)
+            if (b)
                 addGeometry(c);
             addValues(c, origin, valueStyle.majorJustify, valueStyle.minorJustify);
         }
@@ -70,7 +69,6 @@ namespace com.garretra.graphics.util.visualize
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual float findMaxValueLength(Channel c, bool b)
         {
-            var i = b ? 1 : 0;
             double num1 = 0.0f;
             var num2 = valueStyle.getMaxChars();
             c.glSelect2DFont(valueStyle.createFont());
@@ -78,7 +76,7 @@ namespace com.garretra.graphics.util.visualize
             {
                 // The clipped string is trimmed before the max-chars limit is applied, so leading
                 // blanks do not use up the allowance.
-                double num3 = c.glGetTextWidth(i != 0
+                double num3 = c.glGetTextWidth(b
                     ? java.lang.String.instancehelper_substring(java.lang.String.instancehelper_trim(formattedValues[index]), 0, java.lang.Math.min(num2, java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(formattedValues[index]))))
                     : java.lang.String.instancehelper_trim(formattedValues[index]));
                 if (num3 > num1)

@@ -35,8 +35,7 @@ namespace com.garretra.graphics.util.visualize
 
         public virtual void setVisible(bool b)
         {
-            var i = b ? 1 : 0;
-            visible = i != 0;
+            visible = b;
         }
 
         // Value text defaults to size 9 with 4 to 16 characters, and label text to size 12 with 16

@@ -46,17 +46,14 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void addLegend(Channel channel, bool valuesOn, bool tickLabelsOn, bool geomOn)
 		{
-			int thisHasValues = valuesOn ? 1 : 0;
-			int thisHasLabels = tickLabelsOn ? 1 : 0;
-			int thisHasGeom = geomOn ? 1 : 0;
-			if (thisHasValues == 0)
+			if (!valuesOn)
 			{
 				return;
 			}
 			// Values are drawn only when valuesOn is set; the outline is drawn only after the base
 			// legend, because addValues grows offset by each label width first.
-			base.addLegend(channel, thisHasLabels != 0);
-			if (thisHasGeom == 0)
+			base.addLegend(channel, tickLabelsOn);
+			if (!geomOn)
 			{
 				return;
 			}
