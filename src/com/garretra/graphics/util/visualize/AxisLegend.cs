@@ -368,10 +368,10 @@ public abstract class AxisLegend : Legend
 				}
 				if (remainder == 0)
 				{
-					int firstRow;
+					bool firstRow;
 					if (stagger == 0)
 					{
-						firstRow = 1;
+						firstRow = true;
 					}
 					else
 					{
@@ -387,13 +387,13 @@ public abstract class AxisLegend : Legend
 						int parity = quotient % 2;
 						// With stagger on, even kept ticks label on the first row and odd ones on
 						// a second row one value height lower.
-						firstRow = ((parity == 0) ? 1 : 0);
+						firstRow = parity == 0;
 					}
 					c.glBegin(1);
 					c.glVertex((double)v2.x, (double)v2.y, (double)v2.z);
 					c.glVertex((double)v2.x, (double)(float)((double)v2.y - (double)tickSize), (double)v2.z);
 					c.glEnd();
-					if (firstRow != 0)
+					if (firstRow)
 					{
 						v2.y = (float)(v2.y - tickSize);
 					}
