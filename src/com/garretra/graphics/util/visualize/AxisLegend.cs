@@ -77,7 +77,7 @@ public abstract class AxisLegend : Legend
 			Vec3f v2 = new Vec3f(v);
 			Vec3f.clinit();
 			Vec3f v3 = new Vec3f(incrementVector);
-			if (labelPosition == 1)
+			if (labelPosition == LABEL_MIDDLE_ALIGN)
 			{
 				// Moves to the midpoint of the axis: with 5 intervals the title sits 2.5
 				// increments from v.
@@ -125,7 +125,7 @@ public abstract class AxisLegend : Legend
 			{
 				c.glTextAlign(2, 2);
 			}
-			else if (labelPosition == 1)
+			else if (labelPosition == LABEL_MIDDLE_ALIGN)
 			{
 				c.glTextAlign(1, 0);
 			}
@@ -166,7 +166,7 @@ public abstract class AxisLegend : Legend
 		incrementVector = new Vec3f(incrementVectorDefault);
 		endVector = endVectorDefault;
 		labelStyle = new TextStyle();
-		labelPosition = 1;
+		labelPosition = LABEL_MIDDLE_ALIGN;
 		oneRow = false;
 		rotAngle = 0;
 	}

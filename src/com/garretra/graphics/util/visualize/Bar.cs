@@ -486,7 +486,7 @@ namespace com.garretra.graphics.util.visualize
 			columnLegend.labelStyle = columnLegendStyle.labelStyle;
 			columnLegend.labelStyle.majorJustify = "CENTER";
 			columnLegend.labelStyle.minorJustify = "TOP";
-			columnLegend.labelPosition = 1;
+			columnLegend.labelPosition = AxisLegend.LABEL_MIDDLE_ALIGN;
 			if (isRiserChart())
 			{
 				columnLegend.threeDAxis = true;

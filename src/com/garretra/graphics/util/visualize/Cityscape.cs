@@ -255,7 +255,7 @@ namespace com.garretra.graphics.util.visualize{
             grl.label = data.getDisplayLabel(rowVariable);
             grl.labelStyle = rowLegendStyle.labelStyle;
             grl.valueStyle = rowLegendStyle.valueStyle;
-            grl.labelPosition = 0;
+            grl.labelPosition = AxisLegend.LABEL_BEGIN_ALIGN;
             if (is3DScatterPlot())
             {
                 grl.continuous = data.isContinuous((Variable) rowVariable);
@@ -315,7 +315,7 @@ namespace com.garretra.graphics.util.visualize{
             gcl.intervals = wq.getIntervalCount();
             gcl.labelStyle = columnLegendStyle.labelStyle;
             gcl.label = data.getDisplayLabel(columnVariable);
-            gcl.labelPosition = 1;
+            gcl.labelPosition = AxisLegend.LABEL_MIDDLE_ALIGN;
             gcl.continuous = data.isContinuous((Variable) columnVariable);
             System.String[] values = wq.getValueLabels();
             System.String[] formats = dataUser.format((Variable) columnVariable, values);
@@ -391,7 +391,7 @@ namespace com.garretra.graphics.util.visualize{
             ghl.intervals = wr.getIntervalCount();
             ghl.valueStyle = heightLegendStyle.valueStyle;
             ghl.label = data.getDisplayLabel(heightVariable);
-            ghl.labelPosition = 2;
+            ghl.labelPosition = AxisLegend.LABEL_END_ALIGN;
             ghl.continuous = true;
             ghl.labelStyle = heightLegendStyle.labelStyle;
             ghl.distortX = distortX;

@@ -575,7 +575,7 @@ namespace com.garretra.graphics.util.visualize
 			wireLegend.labelStyle = this.rowLegendStyle.labelStyle;
 			wireLegend.labelStyle.majorJustify = "CENTER";
 			wireLegend.labelStyle.minorJustify = "BOTTOM";
-			wireLegend.labelPosition = 2;
+			wireLegend.labelPosition = AxisLegend.LABEL_END_ALIGN;
 			for (int i = 0; i < this.groupMapper.getIntervalCount(); i++)
 			{
 				// The same legend is drawn once per block. Only the outermost blocks draw the
@@ -636,7 +636,7 @@ namespace com.garretra.graphics.util.visualize
 			wireLegend2.label = null;
 			wireLegend2.labelStyle.majorJustify = "RIGHT";
 			wireLegend2.labelStyle.minorJustify = "CENTER";
-			wireLegend2.labelPosition = 1;
+			wireLegend2.labelPosition = AxisLegend.LABEL_MIDDLE_ALIGN;
 			wireLegend2.rotAngle = 2;
 			wireLegend2.hideTickMark = true;
 			wireLegend2.addLegend(c, false);
@@ -674,7 +674,7 @@ namespace com.garretra.graphics.util.visualize
 			wireLegend.label = this.data.getDisplayLabel(this.columnVariable);
 			wireLegend.labelStyle.majorJustify = "CENTER";
 			wireLegend.labelStyle.minorJustify = "BOTTOM";
-			wireLegend.labelPosition = 2;
+			wireLegend.labelPosition = AxisLegend.LABEL_END_ALIGN;
 			wireLegend.addLegend(c, this.columnLegendStyle.grid.visible);
 		}
 
@@ -722,7 +722,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			wireLegend.labelStyle.majorJustify = "CENTER";
 			wireLegend.labelStyle.minorJustify = "TOP";
-			wireLegend.labelPosition = 1;
+			wireLegend.labelPosition = AxisLegend.LABEL_MIDDLE_ALIGN;
 			wireLegend.continuous = true;
 			wireLegend.addLegend(c, this.heightLegendStyle.grid.visible);
 			this.yMinLegendSize = (float)((double)this.yMinLegendSize + (double)wireLegend.vLegendOffset);

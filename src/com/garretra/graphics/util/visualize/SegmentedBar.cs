@@ -1307,7 +1307,7 @@ namespace com.garretra.graphics.util.visualize
 			{
 				wl.label = data.getDisplayLabel(heightVariable);
 			}
-			wl.labelPosition = 2; // top
+			wl.labelPosition = AxisLegend.LABEL_END_ALIGN; // top
 			wl.continuous = true;
 			wl.labelStyle = heightLegendStyle.labelStyle;
 			wl.distortX = distortX;

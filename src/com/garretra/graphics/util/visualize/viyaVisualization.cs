@@ -158,7 +158,7 @@ namespace com.garretra.graphics.util.visualize
                 // Centred label: moves half of the intervals along the axis, then away from it by
                 // the vertical offset accumulated so far. The offset is then grown by labelHeight
                 // so that later text stacks below the label.
-                if (this.labelPosition == 1)
+                if (this.labelPosition == LABEL_MIDDLE_ALIGN)
                 {
                     step.scale((float)(this.intervals / 2.0f));
                     location.add(step);
@@ -175,7 +175,7 @@ namespace com.garretra.graphics.util.visualize
                     location.add(step);
                     this.vLegendOffset = (float)(this.vLegendOffset + this.labelHeight);
                 }
-                else if (this.labelPosition == 0)
+                else if (this.labelPosition == LABEL_BEGIN_ALIGN)
                 {
                     Vec3f target;
 
@@ -262,7 +262,7 @@ namespace com.garretra.graphics.util.visualize
                 {
                     channel.glTextAlign(2, 2);
                 }
-                else if (this.labelPosition == 1)
+                else if (this.labelPosition == LABEL_MIDDLE_ALIGN)
                 {
                     channel.glTextAlign(1, 0);
                 }
