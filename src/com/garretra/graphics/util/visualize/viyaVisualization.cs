@@ -116,17 +116,6 @@ namespace com.garretra.graphics.util.visualize
         protected internal override void addLabel(global::com.garretra.graphics.util.jxd.Channel channel, global::com.garretra.graphics.util.visualize.Vec3f start, string position, string justification, bool flip)
         {
 
-            int flipped;
-
-            if (flip)
-            {
-                flipped = 1;
-            }
-            else
-            {
-                flipped = 0;
-            }
-
             if (this.label != null)
             {
                 string text;
@@ -165,7 +154,7 @@ namespace com.garretra.graphics.util.visualize
                     global::com.garretra.graphics.util.visualize.Vec3f.clinit();
                     step = new Vec3f(this.endVector);
                     step.normalize();
-                    if (flipped != 0)
+                    if (flip)
                     {
                         // When flip is set, the label goes on the opposite side of the axis.
                         step.scale(-1.0f);
@@ -292,7 +281,7 @@ namespace com.garretra.graphics.util.visualize
             channel.glColor(this.valueStyle.getColor());
 
             float maxValueLength;
-            int staggered;
+            bool staggered;
             int skip;
 
             if (this.rotAngle != 0)
@@ -300,7 +289,7 @@ namespace com.garretra.graphics.util.visualize
                 // Rotated labels: skip is the number of increments that one label length covers.
                 // For example, a label length of 25 with an increment y of 10 gives ceil(2.5) = 3.
                 maxValueLength = this.findMaxValueLength(channel, !this.continuous);
-                staggered = 0;
+                staggered = false;
                 skip = global::IKVM.Runtime.ByteCodeHelper.d2i(global::java.lang.Math.ceil((double)(float)(maxValueLength / this.incrementVector.y)));
                 this.hLegendOffset = (float)(1.2 * channel.glGetTextHeight());
             }
@@ -313,19 +302,19 @@ namespace com.garretra.graphics.util.visualize
                 {
                     skip = global::IKVM.Runtime.ByteCodeHelper.d2i(global::java.lang.Math.ceil(global::java.lang.Math.ceil((double)maxValueLength) / this.incrementVector.x));
                     this.vLegendOffset = (float)(this.vLegendOffset + (this.tickSize + channel.glGetTextHeight()));
-                    staggered = 0;
+                    staggered = false;
                 }
                 else if (maxValueLength > this.incrementVector.x)
                 {
                     skip = global::IKVM.Runtime.ByteCodeHelper.d2i(global::java.lang.Math.ceil(global::java.lang.Math.ceil((double)maxValueLength) / (float)(2.0f * this.incrementVector.x)));
                     this.vLegendOffset = (float)(this.vLegendOffset + (this.tickSize + 2.0 * channel.glGetTextHeight()));
-                    staggered = 1;
+                    staggered = true;
                 }
                 else
                 {
                     skip = 1;
                     this.vLegendOffset = (float)(this.vLegendOffset + (this.tickSize + channel.glGetTextHeight()));
-                    staggered = 0;
+                    staggered = false;
                 }
             }
             else if (global::java.lang.String.instancehelper_equals(position, (object)"LEFT"))
@@ -350,12 +339,12 @@ namespace com.garretra.graphics.util.visualize
                 if (fontHeight > rowSpacing)
                 {
                     skip = global::IKVM.Runtime.ByteCodeHelper.d2i(global::java.lang.Math.ceil(fontHeight / rowSpacing));
-                    staggered = 1;
+                    staggered = true;
                 }
                 else
                 {
                     skip = 1;
-                    staggered = 0;
+                    staggered = false;
                 }
             }
             else
@@ -367,12 +356,12 @@ namespace com.garretra.graphics.util.visualize
                 if (this.valueHeight > this.incrementVector.y)
                 {
                     skip = global::IKVM.Runtime.ByteCodeHelper.d2i(global::java.lang.Math.ceil((double)(float)(this.valueHeight / this.incrementVector.y)));
-                    staggered = 1;
+                    staggered = true;
                 }
                 else
                 {
                     skip = 1;
-                    staggered = 0;
+                    staggered = false;
                 }
             }
 
@@ -442,7 +431,7 @@ namespace com.garretra.graphics.util.visualize
                         slot = global::IKVM.Runtime.ByteCodeHelper.d2i((point.z - 0.5) / this.incrementVector.z);
                     }
 
-                    if (staggered != 0 && remainder(slot, skip) != 0)
+                    if (staggered && remainder(slot, skip) != 0)
                     {
                         continue;
                     }
@@ -470,7 +459,7 @@ namespace com.garretra.graphics.util.visualize
                     // thinning would otherwise skip it.
                     if (!this.continuous || index != this.values.Length - 1)
                     {
-                        if (staggered != 0 && remainder(slot, skip) != 0)
+                        if (staggered && remainder(slot, skip) != 0)
                         {
                             continue;
                         }
@@ -501,25 +490,25 @@ namespace com.garretra.graphics.util.visualize
                     // dropped an extra valueHeight.
                     if (remainder(column, skip) == 0)
                     {
-                        int upperRow;
-                        if (staggered == 0)
+                        bool upperRow;
+                        if (!staggered)
                         {
-                            upperRow = 1;
+                            upperRow = true;
                         }
                         else if (quotient(column, skip) % 2 == 0)
                         {
-                            upperRow = 1;
+                            upperRow = true;
                         }
                         else
                         {
-                            upperRow = 0;
+                            upperRow = false;
                         }
 
                         channel.glBegin(1);
                         channel.glVertex((double)point.x, (double)point.y, (double)point.z);
                         channel.glVertex((double)point.x, (double)(float)(point.y - this.tickSize), (double)point.z);
                         channel.glEnd();
-                        if (upperRow != 0)
+                        if (upperRow)
                         {
                             point.y = (float)(point.y - this.tickSize);
                         }
@@ -578,18 +567,18 @@ namespace com.garretra.graphics.util.visualize
 
             lineEnd = new Vec3f(this.origin);
             lineEnd.add(this.endVector);
-            int shifted;
+            bool shifted;
 
-            shifted = 0;
+            shifted = false;
 
-            int depthAxis;
-            depthAxis = 0;
+            bool depthAxis;
+            depthAxis = false;
 
             // An increment z of exactly -1 marks the depth axis. Its lines run in the x and y
             // directions at each z.
             if (this.incrementVector.z == -1.0f)
             {
-                depthAxis = 1;
+                depthAxis = true;
             }
 
             channel.glColor(this.geomColor);
@@ -610,7 +599,7 @@ namespace com.garretra.graphics.util.visualize
                         channel.glVertex((double)lineStart.x, (double)lineStart.y, (double)(float)(lineStart.z - 1.0f));
                         channel.glVertex((double)lineEnd.x, (double)lineEnd.y, (double)(float)(lineEnd.z - 1.0f));
                     }
-                    else if (depthAxis == 0)
+                    else if (!depthAxis)
                     {
                         channel.glVertex((double)lineStart.x, (double)lineStart.y, 0.0);
                         channel.glVertex((double)lineStart.x, (double)lineStart.y, lineStart.z - this.zSize);
@@ -631,7 +620,7 @@ namespace com.garretra.graphics.util.visualize
                 halfStep.scale(0.5f);
                 lineStart.add(halfStep);
                 lineEnd.add(halfStep);
-                shifted = 1;
+                shifted = true;
             }
 
             for (int line = 0; line <= this.intervals; line++)
@@ -645,7 +634,7 @@ namespace com.garretra.graphics.util.visualize
 
                 // For a discrete axis, the last line is shifted back by half a step so it lands on
                 // the axis end rather than half a step past it.
-                if (shifted != 0 && line == this.intervals)
+                if (shifted && line == this.intervals)
                 {
                     halfStep.scale(-1.0f);
                     lineStart.add(halfStep);
@@ -659,7 +648,7 @@ namespace com.garretra.graphics.util.visualize
                     channel.glVertex((double)lineStart.x, (double)lineStart.y, (double)(float)(lineStart.z - 1.0f));
                     channel.glVertex((double)lineEnd.x, (double)lineEnd.y, (double)(float)(lineEnd.z - 1.0f));
                 }
-                else if (depthAxis == 0)
+                else if (!depthAxis)
                 {
                     channel.glVertex((double)lineStart.x, (double)lineStart.y, 0.0);
                     channel.glVertex((double)lineStart.x, (double)lineStart.y, lineStart.z - this.zSize);
