@@ -90,11 +90,11 @@ public class AxisStyle : global::java.lang.Object, global::java.io.Serializable.
 		labelStyle = new global::com.garretra.graphics.util.visualize.TextStyle(12, 48);
 		labelStyle.setBold(true);
 		grid = new global::com.garretra.graphics.util.visualize.GridStyle();
-		axisType = 1;
+		axisType = LINE_AXIS;
 		axisColor = colorDefault;
 		origin = 0.0;
 		intervals = 5;
-		numRows = 0;
+		numRows = NUM_ROWS_AUTOMATIC;
 	}
 
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -429,7 +429,7 @@ namespace com.garretra.graphics.util.visualize
 			columnLegend.intervals = columnMapper.getIntervalCount();
 			string[] values = columnMapper.getValueLabels();
 			string[] formattedValues = dataUser.format(columnVariable, values);
-			if (columnLegendStyle.numRows == 0)
+			if (columnLegendStyle.numRows == AxisStyle.NUM_ROWS_AUTOMATIC)
 			{
 				columnLegend.valueStyle = columnLegendStyle.valueStyle;
 			}
@@ -440,7 +440,7 @@ namespace com.garretra.graphics.util.visualize
 				java.awt.FontMetrics metrics = graphics.getFontMetrics(valueStyle.createFont());
 				int charWidth = metrics.stringWidth("Z");
 				int spacingWidth = metrics.stringWidth("  ") * columnLegend.intervals;
-				if (columnLegendStyle.numRows == 1)
+				if (columnLegendStyle.numRows == AxisStyle.NUM_ROWS_ONE)
 				{
 					// Integer division sets the character budget per label for one row. For
 					// example, 600 px minus 80 px of spacing, over 10 intervals of 8 px, gives 6

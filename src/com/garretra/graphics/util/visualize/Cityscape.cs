@@ -319,7 +319,7 @@ namespace com.garretra.graphics.util.visualize{
             gcl.continuous = data.isContinuous((Variable) columnVariable);
             System.String[] values = wq.getValueLabels();
             System.String[] formats = dataUser.format((Variable) columnVariable, values);
-            if (columnLegendStyle.numRows == 0)
+            if (columnLegendStyle.numRows == AxisStyle.NUM_ROWS_AUTOMATIC)
             {
                 gcl.valueStyle = columnLegendStyle.valueStyle;
             }
@@ -333,7 +333,7 @@ namespace com.garretra.graphics.util.visualize{
                 int ch = fm.stringWidth("Z");
                 int blSpWidth = fm.stringWidth("  ") * gcl.intervals;
                 
-                if (columnLegendStyle.numRows == 1)
+                if (columnLegendStyle.numRows == AxisStyle.NUM_ROWS_ONE)
                 {
                     // This gives characters per label slot: the width left after blank spacing,
                     // divided by one "Z" width per interval. For example, (600 - 10*8) / (7*10) =
@@ -696,7 +696,7 @@ namespace com.garretra.graphics.util.visualize{
         protected internal override void  addAxes(Channel c)
         {
             float height = wr.getMappedValue(DoubleData.toString(heightLegendStyle.getOrigin()));
-            if (rowLegendStyle.axisType == 1)
+            if (rowLegendStyle.axisType == AxisStyle.LINE_AXIS)
             {
                 Axis axisRow = new Axis();
                 axisRow.origin = new Vec3f((float) columnLegendStyle.getOrigin(), height, .0f);
@@ -704,7 +704,7 @@ namespace com.garretra.graphics.util.visualize{
                 axisRow.color = rowLegendStyle.axisColor;
                 axisRow.addGeometry(c);
             }
-            if (columnLegendStyle.axisType == 1)
+            if (columnLegendStyle.axisType == AxisStyle.LINE_AXIS)
             {
                 Axis axisColumn = new Axis();
                 // With a constant height mapper the column axis sits at y = 0; otherwise it sits
@@ -721,7 +721,7 @@ namespace com.garretra.graphics.util.visualize{
                 axisColumn.color = columnLegendStyle.axisColor;
                 axisColumn.addGeometry(c);
             }
-            if (heightLegendStyle.axisType == 1)
+            if (heightLegendStyle.axisType == AxisStyle.LINE_AXIS)
             {
                 Axis axisHeight = new Axis();
                 axisHeight.origin = new Vec3f((float) columnLegendStyle.getOrigin(), .0f, (float) rowLegendStyle.getOrigin());
@@ -816,7 +816,7 @@ namespace com.garretra.graphics.util.visualize{
             gr.dispose();
             // The bottom margin holds one or two rows of values plus the axis label and half a
             // line of spacing.
-            if (columnLegendStyle.numRows == 1)
+            if (columnLegendStyle.numRows == AxisStyle.NUM_ROWS_ONE)
             {
                 bottomLegendPixels = fontheight2 + fontheight + fontheight2 / 2;
             }

@@ -34,7 +34,7 @@ namespace com.garretra.graphics.util.visualize
 			{
 				this.rowLegendStyle = new AxisStyle(sb.columnLegendStyle);
 				base.columnLegendStyle.grid.setVisible(false);
-				base.columnLegendStyle.axisType = 0;
+				base.columnLegendStyle.axisType = AxisStyle.NO_AXIS;
 				base.segmentLegendStyle.position = 3;
 			}
 		}
@@ -50,10 +50,10 @@ namespace com.garretra.graphics.util.visualize
 		private void changeLegendDefaults()
 		{
 			this.rowLegendStyle.grid.setVisible(true);
-			this.rowLegendStyle.axisType = 1;
+			this.rowLegendStyle.axisType = AxisStyle.LINE_AXIS;
 			base.groupLegendStyle.grid.setVisible(false);
 			base.columnLegendStyle.grid.setVisible(false);
-			base.columnLegendStyle.axisType = 0;
+			base.columnLegendStyle.axisType = AxisStyle.NO_AXIS;
 			base.heightLegendStyle.grid.setVisible(true);
 			base.heightLegendStyle.setIntervals(10);
 			base.segmentLegendStyle.position = 3;
@@ -319,7 +319,7 @@ namespace com.garretra.graphics.util.visualize
 		{
 			// The row axis sits at the mapped height origin so bars start on it.
 			float num = this.wr.getMappedValue(DoubleData.toString(this.heightLegendStyle.getOrigin()));
-			if (this.rowLegendStyle.axisType == 1)
+			if (this.rowLegendStyle.axisType == AxisStyle.LINE_AXIS)
 			{
 				Axis axis = new Axis();
 				axis.origin = new Vec3f(num, (float)this.columnLegendStyle.getOrigin(), 0f);
@@ -327,7 +327,7 @@ namespace com.garretra.graphics.util.visualize
 				axis.color = this.rowLegendStyle.axisColor;
 				axis.addGeometry(c);
 			}
-			if (this.heightLegendStyle.axisType == 1)
+			if (this.heightLegendStyle.axisType == AxisStyle.LINE_AXIS)
 			{
 				Axis axis2 = new Axis();
 				axis2.origin = new Vec3f((float)this.columnLegendStyle.getOrigin(), 0f, (float)this.rowLegendStyle.getOrigin());

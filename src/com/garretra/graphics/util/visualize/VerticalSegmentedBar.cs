@@ -57,7 +57,7 @@ namespace com.garretra.graphics.util.visualize
 			if (sb is HorizontalSegmentedBar)
 			{
 				columnLegendStyle = new AxisStyle(sb.rowLegendStyle);
-				rowLegendStyle.axisType = 0;
+				rowLegendStyle.axisType = AxisStyle.NO_AXIS;
 			}
 		}
 
