@@ -286,7 +286,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         double[] origin = new double[3];
         // Position 0 is the right-hand legend, drawn at z = −1 like its position below. Position 3
         // is the bottom legend.
-        if (groupLegendStyle.position == 0)
+        if (groupLegendStyle.position == LegendStyle.EAST)
         {
             origin[2] = -1.0;
         }
@@ -320,7 +320,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         c.gluUnProject(scr, unit3);
         tmp_bbox.y = (float)(origin[1] - unit3[1]);
         Vec3f position;
-        if (groupLegendStyle.position == 3)
+        if (groupLegendStyle.position == LegendStyle.SOUTH)
         {
             position = new Vec3f();
             // The bottom legend is centred under the chart. For example, xSize 10 and width 4 give
@@ -361,11 +361,11 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         // These are provisional sizes from the estimated box, so the viewport and projection leave
         // room for the legend. They are overwritten below with the offsets the legend actually
         // used.
-        if (groupLegendStyle.position == 3)
+        if (groupLegendStyle.position == LegendStyle.SOUTH)
         {
             yColorLegendSize = tmp_bbox.y + blankSpaceSize;
         }
-        else if (groupLegendStyle.position == 0)
+        else if (groupLegendStyle.position == LegendStyle.EAST)
         {
             xColorLegendSize = tmp_bbox.x + 2f * blankSpaceSize;
         }
@@ -382,11 +382,11 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         // This is read after addLegend, because only the built legend knows whether it needs
         // scrolling.
         groupLegendScroll = discreteLegend.isScrollable();
-        if (groupLegendStyle.position == 3)
+        if (groupLegendStyle.position == LegendStyle.SOUTH)
         {
             yColorLegendSize = discreteLegend.vLegendOffset + blankSpaceSize;
         }
-        else if (groupLegendStyle.position == 0)
+        else if (groupLegendStyle.position == LegendStyle.EAST)
         {
             xColorLegendSize = discreteLegend.hLegendOffset + 2f * blankSpaceSize;
         }
@@ -448,7 +448,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
         groupVariable.setIndex(-1);
         groupLegendStyle = new DiscreteColorLegendStyle();
         // By default no group is set, and the group legend is visible at the bottom.
-        groupLegendStyle.position = 3;
+        groupLegendStyle.position = LegendStyle.SOUTH;
         groupLegendStyle.visible = true;
         mapColors =
             DiscreteColorMapper.getMappedColors(groupLegendStyle.getColorScheme());
@@ -809,7 +809,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
             if (groupLegendStyle == null)
             {
                 groupLegendStyle = new DiscreteColorLegendStyle();
-                groupLegendStyle.position = 3;
+                groupLegendStyle.position = LegendStyle.SOUTH;
                 groupLegendStyle.visible = true;
                 mapColors = DiscreteColorMapper.getMappedColors(groupLegendStyle.getColorScheme());
             }
@@ -932,7 +932,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
                 }
 
                 w += 2 * valueHeight + valueFM.stringWidth(" ");
-                if (groupLegendStyle.position == 0)
+                if (groupLegendStyle.position == LegendStyle.EAST)
                 {
                     w = java.lang.Math.max(nameWidth, w);
                     l = w;
@@ -971,11 +971,11 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
                 legendHeight = (int)(groupLegendStyle.height * (double)height + 0.5);
             }
 
-            if (groupLegendStyle.position == 0)
+            if (groupLegendStyle.position == LegendStyle.EAST)
             {
                 rightLegendPixels += l + 2 * blankSpacePixels;
             }
-            else if (groupLegendStyle.position == 3)
+            else if (groupLegendStyle.position == LegendStyle.SOUTH)
             {
                 bottomLegendPixels += legendHeight + blankSpacePixels;
             }

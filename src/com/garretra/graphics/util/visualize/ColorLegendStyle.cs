@@ -26,7 +26,7 @@ namespace com.garretra.graphics.util.visualize
 			// The LegendStyle constructor has already run, so position holds its initial value
 			// here. Position 3 gets a wide, short legend (0.8 by 0.2); any other position gets the
 			// transposed 0.2 by 0.8.
-			if (position == 3)
+			if (position == SOUTH)
 			{
 				width = 0.8;
 				height = 0.2;
@@ -55,7 +55,7 @@ namespace com.garretra.graphics.util.visualize
 			// overwritten here unless setDefaultSize(false) is called first.
 			if (defaultSize)
 			{
-				if (position == 3)
+				if (position == SOUTH)
 				{
 					width = 0.8;
 					height = 0.2;

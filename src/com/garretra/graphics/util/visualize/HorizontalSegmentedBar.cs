@@ -35,7 +35,7 @@ namespace com.garretra.graphics.util.visualize
 				this.rowLegendStyle = new AxisStyle(sb.columnLegendStyle);
 				base.columnLegendStyle.grid.setVisible(false);
 				base.columnLegendStyle.axisType = AxisStyle.NO_AXIS;
-				base.segmentLegendStyle.position = 3;
+				base.segmentLegendStyle.position = LegendStyle.SOUTH;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace com.garretra.graphics.util.visualize
 			base.columnLegendStyle.axisType = AxisStyle.NO_AXIS;
 			base.heightLegendStyle.grid.setVisible(true);
 			base.heightLegendStyle.setIntervals(10);
-			base.segmentLegendStyle.position = 3;
+			base.segmentLegendStyle.position = LegendStyle.SOUTH;
 		}
 
 		// Sets the length range along x from the number of y slots and the aspect ratio.

@@ -305,7 +305,7 @@ namespace com.garretra.graphics.util.visualize
 			// legend.
 			if (sectorLegendStyle.position == DiscreteColorLegendStyle.GLOB_BOTTOM)
 				yColorLegendSize = (float) (yColorLegendSize + (float) (sectorLegend.vLegendOffset + blankSpaceSize));
-			else if (sectorLegendStyle.position == 0)
+			else if (sectorLegendStyle.position == LegendStyle.EAST)
 			{
 				xColorLegendSize = (float) (xColorLegendSize + (float) (sectorLegend.hLegendOffset + blankSpaceSize));
 			}
@@ -514,7 +514,7 @@ namespace com.garretra.graphics.util.visualize
 					
 					// Position 0 reserves space on the right. That legend is at least a fifth of
 					// the plot width.
-					if (sectorLegendStyle.position == 0)
+					if (sectorLegendStyle.position == LegendStyle.EAST)
 					{
 						maxSideSize = 0;
 						for (k = 0; k < numSlices; k++)
@@ -572,7 +572,7 @@ namespace com.garretra.graphics.util.visualize
 					legendHeight = (int) (sectorLegendStyle.height * height + .5);
 				}
 				
-				if (sectorLegendStyle.position == 0)
+				if (sectorLegendStyle.position == LegendStyle.EAST)
 					rightLegendPixels = rightLegendPixels + legendWidth + (blankSpacePixels); 
 				else if (sectorLegendStyle.position == DiscreteColorLegendStyle.GLOB_BOTTOM)
 					bottomLegendPixels = bottomLegendPixels + legendHeight + (blankSpacePixels);

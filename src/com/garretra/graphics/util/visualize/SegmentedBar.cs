@@ -395,7 +395,7 @@ namespace com.garretra.graphics.util.visualize
 			Vec3f p = new Vec3f();
 			if (segmentLegendStyle.defaultSize)
 			{
-				if (segmentLegendStyle.position == 3) // bottom
+				if (segmentLegendStyle.position == LegendStyle.SOUTH) // bottom
 				{
 					p.x = 1.0f;
 					p.y = 0.2f;
@@ -423,7 +423,7 @@ namespace com.garretra.graphics.util.visualize
 
 			// For a right-hand legend the depth is taken at z = -1, the same z the placement below
 			// gives v.
-			if (segmentLegendStyle.position == 0) // right
+			if (segmentLegendStyle.position == LegendStyle.EAST) // right
 			{
 				coords[2] = -1.0;
 			}
@@ -457,7 +457,7 @@ namespace com.garretra.graphics.util.visualize
 
 			sizes.y = (float)(coords[1] - coords3[1]);
 
-			if (segmentLegendStyle.position == 3) // bottom
+			if (segmentLegendStyle.position == LegendStyle.SOUTH) // bottom
 			{
 				v.x = (float)(xSize - sizes.x) / 2;
 				// adjust for riser charts
@@ -500,14 +500,14 @@ namespace com.garretra.graphics.util.visualize
 			}
 			segmentColorLegend.setIntervals(segmentColorMapper.getIntervalCount());
 			segmentColorLegend.legendBodySize = sizes;
-			if (segmentLegendStyle.position == 3) // bottom
+			if (segmentLegendStyle.position == LegendStyle.SOUTH) // bottom
 			{
 				// A provisional size from the body alone, in place before setViewport and
 				// setProjection run. After addLegend it is replaced with the offsets the legend
 				// measured, which include its labels.
 				yColorLegendSize = (float)(sizes.y + blankSpaceSize);
 			}
-			else if (segmentLegendStyle.position == 0) // right
+			else if (segmentLegendStyle.position == LegendStyle.EAST) // right
 			{
 				xColorLegendSize = (float)(sizes.x + 2 * blankSpaceSize);
 			}
@@ -526,11 +526,11 @@ namespace com.garretra.graphics.util.visualize
 			segmentLegendScroll = segmentColorLegend.isScrollable();
 
 			// adjust for legend labels
-			if (segmentLegendStyle.position == 3) // bottom
+			if (segmentLegendStyle.position == LegendStyle.SOUTH) // bottom
 			{
 				yColorLegendSize = (float)(segmentColorLegend.vLegendOffset + blankSpaceSize);
 			}
-			else if (segmentLegendStyle.position == 0) // right
+			else if (segmentLegendStyle.position == LegendStyle.EAST) // right
 			{
 				xColorLegendSize = (float)(segmentColorLegend.hLegendOffset + 2 * blankSpaceSize);
 			}
@@ -728,7 +728,7 @@ namespace com.garretra.graphics.util.visualize
 			// from its scheme.
 			segmentVariable = new IndependentVariable();
 			segmentLegendStyle = new DiscreteColorLegendStyle();
-			segmentLegendStyle.position = 3; // bottom
+			segmentLegendStyle.position = LegendStyle.SOUTH; // bottom
 			segmentLegendStyle.visible = true;
 			mapColors = DiscreteColorMapper.getMappedColors(segmentLegendStyle.getColorScheme());
 
@@ -1807,7 +1807,7 @@ namespace com.garretra.graphics.util.visualize
 				// Adds two value-font heights and one space to the widest value.
 				maxw += 2 * fheight + f.stringWidth(" ");
 
-				if (segmentLegendStyle.position == 0) // right
+				if (segmentLegendStyle.position == LegendStyle.EAST) // right
 				{
 					maxw = java.lang.Math.max(sheight, maxw);
 					strw = maxw;
@@ -1846,11 +1846,11 @@ namespace com.garretra.graphics.util.visualize
 			}
 			// Only right and bottom positions reserve space; other positions leave the pixel
 			// margins unchanged.
-			if (segmentLegendStyle.position == 0) // right
+			if (segmentLegendStyle.position == LegendStyle.EAST) // right
 			{
 				rightLegendPixels += strw + 2 * blankSpacePixels;
 			}
-			else if (segmentLegendStyle.position == 3) // bottom
+			else if (segmentLegendStyle.position == LegendStyle.SOUTH) // bottom
 			{
 				bottomLegendPixels += strh + blankSpacePixels;
 			}
