@@ -85,7 +85,7 @@ namespace com.garretra.graphics.util.visualize
 			groupLegendStyle.grid.setVisible(false);
 			groupLegendStyle.setValueStyle(groupLegendStyle.getLabelStyle());
 			geometrySize = (double)0.700000f;
-			geometryType = 0;
+			geometryType = BOX_GEOMETRY_TYPE;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -93,7 +93,7 @@ namespace com.garretra.graphics.util.visualize
 		{
 			// Flat charts and box shapes need no separate geometry projection, so the projection
 			// already set stays in force.
-			if (depth == 0 || geometryType == 0)
+			if (depth == 0 || geometryType == BOX_GEOMETRY_TYPE)
 			{
 				return;
 			}
@@ -277,7 +277,7 @@ namespace com.garretra.graphics.util.visualize
 				c.glDisable(5);
 				// This restores the chart projection that setGeometryProjection replaced before
 				// list 1 is drawn.
-				if (depth == 1 && geometryType != 0)
+				if (depth == 1 && geometryType != BOX_GEOMETRY_TYPE)
 				{
 					setProjection(c);
 				}
@@ -305,7 +305,7 @@ namespace com.garretra.graphics.util.visualize
 				c.glCallList(g, 0L);
 				setGeometryProjection(c);
 				c.glCallList(g, 3L);
-				if (depth == 1 && geometryType != 0)
+				if (depth == 1 && geometryType != BOX_GEOMETRY_TYPE)
 				{
 					setProjection(c);
 				}

@@ -112,7 +112,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			Vec3f vec = new Vec3f();
 			float num2 = 0f;
-			if (this.depth == 1 && this.geometryType != 0)
+			if (this.depth == 1 && this.geometryType != BOX_GEOMETRY_TYPE)
 			{
 				// For 3D non-box shapes, shifts bars along y by a quarter of the shape size times
 				// sin(45°), as with the oblique projection.
@@ -127,8 +127,8 @@ namespace com.garretra.graphics.util.visualize
 			int num4 = polygonMode;
 			switch (this.geometryType)
 			{
-				case 1:
-				case 2:
+				case CYLINDER_GEOMETRY_TYPE:
+				case CONE_GEOMETRY_TYPE:
 					// With depth, curved shapes draw in polygon mode 3. The entry mode is restored
 					// once all bars are drawn.
 					num4 = ((this.depth != 0) ? 3 : polygonMode);
@@ -156,16 +156,16 @@ namespace com.garretra.graphics.util.visualize
 							break;
 					}
 					break;
-				case 3:
+				case PRISM_GEOMETRY_TYPE:
 					num3 = 3;
 					break;
-				case 4:
+				case PENTAGON_GEOMETRY_TYPE:
 					num3 = 5;
 					break;
-				case 5:
+				case HEXAGON_GEOMETRY_TYPE:
 					num3 = 6;
 					break;
-				case 6:
+				case OCTAGON_GEOMETRY_TYPE:
 					num3 = 8;
 					break;
 			}
@@ -277,11 +277,11 @@ namespace com.garretra.graphics.util.visualize
 
 											switch (this.geometryType)
 											{
-												case 1:
-												case 3:
-												case 4:
-												case 5:
-												case 6:
+												case CYLINDER_GEOMETRY_TYPE:
+												case PRISM_GEOMETRY_TYPE:
+												case PENTAGON_GEOMETRY_TYPE:
+												case HEXAGON_GEOMETRY_TYPE:
+												case OCTAGON_GEOMETRY_TYPE:
 													// The flat face is drawn in polygon mode 5, then the
 													// mode for the curved body is restored.
 													c.glPolygonMode(5);
@@ -289,11 +289,11 @@ namespace com.garretra.graphics.util.visualize
 													c.glPolygonMode(num4);
 													Shapes.addHCylinder(c, (double)vec.x, (double)vec.y, (double)vec.z, (double)this.geometrySize / 2.0, (double)Math.Abs(num11));
 													break;
-												case 7:
+												case STAR_GEOMETRY_TYPE:
 													Shapes.addHStar(c, (double)vec.x, (double)vec.y, (double)vec.z, (double)this.geometrySize / 2.0, (double)Math.Abs(num11));
 													break;
-												case 0:
-												case 2:
+												case BOX_GEOMETRY_TYPE:
+												case CONE_GEOMETRY_TYPE:
 												default:
 													Shapes.addBox(c, (double)vec.x, (double)vec.y, (double)vec.z, (double)Math.Abs(num11), (double)this.geometrySize, (double)this.geometrySize);
 													break;
@@ -490,7 +490,7 @@ namespace com.garretra.graphics.util.visualize
 		protected internal override void setGeometryProjection(Channel c)
 		{
 			// Flat charts and box shapes keep the base projection.
-			if (this.depth == 0 || this.geometryType == 0)
+			if (this.depth == 0 || this.geometryType == BOX_GEOMETRY_TYPE)
 			{
 				return;
 			}

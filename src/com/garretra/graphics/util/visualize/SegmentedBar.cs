@@ -741,7 +741,7 @@ namespace com.garretra.graphics.util.visualize
 		protected internal override void setGeometryProjection(Channel c)
 		{
 			// Flat charts get no oblique projection.
-			if (depth == 0 || geometryType == 0)
+			if (depth == 0 || geometryType == BOX_GEOMETRY_TYPE)
 			{
 				return;
 			}
@@ -1571,7 +1571,7 @@ namespace com.garretra.graphics.util.visualize
 				c.glDisable(5);
 
 				// if the geometry is not 3D, again forget doing this again
-				if (depth == 1 && geometryType != 0)
+				if (depth == 1 && geometryType != BOX_GEOMETRY_TYPE)
 				{
 					setProjection(c);
 				}
@@ -1626,7 +1626,7 @@ namespace com.garretra.graphics.util.visualize
 				setGeometryProjection(c);
 				c.glCallList(g, 3L);
 				// if the geometry is not 3D, again forget doing this again
-				if (depth == 1 && geometryType != 0)
+				if (depth == 1 && geometryType != BOX_GEOMETRY_TYPE)
 				{
 					setProjection(c);
 				}

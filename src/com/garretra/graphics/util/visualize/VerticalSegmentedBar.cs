@@ -94,7 +94,7 @@ namespace com.garretra.graphics.util.visualize
 			Vec3f vec = new Vec3f();
 			float offset = 0;
 			// With geometrySize 1 the offset is 0.25 * sin(45°), about 0.177.
-			if ((depth == 1) && (geometryType != 0))
+			if ((depth == 1) && (geometryType != BOX_GEOMETRY_TYPE))
 				offset = (float) geometrySize / 4 * (float) global::System.Math.Sin(global::System.Math.PI / 4);
 
 			
@@ -110,8 +110,8 @@ namespace com.garretra.graphics.util.visualize
 			{
 				
 				
-				case 1: 
-				case 2: 
+				case CYLINDER_GEOMETRY_TYPE: 
+				case CONE_GEOMETRY_TYPE: 
 					if (depth != 0)
 						c.glPolygonMode(3);
 
@@ -143,21 +143,21 @@ namespace com.garretra.graphics.util.visualize
 					break;
 				
 				
-				case 3: 
+				case PRISM_GEOMETRY_TYPE: 
 					slices = 3;
 					break;
 				
 
 				
-				case 4: 
+				case PENTAGON_GEOMETRY_TYPE: 
 					slices = 5;
 					break;
 				
-				case 5: 
+				case HEXAGON_GEOMETRY_TYPE: 
 					slices = 6;
 					break;
 				
-				case 6: 
+				case OCTAGON_GEOMETRY_TYPE: 
 					slices = 8;
 					break;
 				}
@@ -270,15 +270,15 @@ namespace com.garretra.graphics.util.visualize
 												
 												
 												
-												case 1: 
-												case 3: 
-												case 4: 
-												case 5: 
-												case 6: 
+												case CYLINDER_GEOMETRY_TYPE: 
+												case PRISM_GEOMETRY_TYPE: 
+												case PENTAGON_GEOMETRY_TYPE: 
+												case HEXAGON_GEOMETRY_TYPE: 
+												case OCTAGON_GEOMETRY_TYPE: 
 													Shapes.addVCylinder(c, vec.x, vec.y, vec.z, geometrySize / 2, global::System.Math.Abs(height));
 													break;
 												
-												case 7: 
+												case STAR_GEOMETRY_TYPE: 
 													Shapes.addVStar(c, vec.x, vec.y, vec.z, geometrySize / 2, global::System.Math.Abs(height));
 													break;
 												}
