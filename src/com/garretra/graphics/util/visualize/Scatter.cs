@@ -70,9 +70,9 @@ namespace com.garretra.graphics.util.visualize {
       heightLegendStyle.setIntervals(10);
       markerSize = (double) 0.75F;
       sizeScale = (double) (float) 1;
-      markerType = 1;
+      markerType = BOX_MARKER_TYPE;
       joinSize = (double) (float) 0;
-      joinType = 0;
+      joinType = NONE_JOIN_TYPE;
     }
 
     /// <summary>
@@ -103,7 +103,7 @@ namespace com.garretra.graphics.util.visualize {
       double size = (double) (markerSize * sizeScale);
       // Both axes categorical gives 0, only column continuous gives 2, only row continuous gives
       // 3, both continuous gives 1.
-      joinDirection = !rowContinuous ? !columnContinuous ? 0 : 2 : !columnContinuous ? 3 : 1;
+      joinDirection = !rowContinuous ? !columnContinuous ? UNKNOWN_JOIN_DIRECTION : ROW_JOIN_DIRECTION : !columnContinuous ? COLUMN_JOIN_DIRECTION : ALL_JOIN_DIRECTION;
       int rowCount = data.getRowCount();
       bool groupIsColumn = false;
       // A group variable identical to the column variable does not get the per-group line layout
@@ -159,7 +159,7 @@ namespace com.garretra.graphics.util.visualize {
       int polygonMode = c.getPolygonMode();
       c.glNewList((long) 3, true);
       // Sphere detail follows resolution: 0 gives 24, 2 gives 12, anything else 18.
-      if ((markerType == 4) && (depth == 1)) {
+      if ((markerType == SPHERE_MARKER_TYPE) && (depth == 1)) {
         c.glPolygonMode(3);
         int precision;
         switch (resolution) {
@@ -177,7 +177,7 @@ namespace com.garretra.graphics.util.visualize {
             break;
         }
         Shapes.setPrecision(precision);
-      } else if (markerType == 0) {
+      } else if (markerType == NONE_MARKER_TYPE) {
         c.glPolygonMode(5);
       }
       // Rows missing any used value are skipped. Without a group the colour value must be present;
@@ -209,7 +209,7 @@ namespace com.garretra.graphics.util.visualize {
         }
         // The needle is centred at half the height with height |y|, so it spans from 0 to the
         // point whether y is positive or negative.
-        if (joinType == 2) {
+        if (joinType == NEEDLE_TYPE) {
           java.awt.Color gridColor = rowLegendStyle.getGrid().getColor();
           c.glColor(gridColor);
           Shapes.addRectangle(c, (double) point.x, (double) ((float) (point.y / 2)), (double) point.z, joinSize, System.Math.Abs(point.y));
@@ -239,11 +239,11 @@ namespace com.garretra.graphics.util.visualize {
         }
         c.glColor(color);
         switch (markerType) {
-          case 0:
+          case NONE_MARKER_TYPE:
             Shapes.addCircle(c, point, size / 2D, 45D);
             break;
 
-          case 1:
+          case BOX_MARKER_TYPE:
             // In 2D the box depth uses the unscaled marker size.
             if (!is3DScatterPlot()) {
               Shapes.addBox(c, point, size, size, markerSize);
@@ -252,15 +252,15 @@ namespace com.garretra.graphics.util.visualize {
             }
             break;
 
-          case 3:
+          case CROSS_MARKER_TYPE:
             Shapes.addCross(c, point, size, size / 5D);
             break;
 
-          case 2:
+          case CIRCLE_MARKER_TYPE:
             Shapes.addCircle(c, point, size / 2D);
             break;
 
-          case 4:
+          case SPHERE_MARKER_TYPE:
             if (depth == 1) {
               Shapes.addSphere(c, point, size / 2D);
             } else {
@@ -268,7 +268,7 @@ namespace com.garretra.graphics.util.visualize {
             }
             break;
 
-          case 5:
+          case PYRAMID_MARKER_TYPE:
             if (depth == 1) {
               Shapes.addPyramid(c, point, size, size * 0.86D);
             } else {
@@ -278,14 +278,14 @@ namespace com.garretra.graphics.util.visualize {
         }
         c.glPopName();
         switch (joinType) {
-          case 0:
+          case NONE_JOIN_TYPE:
           default:
             break;
 
-          case 2:
+          case NEEDLE_TYPE:
             break;
 
-          case 1:
+          case LINE_JOIN_TYPE:
             if ((!isNoneVariable(groupVariable)) && (!groupIsColumn)) {
               // The mapped group value is used directly as the line index, so it must fall in
               // 0..lineCount-1.
@@ -309,7 +309,7 @@ namespace com.garretra.graphics.util.visualize {
       }
 
       c.glEndList();
-      if ((lines != null) && joinType == 1) {
+      if ((lines != null) && joinType == LINE_JOIN_TYPE) {
         c.glNewList((long) 4, true);
         c.glPolygonMode(4);
         java.awt.Color lineEdgeColor = null;
@@ -360,13 +360,13 @@ namespace com.garretra.graphics.util.visualize {
         channel.glCallList((long) 0);
         // Crosses are drawn without capability 5. Other markers enable it only around lines and
         // markers.
-        if (markerType != 3) {
+        if (markerType != CROSS_MARKER_TYPE) {
           channel.glEnable(5);
         }
         // Lines (list 4) go before markers (list 3) so markers paint over them.
         channel.glCallList((long) 4);
         channel.glCallList((long) 3);
-        if (markerType != 3) {
+        if (markerType != CROSS_MARKER_TYPE) {
           channel.glDisable(5);
         }
         if (isNoneVariable(groupVariable)) {
@@ -404,12 +404,12 @@ namespace com.garretra.graphics.util.visualize {
       g.fillRect(0, 0, width, height);
       if (validVisualization) {
         channel.glCallList(g, (long) 0);
-        if (markerType != 3) {
+        if (markerType != CROSS_MARKER_TYPE) {
           channel.glEnable(5);
         }
         channel.glCallList(g, (long) 4);
         channel.glCallList(g, (long) 3);
-        if (markerType != 3) {
+        if (markerType != CROSS_MARKER_TYPE) {
           channel.glDisable(5);
         }
         channel.glCallList(g, (long) 1);
@@ -510,9 +510,9 @@ namespace com.garretra.graphics.util.visualize {
     /// </summary>
     public virtual void setJoinType(int i) {
       switch (i) {
-        case 0:
-        case 2:
-        case 1:
+        case NONE_JOIN_TYPE:
+        case NEEDLE_TYPE:
+        case LINE_JOIN_TYPE:
           joinType = i;
           break;
       }
@@ -539,7 +539,7 @@ namespace com.garretra.graphics.util.visualize {
     /// Values outside 0..5 are ignored.
     /// </summary>
     public virtual void setMarkerType(int i) {
-      if (i == 1 || i == 2 || i == 3 || i == 4 || i == 5 || i == 0) {
+      if (i == BOX_MARKER_TYPE || i == CIRCLE_MARKER_TYPE || i == CROSS_MARKER_TYPE || i == SPHERE_MARKER_TYPE || i == PYRAMID_MARKER_TYPE || i == NONE_MARKER_TYPE) {
         markerType = i;
       }
     }
