@@ -54,14 +54,14 @@ namespace com.garretra.graphics.util.visualize
 			// Values outside 0..7 are ignored and the current type is kept.
 			switch (i)
 			{
-				case 0:
-				case 1:
-				case 2:
-				case 3:
-				case 4:
-				case 5:
-				case 6:
-				case 7:
+				case BOX_GEOMETRY_TYPE:
+				case CYLINDER_GEOMETRY_TYPE:
+				case CONE_GEOMETRY_TYPE:
+				case PRISM_GEOMETRY_TYPE:
+				case PENTAGON_GEOMETRY_TYPE:
+				case HEXAGON_GEOMETRY_TYPE:
+				case OCTAGON_GEOMETRY_TYPE:
+				case STAR_GEOMETRY_TYPE:
 				{
 					geometryType = i;
 					break;
@@ -84,7 +84,7 @@ namespace com.garretra.graphics.util.visualize
 			groupLegendStyle = groupLegendStyleUser;
 			groupLegendStyle.grid.setVisible(false);
 			groupLegendStyle.setValueStyle(groupLegendStyle.getLabelStyle());
-			geometrySize = (double)0.700000f;
+			geometrySize = (double)DEFAULT_GEOMETRY_SIZE;
 			geometryType = BOX_GEOMETRY_TYPE;
 		}
 		
