@@ -630,8 +630,8 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
             {
                 processor.noSummarization = true;
             }
-            else if ((isNoneVariable(heightVariable) || heightVariable.statistic == 1) &&
-                     (isNoneVariable(colorVariable) || colorVariable.statistic == 1))
+            else if ((isNoneVariable(heightVariable) || heightVariable.statistic == DependentVariable.AUTOMATIC_STATISTIC) &&
+                     (isNoneVariable(colorVariable) || colorVariable.statistic == DependentVariable.AUTOMATIC_STATISTIC))
             {
                 processor.noSummarization = true;
             }
@@ -649,9 +649,9 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
                 {
                     processor.noSummarization = true;
                 }
-                else if (isNoneVariable(heightVariable) || heightVariable.statistic == 1)
+                else if (isNoneVariable(heightVariable) || heightVariable.statistic == DependentVariable.AUTOMATIC_STATISTIC)
                 {
-                    if (isNoneVariable(colorVariable) || colorVariable.statistic == 1)
+                    if (isNoneVariable(colorVariable) || colorVariable.statistic == DependentVariable.AUTOMATIC_STATISTIC)
                     {
                         processor.noSummarization = true;
                     }

@@ -66,11 +66,11 @@ namespace com.garretra.graphics.util.visualize
 				// Statistics 3 and 5 get no formatted array. Statistics 4, 6, 8 and 10 hold values
 				// on a 0–100 scale and are divided by 100 for the percent format, so "25" shows as
 				// "25%" in an English locale.
-				if (dv.getStatistic() == 3 || dv.getStatistic() == 5)
+				if (dv.getStatistic() == DependentVariable.FREQ_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_FREQ_STATISTIC)
 				{
 					return null;
 				}
-				else if (dv.getStatistic() == 4 || dv.getStatistic() == 6 || dv.getStatistic() == 8 || dv.getStatistic() == 10)
+				else if (dv.getStatistic() == DependentVariable.PERCENTAGE_FREQ_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_PERCENTAGE_FREQ_STATISTIC || dv.getStatistic() == DependentVariable.PERCENTAGE_SUM_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_PERCENTAGE_SUM_STATISTIC)
 				{
 					display = new string[str.Length];
 					// nf and pf are not serialized, so they are built again here if they are null.
@@ -634,11 +634,11 @@ namespace com.garretra.graphics.util.visualize
 			if (v is DependentVariable)
 			{
 				dv = (DependentVariable) v;
-				if (dv.getStatistic() == 3 || dv.getStatistic() == 5)
+				if (dv.getStatistic() == DependentVariable.FREQ_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_FREQ_STATISTIC)
 				{
 					return str;
 				}
-				else if (dv.getStatistic() == 4 || dv.getStatistic() == 6 || dv.getStatistic() == 8 || dv.getStatistic() == 10)
+				else if (dv.getStatistic() == DependentVariable.PERCENTAGE_FREQ_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_PERCENTAGE_FREQ_STATISTIC || dv.getStatistic() == DependentVariable.PERCENTAGE_SUM_STATISTIC || dv.getStatistic() == DependentVariable.CUMULATIVE_PERCENTAGE_SUM_STATISTIC)
 				{
 					val = (double) DoubleData.valueOf(str);
 					if (pf == null)

@@ -36,7 +36,7 @@ namespace com.garretra.graphics.util.visualize
 		
 		// Defaults to AUTOMATIC_STATISTIC.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public DependentVariable():this(1)
+		public DependentVariable():this(AUTOMATIC_STATISTIC)
 		{
 		}
 		
@@ -49,7 +49,7 @@ namespace com.garretra.graphics.util.visualize
 		{
 			// The valid range is 0 through 10. A new constant above
 			// CUMULATIVE_PERCENTAGE_SUM_STATISTIC must move this bound.
-			if (a < 0 || a > CUMULATIVE_PERCENTAGE_SUM_STATISTIC)
+			if (a < NONE_STATISTIC || a > CUMULATIVE_PERCENTAGE_SUM_STATISTIC)
 			{
 				return false;
 			}

@@ -16,7 +16,7 @@ namespace com.garretra.graphics.util.visualize
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IndependentVariable()
-			: this(0)
+			: this(NONE_SORT)
 		{
 		}
 
@@ -53,7 +53,7 @@ namespace com.garretra.graphics.util.visualize
 
 		private bool sortValid(int a)
 		{
-			return a >= 0 && a <= 3;
+			return a >= NONE_SORT && a <= REVERSE_SORT;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
