@@ -170,10 +170,8 @@ public class AxisStyle : global::java.lang.Object, global::java.io.Serializable.
 	[global::IKVM.Attributes.HideFromJava]
 	public static implicit operator global::java.io.Serializable(global::com.garretra.graphics.util.visualize.AxisStyle a)
 	{
-		global::java.io.Serializable result = default(global::java.io.Serializable);
 		// Wraps this object so it can be passed where the Java Serializable interface is expected.
-		result = global::java.io.Serializable.Cast(a);
-		return result;
+		return global::java.io.Serializable.Cast(a);
 	}
 
 	[global::System.Security.SecurityCritical]

@@ -574,9 +574,7 @@ namespace com.garretra.graphics.util.visualize
 		}
 		
 		public static implicit operator java.io.Serializable(Bar a) {
-            java.io.Serializable result = default(java.io.Serializable);
-            result = global::java.io.Serializable.Cast(a);
-            return result;
+            return global::java.io.Serializable.Cast(a);
         }
 		
 		protected Bar(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)

@@ -81,9 +81,7 @@ namespace com.garretra.graphics.util.visualize
 		[HideFromJava]
 		public static implicit operator global::java.io.Serializable(DiscreteColorLegendStyle a)
 		{
-			global::java.io.Serializable b;
-			b = global::java.io.Serializable.Cast(a);
-			return  b;
+			return global::java.io.Serializable.Cast(a);
 		}
 		
 		[HideFromJava]

@@ -154,9 +154,7 @@ namespace com.garretra.graphics.util.visualize
 		[HideFromJava]
 		public static implicit operator java.io.Serializable(com.garretra.graphics.util.visualize.Vec3f value)
 		{
-			java.io.Serializable __dummy = default(java.io.Serializable);
-			__dummy = global::java.io.Serializable.Cast(value);
-			return __dummy;
+			return global::java.io.Serializable.Cast(value);
 		}
 
 		[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
