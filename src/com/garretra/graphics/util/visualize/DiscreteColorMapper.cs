@@ -71,7 +71,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(0.996f, 0.847f, 0.004f));
 				colors.addElement(new global::java.awt.Color(0.961f, 0.851f, 0.722f));
 				break;
-			case 6:
+			case DiscreteColorLegendStyle.INTERNATIONAL_COLOR_SCHEME:
 				// Each int is a packed RGB value; java.awt.Color ignores the high alpha byte, so
 				// every entry is opaque. Schemes 0, 1, 2, 5, 6, 8, 10 and 11 each hold 16 entries.
 				colors.addElement(new global::java.awt.Color(-15493510));
@@ -91,7 +91,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-16744448));
 				colors.addElement(new global::java.awt.Color(-139949));
 				break;
-			case 0:
+			case DiscreteColorLegendStyle.BEACH_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-32125));
 				colors.addElement(new global::java.awt.Color(-16728657));
 				colors.addElement(new global::java.awt.Color(-5404319));
@@ -109,7 +109,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-13733041));
 				colors.addElement(new global::java.awt.Color(-23808));
 				break;
-			case 8:
+			case DiscreteColorLegendStyle.PRIMARY_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-65536));
 				colors.addElement(new global::java.awt.Color(-11447809));
 				colors.addElement(new global::java.awt.Color(-4882616));
@@ -127,7 +127,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-16749056));
 				colors.addElement(new global::java.awt.Color(-19276));
 				break;
-			case 2:
+			case DiscreteColorLegendStyle.FALL_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-3195648));
 				colors.addElement(new global::java.awt.Color(-8355840));
 				colors.addElement(new global::java.awt.Color(-4408693));
@@ -145,7 +145,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-3727305));
 				colors.addElement(new global::java.awt.Color(-12544));
 				break;
-			case 5:
+			case DiscreteColorLegendStyle.INDUSTRY_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-2434342));
 				colors.addElement(new global::java.awt.Color(-12347447));
 				colors.addElement(new global::java.awt.Color(-2899594));
@@ -163,7 +163,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-12500671));
 				colors.addElement(new global::java.awt.Color(-12544));
 				break;
-			case 10:
+			case DiscreteColorLegendStyle.SOUTHWEST_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-13210516));
 				colors.addElement(new global::java.awt.Color(-2723981));
 				colors.addElement(new global::java.awt.Color(-7594674));
@@ -181,7 +181,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-13480429));
 				colors.addElement(new global::java.awt.Color(-8214103));
 				break;
-			case 11:
+			case DiscreteColorLegendStyle.SPRING_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-5896065));
 				colors.addElement(new global::java.awt.Color(-10494077));
 				colors.addElement(new global::java.awt.Color(-861543));
@@ -199,7 +199,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-5378636));
 				colors.addElement(new global::java.awt.Color(-2059777));
 				break;
-			case 1:
+			case DiscreteColorLegendStyle.COMMERCE_COLOR_SCHEME:
 				colors.addElement(new global::java.awt.Color(-14201675));
 				colors.addElement(new global::java.awt.Color(-601600));
 				colors.addElement(new global::java.awt.Color(-3727305));
@@ -217,7 +217,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-36096));
 				colors.addElement(new global::java.awt.Color(-19754));
 				break;
-			case 3:
+			case DiscreteColorLegendStyle.FINANCE_COLOR_SCHEME:
 				// This scheme holds 20 entries, matching ncolors = 20 in makeColors.
 				colors.addElement(new global::java.awt.Color(-15778157));
 				colors.addElement(new global::java.awt.Color(-256));
@@ -240,7 +240,7 @@ namespace com.garretra.graphics.util.visualize
 				colors.addElement(new global::java.awt.Color(-3747919));
 				colors.addElement(new global::java.awt.Color(-2576460));
 				break;
-			case 4:
+			case DiscreteColorLegendStyle.JAVA_COLOR_SCHEME:
 				// Eleven named colors, while makeColors sets ncolors to 10 for this scheme, so the
 				// last one is never chosen.
 				colors.addElement(global::java.awt.Color.blue);
@@ -257,8 +257,8 @@ namespace com.garretra.graphics.util.visualize
 				break;
 			// Both return an empty Vector: -1 means caller-supplied colors and 9 means random
 			// colors built in makeColors.
-			case -1:
-			case 9:
+			case DiscreteColorLegendStyle.USER_SUPPLIED_COLORS:
+			case DiscreteColorLegendStyle.RANDOM_COLOR_SCHEME:
 				break;
 			}
 			return colors;
@@ -271,7 +271,7 @@ namespace com.garretra.graphics.util.visualize
 			dMapper = new global::com.garretra.graphics.util.visualize.DiscreteMapper(0f, 1f);
 			// Colors are not built here; makeColors runs on first use, after values may have been
 			// added.
-			colorScheme = 1;
+			colorScheme = DiscreteColorLegendStyle.COMMERCE_COLOR_SCHEME;
 			colorsMade = false;
 		}
 
@@ -301,7 +301,7 @@ namespace com.garretra.graphics.util.visualize
 			mappedColors = colors;
 			ncolors = mappedColors.size();
 			// Scheme -1 tells makeColors to leave the supplied colors untouched.
-			colorScheme = -1;
+			colorScheme = DiscreteColorLegendStyle.USER_SUPPLIED_COLORS;
 			colorsMade = true;
 		}
 
@@ -316,30 +316,30 @@ namespace com.garretra.graphics.util.visualize
 			colorsMade = true;
 			switch (colorScheme)
 			{
-			case -1:
+			case DiscreteColorLegendStyle.USER_SUPPLIED_COLORS:
 				break;
-			case 0:
-			case 1:
-			case 2:
-			case 5:
-			case 6:
-			case 8:
-			case 10:
-			case 11:
+			case DiscreteColorLegendStyle.BEACH_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.COMMERCE_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.FALL_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.INDUSTRY_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.INTERNATIONAL_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.PRIMARY_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.SOUTHWEST_COLOR_SCHEME:
+			case DiscreteColorLegendStyle.SPRING_COLOR_SCHEME:
 				mappedColors = getMappedColors(colorScheme);
 				// These ncolors values must equal the entry counts produced by getMappedColors for
 				// the same scheme.
 				ncolors = 16;
 				break;
-			case 3:
+			case DiscreteColorLegendStyle.FINANCE_COLOR_SCHEME:
 				mappedColors = getMappedColors(colorScheme);
 				ncolors = 20;
 				break;
-			case 4:
+			case DiscreteColorLegendStyle.JAVA_COLOR_SCHEME:
 				mappedColors = getMappedColors(colorScheme);
 				ncolors = 10;
 				break;
-			case 9:
+			case DiscreteColorLegendStyle.RANDOM_COLOR_SCHEME:
 			{
 				// Makes one random color per value added so far; values added afterwards wrap back
 				// onto these, and with no values ncolors becomes 0 and lookups fail.
@@ -379,7 +379,7 @@ namespace com.garretra.graphics.util.visualize
 		{
 			mappedColors = colors;
 			ncolors = mappedColors.size();
-			colorScheme = -1;
+			colorScheme = DiscreteColorLegendStyle.USER_SUPPLIED_COLORS;
 			colorsMade = true;
 		}
 
