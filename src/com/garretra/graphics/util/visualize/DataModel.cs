@@ -276,7 +276,6 @@ namespace com.garretra.graphics.util.visualize
 		// set.
 		internal virtual bool findIndex(Variable v, bool continuous)
 		{
-			int c = (continuous)?1:0;
 			if (v == null || v.isAutomatic())
 			{
 				return true;
@@ -287,7 +286,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			if (v.name == null && v.label == null)
 			{
-				if (c == 0)
+				if (!continuous)
 				{
 					v.index = - 1;
 					v.indexIn = - 1;
@@ -314,7 +313,7 @@ namespace com.garretra.graphics.util.visualize
 				}
 			}
 			int cnt = getColumnCount();
-			if (c == 0)
+			if (!continuous)
 			{
 				// If either index is negative, both are cleared, so the match falls back to name
 				// or label.
@@ -390,7 +389,6 @@ namespace com.garretra.graphics.util.visualize
 		// gets a different one. If nothing fits, both indices become -1.
 		internal virtual void  chooseVariable(Variable v, bool continuous)
 		{
-			int c = (continuous)?1:0;
 			if (v == null)
 			{
 				return ;
@@ -407,11 +405,11 @@ namespace com.garretra.graphics.util.visualize
 					v.indexIn = i;
 					if (!varReference[i])
 					{
-						if (c == 0)
+						if (!continuous)
 						{
 							find = varReference[i] = true;
 						}
-						else if (c != 0 && isContinuous(i))
+						else if (continuous && isContinuous(i))
 						{
 							find = varReference[i] = true;
 						}
@@ -434,13 +432,13 @@ namespace com.garretra.graphics.util.visualize
 				}
 				// For an explicit variable, indexIn must already be a valid column, since it
 				// indexes varReference directly.
-				if (c == 0)
+				if (!continuous)
 				{
 					varReference[v.indexIn] = true;
 				}
 				else
 				{
-					if (c != 0 && isContinuous(v.indexIn))
+					if (continuous && isContinuous(v.indexIn))
 					{
 						varReference[v.indexIn] = true;
 					}
