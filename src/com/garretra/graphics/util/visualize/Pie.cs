@@ -417,7 +417,7 @@ namespace com.garretra.graphics.util.visualize
 			computeValues(c);
 			
 			System.Boolean hasSector = (sectorLegendStyle.getVisible());
-			int discreteLegend = ((hasSector && (sectorLegendStyle.position != DiscreteColorLegendStyle.GLOB_NONE)) == true)?1:0;
+			bool discreteLegend = hasSector && (sectorLegendStyle.position != DiscreteColorLegendStyle.GLOB_NONE);
 			System.Boolean hasWeight = (weightLegendStyle.getVisible());
 			java.awt.Graphics graphics = c.getGraphics();
 			int numSlices = idValues.Length;
@@ -475,7 +475,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			
 			maxSideSize = 0;
-			if (discreteLegend != 0)
+			if (discreteLegend)
 			{
 				int legendHeight, legendWidth;
 				if (sectorLegendStyle.defaultSize)
@@ -1210,15 +1210,15 @@ namespace com.garretra.graphics.util.visualize
 			// For these statistic codes the weight is treated as a percentage. It is shown as a
 			// truncated integer with a percent sign, and the fraction label keyWords[6] is not
 			// added in addObservations.
-			int usePercent = ((computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10) == true)?1:0;
+			bool usePercent = computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10;
 			
 			int numOfObs = data.getRowCount();
 			// This test must match the same test in initializeMappers and addObservations.
 			// Changing otherMode or maxSlices between those calls misaligns index, the mappers and
 			// the arrays sized here.
-			int pctMode = ((otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices) == true)?1:0;
+			bool pctMode = otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices;
 			
-			int numSlices = ((pctMode == 0)?numOfObs:System.Math.Min(numOfObs, maxSlices));
+			int numSlices = ((!pctMode)?numOfObs:System.Math.Min(numOfObs, maxSlices));
 			// Reverses only the first numSlices entries of index. In other mode this moves the
 			// slot that becomes Others from the end to position 0, which is why the Others
 			// handling below uses slot 0 when counterclockwise.
@@ -1272,7 +1272,7 @@ namespace com.garretra.graphics.util.visualize
 				weightString[i] = data.getString(weightVariable).Trim();
 				System.String str;
 				
-				if (usePercent != 0)
+				if (usePercent)
 				{
 					// The cast truncates toward zero, so "12.7" becomes 12 and the label reads
 					// "12%".
@@ -1328,7 +1328,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			// numSlices equals maxSlices here. One extra row was read above so that the last slot,
 			// or the first slot when counterclockwise, can be overwritten with Others.
-			if (pctMode != 0)
+			if (pctMode)
 			{
 				if (clockwise)
 				{
@@ -1345,7 +1345,7 @@ namespace com.garretra.graphics.util.visualize
 					// reach Others.
 					double otherWeight = totalWeight - weightSum;
 					System.String st;
-					if (usePercent != 0)
+					if (usePercent)
 					{
 						st = DoubleData.toString(otherWeight);
 						int roundNum = (int) FloatData.valueOf(st);
@@ -1392,7 +1392,7 @@ namespace com.garretra.graphics.util.visualize
 					
 					double otherWeight = totalWeight - weightSum;
 					System.String st;
-					if (usePercent != 0)
+					if (usePercent)
 					{
 						st = DoubleData.toString(otherWeight);
 						int roundNum = (int) FloatData.valueOf(st);
@@ -1709,8 +1709,8 @@ namespace com.garretra.graphics.util.visualize
 			for (int i = 0; i < numOfObs; i++)
 				index[i] = i;
 		    
-			int pctMode = ((otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices) == true)?1:0;
-			if (pctMode != 0)
+			bool pctMode = otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices;
+			if (pctMode)
 				indexSort(weightVariable);
 			
 			for (int i = 0; i < numOfObs; i++)
@@ -1723,7 +1723,7 @@ namespace com.garretra.graphics.util.visualize
 			
 			// In other mode only the largest maxSlices - 1 categories get colours of their own;
 			// the rest share the Others colour.
-			int endIndex = ((pctMode == 0)?numOfObs:maxSlices - 1);
+			int endIndex = ((!pctMode)?numOfObs:maxSlices - 1);
 			for (int i2 = 0; i2 < endIndex; i2++)
 			{
 				data.setRow(index[i2]);
@@ -1734,7 +1734,7 @@ namespace com.garretra.graphics.util.visualize
 			// For sorted categories, index is rebuilt so that each category's mapped position
 			// holds its row. Every row must carry a distinct category; otherwise a later row takes
 			// the slot and the earlier row is not drawn.
-			if (pctMode == 0 && sectorVariable.sort != 0)
+			if (!pctMode && sectorVariable.sort != 0)
 			{
 				for (int r = 0; r < numOfObs; r++)
 				{
@@ -1743,7 +1743,7 @@ namespace com.garretra.graphics.util.visualize
 					index[i3] = r;
 				}
 			}
-			else if (pctMode != 0)
+			else if (pctMode)
 				sectorMapper.addValue(otherString);
 			
 			weightMapper.addValue(DoubleData.toString(totalWeight));
@@ -1781,7 +1781,7 @@ namespace com.garretra.graphics.util.visualize
 			// xSizePixels and ySizePixels, and incAngle and the vertex layout depend on those.
 			java.text.NumberFormat percForm = java.text.NumberFormat.getPercentInstance(java.util.Locale.getDefault());
 			int computeOption = weightVariable.getStatistic();
-			int usePercent = ((computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10) == true)?1:0;
+			bool usePercent = computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10;
 			estimateLegendPixelSize(c);
 			int baseIncs = 144;
 			int resUnitDiv = System.Math.Min(xSizePixels, ySizePixels) / (int) System.Math.Pow(4, resolution);
@@ -1791,8 +1791,8 @@ namespace com.garretra.graphics.util.visualize
 			// = 100 is raised to 144 (about 0.0436 rad).
 			incAngle = (2 * System.Math.PI / withResIncs);
 			int numOfObs = data.getRowCount();
-			int pctMode = ((otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices) == true)?1:0;
-			int numSlices = ((pctMode == 0)?numOfObs:System.Math.Min(numOfObs, maxSlices));
+			bool pctMode = otherMode == OTHER_MODE_TRUE && numOfObs > maxSlices;
+			int numSlices = ((!pctMode)?numOfObs:System.Math.Min(numOfObs, maxSlices));
 			// The radius is fixed at 5 object units. Legend, title and projection sizes are all
 			// laid out relative to this.
 			xSize = 5.0f;
@@ -1827,7 +1827,7 @@ namespace com.garretra.graphics.util.visualize
 			int i;
 			
 			// First slice
-			if (!clockwise && !(pctMode == 0))
+			if (!clockwise && pctMode)
 			{
 				// In counterclockwise other mode, Others sits in slot 0 after the reversal in
 				// computeValues and is drawn here ahead of the loop.
@@ -1851,7 +1851,7 @@ namespace com.garretra.graphics.util.visualize
 				keyWords[3] = DoubleData.toString(centX);
 				keyWords[4] = DoubleData.toString(zSurface);
 				keyWords[5] = DoubleData.toString(centZ);
-				if (usePercent == 0)
+				if (!usePercent)
 					keyWords[6] = percForm.format(weightValues[i + 1] / (2 * System.Math.PI));
 				c.glPushName(keyWords);
 				
@@ -1861,7 +1861,7 @@ namespace com.garretra.graphics.util.visualize
 				th2 = th1;
 				startID = 1;
 			}
-			else if (pctMode != 0)
+			else if (pctMode)
 			{
 				// In clockwise other mode, the Others slot is last and is drawn by the block after
 				// the loop.
@@ -1892,7 +1892,7 @@ namespace com.garretra.graphics.util.visualize
 				keyWords[3] = DoubleData.toString(centX);
 				keyWords[4] = DoubleData.toString(zSurface);
 				keyWords[5] = DoubleData.toString(centZ);
-				if (usePercent == 0)
+				if (!usePercent)
 					keyWords[6] = percForm.format(weightValues[i + 1] / (2 * System.Math.PI));
 				c.glPushName(keyWords);
 				
@@ -1923,7 +1923,7 @@ namespace com.garretra.graphics.util.visualize
 				keyWords[3] = DoubleData.toString(centX);
 				keyWords[4] = DoubleData.toString(zSurface);
 				keyWords[5] = DoubleData.toString(centZ);
-				if (usePercent == 0)
+				if (!usePercent)
 					keyWords[6] = percForm.format(weightValues[i + 1] / (2 * System.Math.PI));
 				c.glPushName(keyWords);
 				java.awt.Color curSlice = sectorMapper.getMappedRGBColor(idValues[i]);
