@@ -1210,7 +1210,7 @@ namespace com.garretra.graphics.util.visualize
 			// For these statistic codes the weight is treated as a percentage. It is shown as a
 			// truncated integer with a percent sign, and the fraction label keyWords[6] is not
 			// added in addObservations.
-			bool usePercent = computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10;
+			bool usePercent = computeOption == DependentVariable.PERCENTAGE_FREQ_STATISTIC || computeOption == DependentVariable.CUMULATIVE_PERCENTAGE_FREQ_STATISTIC || computeOption == DependentVariable.PERCENTAGE_SUM_STATISTIC || computeOption == DependentVariable.CUMULATIVE_PERCENTAGE_SUM_STATISTIC;
 			
 			int numOfObs = data.getRowCount();
 			// This test must match the same test in initializeMappers and addObservations.
@@ -1734,7 +1734,7 @@ namespace com.garretra.graphics.util.visualize
 			// For sorted categories, index is rebuilt so that each category's mapped position
 			// holds its row. Every row must carry a distinct category; otherwise a later row takes
 			// the slot and the earlier row is not drawn.
-			if (!pctMode && sectorVariable.sort != 0)
+			if (!pctMode && sectorVariable.sort != IndependentVariable.NONE_SORT)
 			{
 				for (int r = 0; r < numOfObs; r++)
 				{
@@ -1781,7 +1781,7 @@ namespace com.garretra.graphics.util.visualize
 			// xSizePixels and ySizePixels, and incAngle and the vertex layout depend on those.
 			java.text.NumberFormat percForm = java.text.NumberFormat.getPercentInstance(java.util.Locale.getDefault());
 			int computeOption = weightVariable.getStatistic();
-			bool usePercent = computeOption == 4 || computeOption == 6 || computeOption == 8 || computeOption == 10;
+			bool usePercent = computeOption == DependentVariable.PERCENTAGE_FREQ_STATISTIC || computeOption == DependentVariable.CUMULATIVE_PERCENTAGE_FREQ_STATISTIC || computeOption == DependentVariable.PERCENTAGE_SUM_STATISTIC || computeOption == DependentVariable.CUMULATIVE_PERCENTAGE_SUM_STATISTIC;
 			estimateLegendPixelSize(c);
 			int baseIncs = 144;
 			int resUnitDiv = System.Math.Min(xSizePixels, ySizePixels) / (int) System.Math.Pow(4, resolution);
