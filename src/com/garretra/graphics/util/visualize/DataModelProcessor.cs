@@ -50,8 +50,8 @@ namespace com.garretra.graphics.util.visualize
 			this.dmIn = dm;
 			this.dmOut = dm;
 			this.rdIn = (global::com.garretra.table.StaticRowTemplateTableInterface)dmIn.getRectangularData();
-			this.classCount = (int)0;
-			this.respCount = (int)0;
+			this.classCount = 0;
+			this.respCount = 0;
 			this.processingNeeded = false;
 			this.ignoreEntireRow = true;
 			this.showStatistic = true;
@@ -69,31 +69,31 @@ namespace com.garretra.graphics.util.visualize
 			{
 				return this.dmIn;
 			}
-			for (int i = (int)0; (i < ivarr.Length); i += 1)
+			for (int i = 0; (i < ivarr.Length); i += 1)
 			{
-				if ((((object)ivarr[i]) != null) && ((int)ivarr[i].index != -1))
+				if ((((object)ivarr[i]) != null) && (ivarr[i].index != -1))
 				{
 					// Repeated classifier values mean rows will be combined, so the input cannot
 					// be returned as is.
 					if (!this.dmIn.isOccurancesUnique(((global::com.garretra.graphics.util.visualize.IndependentVariable)ivarr[i])))
-						requirePercTotals = (int)1;
-					this.classCount += (int)1;
+						requirePercTotals = 1;
+					this.classCount += 1;
 				}
 			}
 			if ((this.classCount == 0))
 			{
 				return this.dmIn;
 			}
-			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if ((((object)dvarr[i]) != null) && ((int)dvarr[i].index != -1))
+				if ((((object)dvarr[i]) != null) && (dvarr[i].index != -1))
 				{
-					this.respCount += (int)1;
-					if ((int)dvarr[i].statistic != (int)NONE)
+					this.respCount += 1;
+					if (dvarr[i].statistic != NONE)
 						this.processingNeeded = true;
-					if (((int)dvarr[i].statistic == (int)FREQ) || ((int)dvarr[i].statistic == (int)PERC_FREQ) || ((int)dvarr[i].statistic == (int)PERC_SUM) || ((int)dvarr[i].statistic == (int)CUM_FREQ) || ((int)dvarr[i].statistic == (int)CUM_PERC_SUM) || ((int)dvarr[i].statistic == (int)CUM_SUM) || ((int)dvarr[i].statistic == (int)CUM_PERC_FREQ))
+					if ((dvarr[i].statistic == FREQ) || (dvarr[i].statistic == PERC_FREQ) || (dvarr[i].statistic == PERC_SUM) || (dvarr[i].statistic == CUM_FREQ) || (dvarr[i].statistic == CUM_PERC_SUM) || (dvarr[i].statistic == CUM_SUM) || (dvarr[i].statistic == CUM_PERC_FREQ))
 					{
-						requirePercTotals = (int)1;
+						requirePercTotals = 1;
 					}
 				}
 			}
@@ -102,7 +102,7 @@ namespace com.garretra.graphics.util.visualize
 			// classifier values repeat.
 			if (!this.missingRetained)
 			{
-				if ((!this.processingNeeded) || ((int)requirePercTotals == (int)0))
+				if ((!this.processingNeeded) || (requirePercTotals == 0))
 				{
 					return this.dmIn;
 				}
@@ -111,107 +111,107 @@ namespace com.garretra.graphics.util.visualize
 			int[] classVarsPos = new int[this.classCount];
 			// The first pass only sized the arrays. The counter is reset and rebuilt so that
 			// positions line up with the filled slots.
-			this.classCount = (int)0;
-			for (int i = (int)0; (i < ivarr.Length); i += 1)
+			this.classCount = 0;
+			for (int i = 0; (i < ivarr.Length); i += 1)
 			{
-				if ((((object)ivarr[i]) != null) && ((int)ivarr[i].index != -1))
+				if ((((object)ivarr[i]) != null) && (ivarr[i].index != -1))
 				{
-					this.classVars[(int)this.classCount] = (int)ivarr[i].indexIn;
-					classVarsPos[(int)this.classCount] = (int)i;
-					this.classCount += (int)1;
+					this.classVars[this.classCount] = ivarr[i].indexIn;
+					classVarsPos[this.classCount] = i;
+					this.classCount += 1;
 				}
 			}
 			// Rewrites the caller's variables so that index becomes the output column. Classifiers
 			// take 0 to classCount-1.
-			for (int i = (int)0; (i < this.classCount); i += 1)
+			for (int i = 0; (i < this.classCount); i += 1)
 			{
-				(ivarr[classVarsPos[i]]).index = (int)i;
+				(ivarr[classVarsPos[i]]).index = i;
 			}
 			// NONE becomes INDEX here, so the second response pass accepts every non-null mapped
 			// response and matches the first count.
-			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if ((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic == (int)NONE))
+				if ((((object)dvarr[i]) != null) && (dvarr[i].statistic == NONE))
 				{
-					dvarr[i].statistic = (int)INDEX;
+					dvarr[i].statistic = INDEX;
 				}
 			}
 			this.respVars = new int[this.respCount];
 			int[] respVarsPos = new int[this.respCount];
 			this.respStatistics = new int[this.respCount];
-			this.respCount = (int)0;
-			for (int i = (int)0; (i < dvarr.Length); i += 1)
+			this.respCount = 0;
+			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if (((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic != (int)NONE)) && ((int)dvarr[i].index != -1))
+				if (((((object)dvarr[i]) != null) && (dvarr[i].statistic != NONE)) && (dvarr[i].index != -1))
 				{
-					this.respVars[(int)this.respCount] = (int)dvarr[i].indexIn;
-					if ((int)dvarr[i].statistic == (int)INDEX)
+					this.respVars[this.respCount] = dvarr[i].indexIn;
+					if (dvarr[i].statistic == INDEX)
 					{
-						this.respStatistics[(int)this.respCount] = (int)SUM;
+						this.respStatistics[this.respCount] = SUM;
 					}
 					else
 					{
-						this.respStatistics[(int)this.respCount] = (int)dvarr[i].statistic;
+						this.respStatistics[this.respCount] = dvarr[i].statistic;
 					}
-					respVarsPos[(int)this.respCount] = (int)i;
-					this.respCount += (int)1;
+					respVarsPos[this.respCount] = i;
+					this.respCount += 1;
 				}
 			}
 			// When no response is mapped, the first unmapped INDEX response becomes a row counter.
 			// respVars -1 makes makeCells count each row as 1, and the result is reported as FREQ.
-			if ((int)this.respCount == (int)0)
+			if (this.respCount == 0)
 			{
 				this.respVars = new int[1];
 				respVarsPos = new int[1];
 				this.respStatistics = new int[1];
-				int found = (int)0;
-				for (int i = (int)0; ((i < dvarr.Length) && ((int)found == (int)0)); i += 1)
+				int found = 0;
+				for (int i = 0; ((i < dvarr.Length) && (found == 0)); i += 1)
 				{
-					if ((((object)dvarr[i]) != null) && ((int)dvarr[i].statistic == (int)INDEX) && ((int)dvarr[i].index == (int)-1))
+					if ((((object)dvarr[i]) != null) && (dvarr[i].statistic == INDEX) && (dvarr[i].index == -1))
 					{
-						found = (int)1;
-						this.respVars[(int)this.respCount] = (int)-1;
-						this.respStatistics[(int)this.respCount] = (int)FREQ;
-						respVarsPos[(int)this.respCount] = (int)i;
-						this.respCount += (int)1;
+						found = 1;
+						this.respVars[this.respCount] = -1;
+						this.respStatistics[this.respCount] = FREQ;
+						respVarsPos[this.respCount] = i;
+						this.respCount += 1;
 					}
 				}
 			}
 			// Response columns follow the classifier columns.
-			for (int i = (int)0; (i < this.respCount); i += 1)
+			for (int i = 0; (i < this.respCount); i += 1)
 			{
-				(dvarr[respVarsPos[i]]).index = (int)(this.classCount + i);
+				(dvarr[respVarsPos[i]]).index = this.classCount + i;
 			}
 			this.hashClassifiers();
 			// Unused dimensions get size 1. Their address stays 0 because addr entries beyond
 			// classCount are never written.
-			for (int i = (int)0; (i < 4); i += 1)
-				dcn[i] = (int)(((i < this.classCount)) ? (this.classHash[i].size()) : (1));
-			int numObs = (int)this.makeCells(((int[])dcn));
+			for (int i = 0; (i < 4); i += 1)
+				dcn[i] = (((i < this.classCount)) ? (this.classHash[i].size()) : (1));
+			int numObs = this.makeCells(((int[])dcn));
 			this.getClassifierValues();
 			this.dmOut = new global::com.garretra.graphics.util.visualize.DataModel();
-			this.sdtOut = new global::com.garretra.graphics.util.visualize.SimpleDataTable(((int)numObs), (int)(this.classCount + this.respCount));
-			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setMaxObservations((int)numObs);
+			this.sdtOut = new global::com.garretra.graphics.util.visualize.SimpleDataTable(numObs, this.classCount + this.respCount);
+			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setMaxObservations(numObs);
 			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setRectangularData(this.sdtOut);
 			bool saveShowStatistic = (bool)this.showStatistic;
 			// When every input row forms its own group, nothing was combined, so labels leave out
 			// the statistic suffix. The field is restored afterwards because makeNamesAndTypes
 			// reads it.
-			if ((int)numObs == (int)this.dmIn.getRowCount())
+			if (numObs == this.dmIn.getRowCount())
 				this.showStatistic = false;
 			this.makeNamesAndTypes();
 			this.showStatistic = (bool)saveShowStatistic;
-			int obsNum = (int)0;
+			int obsNum = 0;
 			// Codes follow first appearance in the input, with the first classifier varying
 			// slowest. Output rows, and therefore running totals, follow that order.
-			for (int i = (int)0; (i < dcn[0]); i += 1)
-				for (int j = (int)0; (j < dcn[1]); j += 1)
-					for (int k = (int)0; (k < dcn[2]); k += 1)
-						for (int l = (int)0; (l < dcn[3]); l += 1)
+			for (int i = 0; (i < dcn[0]); i += 1)
+				for (int j = 0; (j < dcn[1]); j += 1)
+					for (int k = 0; (k < dcn[2]); k += 1)
+						for (int l = 0; (l < dcn[3]); l += 1)
 							if ((((object)this.cells[i][j][k][l][0]) != null))
 							{
-								this.createObservation(((int)obsNum), ((int)i), ((int)j), ((int)k), ((int)l));
-								obsNum += (int)1;
+								this.createObservation(obsNum, i, j, k, l);
+								obsNum += 1;
 							}
 			return this.dmOut;
 		}}
@@ -221,20 +221,20 @@ namespace com.garretra.graphics.util.visualize
 		{
 			int[] nextCode = new int[this.classCount];
 			this.classHash = new global::java.util.Hashtable[this.classCount];
-			int j = (int)0;
+			int j = 0;
 			for (; (j < this.classCount); j += 1)
 			{
 				this.classHash[j] = new global::java.util.Hashtable();
 			}
 			try
 			{
-				for (int i = (int)0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
+				for (int i = 0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
 				{
-					for (j = (int)0; (j < this.classCount); j += 1)
+					for (j = 0; (j < this.classCount); j += 1)
 					{
 						// getCell is 1-based in both row and column. The indices kept here are
 						// 0-based.
-						object value = rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
+						object value = rdIn.getCell(i + 1, this.classVars[j] + 1);
 						if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
 						{
 							if (this.missingRetained)
@@ -256,14 +256,14 @@ namespace com.garretra.graphics.util.visualize
 		{unchecked
 		{
 			int[] addr = new int[4];
-			int obs = (int)0;
+			int obs = 0;
 			// Indexed by the four classifier codes, then by response position.
 			this.cells = (global::com.garretra.graphics.util.visualize.DataCell[][][][][])IKVM.Runtime.ByteCodeHelper.multianewarray(typeof(global::com.garretra.graphics.util.visualize.DataCell[][][][][]).TypeHandle, new int[]{dcn[0], dcn[1], dcn[2], dcn[3], this.respCount});
 			// respTotals hold grand totals for percentages. cumTotals stay empty here and are
 			// filled during output for running values.
 			this.respTotals = new global::com.garretra.graphics.util.visualize.DataCell[this.respCount];
 			this.cumTotals = new global::com.garretra.graphics.util.visualize.DataCell[this.respCount];
-			int j = (int)0;
+			int j = 0;
 			for (; (j < this.respCount); j += 1)
 			{
 				this.respTotals[j] = new global::com.garretra.graphics.util.visualize.DataCell();
@@ -271,14 +271,14 @@ namespace com.garretra.graphics.util.visualize
 			}
 			try
 			{
-				for (int i = (int)0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
+				for (int i = 0; ((i < global::System.Math.Min(this.dmIn.getRowCount(), this.dmIn.getMaxObservations()))); i += 1)
 				{
 					// isValueMissing reads the current row, so setRow must come first.
-					this.dmIn.setRow(((int)i));
+					this.dmIn.setRow(i);
 					bool missing = (bool)false;
-					for (j = (int)0; (j < 4); j += 1)
+					for (j = 0; (j < 4); j += 1)
 					{
-						if ((j < this.classCount) && (this.dmIn.isValueMissing(((int)this.classVars[j]))))
+						if ((j < this.classCount) && (this.dmIn.isValueMissing(this.classVars[j])))
 						{
 							missing = (bool)true;
 							break;
@@ -293,9 +293,9 @@ namespace com.garretra.graphics.util.visualize
 						// NaN.
 						if ((this.ignoreEntireRow))
 						{
-							for (j = (int)0; (j < this.respCount); j += 1)
+							for (j = 0; (j < this.respCount); j += 1)
 							{
-								if (this.dmIn.isValueMissing(((int)this.respVars[j])))
+								if (this.dmIn.isValueMissing(this.respVars[j]))
 								{
 									missing = (bool)true;
 									break;
@@ -304,58 +304,58 @@ namespace com.garretra.graphics.util.visualize
 							if (((missing == true) && (missingRetained == false)))
 								continue;
 						}
-						for (j = (int)0; (j < 4); j += 1)
+						for (j = 0; (j < 4); j += 1)
 						{
 							if ((j < this.classCount))
 							{
-								global::System.Object value = this.rdIn.getCell(((int)(i + 1)), ((int)(this.classVars[j] + 1)));
+								global::System.Object value = this.rdIn.getCell(i + 1, this.classVars[j] + 1);
 								if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
 								{
 									if ((missingRetained == true))
 									{
 										// Reached only with missingRetained. hashClassifiers
 										// stored missing values under the missingSymbol key.
-										addr[j] = (int)(int)((global::java.lang.Integer)this.classHash[j].get(((object)this.missingSymbol))).intValue();
+										addr[j] = ((global::java.lang.Integer)this.classHash[j].get(((object)this.missingSymbol))).intValue();
 									}
 								}
 								else
-									addr[j] = (int)(int)((global::java.lang.Integer)this.classHash[j].get(((object)value))).intValue();
+									addr[j] = ((global::java.lang.Integer)this.classHash[j].get(((object)value))).intValue();
 							}
 						}
 						// The first accepted row of a group creates all of its response cells. So
 						// obs counts distinct groups, and a non-null cell [0] marks a used group.
 						bool initializeNeeded = (bool)(((object)this.cells[addr[0]][addr[1]][addr[2]][addr[3]][0] == null));
 						if (initializeNeeded)
-							obs += (int)1;
-						for (j = (int)0; (j < this.respCount); j += 1)
+							obs += 1;
+						for (j = 0; (j < this.respCount); j += 1)
 						{
 							double val = (double)default(double);
-							if ((((int)this.respVars[j] == (int)-1)))
+							if (((this.respVars[j] == -1)))
 							{
 								val = (double)1;
 							}
 							else
 							{
-								global::java.lang.Class T = this.rdIn.getColumnClass(((int)(this.respVars[j] + 1)));
+								global::java.lang.Class T = this.rdIn.getColumnClass(this.respVars[j] + 1);
 								if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getStringClass()))
 								{
 									// A String column contributes the string's hashCode as its
 									// numeric value.
-									val = (double)global::java.lang.String.instancehelper_hashCode((string)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))));
+									val = (double)global::java.lang.String.instancehelper_hashCode((string)this.rdIn.getCell(i + 1, this.respVars[j] + 1));
 								}
 								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+									if (((((global::System.Object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
 										val = (double)global::System.Double.NaN;
 									else
-										val = (double)((double)((global::java.lang.Double)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());
+										val = (double)((double)((global::java.lang.Double)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue());
 								}
 								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1))) == null))))
+									if (((((global::System.Object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
 										val = (double)global::System.Double.NaN;
 									else
-										val = (double)((double)((global::java.lang.Integer)this.rdIn.getCell(((int)(i + 1)), ((int)(this.respVars[j] + 1)))).doubleValue());
+										val = (double)((double)((global::java.lang.Integer)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue());
 								}
 								else
 								{
@@ -365,13 +365,13 @@ namespace com.garretra.graphics.util.visualize
 									{
 										ex = (string)RB.getStringResource("DataModel.dataType.ex.2.txt");
 										format.applyPattern(RB.getStringResource(ex));
-										object[] args = new object[] { T.toString(), new global::java.lang.Integer((int)(this.respVars[j] + 1)) };
+										object[] args = new object[] { T.toString(), new global::java.lang.Integer(this.respVars[j] + 1) };
 										ex = (string)((global::java.text.Format)format).format((object)args);
 									}
 									catch (global::java.util.MissingResourceException)
 									{
-										int col = (int)(this.respVars[j] + 1);
-										ex = (string)new global::java.lang.StringBuffer().append("Unsupported data type ").append(T.toString()).append((string)" in variable mapped to column ").append((int)col).append((string)".").toString();
+										int col = this.respVars[j] + 1;
+										ex = (string)new global::java.lang.StringBuffer().append("Unsupported data type ").append(T.toString()).append((string)" in variable mapped to column ").append(col).append((string)".").toString();
 									}
 									string message = (string)ex;
 									throw new global::com.garretra.graphics.util.visualize.VisualizationException(((string)message));
@@ -386,16 +386,16 @@ namespace com.garretra.graphics.util.visualize
 								this.respTotals[j].accumulate(((double)(val)));
 								if ((((bool)initializeNeeded)))
 								{
-									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell(((double)(val)));
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell(((double)(val)));
 								}
 								else
 								{
-									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j].accumulate(((double)(val)));
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j].accumulate(((double)(val)));
 								}
 							}
 							else if (((bool)initializeNeeded))
 							{
-								this.cells[addr[0]][addr[1]][addr[2]][addr[3]][(int)j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell();
+								this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell();
 							}
 						}
 					}
@@ -404,16 +404,16 @@ namespace com.garretra.graphics.util.visualize
 			catch (global::com.garretra.table.TableException)
 			{
 				// A table read error yields zero observations.
-				return (int)0;
+				return 0;
 			}
-			return (int)obs;
+			return obs;
 		}}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void getClassifierValues()
 		{unchecked
 		{
 			this.classValues = (object[][])new object[this.classCount][];
-			for (int i = (int)0; (i < this.classCount); i += 1)
+			for (int i = 0; (i < this.classCount); i += 1)
 			{
 				this.classValues[i] = (object[])new object[this.classHash[i].size()];
 				global::java.util.Enumeration e = (global::java.util.Enumeration)this.classHash[i].keys();
@@ -422,7 +422,7 @@ namespace com.garretra.graphics.util.visualize
 					global::System.Object key = (global::System.Object)e.nextElement();
 					// Turns the code-to-value table around so output rows can write the original
 					// classifier value for each code.
-					this.classValues[i][((int)(int)((global::java.lang.Integer)this.classHash[i].get(((object)key))).intValue())] = (object)key;
+					this.classValues[i][(((global::java.lang.Integer)this.classHash[i].get(((object)key))).intValue())] = (object)key;
 				}
 			}
 		}}
@@ -434,23 +434,23 @@ namespace com.garretra.graphics.util.visualize
 			{
 				// Output columns are 1-based. Classifiers occupy 1 to classCount, and responses
 				// follow.
-				for (int i = (int)0; (i < this.classCount); i += 1)
+				for (int i = 0; (i < this.classCount); i += 1)
 				{
 					string colName = (string)null;
 					if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
 					{
 						global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
 						string[] namesarr = (string[])info.getColumnInfoNames();
-						colName = (string)info.getColumnInfo(((int)(this.classVars[i] + 1)), ((string)namesarr[0]));
+						colName = (string)info.getColumnInfo(this.classVars[i] + 1, ((string)namesarr[0]));
 					}
 					else
 					{
-						colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(((int)(this.classVars[i] + 1)));
+						colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(this.classVars[i] + 1);
 					}
-					string label = (string)this.dmIn.getName(((int)this.classVars[i]));
-					this.sdtOut.setColumnName(((int)(i + 1)), ((string)colName));
-					this.sdtOut.setColumnLabel(((int)(i + 1)), ((string)label));
-					this.sdtOut.setColumnClass(((int)(i + 1)), this.rdIn.getColumnClass(((int)(this.classVars[i] + 1))));
+					string label = (string)this.dmIn.getName(this.classVars[i]);
+					this.sdtOut.setColumnName(i + 1, ((string)colName));
+					this.sdtOut.setColumnLabel(i + 1, ((string)label));
+					this.sdtOut.setColumnClass(i + 1, this.rdIn.getColumnClass(this.classVars[i] + 1));
 				}
 			}
 			catch (global::com.garretra.table.TableException)
@@ -460,23 +460,23 @@ namespace com.garretra.graphics.util.visualize
 			}
 			try
 			{
-				for (int i = (int)0, col = (int)(this.classCount + 1); (i < this.respCount); i += 1, col += 1)
+				for (int i = 0, col = this.classCount + 1; (i < this.respCount); i += 1, col += 1)
 				{
 					string colName = (string)null;
 					string label = (string)null;
-					if ((int)this.respVars[i] >= (int)0)
+					if (this.respVars[i] >= 0)
 					{
 						if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
 						{
 							global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
 							string[] namesarr = (string[])info.getColumnInfoNames();
-							colName = (string)info.getColumnInfo(((int)(this.respVars[i] + 1)), ((string)namesarr[0]));
+							colName = (string)info.getColumnInfo(this.respVars[i] + 1, ((string)namesarr[0]));
 						}
 						else
 						{
-							colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(((int)(this.respVars[i] + 1)));
+							colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(this.respVars[i] + 1);
 						}
-						label = (string)this.dmIn.getName(((int)this.respVars[i]));
+						label = (string)this.dmIn.getName(this.respVars[i]);
 					}
 					else
 					{
@@ -484,178 +484,178 @@ namespace com.garretra.graphics.util.visualize
 						colName = (string)string.Empty;
 						label = (string)string.Empty;
 					}
-					this.sdtOut.setColumnName(((int)col), ((string)colName));
-					switch ((int)this.respStatistics[i])
+					this.sdtOut.setColumnName(col, ((string)colName));
+					switch (this.respStatistics[i])
 					{
-					case (int)NONE:
-					case (int)INDEX:
+					case NONE:
+					case INDEX:
 					default:
 					{
-						this.sdtOut.setColumnLabel(((int)col), ((string)label));
-						this.sdtOut.setColumnClass(((int)col), this.rdIn.getColumnClass(((int)(this.respVars[i] + 1))));
+						this.sdtOut.setColumnLabel(col, ((string)label));
+						this.sdtOut.setColumnClass(col, this.rdIn.getColumnClass(this.respVars[i] + 1));
 						break;
 					}
 					
 					// Frequency labels leave out the variable label because they count rows, not
 					// values.
-					case (int)FREQ:
+					case FREQ:
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.FREQ.txt")));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)"Frequency"));
+							this.sdtOut.setColumnLabel(col, ((string)"Frequency"));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
 						break;
 					}
 					
-					case (int)PERC_FREQ:
+					case PERC_FREQ:
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.PERCENTAGE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.PERCENTAGE_FREQ.txt")));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)"Percentage Frequency"));
+							this.sdtOut.setColumnLabel(col, ((string)"Percentage Frequency"));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)CUM_FREQ:
+					case CUM_FREQ:
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.CUMULATIVE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.CUMULATIVE_FREQ.txt")));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)"Cumulative Frequency"));
+							this.sdtOut.setColumnLabel(col, ((string)"Cumulative Frequency"));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
 						break;
 					}
 					
-					case (int)CUM_PERC_FREQ:
+					case CUM_PERC_FREQ:
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_FREQ.txt")));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)"Cumulative Percantage Frequency"));
+							this.sdtOut.setColumnLabel(col, ((string)"Cumulative Percantage Frequency"));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)PERC_SUM:
+					case PERC_SUM:
 					{
 						if ((this.showStatistic))
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.PERCENTAGE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.PERCENTAGE_SUM.txt")).append((object)")").toString()));
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Percentage Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Percentage Sum)").toString()));
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+							this.sdtOut.setColumnLabel(col, ((string)label));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)CUM_SUM:
+					case CUM_SUM:
 					{
 						if ((this.showStatistic))
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_SUM.txt")).append((object)")").toString()));
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative Sum)").toString()));
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+							this.sdtOut.setColumnLabel(col, ((string)label));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)CUM_PERC_SUM:
+					case CUM_PERC_SUM:
 					{
 						if ((this.showStatistic))
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_SUM.txt")).append((object)")").toString()));
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative % Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative % Sum)").toString()));
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+							this.sdtOut.setColumnLabel(col, ((string)label));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)SUM:
+					case SUM:
 					{
 						if ((this.showStatistic))
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.SUM.txt")).append((object)")").toString()));
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Sum)").toString()));
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+							this.sdtOut.setColumnLabel(col, ((string)label));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					
-					case (int)MEAN:
+					case MEAN:
 					{
 						if ((this.showStatistic))
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.MEAN.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.MEAN.txt")).append((object)")").toString()));
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(((int)col), ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Mean)").toString()));
+								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Mean)").toString()));
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(((int)col), ((string)label));
+							this.sdtOut.setColumnLabel(col, ((string)label));
 						}
-						this.sdtOut.setColumnClass(((int)col), global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
+						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
 					}
 					}
@@ -669,20 +669,20 @@ namespace com.garretra.graphics.util.visualize
 		private void createObservation(int dmOutObsNum, int cat0, int cat1, int cat2, int cat3)
 		{unchecked
 		{
-			int col = (int)1;
+			int col = 1;
 			// Output rows are 1-based.
-			int dmOutObsNumReal = (int)(dmOutObsNum + 1);
-			if (((int)this.classCount > 0))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)0][((int)cat0)]));
-			if (((int)this.classCount > 1))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)1][((int)cat1)]));
-			if (((int)this.classCount > 2))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)2][((int)cat2)]));
-			if (((int)this.classCount > 3))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)col++), ((object)this.classValues[(int)3][((int)cat3)]));
-			for (int i = (int)0; (i < this.respCount); i += 1)
+			int dmOutObsNumReal = dmOutObsNum + 1;
+			if ((this.classCount > 0))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[0][cat0]));
+			if ((this.classCount > 1))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[1][cat1]));
+			if ((this.classCount > 2))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[2][cat2]));
+			if ((this.classCount > 3))
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[3][cat3]));
+			for (int i = 0; (i < this.respCount); i += 1)
 			{
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(((int)dmOutObsNumReal), ((int)(col + i)), ((object)this.createResponseValue(((int)cat0), ((int)cat1), ((int)cat2), ((int)cat3), ((int)i))));
+				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, col + i, ((object)this.createResponseValue(cat0, cat1, cat2, cat3, i)));
 			}
 		}}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -731,22 +731,22 @@ namespace com.garretra.graphics.util.visualize
 			// values include it: group counts 2, 3, 5 give CUM_FREQ 2, 5, 10 and CUM_PERC_FREQ 20,
 			// 50, 100.
 			this.cumTotals[respNum].accumulate(((global::com.garretra.graphics.util.visualize.DataCell)cell));
-			switch ((int)this.respStatistics[respNum])
+			switch (this.respStatistics[respNum])
 			{
-			case (int)NONE:
-			case (int)INDEX:
+			case NONE:
+			case INDEX:
 				return (object)"0";
-			case (int)FREQ:
+			case FREQ:
 			{
 				return (object)global::java.lang.Integer.valueOf(cell.count);
 			}
 			
-			case (int)CUM_FREQ:
+			case CUM_FREQ:
 			{
 				return (object)global::java.lang.Integer.valueOf(this.cumTotals[respNum].count);
 			}
 			
-			case (int)PERC_SUM:
+			case PERC_SUM:
 			{
 				// A zero grand total gives Infinity or NaN from the double division, not an
 				// exception.
@@ -754,33 +754,33 @@ namespace com.garretra.graphics.util.visualize
 				return (object)global::java.lang.Double.valueOf(result);
 			}
 			
-			case (int)PERC_FREQ:
+			case PERC_FREQ:
 			{
 				double result = (double)((double)cell.count * 100 / this.respTotals[respNum].count);
 				return (object)global::java.lang.Double.valueOf(result);
 			}
 			
-			case (int)CUM_PERC_FREQ:
+			case CUM_PERC_FREQ:
 			{
 				double result = (double)((double)this.cumTotals[respNum].count * 100 / this.respTotals[respNum].count);
 				return (object)global::java.lang.Double.valueOf(result);
 			}
 			
-			case (int)CUM_PERC_SUM:
+			case CUM_PERC_SUM:
 			{
 				double result = (double)((double)this.cumTotals[respNum].sum * 100 / this.respTotals[respNum].sum);
 				return (object)global::java.lang.Double.valueOf(result);
 			}
 			
-			case (int)CUM_SUM:
+			case CUM_SUM:
 			{
 				return (object)global::java.lang.Double.valueOf(this.cumTotals[respNum].sum);
 			}
 			
-			case (int)SUM:
+			case SUM:
 			{
 				// A group whose values were all missing reports null, not 0.
-				if ((int)cell.count > (int)0)
+				if (cell.count > 0)
 				{
 					return (object)global::java.lang.Double.valueOf(cell.sum);
 				}
@@ -790,9 +790,9 @@ namespace com.garretra.graphics.util.visualize
 				}
 			}
 			
-			case (int)MEAN:
+			case MEAN:
 			{
-				if ((int)cell.count > (int)0)
+				if (cell.count > 0)
 				{
 					// For example, a sum of 12 over a count of 3 gives 4.0.
 					return (object)global::java.lang.Double.valueOf(cell.sum / cell.count);
