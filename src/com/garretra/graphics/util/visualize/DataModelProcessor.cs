@@ -71,11 +71,11 @@ namespace com.garretra.graphics.util.visualize
 			}
 			for (int i = 0; (i < ivarr.Length); i += 1)
 			{
-				if ((((object)ivarr[i]) != null) && (ivarr[i].index != -1))
+				if ((ivarr[i] != null) && (ivarr[i].index != -1))
 				{
 					// Repeated classifier values mean rows will be combined, so the input cannot
 					// be returned as is.
-					if (!this.dmIn.isOccurancesUnique(((global::com.garretra.graphics.util.visualize.IndependentVariable)ivarr[i])))
+					if (!this.dmIn.isOccurancesUnique(ivarr[i]))
 						requirePercTotals = 1;
 					this.classCount += 1;
 				}
@@ -86,7 +86,7 @@ namespace com.garretra.graphics.util.visualize
 			}
 			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if ((((object)dvarr[i]) != null) && (dvarr[i].index != -1))
+				if ((dvarr[i] != null) && (dvarr[i].index != -1))
 				{
 					this.respCount += 1;
 					if (dvarr[i].statistic != NONE)
@@ -114,7 +114,7 @@ namespace com.garretra.graphics.util.visualize
 			this.classCount = 0;
 			for (int i = 0; (i < ivarr.Length); i += 1)
 			{
-				if ((((object)ivarr[i]) != null) && (ivarr[i].index != -1))
+				if ((ivarr[i] != null) && (ivarr[i].index != -1))
 				{
 					this.classVars[this.classCount] = ivarr[i].indexIn;
 					classVarsPos[this.classCount] = i;
@@ -131,7 +131,7 @@ namespace com.garretra.graphics.util.visualize
 			// response and matches the first count.
 			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if ((((object)dvarr[i]) != null) && (dvarr[i].statistic == NONE))
+				if ((dvarr[i] != null) && (dvarr[i].statistic == NONE))
 				{
 					dvarr[i].statistic = INDEX;
 				}
@@ -142,7 +142,7 @@ namespace com.garretra.graphics.util.visualize
 			this.respCount = 0;
 			for (int i = 0; (i < dvarr.Length); i += 1)
 			{
-				if (((((object)dvarr[i]) != null) && (dvarr[i].statistic != NONE)) && (dvarr[i].index != -1))
+				if (((dvarr[i] != null) && (dvarr[i].statistic != NONE)) && (dvarr[i].index != -1))
 				{
 					this.respVars[this.respCount] = dvarr[i].indexIn;
 					if (dvarr[i].statistic == INDEX)
@@ -167,7 +167,7 @@ namespace com.garretra.graphics.util.visualize
 				int found = 0;
 				for (int i = 0; ((i < dvarr.Length) && (found == 0)); i += 1)
 				{
-					if ((((object)dvarr[i]) != null) && (dvarr[i].statistic == INDEX) && (dvarr[i].index == -1))
+					if ((dvarr[i] != null) && (dvarr[i].statistic == INDEX) && (dvarr[i].index == -1))
 					{
 						found = 1;
 						this.respVars[this.respCount] = -1;
@@ -187,20 +187,20 @@ namespace com.garretra.graphics.util.visualize
 			// classCount are never written.
 			for (int i = 0; (i < 4); i += 1)
 				dcn[i] = (((i < this.classCount)) ? (this.classHash[i].size()) : (1));
-			int numObs = this.makeCells(((int[])dcn));
+			int numObs = this.makeCells(dcn);
 			this.getClassifierValues();
 			this.dmOut = new global::com.garretra.graphics.util.visualize.DataModel();
 			this.sdtOut = new global::com.garretra.graphics.util.visualize.SimpleDataTable(numObs, this.classCount + this.respCount);
-			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setMaxObservations(numObs);
-			((global::com.garretra.graphics.util.visualize.DataModel)this.dmOut).setRectangularData(this.sdtOut);
-			bool saveShowStatistic = (bool)this.showStatistic;
+			this.dmOut.setMaxObservations(numObs);
+			this.dmOut.setRectangularData(this.sdtOut);
+			bool saveShowStatistic = this.showStatistic;
 			// When every input row forms its own group, nothing was combined, so labels leave out
 			// the statistic suffix. The field is restored afterwards because makeNamesAndTypes
 			// reads it.
 			if (numObs == this.dmIn.getRowCount())
 				this.showStatistic = false;
 			this.makeNamesAndTypes();
-			this.showStatistic = (bool)saveShowStatistic;
+			this.showStatistic = saveShowStatistic;
 			int obsNum = 0;
 			// Codes follow first appearance in the input, with the first classifier varying
 			// slowest. Output rows, and therefore running totals, follow that order.
@@ -208,7 +208,7 @@ namespace com.garretra.graphics.util.visualize
 				for (int j = 0; (j < dcn[1]); j += 1)
 					for (int k = 0; (k < dcn[2]); k += 1)
 						for (int l = 0; (l < dcn[3]); l += 1)
-							if ((((object)this.cells[i][j][k][l][0]) != null))
+							if ((this.cells[i][j][k][l][0] != null))
 							{
 								this.createObservation(obsNum, i, j, k, l);
 								obsNum += 1;
@@ -235,15 +235,15 @@ namespace com.garretra.graphics.util.visualize
 						// getCell is 1-based in both row and column. The indices kept here are
 						// 0-based.
 						object value = rdIn.getCell(i + 1, this.classVars[j] + 1);
-						if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
+						if ((value is global::com.garretra.MissingValues) || (value == null))
 						{
 							if (this.missingRetained)
-								value = (string)this.missingSymbol;
+								value = this.missingSymbol;
 							else
 								continue;
 						}
-						if (!this.classHash[j].containsKey(((object)value)))
-							this.classHash[j].put(((object)value), ((object)(new global::java.lang.Integer(nextCode[j]++))));
+						if (!this.classHash[j].containsKey(value))
+							this.classHash[j].put(value, new global::java.lang.Integer(nextCode[j]++));
 					}
 				}
 			}
@@ -275,12 +275,12 @@ namespace com.garretra.graphics.util.visualize
 				{
 					// isValueMissing reads the current row, so setRow must come first.
 					this.dmIn.setRow(i);
-					bool missing = (bool)false;
+					bool missing = false;
 					for (j = 0; (j < 4); j += 1)
 					{
 						if ((j < this.classCount) && (this.dmIn.isValueMissing(this.classVars[j])))
 						{
-							missing = (bool)true;
+							missing = true;
 							break;
 						}
 					}
@@ -297,7 +297,7 @@ namespace com.garretra.graphics.util.visualize
 							{
 								if (this.dmIn.isValueMissing(this.respVars[j]))
 								{
-									missing = (bool)true;
+									missing = true;
 									break;
 								}
 							}
@@ -309,27 +309,27 @@ namespace com.garretra.graphics.util.visualize
 							if ((j < this.classCount))
 							{
 								global::System.Object value = this.rdIn.getCell(i + 1, this.classVars[j] + 1);
-								if (((global::System.Object)value is global::com.garretra.MissingValues) || ((object)value == null))
+								if ((value is global::com.garretra.MissingValues) || (value == null))
 								{
 									if ((missingRetained == true))
 									{
 										// Reached only with missingRetained. hashClassifiers
 										// stored missing values under the missingSymbol key.
-										addr[j] = ((global::java.lang.Integer)this.classHash[j].get(((object)this.missingSymbol))).intValue();
+										addr[j] = ((global::java.lang.Integer)this.classHash[j].get(this.missingSymbol)).intValue();
 									}
 								}
 								else
-									addr[j] = ((global::java.lang.Integer)this.classHash[j].get(((object)value))).intValue();
+									addr[j] = ((global::java.lang.Integer)this.classHash[j].get(value)).intValue();
 							}
 						}
 						// The first accepted row of a group creates all of its response cells. So
 						// obs counts distinct groups, and a non-null cell [0] marks a used group.
-						bool initializeNeeded = (bool)(((object)this.cells[addr[0]][addr[1]][addr[2]][addr[3]][0] == null));
+						bool initializeNeeded = this.cells[addr[0]][addr[1]][addr[2]][addr[3]][0] == null;
 						if (initializeNeeded)
 							obs += 1;
 						for (j = 0; (j < this.respCount); j += 1)
 						{
-							double val = (double)default(double);
+							double val = default(double);
 							if (((this.respVars[j] == -1)))
 							{
 								val = (double)1;
@@ -337,33 +337,33 @@ namespace com.garretra.graphics.util.visualize
 							else
 							{
 								global::java.lang.Class T = this.rdIn.getColumnClass(this.respVars[j] + 1);
-								if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getStringClass()))
+								if ((T == global::com.garretra.graphics.util.visualize.DataModelProcessor.getStringClass()))
 								{
 									// A String column contributes the string's hashCode as its
 									// numeric value.
 									val = (double)global::java.lang.String.instancehelper_hashCode((string)this.rdIn.getCell(i + 1, this.respVars[j] + 1));
 								}
-								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass()))
+								else if ((T == global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
-										val = (double)global::System.Double.NaN;
+									if ((((this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || (this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
+										val = global::System.Double.NaN;
 									else
-										val = (double)((double)((global::java.lang.Double)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue());
+										val = ((global::java.lang.Double)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue();
 								}
-								else if (((object)T == (object)global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass()))
+								else if ((T == global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass()))
 								{
-									if (((((global::System.Object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || ((object)this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
-										val = (double)global::System.Double.NaN;
+									if ((((this.rdIn.getCell(i + 1, this.respVars[j] + 1) is global::com.garretra.MissingValues) || (this.rdIn.getCell(i + 1, this.respVars[j] + 1) == null))))
+										val = global::System.Double.NaN;
 									else
-										val = (double)((double)((global::java.lang.Integer)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue());
+										val = ((global::java.lang.Integer)this.rdIn.getCell(i + 1, this.respVars[j] + 1)).doubleValue();
 								}
 								else
 								{
-									string ex = (string)null;
+									string ex = null;
 									global::java.text.MessageFormat format = new global::java.text.MessageFormat("");
 									try
 									{
-										ex = (string)RB.getStringResource("DataModel.dataType.ex.2.txt");
+										ex = RB.getStringResource("DataModel.dataType.ex.2.txt");
 										format.applyPattern(RB.getStringResource(ex));
 										object[] args = new object[] { T.toString(), new global::java.lang.Integer(this.respVars[j] + 1) };
 										ex = (string)((global::java.text.Format)format).format((object)args);
@@ -371,10 +371,10 @@ namespace com.garretra.graphics.util.visualize
 									catch (global::java.util.MissingResourceException)
 									{
 										int col = this.respVars[j] + 1;
-										ex = (string)new global::java.lang.StringBuffer().append("Unsupported data type ").append(T.toString()).append((string)" in variable mapped to column ").append(col).append((string)".").toString();
+										ex = new global::java.lang.StringBuffer().append("Unsupported data type ").append(T.toString()).append(" in variable mapped to column ").append(col).append(".").toString();
 									}
-									string message = (string)ex;
-									throw new global::com.garretra.graphics.util.visualize.VisualizationException(((string)message));
+									string message = ex;
+									throw new global::com.garretra.graphics.util.visualize.VisualizationException(message);
 								}
 							}
 							// NaN values, which come from missing numbers, add nothing to the
@@ -383,19 +383,19 @@ namespace com.garretra.graphics.util.visualize
 							// response.
 							if (!global::java.lang.Double.isNaN(val))
 							{
-								this.respTotals[j].accumulate(((double)(val)));
-								if ((((bool)initializeNeeded)))
+								this.respTotals[j].accumulate(val);
+								if (initializeNeeded)
 								{
-									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell(((double)(val)));
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = new global::com.garretra.graphics.util.visualize.DataCell(val);
 								}
 								else
 								{
-									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j].accumulate(((double)(val)));
+									this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j].accumulate(val);
 								}
 							}
-							else if (((bool)initializeNeeded))
+							else if (initializeNeeded)
 							{
-								this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = (global::com.garretra.graphics.util.visualize.DataCell)new global::com.garretra.graphics.util.visualize.DataCell();
+								this.cells[addr[0]][addr[1]][addr[2]][addr[3]][j] = new global::com.garretra.graphics.util.visualize.DataCell();
 							}
 						}
 					}
@@ -412,17 +412,17 @@ namespace com.garretra.graphics.util.visualize
 		private void getClassifierValues()
 		{unchecked
 		{
-			this.classValues = (object[][])new object[this.classCount][];
+			this.classValues = new object[this.classCount][];
 			for (int i = 0; (i < this.classCount); i += 1)
 			{
-				this.classValues[i] = (object[])new object[this.classHash[i].size()];
-				global::java.util.Enumeration e = (global::java.util.Enumeration)this.classHash[i].keys();
+				this.classValues[i] = new object[this.classHash[i].size()];
+				global::java.util.Enumeration e = this.classHash[i].keys();
 				while (e.hasMoreElements())
 				{
-					global::System.Object key = (global::System.Object)e.nextElement();
+					global::System.Object key = e.nextElement();
 					// Turns the code-to-value table around so output rows can write the original
 					// classifier value for each code.
-					this.classValues[i][(((global::java.lang.Integer)this.classHash[i].get(((object)key))).intValue())] = (object)key;
+					this.classValues[i][(((global::java.lang.Integer)this.classHash[i].get(key)).intValue())] = key;
 				}
 			}
 		}}
@@ -436,20 +436,20 @@ namespace com.garretra.graphics.util.visualize
 				// follow.
 				for (int i = 0; (i < this.classCount); i += 1)
 				{
-					string colName = (string)null;
-					if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
+					string colName = null;
+					if (((this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
 					{
 						global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
-						string[] namesarr = (string[])info.getColumnInfoNames();
-						colName = (string)info.getColumnInfo(this.classVars[i] + 1, ((string)namesarr[0]));
+						string[] namesarr = info.getColumnInfoNames();
+						colName = (string)info.getColumnInfo(this.classVars[i] + 1, namesarr[0]);
 					}
 					else
 					{
 						colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(this.classVars[i] + 1);
 					}
-					string label = (string)this.dmIn.getName(this.classVars[i]);
-					this.sdtOut.setColumnName(i + 1, ((string)colName));
-					this.sdtOut.setColumnLabel(i + 1, ((string)label));
+					string label = this.dmIn.getName(this.classVars[i]);
+					this.sdtOut.setColumnName(i + 1, colName);
+					this.sdtOut.setColumnLabel(i + 1, label);
 					this.sdtOut.setColumnClass(i + 1, this.rdIn.getColumnClass(this.classVars[i] + 1));
 				}
 			}
@@ -462,36 +462,36 @@ namespace com.garretra.graphics.util.visualize
 			{
 				for (int i = 0, col = this.classCount + 1; (i < this.respCount); i += 1, col += 1)
 				{
-					string colName = (string)null;
-					string label = (string)null;
+					string colName = null;
+					string label = null;
 					if (this.respVars[i] >= 0)
 					{
-						if ((((object)this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
+						if (((this.rdIn is global::com.garretra.table.StaticColumnInfoInterface)))
 						{
 							global::com.garretra.table.StaticColumnInfoInterface info = (global::com.garretra.table.StaticColumnInfoInterface)this.rdIn;
-							string[] namesarr = (string[])info.getColumnInfoNames();
-							colName = (string)info.getColumnInfo(this.respVars[i] + 1, ((string)namesarr[0]));
+							string[] namesarr = info.getColumnInfoNames();
+							colName = (string)info.getColumnInfo(this.respVars[i] + 1, namesarr[0]);
 						}
 						else
 						{
 							colName = (string)((global::com.garretra.table.StaticColumnLabelInterface)this.rdIn).getColumnLabel(this.respVars[i] + 1);
 						}
-						label = (string)this.dmIn.getName(this.respVars[i]);
+						label = this.dmIn.getName(this.respVars[i]);
 					}
 					else
 					{
 						// A row counter has no source column, so its name and label are empty.
-						colName = (string)string.Empty;
-						label = (string)string.Empty;
+						colName = string.Empty;
+						label = string.Empty;
 					}
-					this.sdtOut.setColumnName(col, ((string)colName));
+					this.sdtOut.setColumnName(col, colName);
 					switch (this.respStatistics[i])
 					{
 					case NONE:
 					case INDEX:
 					default:
 					{
-						this.sdtOut.setColumnLabel(col, ((string)label));
+						this.sdtOut.setColumnLabel(col, label);
 						this.sdtOut.setColumnClass(col, this.rdIn.getColumnClass(this.respVars[i] + 1));
 						break;
 					}
@@ -502,11 +502,11 @@ namespace com.garretra.graphics.util.visualize
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, RB.getStringResource("Statistic.FREQ.txt"));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(col, ((string)"Frequency"));
+							this.sdtOut.setColumnLabel(col, "Frequency");
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
 						break;
@@ -516,11 +516,11 @@ namespace com.garretra.graphics.util.visualize
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.PERCENTAGE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, RB.getStringResource("Statistic.PERCENTAGE_FREQ.txt"));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(col, ((string)"Percentage Frequency"));
+							this.sdtOut.setColumnLabel(col, "Percentage Frequency");
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -530,11 +530,11 @@ namespace com.garretra.graphics.util.visualize
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.CUMULATIVE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, RB.getStringResource("Statistic.CUMULATIVE_FREQ.txt"));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(col, ((string)"Cumulative Frequency"));
+							this.sdtOut.setColumnLabel(col, "Cumulative Frequency");
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getIntegerClass());
 						break;
@@ -544,11 +544,11 @@ namespace com.garretra.graphics.util.visualize
 					{
 						try
 						{
-							this.sdtOut.setColumnLabel(col, ((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_FREQ.txt")));
+							this.sdtOut.setColumnLabel(col, RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_FREQ.txt"));
 						}
 						catch (global::java.util.MissingResourceException)
 						{
-							this.sdtOut.setColumnLabel(col, ((string)"Cumulative Percantage Frequency"));
+							this.sdtOut.setColumnLabel(col, "Cumulative Percantage Frequency");
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -560,16 +560,16 @@ namespace com.garretra.graphics.util.visualize
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.PERCENTAGE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append((object)"(").append(RB.getStringResource("Statistic.PERCENTAGE_SUM.txt")).append((object)")").toString());
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Percentage Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append("(Percentage Sum)").toString());
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(col, ((string)label));
+							this.sdtOut.setColumnLabel(col, label);
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -581,16 +581,16 @@ namespace com.garretra.graphics.util.visualize
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append((object)"(").append(RB.getStringResource("Statistic.CUMULATIVE_SUM.txt")).append((object)")").toString());
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append("(Cumulative Sum)").toString());
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(col, ((string)label));
+							this.sdtOut.setColumnLabel(col, label);
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -602,16 +602,16 @@ namespace com.garretra.graphics.util.visualize
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append((object)"(").append(RB.getStringResource("Statistic.CUMULATIVE_PERCENTAGE_SUM.txt")).append((object)")").toString());
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Cumulative % Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append("(Cumulative % Sum)").toString());
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(col, ((string)label));
+							this.sdtOut.setColumnLabel(col, label);
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -623,16 +623,16 @@ namespace com.garretra.graphics.util.visualize
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.SUM.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append((object)"(").append(RB.getStringResource("Statistic.SUM.txt")).append((object)")").toString());
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Sum)").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append("(Sum)").toString());
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(col, ((string)label));
+							this.sdtOut.setColumnLabel(col, label);
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -644,16 +644,16 @@ namespace com.garretra.graphics.util.visualize
 						{
 							try
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((object)"(").append((string)RB.getStringResource("Statistic.MEAN.txt")).append((object)")").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append((object)"(").append(RB.getStringResource("Statistic.MEAN.txt")).append((object)")").toString());
 							}
 							catch (global::java.util.MissingResourceException)
 							{
-								this.sdtOut.setColumnLabel(col, ((string)new global::java.lang.StringBuffer().append(label).append((string)"(Mean)").toString()));
+								this.sdtOut.setColumnLabel(col, new global::java.lang.StringBuffer().append(label).append("(Mean)").toString());
 							}
 						}
 						else
 						{
-							this.sdtOut.setColumnLabel(col, ((string)label));
+							this.sdtOut.setColumnLabel(col, label);
 						}
 						this.sdtOut.setColumnClass(col, global::com.garretra.graphics.util.visualize.DataModelProcessor.getDoubleClass());
 						break;
@@ -673,16 +673,16 @@ namespace com.garretra.graphics.util.visualize
 			// Output rows are 1-based.
 			int dmOutObsNumReal = dmOutObsNum + 1;
 			if ((this.classCount > 0))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[0][cat0]));
+				this.sdtOut.setCell(dmOutObsNumReal, (col++), this.classValues[0][cat0]);
 			if ((this.classCount > 1))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[1][cat1]));
+				this.sdtOut.setCell(dmOutObsNumReal, (col++), this.classValues[1][cat1]);
 			if ((this.classCount > 2))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[2][cat2]));
+				this.sdtOut.setCell(dmOutObsNumReal, (col++), this.classValues[2][cat2]);
 			if ((this.classCount > 3))
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, (col++), ((object)this.classValues[3][cat3]));
+				this.sdtOut.setCell(dmOutObsNumReal, (col++), this.classValues[3][cat3]);
 			for (int i = 0; (i < this.respCount); i += 1)
 			{
-				((global::com.garretra.graphics.util.visualize.SimpleDataTable)this.sdtOut).setCell(dmOutObsNumReal, col + i, ((object)this.createResponseValue(cat0, cat1, cat2, cat3, i)));
+				this.sdtOut.setCell(dmOutObsNumReal, col + i, this.createResponseValue(cat0, cat1, cat2, cat3, i));
 			}
 		}}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -705,19 +705,19 @@ namespace com.garretra.graphics.util.visualize
 		/// </summary>
 		private static global::java.lang.Class getIntegerClass()
 		{
-			if (((object)integerClass == null))
+			if ((integerClass == null))
 				integerClass = classForName("java.lang.Integer");
 			return integerClass;
 		}
 		private static global::java.lang.Class getDoubleClass()
 		{
-			if (((object)doubleClass == null))
+			if ((doubleClass == null))
 				doubleClass = classForName("java.lang.Double");
 			return doubleClass;
 		}
 		private static global::java.lang.Class getStringClass()
 		{
-			if (((object)stringClass == null))
+			if ((stringClass == null))
 				stringClass = classForName("java.lang.String");
 			return stringClass;
 		}
@@ -725,56 +725,56 @@ namespace com.garretra.graphics.util.visualize
 		private object createResponseValue(int cat0, int cat1, int cat2, int cat3, int respNum)
 		{unchecked
 		{
-			global::com.garretra.graphics.util.visualize.DataCell cell = (global::com.garretra.graphics.util.visualize.DataCell)this.cells[cat0][cat1][cat2][cat3][respNum];
+			global::com.garretra.graphics.util.visualize.DataCell cell = this.cells[cat0][cat1][cat2][cat3][respNum];
 			// Running totals advance on every call, so this must run exactly once per output group
 			// and in output row order. Adding the current cell before the switch makes cumulative
 			// values include it: group counts 2, 3, 5 give CUM_FREQ 2, 5, 10 and CUM_PERC_FREQ 20,
 			// 50, 100.
-			this.cumTotals[respNum].accumulate(((global::com.garretra.graphics.util.visualize.DataCell)cell));
+			this.cumTotals[respNum].accumulate(cell);
 			switch (this.respStatistics[respNum])
 			{
 			case NONE:
 			case INDEX:
-				return (object)"0";
+				return "0";
 			case FREQ:
 			{
-				return (object)global::java.lang.Integer.valueOf(cell.count);
+				return global::java.lang.Integer.valueOf(cell.count);
 			}
 			
 			case CUM_FREQ:
 			{
-				return (object)global::java.lang.Integer.valueOf(this.cumTotals[respNum].count);
+				return global::java.lang.Integer.valueOf(this.cumTotals[respNum].count);
 			}
 			
 			case PERC_SUM:
 			{
 				// A zero grand total gives Infinity or NaN from the double division, not an
 				// exception.
-				double result = (double)((double)cell.sum * 100 / this.respTotals[respNum].sum);
-				return (object)global::java.lang.Double.valueOf(result);
+				double result = cell.sum * 100 / this.respTotals[respNum].sum;
+				return global::java.lang.Double.valueOf(result);
 			}
 			
 			case PERC_FREQ:
 			{
-				double result = (double)((double)cell.count * 100 / this.respTotals[respNum].count);
-				return (object)global::java.lang.Double.valueOf(result);
+				double result = (double)cell.count * 100 / this.respTotals[respNum].count;
+				return global::java.lang.Double.valueOf(result);
 			}
 			
 			case CUM_PERC_FREQ:
 			{
-				double result = (double)((double)this.cumTotals[respNum].count * 100 / this.respTotals[respNum].count);
-				return (object)global::java.lang.Double.valueOf(result);
+				double result = (double)this.cumTotals[respNum].count * 100 / this.respTotals[respNum].count;
+				return global::java.lang.Double.valueOf(result);
 			}
 			
 			case CUM_PERC_SUM:
 			{
-				double result = (double)((double)this.cumTotals[respNum].sum * 100 / this.respTotals[respNum].sum);
-				return (object)global::java.lang.Double.valueOf(result);
+				double result = this.cumTotals[respNum].sum * 100 / this.respTotals[respNum].sum;
+				return global::java.lang.Double.valueOf(result);
 			}
 			
 			case CUM_SUM:
 			{
-				return (object)global::java.lang.Double.valueOf(this.cumTotals[respNum].sum);
+				return global::java.lang.Double.valueOf(this.cumTotals[respNum].sum);
 			}
 			
 			case SUM:
@@ -782,11 +782,11 @@ namespace com.garretra.graphics.util.visualize
 				// A group whose values were all missing reports null, not 0.
 				if (cell.count > 0)
 				{
-					return (object)global::java.lang.Double.valueOf(cell.sum);
+					return global::java.lang.Double.valueOf(cell.sum);
 				}
 				else
 				{
-					return (object)null;
+					return null;
 				}
 			}
 			
@@ -795,15 +795,15 @@ namespace com.garretra.graphics.util.visualize
 				if (cell.count > 0)
 				{
 					// For example, a sum of 12 over a count of 3 gives 4.0.
-					return (object)global::java.lang.Double.valueOf(cell.sum / cell.count);
+					return global::java.lang.Double.valueOf(cell.sum / cell.count);
 				}
 				else
 				{
-					return (object)null;
+					return null;
 				}
 			}
 			}
-			return (object)"0";
+			return "0";
 		}}
 	}
 }
