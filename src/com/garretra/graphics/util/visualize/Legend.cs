@@ -69,21 +69,21 @@ namespace com.garretra.graphics.util.visualize
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual float findMaxValueLength(Channel c, bool b)
         {
-            double num1 = 0.0f;
-            var num2 = valueStyle.getMaxChars();
+            double maxWidth = 0.0f;
+            var maxChars = valueStyle.getMaxChars();
             c.glSelect2DFont(valueStyle.createFont());
             for (var index = 0; index < values.Length; ++index)
             {
                 // The clipped string is trimmed before the max-chars limit is applied, so leading
                 // blanks do not use up the allowance.
-                double num3 = c.glGetTextWidth(b
-                    ? java.lang.String.instancehelper_substring(java.lang.String.instancehelper_trim(formattedValues[index]), 0, java.lang.Math.min(num2, java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(formattedValues[index]))))
+                double width = c.glGetTextWidth(b
+                    ? java.lang.String.instancehelper_substring(java.lang.String.instancehelper_trim(formattedValues[index]), 0, java.lang.Math.min(maxChars, java.lang.String.instancehelper_length(java.lang.String.instancehelper_trim(formattedValues[index]))))
                     : java.lang.String.instancehelper_trim(formattedValues[index]));
-                if (num3 > num1)
-                    num1 = num3;
+                if (width > maxWidth)
+                    maxWidth = width;
             }
-            num1 += c.glGetTextWidth("  ");
-            return (float) num1;
+            maxWidth += c.glGetTextWidth("  ");
+            return (float) maxWidth;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,16 +107,16 @@ namespace com.garretra.graphics.util.visualize
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual float findMaxValueLength(Channel c)
         {
-            double num1 = 0.0f;
-            var num2 = valueStyle.getMaxChars();
+            double maxWidth = 0.0f;
+            var maxChars = valueStyle.getMaxChars();
             c.glSelect2DFont(valueStyle.createFont());
             for (var index = 0; index < values.Length; ++index)
             {
-                double num3 = c.glGetTextWidth(java.lang.String.instancehelper_substring(formattedValues[index], 0, java.lang.Math.min(num2, java.lang.String.instancehelper_length(formattedValues[index]))));
-                if (num3 > num1)
-                    num1 = num3;
+                double width = c.glGetTextWidth(java.lang.String.instancehelper_substring(formattedValues[index], 0, java.lang.Math.min(maxChars, java.lang.String.instancehelper_length(formattedValues[index]))));
+                if (width > maxWidth)
+                    maxWidth = width;
             }
-            return (float) num1;
+            return (float) maxWidth;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
