@@ -13,14 +13,14 @@ namespace com.garretra.graphics.util.visualize
 		/// Column types stay null until setColumnClass is called, so until then setCell only
 		/// accepts null.
 		/// </summary>
-		protected internal SimpleDataTable(int i1, int i2)
+		protected internal SimpleDataTable(int rows, int columns)
 		{
-		    names = new string[i2];
-		    labels = new string[i2];
-		    types = new java.lang.Class[i2];
-		    table = new object[i1][];
-		    for (int r = 0; r < i1; r++)
-		        table[r] = new object[i2];
+		    names = new string[columns];
+		    labels = new string[columns];
+		    types = new java.lang.Class[columns];
+		    table = new object[rows][];
+		    for (int r = 0; r < rows; r++)
+		        table[r] = new object[columns];
 		}
 
 		public virtual void setColumnName(int i, object obj)
@@ -42,13 +42,13 @@ namespace com.garretra.graphics.util.visualize
 		    types[i - 1] = @class;
 		}
 
-		public virtual void setCell(int i1, int i2, object obj)
+		public virtual void setCell(int row, int column, object value)
 		{
-		    if (obj == null)
-		        table[i1 - 1][i2 - 1] = null;
+		    if (value == null)
+		        table[row - 1][column - 1] = null;
 		    else
-		        if ((object) java.lang.Object.instancehelper_getClass(obj) == (object) types[i2 - 1])
-		            table[i1 - 1][i2 - 1] = obj;
+		        if ((object) java.lang.Object.instancehelper_getClass(value) == (object) types[column - 1])
+		            table[row - 1][column - 1] = value;
 		}
 
 		public virtual int getRowCount()
@@ -71,12 +71,12 @@ namespace com.garretra.graphics.util.visualize
 		/// entries give 3 columns. The first row sets the width for all rows, and no rows gives
 		/// zero columns.
 		/// </summary>
-		public SimpleDataTable(string[][] strarr1, string[] strarr2, int[] iarr)
+		public SimpleDataTable(string[][] rows, string[] columnNames, int[] typeCodes)
 		{
-		    int i = strarr1.Length;
+		    int i = rows.Length;
 		    int j;
 		    if (i > 0)
-		        j = strarr1[0].Length - 1;
+		        j = rows[0].Length - 1;
 		    else
 		        j = 0;
 		    table = new object[i][];
@@ -87,20 +87,20 @@ namespace com.garretra.graphics.util.visualize
 		    types = new java.lang.Class[j];
 		    for (int k = 0; k < j; k++)
 		    {
-		        names[k] = strarr2[k + 1];
-		        labels[k] = strarr2[k + 1];
+		        names[k] = columnNames[k + 1];
+		        labels[k] = columnNames[k + 1];
 		        // These codes make a numeric column; any other code keeps the column as text.
-		        if (iarr[k + 1] == 4 || iarr[k + 1] == 6 || iarr[k + 1] == 7 || iarr[k + 1] == 8 || iarr[k + 1] == 2 || iarr[k + 1] == 3)
+		        if (typeCodes[k + 1] == 4 || typeCodes[k + 1] == 6 || typeCodes[k + 1] == 7 || typeCodes[k + 1] == 8 || typeCodes[k + 1] == 2 || typeCodes[k + 1] == 3)
 		        {
 		            types[k] = ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.Double).TypeHandle);
 		            for (int l = 0; l < i; l++)
-		                table[l][k] = new java.lang.Double(strarr1[l][k + 1]);
+		                table[l][k] = new java.lang.Double(rows[l][k + 1]);
 		        }
 		        else
 		        {
 		            types[k] = ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.String).TypeHandle);
-		            for (int i1 = 0; i1 < i; i1++)
-		                table[i1][k] = strarr1[i1][k + 1];
+		            for (int l = 0; l < i; l++)
+		                table[l][k] = rows[l][k + 1];
 		        }
 		    }
 		}
@@ -134,9 +134,9 @@ namespace com.garretra.graphics.util.visualize
 		    return getRowCount();
 		}
 
-		public virtual object getCell(int i1, int i2)
+		public virtual object getCell(int row, int column)
 		{
-		    return table[i1 - 1][i2 - 1];
+		    return table[row - 1][column - 1];
 		}
 
 		public virtual int countColumns(int i)
