@@ -790,9 +790,9 @@ namespace com.garretra.graphics.util.visualize{
             for (int i = 0; i < rows; i++)
             {
                 data.setRow(i);
-                float num = (float) FloatData.valueOf(data.getString((Variable) heightVariable));
-                if (num > max)
-                    max = num;
+                float heightValue = (float) FloatData.valueOf(data.getString((Variable) heightVariable));
+                if (heightValue > max)
+                    max = heightValue;
             }
             // numdigits is the count of integer digits of the largest height value. expmax is the
             // widest value of that digit count: 4321 gives 4 digits and 9999, and 0.05 gives -1

@@ -410,17 +410,17 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
 
     private void resetMapColors()
     {
-        int num = 0;
+        int colorCount = 0;
         if (mapColors != null)
         {
-            num = mapColors.size();
+            colorCount = mapColors.size();
         }
         else
         {
             mapColors = new java.util.Vector();
         }
 
-        if (num > 0)
+        if (colorCount > 0)
         {
             mapColors.setElementAt(colorLegendStyle.getStartColor(), 0);
         }
@@ -429,7 +429,7 @@ public abstract class ColorCityscape : Cityscape, Serializable.__Interface
             mapColors.addElement(colorLegendStyle.getStartColor());
         }
 
-        if (num > 1)
+        if (colorCount > 1)
         {
             mapColors.setElementAt(colorLegendStyle.getEndColor(), 1);
         }

@@ -42,11 +42,11 @@ namespace com.garretra.graphics.util.visualize
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Vec3f(float f1, float f2, float f3)
+		public Vec3f(float x, float y, float z)
 		{
-			this.x = f1;
-			this.y = f2;
-			this.z = f3;
+			this.x = x;
+			this.y = y;
+			this.z = z;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
