@@ -1717,7 +1717,7 @@ namespace com.garretra.graphics.util.visualize
 			int strh;
 			if (segmentLegendStyle.defaultSize)
 			{
-				int num = data.getRowCount();
+				int rowCount = data.getRowCount();
 				int maxw = 0;
 
 				string colorstr = data.getDisplayLabel(segmentVariable);
@@ -1792,7 +1792,7 @@ namespace com.garretra.graphics.util.visualize
 				}
 				else
 				{
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < rowCount; i++)
 					{
 						data.setRow(i);
 						string str = data.getString(segmentVariable).Trim();
@@ -1837,11 +1837,11 @@ namespace com.garretra.graphics.util.visualize
 			}
 			else
 			{
-				int num = width - leftLegendPixels - rightLegendPixels - leftMargin - rightMargin;
+				int plotWidth = width - leftLegendPixels - rightLegendPixels - leftMargin - rightMargin;
 				strh = height - topMargin - bottomMargin;
 				// Custom sizes are fractions of the chart's pixel area, rounded: 0.25 of 803
 				// pixels is 201.
-				strw = (int)(segmentLegendStyle.width * num + 0.5);
+				strw = (int)(segmentLegendStyle.width * plotWidth + 0.5);
 				strh = (int)(segmentLegendStyle.height * strh + 0.5);
 			}
 			// Only right and bottom positions reserve space; other positions leave the pixel
