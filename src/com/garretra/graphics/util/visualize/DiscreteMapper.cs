@@ -11,49 +11,49 @@ namespace com.garretra.graphics.util.visualize
 
 		protected internal float mappedValueIncrement;
 
-		protected internal DiscreteMapper(float a) : this((float)a, 1f)
+		protected internal DiscreteMapper(float start) : this((float)start, 1f)
 		{
 		}
 
-		protected internal DiscreteMapper(float a, float b) 
+		protected internal DiscreteMapper(float start, float increment) 
 		{
-			mappedValue = a;
-			mappedValueIncrement = b;
+			mappedValue = start;
+			mappedValueIncrement = increment;
 			values = new java.util.Hashtable();
 		}
 
-		protected internal override float getMappedValue(string a) 
+		protected internal override float getMappedValue(string value) 
 		{
 			// An unadded string gives null here, and unboxing it throws.
-			return ((java.lang.Float)values.get(a)).floatValue();
+			return ((java.lang.Float)values.get(value)).floatValue();
 		}
 
 		protected internal DiscreteMapper() : this(0f, 1f)
 		{
 		}
 
-		protected internal override void addValue(string a) 
+		protected internal override void addValue(string value) 
 		{
 			// Duplicates keep their first value and do not advance the counter.
-			if (values.containsKey(a))
+			if (values.containsKey(value))
 			{
 				return;
 			}
-			values.put(a, new java.lang.Float(mappedValue));
+			values.put(value, new java.lang.Float(mappedValue));
 			mappedValue += mappedValueIncrement;
 		}
 
 		protected internal override string[] getValueLabels() 
 		{
 			int index = 0;
-			string[] array = new string[values.size()];
+			string[] labels = new string[values.size()];
 			// Hashtable key order is unspecified, so labels do not follow insertion order.
 			java.util.Enumeration enumeration = values.keys();
 			while (enumeration.hasMoreElements())
 			{
-				array[index++] = (string)enumeration.nextElement();
+				labels[index++] = (string)enumeration.nextElement();
 			}
-			return array;
+			return labels;
 		}
 
 		protected internal override int getIntervalCount() 

@@ -18,22 +18,22 @@ namespace com.garretra.graphics.util.visualize
 		protected internal float mappedValueIncrement;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ReverseDataDiscreteMapper(float mappedValueStart2) : this(mappedValueStart2, 1f)
+		protected internal ReverseDataDiscreteMapper(float start) : this(start, 1f)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ReverseDataDiscreteMapper(float mappedValueStart2, float mappedValueIncrement2)
+		protected internal ReverseDataDiscreteMapper(float start, float increment)
 		{
-			mappedValueStart = mappedValueStart2;
-			mappedValueIncrement = mappedValueIncrement2;
+			mappedValueStart = start;
+			mappedValueIncrement = increment;
 			values = new Vector();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override float getMappedValue(string str)
+		protected internal override float getMappedValue(string value)
 		{
-			int i = values.indexOf(str);
+			int i = values.indexOf(value);
 			// A value never added has index -1 and maps to start - increment; with start 0 and
 			// step 1, the third added of three maps to 0.
 			return mappedValueStart + (float)(i * mappedValueIncrement);
@@ -45,13 +45,13 @@ namespace com.garretra.graphics.util.visualize
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override void addValue(string str)
+		protected internal override void addValue(string value)
 		{
-			if (!values.contains(str))
+			if (!values.contains(value))
 			{
 				// New values go to the front, so adding "a","b","c" yields order c, b, a;
 				// duplicates keep their first position.
-				values.insertElementAt(str, 0);
+				values.insertElementAt(value, 0);
 			}
 		}
 
@@ -60,9 +60,9 @@ namespace com.garretra.graphics.util.visualize
 		{
 			// Labels follow the same front-first order used for mapping, so label i matches mapped
 			// value start + i * increment.
-			int nInt = values.size();
-			string[] labels = new string[nInt];
-			for (int i = 0; i < nInt; i++)
+			int count = values.size();
+			string[] labels = new string[count];
+			for (int i = 0; i < count; i++)
 			{
 				labels[i] = (string)values.elementAt(i);
 			}

@@ -9,23 +9,23 @@ namespace com.garretra.graphics.util.visualize
 	internal sealed class ReverseSortedDiscreteMapper : SortedDiscreteMapper
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ReverseSortedDiscreteMapper(float mappedValueStart2) : this(mappedValueStart2, 1f)
+		protected internal ReverseSortedDiscreteMapper(float start) : this(start, 1f)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ReverseSortedDiscreteMapper(float mappedValueStart2, float mappedValueIncrement2) : base(mappedValueStart2, mappedValueIncrement2)
+		protected internal ReverseSortedDiscreteMapper(float start, float increment) : base(start, increment)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override float getMappedValue(string str)
+		protected internal override float getMappedValue(string value)
 		{
-			int i = binarySearch(str);
-			int nInt = values.size();
+			int i = binarySearch(value);
+			int count = values.size();
 			// Reverses the sorted index: with three values, index 0 maps to start + 2 * increment
 			// and index 2 to start.
-			return mappedValueStart + (float)((nInt - 1 - i) * mappedValueIncrement);
+			return mappedValueStart + (float)((count - 1 - i) * mappedValueIncrement);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -36,13 +36,13 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string[] getValueLabels()
 		{
-			int nInt = values.size();
-			string[] labels = new string[nInt];
-			for (int i = 0; i < nInt; i++)
+			int count = values.size();
+			string[] labels = new string[count];
+			for (int i = 0; i < count; i++)
 			{
 				// Labels are returned in descending order so label i matches mapped value start +
 				// i * increment.
-				labels[i] = (string)values.elementAt(nInt - 1 - i);
+				labels[i] = (string)values.elementAt(count - 1 - i);
 			}
 			return labels;
 		}
