@@ -43,8 +43,8 @@ namespace com.garretra.graphics.util.visualize
 		public ColorLegendStyle(ColorLegendStyle cls)
 			: base(cls)
 		{
-			width = (double)cls.width;
-			height = (double)cls.height;
+			width = cls.width;
+			height = cls.height;
 			defaultSize = cls.defaultSize;
 		}
 
@@ -75,7 +75,7 @@ namespace com.garretra.graphics.util.visualize
 
 		public virtual void setHeight(double d)
 		{
-			height = (double)d;
+			height = d;
 		}
 
 		public virtual void setDefaultSize(bool b)
@@ -90,7 +90,7 @@ namespace com.garretra.graphics.util.visualize
 
 		public virtual void setWidth(double d)
 		{
-			width = (double)d;
+			width = d;
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

@@ -25,7 +25,7 @@ namespace com.garretra.graphics.util.visualize
 		public PolarLegendStyle(global::com.garretra.graphics.util.visualize.PolarLegendStyle pls) : 
 				base((global::com.garretra.graphics.util.visualize.LegendStyle)pls)
 		{
-			this.origin = (double)pls.origin;
+			this.origin = pls.origin;
 			// Overrides whatever position the base copy took from pls, so a copy always uses
 			// position 2.
 			this.position = 2;
@@ -33,7 +33,7 @@ namespace com.garretra.graphics.util.visualize
 
 		public virtual void setOrigin(double d)
 		{
-			origin = (double)d;
+			origin = d;
 		}
 
 		// Used when restoring a saved style; origin and position are not reset here.
