@@ -175,7 +175,6 @@ namespace javax.swing
 			this.rowHeight = rowHeight;
 			firePropertyChange("rowHeight", old, rowHeight);
 			resizeAndRepaint();
-			repaint();
 		}
 		public virtual void setAutoResizeMode(int mode)
 		{
