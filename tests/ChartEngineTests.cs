@@ -404,7 +404,7 @@ public class ChartEngineTests
 		var bar = new VerticalSegmentedBar();
 		bar.setColumnVariable(Iv("Region"));
 		var h = Dv("A");
-		h.setStatistic(0);
+		h.setStatistic(DependentVariable.NONE_STATISTIC);
 		bar.setHeightVariable(h);
 		bar.setSpreadSheetData(true);
 		bar.setMapColors(new[] {Color.red, Color.blue});
