@@ -392,12 +392,7 @@ namespace com.garretra.graphics.util.ods
 			Vector source = (Vector)this.subsetLists.elementAt(sourceLevel);
 			if (source == null)
 			{
-				this.subsetLists.setElementAt(null, targetLevel);
-				if (targetLevel == this.currentSubsetListIndex)
-				{
-					this.SetVariableSubsets(null);
-				}
-				return true;
+				return this.ClearSubset(targetLevel);
 			}
 			int count = source.size();
 			Vector copy = new Vector(count);
