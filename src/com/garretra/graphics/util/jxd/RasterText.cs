@@ -702,9 +702,10 @@ namespace com.garretra.graphics.util.jxd
 				// The grabbed block is width wide and height high. Angles 2 and 4 give pixel
 				// order that is height wide and width high with scan stride height. Angle 3 and
 				// the default case keep row order, so they use width by height.
+				int[] rotated = rotatePixels(pixels, width, height, backgroundColor);
 				image = cl.component.createImage((angle == 2 || angle == 4)
-					? new java.awt.image.MemoryImageSource(height, width, rotatePixels(pixels, width, height, backgroundColor), 0, height)
-					: new java.awt.image.MemoryImageSource(width, height, rotatePixels(pixels, width, height, backgroundColor), 0, width));
+					? new java.awt.image.MemoryImageSource(height, width, rotated, 0, height)
+					: new java.awt.image.MemoryImageSource(width, height, rotated, 0, width));
 			}
 			memgc.drawImage(image, x, y, sl.ch.component);
 		}
