@@ -43,24 +43,24 @@ namespace com.garretra.graphics.util.jxd
 		/// </summary>
 		virtual public void  glViewport(int i1, int i2, int i3, int i4)
 		{
+			// width and height reach the far edge of the viewport because clearBGC fills from (0,
+			// 0). For example, origin 10 with size 300 gives width 310.
+			width = i3 + i1;
+			height = i4 + i2;
 			if (component != null)
 			{
 				// Reallocating discards buffers 1 to 3 and all drawn content. Buffer 0 is
 				// recreated at the new size, and buffers 1 to 3 are recreated on demand by
 				// setBackbuffer.
-				if (backbuffer == null || maxwidth < i3 + i1 || maxheight < i4 + i2)
+				if (backbuffer == null || maxwidth < width || maxheight < height)
 				{
 					backbuffer = new global::java.awt.Image[NUMBER_OF_BUFFERS];
-					backbuffer[0] = component.createImage(i3 + i1, i4 + i2);
+					backbuffer[0] = component.createImage(width, height);
 					currentBuffer = 0;
-					maxwidth = i3 + i1;
-					maxheight = i4 + i2;
+					maxwidth = width;
+					maxheight = height;
 				}
 			}
-			// width and height reach the far edge of the viewport because clearBGC fills from (0,
-			// 0). For example, origin 10 with size 300 gives width 310.
-			width = i3 + i1;
-			height = i4 + i2;
 			trans.Viewport(i1, i2, i3, i4);
 		}
 		/// <summary>
