@@ -16,7 +16,7 @@ namespace com.garretra.graphics.util.visualize
 		protected internal virtual global::java.awt.Font createFont() { if (this.isSameFont()) { return this.font; } int style = this.getStyle(); this.font = new global::java.awt.Font(this.fontFamily, style, global::IKVM.Runtime.ByteCodeHelper.d2i(this.curSize)); return this.font; }
 		public virtual int getMaxChars() { return this.maxChars; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle() : base() { this.fontFamily = "SansSerif"; this.bold = false; this.italic = false; this.color = global::com.garretra.graphics.util.visualize.TextStyle.colorDefault; this.size = sizeDefault; this.curSize = this.size; this.sizeRange = 16.0; this.minChars = minCharsDefault; this.maxChars = maxCharsDefault; string justify = "CENTER"; this.minorJustify = justify; this.majorJustify = justify; this.scalable = true; this.font = null; }
+		public TextStyle() : base() { this.fontFamily = familyDefault; this.bold = false; this.italic = false; this.color = global::com.garretra.graphics.util.visualize.TextStyle.colorDefault; this.size = sizeDefault; this.curSize = this.size; this.sizeRange = 16.0; this.minChars = minCharsDefault; this.maxChars = maxCharsDefault; string justify = justifyDefault; this.minorJustify = justify; this.majorJustify = justify; this.scalable = true; this.font = null; }
 		protected internal virtual string getMajorJustify() { return this.majorJustify; }
 		protected internal virtual string getMinorJustify() { return this.minorJustify; }
 		public virtual global::java.awt.Color getColor() { return this.color; }
@@ -45,7 +45,7 @@ namespace com.garretra.graphics.util.visualize
 		// italic 3.
 		private int getStyle() { int style; if (this.bold) { if (this.italic) { style = global::java.awt.Font.BOLD | global::java.awt.Font.ITALIC; } else { style = global::java.awt.Font.BOLD; } } else if (this.italic) { style = global::java.awt.Font.ITALIC; } else { style = global::java.awt.Font.PLAIN; } return style; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { this.fontFamily = family; this.bold = isBold; this.italic = isItalic; this.color = textColor; this.size = fontSize; this.sizeRange = this.size; this.curSize = fontSize; this.scalable = true; this.maxChars = maxCharCount; string justify = "CENTER"; this.minorJustify = justify; this.majorJustify = justify; this.font = null; }
+		public TextStyle(string family, bool isBold, bool isItalic, global::java.awt.Color textColor, double fontSize, int maxCharCount) { this.fontFamily = family; this.bold = isBold; this.italic = isItalic; this.color = textColor; this.size = fontSize; this.sizeRange = this.size; this.curSize = fontSize; this.scalable = true; this.maxChars = maxCharCount; string justify = justifyDefault; this.minorJustify = justify; this.majorJustify = justify; this.font = null; }
 		public virtual string getFontFamily() { return this.fontFamily; }
 		public virtual void setFontFamily(string family) { this.fontFamily = family; }
 		public virtual bool getBold() { return this.bold; }
