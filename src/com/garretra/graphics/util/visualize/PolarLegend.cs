@@ -63,7 +63,6 @@ namespace com.garretra.graphics.util.visualize
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void addOutline(Channel channel, Vec3f orig)
 		{
-			double yCoord = 0.0;
 			double labelHeight = channel.glGetTextAscent();
 			channel.glDisable(3);
 			// weight[0] is the starting angle, not a segment, so n weights give n - 1 segments and
