@@ -41,13 +41,13 @@ namespace com.garretra.graphics.util.jxd
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool isClipped()
 		{
-			// Starts at 1 so an empty list counts as clipped; any single visible item clears it.
+			// Starts true so an empty list counts as clipped; any single visible item clears it.
 			bool clipped = true;
 			for (int count = this.list.size(), i = 0 ; i < count ; i++)
 			{
 				Drawable item;
 				item = ((Drawable)this.list.elementAt(i));
-				// Each item's isClipped runs even after the result is already 0, since &= does not
+				// Each item's isClipped runs even after the result is already false, since &= does not
 				// short-circuit.
 				clipped &= item.isClipped();
 			}

@@ -793,7 +793,7 @@ namespace com.garretra.graphics.util.jxd
 			// m2s omits w2m, so Model2Screen projects coordinates that are already in world space.
 			this.m2s.copy(this.proj);
 			this.m2s.preMultiply(this.view);
-			// Any change to the transforms invalidates the cached inverse.
+			// Any change to the transforms invalidates both cached inverses.
 			this.inverted = false;
 			this.viewInverted = false;
 		}

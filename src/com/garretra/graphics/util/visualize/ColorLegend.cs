@@ -52,8 +52,8 @@ namespace com.garretra.graphics.util.visualize
 			valueHeight = (float) localChannel.glGetTextHeight();
 			tickSize = valueHeight / 2;
 			
-			// An unmatched position keeps the previous vectors, which at first are the shared
-			// static defaults.
+			// An unmatched position keeps the previous vectors, which at first are a copy of the
+			// default increment vector and the shared default end vector.
 			switch (relativePosition)
 			{
 				
