@@ -355,7 +355,7 @@ namespace com.garretra.graphics.util.jxd
 			// Rotation about the pivot: translate to it, rotate, then translate back. The nested
 			// Rotate is not asked to log its step, so only the pivot entry is added.
 			this.w2m.translate(px, py, pz);
-			this.Rotate(angle, x, y, z, (mode == 11) ? 0 : mode, list);
+			this.Rotate(angle, x, y, z, 0, list);
 			this.w2m.translate(-px, -py, -pz);
 			this.make_w2v();
 			this.make_w2s();
