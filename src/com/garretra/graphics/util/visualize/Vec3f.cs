@@ -128,7 +128,7 @@ namespace com.garretra.graphics.util.visualize
 				// Float rounding can push this ratio slightly past 1 or -1, so it is clamped to
 				// that range before acos for nearly parallel or opposite vectors.
 				float cosine = this.dot(v) / (len1 * len2);
-				cosine = System.Math.Max(-1.0F, System.Math.Min(1.0F, cosine));
+				cosine = System.Math.Clamp(cosine, -1.0F, 1.0F);
 				// The result is in radians, from 0 to pi; for example (1,0,0) and (0,1,0) give
 				// cosine 0 and an angle of about 1.5708.
 				angle = (float)java.lang.Math.acos(cosine);
