@@ -132,12 +132,13 @@ public class MouseApplet : MouseAdapter, ActionListener, EventListener
 								// Each export overwrites the same file, BelviMex/graph.png, under
 								// the user's default directory. The BelviMex folder is created
 								// first if it is missing.
-								new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex").toString()).mkdirs();
-								ImageIO.write(bufferedImage, "png", new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex")
+								File file = new File(new java.lang.StringBuilder().append(String.valueOf(FileSystemView.getFileSystemView().getDefaultDirectory().getPath())).append(File.separator).append("BelviMex")
 									.append(File.separator)
 									.append("graph")
 									.append(".png")
-									.toString()));
+									.toString());
+								file.getParentFile().mkdirs();
+								ImageIO.write(bufferedImage, "png", file);
 								// The last label found in the walk is used as the status line. An
 								// empty list would fail at get(-1).
 								if (jLabels != null)
