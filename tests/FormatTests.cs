@@ -136,6 +136,8 @@ public class FormatTests
 	public void Best_TooWideValue_FallsBackToExponentForm()
 	{
 		Assert.Equal("1.23E9", Num("BEST6.", 1234567890).Trim());
+		// Two mantissa digits are rounded before their trailing zeros move into the exponent.
+		Assert.Equal("11E4", Num("COMMA4.", 109000));
 	}
 
 	[Fact]

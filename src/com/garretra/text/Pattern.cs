@@ -403,13 +403,13 @@ namespace com.garretra.text
                         value *= 10;
                         exp--;
                     }
+                    value = round(value, 0);
                     // Trailing zeros of the integer mantissa move into the exponent.
                     while ((int)value % 10 == 0)
                     {
                         value /= 10;
                         exp++;
                     }
-                    value = round(value, 0);
                     decimalFormat.applyPattern("#");
                 }
                 else
