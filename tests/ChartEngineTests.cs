@@ -259,11 +259,14 @@ public class ChartEngineTests
 		Assert.True(dark > 0);
 	}
 
-	[Fact]
-	public void ColourVariableRampRunsLeftToRightUnderTheChart()
+	[Theory]
+	[InlineData(LegendStyle.SOUTH)]
+	[InlineData(LegendStyle.EAST)]
+	public void ColourVariableRampRunsLeftToRightUnderTheChart(int position)
 	{
 		var rig = new Rig();
 		var scatter = new Scatter();
+		scatter.getColorLegendStyle().setPosition(position);
 		scatter.setColumnVariable(Iv("X"));
 		scatter.setHeightVariable(Dv("Y"));
 		scatter.setColorVariable(Dv("C"));
@@ -272,7 +275,7 @@ public class ChartEngineTests
 		scatter.setRectangularData(Table(new[] {"", "X", "Y", "C"}, new[] {0, 4, 4, 4},
 			new[] {"1", "1", "1", "10"}, new[] {"2", "2", "3", "20"}, new[] {"3", "3", "2", "40"}));
 		rig.Build(scatter);
-		int[] pix = rig.Paint(scatter, "scatter-colour");
+		int[] pix = rig.Paint(scatter, "scatter-colour" + position);
 		// The ramp is the widest row of blue to red pixels, under the chart: blue at its left end, red at its right.
 		int row = 0, most = 0;
 		for (int y = 0; y < H; y++)

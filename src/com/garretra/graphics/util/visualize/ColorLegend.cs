@@ -71,8 +71,8 @@ namespace com.garretra.graphics.util.visualize
 				case Legend.HORIZONTAL_UP: 
 					
 					//LEFT_TO_RIGHT
-					incrementVector = new Vec3f(Vec3f.yAxis);
-					endVector = new Vec3f(Vec3f.xAxis);
+					incrementVector = new Vec3f(Vec3f.xAxis);
+					endVector = new Vec3f(Vec3f.yAxis);
 					endVector.scale(labelHeight);
 					break;
 				
