@@ -61,11 +61,7 @@ namespace com.garretra.graphics.util.visualize
 		}
 
 		internal const long serialVersionUID = -8473929355787957346L;
-		// indexIn and index are not serialized, so they are not restored from the stream with the
-		// other fields.
-		[global::System.NonSerializedAttribute]
 		protected internal int indexIn;
-		[global::System.NonSerializedAttribute]
 		protected internal int index;
 		protected internal bool automatic;
 		protected internal string name;
