@@ -1031,9 +1031,9 @@ namespace com.garretra.graphics.util.visualize
 
 		/// <summary>
 		/// Insertion sort by x that copies coordinates, not references, so the Vec3f objects keep
-		/// their positions but their values move. A null entry after slot 0 is skipped as a key but
-		/// still read when shifting, so it throws. Arrays of two or fewer points are left as they
-		/// are.
+		/// their positions but their values move. A null entry is skipped as a key and stops the
+		/// shifting, so the points on each side of it are sorted apart. Arrays of two or fewer
+		/// points are left as they are.
 		/// </summary>
 		protected internal static void ascendSort(Vec3f[] varr)
 		{
@@ -1050,7 +1050,7 @@ namespace com.garretra.graphics.util.visualize
 					float y = varr[i].y;
 					float z = varr[i].z;
 					int j = i - 1;
-					for (; j >= 0 && varr[j].x > x; j += -1)
+					for (; j >= 0 && varr[j] != null && varr[j].x > x; j += -1)
 					{
 						varr[j + 1].x = varr[j].x;
 						varr[j + 1].y = varr[j].y;
